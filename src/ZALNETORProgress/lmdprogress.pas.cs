@@ -1,0 +1,44 @@
+using Borland.Vcl;
+using System.ComponentModel;
+
+namespace ZALNETOR.Vcl.ZALNETORProgress
+{
+    /// <summary>
+    /// Progress control that adds the position, step and user value to its published properties.
+    /// </summary>
+    public class TLMDProgress : ZALNETOR.Vcl.ZALNETORCustomProgress.TLMDCustomProgress
+    {
+
+        /// <summary>
+        /// Step and Position are percentages of the range, not raw values.
+        /// </summary>
+        [DefaultValue(10)]
+        [Browsable(true)]
+        public new ZALNETOR.Vcl.ZALNETORGraph.TLMDPercent Step
+        {
+            get { return base.Step; }
+            set { base.Step = value; }
+        }
+
+        [Browsable(true)]
+        [DefaultValue(0)]
+        public new ZALNETOR.Vcl.ZALNETORGraph.TLMDPercent Position
+        {
+            get { return base.Position; }
+            set { base.Position = value; }
+        }
+
+        [Browsable(true)]
+        [DefaultValue(0)]
+        public new int UserValue
+        {
+            get { return base.UserValue; }
+            set { base.UserValue = value; }
+        }
+
+        public TLMDProgress(System.ComponentModel.Component AOwner)
+            : base(AOwner)
+        {
+        }
+    }
+}
