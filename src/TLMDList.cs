@@ -8,8 +8,6 @@ using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Types;
 using ZALNETOR.Vcl.ZALNETORBase;
-using ZALNETOR.Vcl.ZALNETORSystem;
-using ZALNETOR.Vcl.ZALNETORSystemComponentBase;
 using ZALNETOR.Vcl.ZALNETORBuffer;
 
 namespace ZALNETOR.Vcl
@@ -27,6 +25,11 @@ namespace ZALNETOR.Vcl
     /// </summary>
     public class TLMDList : TLMDBuffer
     {
+      protected TLMDBiDynNode FRoot;
+      protected TLMDBiDynNode FLast;
+      protected TLMDBiDynNode FCurrent;
+      private TLMDCompareItemEvent FOnCompareItem;
+
       /// <summary>Allocates a node.</summary>
       internal TLMDBiDynNode AllocNode()
       {

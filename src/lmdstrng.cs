@@ -38,16 +38,6 @@ using System.Runtime.InteropServices;
         dsTransparent
     }
 
-    /// <summary>
-    /// Auto layout lets the runtime reorder these fields. Records like this one suit only managed
-    /// use and cannot be passed as a fixed native structure.
-    /// </summary>
-    [StructLayout(LayoutKind.Auto)]
-    internal struct ImagePlacement {
-        public int X;
-        public int Y;
-        public TLMDImageInfo Info;
-    }
 }
 }
 
@@ -271,12 +261,6 @@ using System.Runtime.InteropServices;
     /// </summary>
     public delegate void TLMDMRUClickEvent(object Sender, string aValue, ref bool Remove);
 
-    [StructLayout(LayoutKind.Auto)]
-    internal struct MruMenuState {
-        public TLMDMRUItem MyMenu;
-        public TMenuItem Main;
-        public int pos;
-    }
 }
 }
 
@@ -295,14 +279,6 @@ namespace ZALNETOR.Vcl {
 namespace ZALNETORMsg {
 using System.Runtime.InteropServices;
 
-    [StructLayout(LayoutKind.Auto)]
-    internal struct DialogState {
-        public Borland.Vcl.Forms.TForm Form;
-        public ZALNETOR.Vcl.ZALNETORSimplePanel.TLMDSimplePanel Panel;
-        public int BtnCount;
-        public int DefaultBtn;
-        public int ListBox;
-    }
 }
 }
 

@@ -887,3 +887,17 @@ namespace ZALNETOR.Vcl.LMDMRUList
     //----
   }
 }
+
+namespace ZALNETOR.Vcl {
+namespace LMDMRUList {
+using Borland.Vcl.Menus;
+using System.Runtime.InteropServices;
+
+    [StructLayout(LayoutKind.Auto)]
+    internal struct MruMenuState {
+        public TLMDMRUItem MyMenu;
+        public TMenuItem Main;
+        public int pos;
+    }
+}
+}

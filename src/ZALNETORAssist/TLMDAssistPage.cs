@@ -585,3 +585,10 @@ static TLMDAssistPage () {
 }
 
 } // namespace ZALNETOR.Vcl.ZALNETORAssist
+
+namespace ZALNETOR.Vcl.ZALNETORAssist {
+/// <summary>
+/// Setting Cancel to true lets a handler veto the page change.
+/// </summary>
+public delegate void TLMDAssistPageChangeEvent(object /* TObject */ Sender, TLMDAssistPage NewPage, ref bool Cancel);
+}

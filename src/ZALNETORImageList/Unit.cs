@@ -60,3 +60,20 @@ namespace ZALNETOR.Vcl.ZALNETORImageList
     }
   }
 }
+
+namespace ZALNETOR.Vcl {
+namespace ZALNETORImageList {
+using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Auto layout lets the runtime reorder these fields. Records like this one suit only managed
+    /// use and cannot be passed as a fixed native structure.
+    /// </summary>
+    [StructLayout(LayoutKind.Auto)]
+    internal struct ImagePlacement {
+        public int X;
+        public int Y;
+        public TLMDImageInfo Info;
+    }
+}
+}

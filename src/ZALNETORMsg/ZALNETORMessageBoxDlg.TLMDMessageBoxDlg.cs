@@ -957,3 +957,18 @@ namespace ZALNETOR.Vcl.ZALNETORMsg {
 		}
 	}
 }
+
+namespace ZALNETOR.Vcl {
+namespace ZALNETORMsg {
+using System.Runtime.InteropServices;
+
+    [StructLayout(LayoutKind.Auto)]
+    internal struct DialogState {
+        public Borland.Vcl.Forms.TForm Form;
+        public ZALNETOR.Vcl.ZALNETORSimplePanel.TLMDSimplePanel Panel;
+        public int BtnCount;
+        public int DefaultBtn;
+        public int ListBox;
+    }
+}
+}

@@ -1,0 +1,9 @@
+// Stand-in for Borland.Vcl.Design: the IDE designer's API.
+namespace Borland.Vcl.Design
+{
+  public class Unit
+  {
+    static Unit() { }
+  }
+
+}

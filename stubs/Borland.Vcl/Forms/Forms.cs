@@ -1,0 +1,10 @@
+// Stand-in for Borland.Vcl.Forms: forms and the application.
+namespace Borland.Vcl.Forms
+{
+  public class Unit
+  {
+    static Unit() { }
+  }
+
+  public class TForm { }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Borland.Vcl.Menus: menu items.
+namespace Borland.Vcl.Menus
+{
+  public class Unit
+  {
+    static Unit() { }
+  }
+
+  public class TMenuItem { }
+}

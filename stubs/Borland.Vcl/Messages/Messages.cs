@@ -1,0 +1,16 @@
+// Stand-in for Borland.Vcl.Messages: the window message record.
+namespace Borland.Vcl.Messages
+{
+  public class Unit
+  {
+    static Unit() { }
+  }
+
+  public struct TMessage
+  {
+    public int Msg;
+    public int WParam;
+    public int LParam;
+    public int Result;
+  }
+}

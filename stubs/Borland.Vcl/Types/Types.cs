@@ -1,0 +1,20 @@
+// Stand-in for Borland.Vcl.Types: the point and rectangle records.
+namespace Borland.Vcl.Types
+{
+  public class Unit
+  {
+    static Unit() { }
+  }
+
+  public struct TPoint
+  {
+    public int X, Y;
+    public TPoint(int x, int y) { X = x; Y = y; }
+  }
+
+  public struct TRect
+  {
+    public int Left, Top, Right, Bottom;
+    public TRect(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
+  }
+}
