@@ -1,12 +1,93 @@
-// Stand-in for Borland.Delphi.System, the Delphi-for-.NET runtime unit: the unit's start-up class,
-// the attributes the compiler puts on resource strings, sets and subranges, and TObject.Free.
+// Stand-in for Borland.Delphi.System, the Delphi-for-.NET runtime unit: the unit's start-up class
+// and routines, class references (TClass), the attributes the compiler puts on resource strings,
+// sets, subranges and aliases, and the members TObject adds to every .NET object (TObjectHelper).
 using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("ZALNETOR.Vcl")]
 
 namespace Borland.Delphi.System
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
+  }
+
+  /// <summary>
+  ///  A class reference (metaclass). The library's factories derive from it and set
+  ///  FInstanceTypeHandle (and FClassParent) in their constructors.
+  /// </summary>
+  public class TClass
+  {
+    protected RuntimeTypeHandle FInstanceTypeHandle;
+    protected TClass FClassParent;
+    static readonly List<TClass> Known = new List<TClass>();
+
+    public TClass()
+    {
+      lock (Known)
+        Known.Add(this);
+    }
+
+    internal TClass(Type type) : this()
+    {
+      FInstanceTypeHandle = type.TypeHandle;
+    }
+
+    public Type InstanceType()
+    {
+      return Type.GetTypeFromHandle(FInstanceTypeHandle);
+    }
+
+    public TClass ClassParent
+    {
+      get
+      {
+        if (FClassParent != null)
+          return FClassParent;
+        Type t = InstanceType();
+        return t == null || t.BaseType == null ? null : ClassOf(t.BaseType);
+      }
+    }
+
+    /// <summary>The class reference of a type: its own factory where it has one.</summary>
+    public static TClass ClassOf(Type type)
+    {
+      lock (Known)
+        foreach (TClass c in Known)
+          if (c.FInstanceTypeHandle.Equals(type.TypeHandle) && c.GetType().DeclaringType == type)
+            return c;
+      foreach (Type nested in type.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic))
+        if (typeof(TClass).IsAssignableFrom(nested) && !nested.IsAbstract && nested.GetConstructor(Type.EmptyTypes) != null)
+        {
+          RuntimeHelpers.RunClassConstructor(nested.TypeHandle);
+          lock (Known)
+            foreach (TClass c in Known)
+              if (c.GetType() == nested)
+                return c;
+          return (TClass)Activator.CreateInstance(nested, true);
+        }
+      lock (Known)
+        foreach (TClass c in Known)
+          if (c.FInstanceTypeHandle.Equals(type.TypeHandle))
+            return c;
+      return typeof(global::System.ComponentModel.Component).IsAssignableFrom(type) ? new ComponentClass(type) : new TClass(type);
+    }
+  }
+
+  /// <summary>A class reference to a component class.</summary>
+  public class ComponentClass : TClass
+  {
+    public ComponentClass() { }
+    internal ComponentClass(Type type) : base(type) { }
+
+    /// <summary>Creates a component of the referenced class with the given owner.</summary>
+    public virtual object CreateComponent(global::System.ComponentModel.Component AOwner)
+    {
+      return Activator.CreateInstance(InstanceType(), new object[] { AOwner });
+    }
   }
 
   /// <summary>Marks a constant as the key of a resource string.</summary>
@@ -34,17 +115,6 @@ namespace Borland.Delphi.System
     public Type BaseType;
   }
 
-  /// <summary>The members that Delphi's TObject adds to every .NET object.</summary>
-  public static class TObjectHelper
-  {
-    /// <summary>Destroys the object: disposes it when it is disposable; null is ignored.</summary>
-    public static void Free(this object self)
-    {
-      if (self is IDisposable d)
-        d.Dispose();
-    }
-  }
-
   /// <summary>The bounds of a signed subrange type.</summary>
   [AttributeUsage(AttributeTargets.All)]
   public class TSignedSubrangeAttribute : Attribute
@@ -54,6 +124,30 @@ namespace Borland.Delphi.System
     public Type BaseType;
   }
 
+  /// <summary>Names the Delphi type that a .NET type stands for.</summary>
+  [AttributeUsage(AttributeTargets.All)]
+  public class TAliasTypeAttribute : Attribute
+  {
+    public TAliasTypeAttribute(Type aliasOf) { AliasOf = aliasOf; }
+    public Type AliasOf;
+  }
+
   /// <summary>A text file variable.</summary>
   public class Text { }
+
+  /// <summary>The members that Delphi's TObject adds to every .NET object.</summary>
+  public static class TObjectHelper
+  {
+    /// <summary>Destroys the object: disposes it when it is disposable; null is ignored.</summary>
+    public static void Free(this object self)
+    {
+      if (self is IDisposable d)
+        d.Dispose();
+    }
+
+    public static string ClassName(object self)
+    {
+      return self is TClass c ? c.InstanceType().Name : self.GetType().Name;
+    }
+  }
 }
