@@ -1225,7 +1225,7 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 			FClassParent = TLMDCustomComponent.ComponentClassFactory.aer;
 		}
 
-		public override object CreateComponent(Component aOwner)
+		public override object CreateInstance(Component aOwner)
 		{
 			return new TLMDFileGrep(aOwner);
 		}

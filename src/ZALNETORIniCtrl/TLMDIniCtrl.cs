@@ -42,7 +42,7 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
         Instance2 = new IniCtrlClassFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TLMDIniCtrl).TypeHandle);
       }
-      public override object CreateComponent(System.ComponentModel.Component AOwner)
+      public override object CreateInstance(System.ComponentModel.Component AOwner)
       {
         return new TLMDIniCtrl(AOwner);
       }

@@ -52,6 +52,12 @@ namespace Borland.Delphi.System
       }
     }
 
+    /// <summary>Creates an object of the referenced class.</summary>
+    public virtual object CreateInstance()
+    {
+      return Activator.CreateInstance(InstanceType(), true);
+    }
+
     /// <summary>The class reference of a type: its own factory where it has one.</summary>
     public static TClass ClassOf(Type type)
     {
@@ -84,7 +90,7 @@ namespace Borland.Delphi.System
     internal ComponentClass(Type type) : base(type) { }
 
     /// <summary>Creates a component of the referenced class with the given owner.</summary>
-    public virtual object CreateComponent(global::System.ComponentModel.Component AOwner)
+    public virtual object CreateInstance(global::System.ComponentModel.Component AOwner)
     {
       return Activator.CreateInstance(InstanceType(), new object[] { AOwner });
     }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Controls: controls.
 namespace Borland.Vcl.Controls
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Design: the IDE designer's API.
 namespace Borland.Vcl.Design
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

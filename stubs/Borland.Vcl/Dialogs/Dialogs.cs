@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Dialogs: dialogs.
 namespace Borland.Vcl.Dialogs
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

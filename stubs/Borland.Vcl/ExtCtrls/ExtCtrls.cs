@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.ExtCtrls: extra controls.
 namespace Borland.Vcl.ExtCtrls
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Forms: forms and the application.
 namespace Borland.Vcl.Forms
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

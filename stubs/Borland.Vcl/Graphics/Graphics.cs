@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Graphics: colours, canvas, bitmap, font and pen.
 namespace Borland.Vcl.Graphics
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.ImgList: image lists.
 namespace Borland.Vcl.ImgList
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.IniFiles: INI files.
 namespace Borland.Vcl.IniFiles
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

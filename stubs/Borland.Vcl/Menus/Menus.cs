@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Menus: menu items.
 namespace Borland.Vcl.Menus
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Messages: the window message record.
 namespace Borland.Vcl.Messages
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.StdCtrls: standard controls.
 namespace Borland.Vcl.StdCtrls
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Types: the point and rectangle records.
 namespace Borland.Vcl.Types
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

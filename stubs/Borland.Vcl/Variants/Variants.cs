@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Variants: variants.
 namespace Borland.Vcl.Variants
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Windows, the Windows API unit.
 namespace Borland.Vcl.Windows
 {
-  public class Unit
+  public partial class Unit
   {
     static Unit() { }
   }

@@ -1,0 +1,84 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi.System;
+using Borland.Vcl.Classes;
+
+namespace ZALNETOR.Vcl.ZALNETORObject
+{
+  /// <summary>
+  ///  The base of the library's persistent settings objects (bevel, fill, shadow, caption...):
+  ///  a change is reported through OnChange, which the owning control links to, and
+  ///  GetSetStr gives the short text that stands for the settings.
+  /// </summary>
+  public class TLMDObject : TPersistent, IDisposable
+  {
+    [CLSCompliant(false)]
+    [ComVisible(false)]
+    public class ClassInfo2 : TClass
+    {
+      public static ClassInfo2 aek;
+
+      public ClassInfo2()
+      {
+        FInstanceTypeHandle = typeof(TLMDObject).TypeHandle;
+      }
+
+      static ClassInfo2()
+      {
+        aek = new ClassInfo2();
+        RuntimeHelpers.RunClassConstructor(typeof(TLMDObject).TypeHandle);
+      }
+
+      public override object CreateInstance()
+      {
+        return new TLMDObject();
+      }
+    }
+
+    protected bool Disposed_;
+    private TNotifyEvent FOnChange;
+
+    public TLMDObject()
+    {
+    }
+
+    public virtual void Dispose()
+    {
+      Disposed_ = true;
+    }
+
+    /// <summary>Reports a change of the settings through OnChange.</summary>
+    protected internal virtual void Change()
+    {
+      if (FOnChange != null)
+        FOnChange(this);
+    }
+
+    /// <summary>Called when a contained settings object changed; reports it as this object's change.</summary>
+    protected internal virtual void GetChange(object Sender)
+    {
+      Change();
+    }
+
+    /// <summary>The short text that stands for the settings; empty here.</summary>
+    public virtual string GetSetStr()
+    {
+      return "";
+    }
+
+    /// <summary>The name of the class a class reference refers to.</summary>
+    public static string ClassName(object AClass)
+    {
+      return TObjectHelper.ClassName(AClass);
+    }
+
+    [Browsable(false)]
+    public TNotifyEvent OnChange
+    {
+      get { return FOnChange; }
+      set { FOnChange = value; }
+    }
+  }
+}
