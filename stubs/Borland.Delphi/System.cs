@@ -151,9 +151,80 @@ namespace Borland.Delphi.System
         d.Dispose();
     }
 
+    /// <summary>Calls the object's handler of the message, else its DefaultHandler.</summary>
+    public static void Dispatch(object self, ref Borland.Vcl.Messages.TMessage Message)
+    {
+      if (!MessageDispatcher.Dispatch(self, Message) && self is Borland.Vcl.Controls.TControl c)
+        c.DefaultHandler(ref Message);
+    }
+
     public static string ClassName(object self)
     {
       return self is TClass c ? c.InstanceType().Name : self.GetType().Name;
+    }
+  }
+}
+
+namespace Borland.Delphi.System
+{
+  /// <summary>Marks a method as the handler of the window message with this id.</summary>
+  [AttributeUsage(AttributeTargets.Method)]
+  public class MessageMethodAttribute : Attribute
+  {
+    public MessageMethodAttribute(int id) { ID = id; }
+    public int ID;
+  }
+
+  /// <summary>Finds and calls message handlers, as TObject.Dispatch does.</summary>
+  public static class MessageDispatcher
+  {
+    static readonly Dictionary<KeyValuePair<Type, int>, MethodInfo> Cache = new Dictionary<KeyValuePair<Type, int>, MethodInfo>();
+
+    /// <summary>The handler of message id in type t, searching from t up to its bases; null if none.</summary>
+    public static MethodInfo Find(Type t, int id)
+    {
+      var key = new KeyValuePair<Type, int>(t, id);
+      lock (Cache)
+      {
+        MethodInfo found;
+        if (Cache.TryGetValue(key, out found))
+          return found;
+        for (Type c = t; c != null && found == null; c = c.BaseType)
+          foreach (MethodInfo m in c.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+          {
+            var a = (MessageMethodAttribute)Attribute.GetCustomAttribute(m, typeof(MessageMethodAttribute), false);
+            if (a != null && a.ID == id && m.GetParameters().Length == 1)
+            {
+              found = m;
+              break;
+            }
+          }
+        Cache[key] = found;
+        return found;
+      }
+    }
+
+    /// <summary>
+    ///  Calls the handler of the message's id (a TMessage parameter gets the message itself, a
+    ///  cracker parameter a cracker over it); returns false when the object has none.
+    /// </summary>
+    public static bool Dispatch(object self, Borland.Vcl.Messages.TMessage message)
+    {
+      MethodInfo m = Find(self.GetType(), message.Msg);
+      if (m == null)
+        return false;
+      Type p = m.GetParameters()[0].ParameterType;
+      if (p.IsByRef) p = p.GetElementType();
+      object arg = p.IsInstanceOfType(message) ? message : Activator.CreateInstance(p, message);
+      try
+      {
+        m.Invoke(self, new object[] { arg });
+      }
+      catch (TargetInvocationException e)
+      {
+        global::System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+      }
+      return true;
     }
   }
 }

@@ -23,6 +23,9 @@ namespace Borland.Vcl.Classes
   public enum TOperation { opInsert, opRemove }
 
   [Flags]
+  public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
+
+  [Flags]
   public enum TComponentState
   {
     Empty = 0, csLoading = 1, csReading = 2, csWriting = 4, csDestroying = 8, csDesigning = 16,
@@ -237,6 +240,12 @@ namespace Borland.Vcl.Classes
       FOwner?.RemoveComponent(this);
       base.Dispose();
     }
+  }
+
+  /// <summary>A non-visual container of components, like a form without a window.</summary>
+  public class TDataModule : TComponent
+  {
+    public TDataModule(Component AOwner) : base(AOwner) { }
   }
 
   /// <summary>TComponent's members, as Delphi for .NET reaches them on any Component.</summary>

@@ -111,7 +111,7 @@ namespace Borland.Vcl.Classes
   }
 
   /// <summary>Reads DefineProperties data back.</summary>
-  public class TReader : TFiler
+  public partial class TReader : TFiler
   {
     readonly Dictionary<string, Action> FDefined = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
     byte[] FBuf;
@@ -132,6 +132,11 @@ namespace Borland.Vcl.Classes
     /// <summary>Reads the records written for the instance, handing each to its definition.</summary>
     public void ReadData(object Instance)
     {
+      if (FText != null)
+      {
+        ReadTextData(Instance);
+        return;
+      }
       FDefined.Clear();
       if (Instance is TPersistent p) p.DefineProperties(this);
       else if (Instance is TComponent c) c.DefineProperties(this);
@@ -161,7 +166,9 @@ namespace Borland.Vcl.Classes
 
     public override void DefineBinaryProperty(string Name, TStreamProc ReadData, TStreamProc WriteData, bool HasData)
     {
-      if (ReadData != null)
+      if (ReadData != null && FBinaryDefs != null)
+        FBinaryDefs[Name] = ReadData;
+      else if (ReadData != null)
         FDefined[Name] = () =>
         {
           Expect(TValueType.vaBinary);

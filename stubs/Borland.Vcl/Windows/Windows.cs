@@ -19,3 +19,22 @@ namespace Borland.Vcl.Windows
   [global::System.AttributeUsage(global::System.AttributeTargets.All)]
   public class HWNDAttribute : global::System.Attribute { }
 }
+
+namespace Borland.Vcl.Windows
+{
+  /// <summary>Marks a value as a registry key handle (HKEY).</summary>
+  [global::System.AttributeUsage(global::System.AttributeTargets.All)]
+  public class HKEYAttribute : global::System.Attribute { }
+
+  public partial class Unit
+  {
+    // The predefined registry root keys.
+    public const uint HKEY_CLASSES_ROOT = 0x80000000;
+    public const uint HKEY_CURRENT_USER = 0x80000001;
+    public const uint HKEY_LOCAL_MACHINE = 0x80000002;
+    public const uint HKEY_USERS = 0x80000003;
+    public const uint HKEY_PERFORMANCE_DATA = 0x80000004;
+    public const uint HKEY_CURRENT_CONFIG = 0x80000005;
+    public const uint HKEY_DYN_DATA = 0x80000006;
+  }
+}
