@@ -58,7 +58,8 @@ using System.Runtime.InteropServices;
     public enum TLMDIniUse : byte {
         ioUseLink,
         ioUseGlobal,
-        ioNone
+        ioNone,
+        ioUseDefault
     }
 
     public enum TLMDIniCryptMode : byte {

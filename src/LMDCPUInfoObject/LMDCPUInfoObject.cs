@@ -388,13 +388,15 @@ namespace ZALNETOR.Vcl.LMDCPUInfoObject
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class CpuInfoObjectFactory : TLMDObject.ClassInfo2
     {
+      public static CpuInfoObjectFactory instance;
+
       public CpuInfoObjectFactory() : base()
       {
         // Ties this factory to TLMDCPUInfoObject so the framework can learn which type it builds.
         FInstanceTypeHandle = typeof(TLMDCPUInfoObject).TypeHandle;
         // Links to the parent class info, mirroring that TLMDCPUInfoObject derives from
         // TLMDObject.
-        FClassParent = TLMDObject.ClassInfo2.instance;
+        FClassParent = TLMDObject.ClassInfo2.aek;
       }
       static CpuInfoObjectFactory()
       {

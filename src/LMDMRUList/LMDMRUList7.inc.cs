@@ -22,6 +22,7 @@ using Borland.Vcl.Graphics;
     [CLSCompliant(false)]
     public partial class MruListFactory : ZALNETOR.Vcl.ZALNETORCustomIniComponent.TLMDCustomIniComponent.IniComponentFactory
     {
+      public static new MruListFactory Instance;
     
       static MruListFactory()
       {
@@ -36,7 +37,7 @@ using Borland.Vcl.Graphics;
         FInstanceTypeHandle = typeof(TLMDMRUList).TypeHandle;
         // Records the parent factory's class info so the new type is linked into the ini component
         // class hierarchy.
-        FClassParent = ZALNETOR.Vcl.ZALNETORCustomIniComponent.TLMDCustomIniComponent.IniComponentFactory.ClassInfo;
+        FClassParent = ZALNETOR.Vcl.ZALNETORCustomIniComponent.TLMDCustomIniComponent.IniComponentFactory.aid;
       }
 
       public override object CreateInstance(Component AOwner)

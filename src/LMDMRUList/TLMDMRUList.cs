@@ -437,7 +437,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
         aPos++;
       }
 
-      if(aValue && (Self.FOptions & TLMDMRUListOptions.moClearList) != 0)
+      if(aValue && (Self.FOptions & TLMDMRUListOptions.moSubClearOption) != 0)
       {
         AddMenuSep(ref aMenu, ref aPos);
 

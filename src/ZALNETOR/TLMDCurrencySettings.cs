@@ -9,6 +9,14 @@ namespace ZALNETOR
 		{
 			public partial class TLMDCurrencySettings : ZALNETOR.Vcl.ZALNETORObject.TLMDObject
 			{
+				internal TLMDCurrencyMode FSystem;
+				internal String FSymbol;
+				internal String FPosFormatStr;
+				internal String FNegFormatStr;
+				internal byte FGroup;
+				internal byte FDigits;
+				internal char FFractionDelim;
+				internal char FCurrencyGroup;
 				/// <summary>
 				/// Reloads the regional values only when the mode changes to cmSystem. Switching to
 				/// cmUser keeps the current values.

@@ -124,7 +124,7 @@ namespace ZALNETOR.Vcl.ZALNETORAlphaObject
             FImageIndex = 0;
             FImageList = null;
             FChangeLink = new TLMDChangeLink();
-            FChangeLink.OnChange = GetIMLChange;
+            FChangeLink.set_OnChange(GetIMLChange);
 
             FFillObject = new TLMDFillObject();
             FFillObject.OnChange = GetChange;
@@ -138,7 +138,7 @@ namespace ZALNETOR.Vcl.ZALNETORAlphaObject
         {
             if (!Disposed_)
             {
-                FChangeLink.OnChange = null;
+                FChangeLink.set_OnChange(null);
                 FChangeLink.Free();
                 FFillObject.OnChange = null;
                 FFillObject.Free();

@@ -4,7 +4,7 @@ namespace ZALNETOR.Vcl.ZALNETORBase
 {
   /// <summary>Marks a component's About property, which the designer shows as the about box.</summary>
   [AttributeUsage(AttributeTargets.All)]
-  public class TLMDAboutVarAttribute : Attribute
+  public class TLMDAboutVar : Attribute
   {
   }
 }

@@ -411,7 +411,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseDialog
 			public BaseDialogClassInfo() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORBaseDialog.TLMDBaseDialog).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORContainerComponent.TLMDContainerComponent.ContainerComponentFactory.Prototype;
+				FClassParent = ZALNETOR.Vcl.ZALNETORContainerComponent.TLMDContainerComponent.ContainerComponentFactory.Instance;
 			}
 			static BaseDialogClassInfo()
 			{

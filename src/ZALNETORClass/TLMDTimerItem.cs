@@ -38,3 +38,45 @@ namespace ZALNETOR.Vcl.ZALNETORClass
 
     }
 }
+
+namespace ZALNETOR.Vcl.ZALNETORClass
+{
+    /// <summary>
+    /// One timer of a TLMDTimerPool: it sits at its index in the pool's list and reports each tick
+    /// to the pool with its ident and how often it has fired.
+    /// </summary>
+    public partial class TLMDTimerItem : IDisposable
+    {
+        private readonly TLMDTimerPool FOwner;
+        private readonly TList FList;
+        private readonly ushort FIdent;
+        private int FCounter;
+        private TLMDTimer FTimer;
+
+        public TLMDTimerItem(TLMDTimerPool aOwner, TList aList, ushort aIndex)
+        {
+            FOwner = aOwner;
+            FList = aList;
+            FIdent = aIndex;
+            FList.Add(this);
+            FTimer = new TLMDTimer(1000, GetTimer, false, aOwner.UseGlobalTimer);
+        }
+
+        private void GetTimer(object Sender)
+        {
+            FCounter++;
+            FOwner.DoTimer(FIdent, FCounter);
+        }
+
+        public ushort Ident { get { return FIdent; } }
+        public int Counter { get { return FCounter; } set { FCounter = value; } }
+        public ushort Interval { get { return FTimer.Interval; } set { FTimer.Interval = value; } }
+        public bool Enabled { get { return FTimer.Enabled; } set { FTimer.Enabled = value; } }
+
+        public void Dispose()
+        {
+            FTimer.Free();
+            FList.Remove(this);
+        }
+    }
+}

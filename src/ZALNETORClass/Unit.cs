@@ -11,7 +11,6 @@ using ZALNETOR.Vcl.ZALNETORBase;
 using ZALNETOR.Vcl.ZALNETORIniCtrl;
 using ZALNETOR.Vcl.ZALNETORProcs;
 using ZALNETOR.Vcl.ZALNETORStrings;
-using ZALNETOR.Vcl.LMDXPThemeManager;
 using System.Runtime.InteropServices;
 
 namespace ZALNETOR.Vcl.ZALNETORClass
@@ -24,6 +23,10 @@ namespace ZALNETOR.Vcl.ZALNETORClass
     public const ushort CM_LMDCOLDESTROY = 45358;
     public const ushort CM_DEVICECHANGE = 45359;
     public static bool XPThemesAvailable;
+    /// <summary>
+    /// The library's application object, made when this unit starts.
+    /// </summary>
+    public static TLMDApplication ZALNETORApplication;
     /// <summary>
     /// One flag per timer slot, 250 slots in all.
     /// </summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
-using ZALNETOR.Vcl.ZALNETORQueue;
 using ZALNETOR.Vcl.ZALNETORBaseController;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using ZALNETOR.Vcl.ZALNETORBitmapList;
@@ -20,6 +19,11 @@ namespace ZALNETOR.Vcl.ZALNETORCont
     {
         // csDesigning in the component state set
         private const int csDesigningFlag = 16;
+
+        internal ZALNETOR.Vcl.ZALNETORBitmapList.TLMDBitmapList FBitmapList;
+        internal ZALNETOR.Vcl.ZALNETORImageList.TLMDImageList FImageList;
+        internal ZALNETOR.Vcl.ZALNETORStringList.TLMDStringList FStringList;
+        internal ZALNETOR.Vcl.ZALNETORWaveList.TLMDWaveList FWaveList;
 
         // {P}    procedure SetBitmapList(aValue : TLMDBitmapList);
         internal void SetBitmapList(ZALNETOR.Vcl.ZALNETORBitmapList.TLMDBitmapList aValue)
@@ -169,6 +173,8 @@ namespace ZALNETOR.Vcl.ZALNETORCont
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class ContainerFactory : ZALNETOR.Vcl.ZALNETORBaseController.TLMDBaseController.fk
         {
+            public static ContainerFactory afy;
+
             public ContainerFactory()
                 : base()
             {
@@ -194,6 +200,9 @@ namespace ZALNETOR.Vcl.ZALNETORCont
     {
         // csDesigning in the component state set
         private const int csDesigningFlag = 16;
+
+        internal byte FInternal;
+        internal TLMDContainer FContainer;
 
         // Class name without its four-letter prefix, at most 30 characters.
         private static string PropertyNameOf(string AClassName)
@@ -253,15 +262,16 @@ namespace ZALNETOR.Vcl.ZALNETORCont
         {
             base.DefineProperties(Filer);
             // Each list is stored as its own binary property named after its class, written only
-            // when the list is not empty, and FInternal is set just before each definition.
+            // when the list is not empty, and FInternal is set just before each definition (and
+            // again by each reader, for filers that read after DefineProperties returns).
             FInternal = 1;
-            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.BitmapList.GetType().Name), new TStreamProc(ReadStream), new TStreamProc(WriteStream), !FContainer.BitmapList.Empty);
+            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.BitmapList.GetType().Name), new TStreamProc(s => { FInternal = 1; ReadStream(s); }), new TStreamProc(WriteStream), !FContainer.BitmapList.Empty);
             FInternal = 2;
-            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.ImageList.GetType().Name), new TStreamProc(ReadStream), new TStreamProc(WriteStream), !FContainer.ImageList.Empty);
+            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.ImageList.GetType().Name), new TStreamProc(s => { FInternal = 2; ReadStream(s); }), new TStreamProc(WriteStream), !FContainer.ImageList.Empty);
             FInternal = 3;
-            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.WaveList.GetType().Name), new TStreamProc(ReadStream), new TStreamProc(WriteStream), !FContainer.WaveList.Empty);
+            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.WaveList.GetType().Name), new TStreamProc(s => { FInternal = 3; ReadStream(s); }), new TStreamProc(WriteStream), !FContainer.WaveList.Empty);
             FInternal = 4;
-            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.StringList.GetType().Name), new TStreamProc(ReadStream), new TStreamProc(WriteStream), !FContainer.StringList.Empty);
+            Filer.DefineBinaryProperty(PropertyNameOf(FContainer.StringList.GetType().Name), new TStreamProc(s => { FInternal = 4; ReadStream(s); }), new TStreamProc(WriteStream), !FContainer.StringList.Empty);
         }
 
         // {P}
@@ -345,16 +355,18 @@ namespace ZALNETOR.Vcl.ZALNETORCont
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class ContainerCtrlFactory : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory
         {
+            public static new ContainerCtrlFactory Instance;
+
             public ContainerCtrlFactory()
                 : base()
             {
                 FInstanceTypeHandle = typeof(TLMDContainerCtrl).TypeHandle;
-                FClassParent = ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.aer;
+                FClassParent = ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.Instance;
             }
 
             static ContainerCtrlFactory()
             {
-                afz = new TLMDContainerCtrl.ContainerCtrlFactory();
+                Instance = new TLMDContainerCtrl.ContainerCtrlFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDContainerCtrl).TypeHandle);
             }
 

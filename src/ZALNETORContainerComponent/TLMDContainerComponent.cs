@@ -13,6 +13,12 @@ namespace ZALNETOR.Vcl.ZALNETORContainerComponent
 {
     public partial class TLMDContainerComponent : TLMDCustomComponent, global::System.IDisposable
     {
+        internal TLMDCustomImageList FImageList;
+        internal TLMDChangeLink FChangeLink;
+        internal int FIndex;
+        internal int FListIndex;
+        internal object FUserData;
+
         internal void SetImageList(TLMDCustomImageList aValue)
         {
             // Changes from the old list are unregistered first, so only the current list reports
@@ -89,7 +95,7 @@ namespace ZALNETOR.Vcl.ZALNETORContainerComponent
             // Define Property FImageList to Write/Read from IDFM
             base.DefineProperties(Filer);
             // The identifier is written only for a list the shared container recognises as global.
-            Filer.DefineProperty(ZALNETORBase.Unit.IDS_INTERNAL, new TReaderProc(ReadIdent), new TWriterProc(WriteIdent), CheckCont()
+            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETORBase.Unit.IDS_INTERNAL), new TReaderProc(ReadIdent), new TWriterProc(WriteIdent), CheckCont()
             );
         }
 
@@ -194,9 +200,9 @@ namespace ZALNETOR.Vcl.ZALNETORContainerComponent
             public ContainerComponentFactory()
             {
                 this.FInstanceTypeHandle = typeof(TLMDContainerComponent).TypeHandle;
-                this.FClassParent = ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.aer;
+                this.FClassParent = ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.Instance;
             }
-            internal static ContainerComponentFactory aie = new ContainerComponentFactory();
+            public static new ContainerComponentFactory Instance = new ContainerComponentFactory();
             public override object CreateInstance(System.ComponentModel.Component aOwner)
             {
                 return new ZALNETOR.Vcl.ZALNETORContainerComponent.TLMDContainerComponent(aOwner);

@@ -406,7 +406,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomImageListBox {
             FListIndex = 0;
             FImageList = null;
             FChangeLink = new TLMDChangeLink();
-            FChangeLink.OnChange = new TNotifyEvent(GetIMLChange);
+            FChangeLink.set_OnChange(new TNotifyEvent(GetIMLChange));
             FDefaultItem = -1;
             FDelimiter = '|';
             // Defaults to list order with hidden image numbers, matching the stored default value
@@ -422,7 +422,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomImageListBox {
             if (!(Disposed_)) {
                 // Event handlers are detached before freeing so no change notification reaches a
                 // half-destroyed control.
-                FChangeLink.OnChange = null;
+                FChangeLink.set_OnChange(null);
                 FLayout.OnChange = null;
                 FLayout.Free();
                 FChangeLink.Free();

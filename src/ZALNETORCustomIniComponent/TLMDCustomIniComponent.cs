@@ -25,12 +25,16 @@ using System;
 using ZALNETOR.Vcl.ZALNETORIniCtrl;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
 using ZALNETOR.Vcl.ZALNETORBase;
-using ZALNETOR.Vcl.ZALNETORProfile;
 using ZALNETOR.Vcl.ZALNETORClass;
 namespace ZALNETOR.Vcl.ZALNETORCustomIniComponent
 {
     public partial class TLMDCustomIniComponent : TLMDCustomComponent, global::System.IDisposable
     {
+        internal TLMDIniCtrl FIniLink;
+        internal TLMDIniUse FIniUse;
+        internal string FSection;
+        internal TNotifyEvent FOwnerFormCreate, FOwnerFormDestroy;
+
         internal void OwnerFormCreate(object Sender)
         {
             // Settings are restored before the form's own OnCreate handler runs, so that handler
@@ -235,7 +239,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomIniComponent
             public IniComponentFactory()
             {
                 this.FInstanceTypeHandle = typeof(TLMDCustomIniComponent).TypeHandle;
-                this.FClassParent = ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.aer;
+                this.FClassParent = ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.Instance;
             }
             internal static IniComponentFactory aid = new IniComponentFactory();
             public override object CreateInstance(System.ComponentModel.Component aOwner)

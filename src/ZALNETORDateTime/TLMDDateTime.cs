@@ -11,6 +11,7 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 
 	public partial class TLMDDateTime : TLMDObject
 	{
+		internal TDateTime FDateTime;
 
 		/// <summary>
 		/// Rebuilds the date with the new day and keeps the time only to the second, so
@@ -177,6 +178,8 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class DateTimeClassInfo : TLMDObject.ClassInfo2
 		{
+			public static DateTimeClassInfo aiv;
+
 			public DateTimeClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDDateTime).TypeHandle;

@@ -16,6 +16,39 @@ namespace ZALNETOR.Vcl.ZALNETORFileGrep;
 
 public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 {
+	internal string FFileMasks;
+	internal string FDirs;
+	internal string FContent;
+	internal TLMDFileGrepAttributes FAttr;
+	internal TLMDLookFors FLookFor;
+	internal TLMDReturnValues FReturnVals;
+	internal char FReturnDelimiter;
+	internal long FSizeMin;
+	internal long FSizeMax;
+	internal bool FThreaded;
+	internal bool FRecurseSubDirs;
+	internal bool FCaseSensitiveContent;
+	internal bool FCreateFoundList;
+	internal bool FCancelling;
+	internal bool FIsSearchTerminated;
+	internal TThreadPriority FThreadPriority;
+	internal TLMDSearchThread FSrchThread;
+	internal TLMDListBox FOutStringList;
+	internal TStrings FFound;
+	internal TLMDDateTime FCreatedMin;
+	internal TLMDDateTime FCreatedMax;
+	internal TLMDDateTime FAccessedMin;
+	internal TLMDDateTime FAccessedMax;
+	internal TLMDDateTime FModifiedMin;
+	internal TLMDDateTime FModifiedMax;
+	internal TNotifyEvent FOnFinished;
+	internal TNotifyEvent FOnCancel;
+	internal TNotifyEvent FOnEnd;
+	internal TLMDFoundEvent FOnFound;
+	internal TLMDFileChangeEvent FOnDirChanged;
+	internal TLMDFileChangeEvent FOnFileChanged;
+	internal TLMDFileChangeEvent FOnErrorOpenFile;
+
 	internal void TerminatedHandler(object Sender)
 	{
 		FIsSearchTerminated = true;
@@ -1213,6 +1246,8 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public class FileGrepFactory : TLMDCustomComponent.ComponentClassFactory
 	{
+		public static FileGrepFactory aqz;
+
 		static FileGrepFactory()
 		{
 			aqz = new FileGrepFactory();
@@ -1222,7 +1257,7 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 		public FileGrepFactory()
 		{
 			FInstanceTypeHandle = typeof(TLMDFileGrep).TypeHandle;
-			FClassParent = TLMDCustomComponent.ComponentClassFactory.aer;
+			FClassParent = TLMDCustomComponent.ComponentClassFactory.Instance;
 		}
 
 		public override object CreateInstance(Component aOwner)

@@ -4,6 +4,10 @@ namespace ZALNETOR.Vcl.ZALNETORFileGrep
 {
 	public partial class TLMDSearchThread : Borland.Vcl.Classes.TThread
 	{
+		internal TLMDFileGrep FOwner;
+		internal string FToBeAdded;
+		protected bool Disposed_;
+
 		internal void StartGrep()
 		{
 		    TLMDFileGrep a = FOwner;

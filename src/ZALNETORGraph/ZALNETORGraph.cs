@@ -1,11 +1,6 @@
 using System;
 using System.Drawing.Imaging;
-using ZALNETOR.Vcl.ZALNETORBidiCtrl;
 using ZALNETOR.Vcl.ZALNETORConst;
-using ZALNETOR.Vcl.ZALNETORGlyph;
-using ZALNETOR.Vcl.ZALNETORImage;
-using ZALNETOR.Vcl.ZALNETORStrUtil;
-using ZALNETOR.Vcl.ZALNETORStructUtil;
 using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
@@ -15,7 +10,6 @@ using Borland.Vcl.Jpeg;
 using Borland.Vcl.StdCtrls;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Windows;
-using ZALNETOR.Vcl.ZALNETORCustomImage;
 namespace ZALNETOR.Vcl.ZALNETORGraph
 {
     #region fields / properties
@@ -58,7 +52,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// dtRectClip = 1 &lt;&lt; 11 = 2048 needs ushort; sixteen styles is the limit.
     /// </summary>
     [TSetElementType(typeof(TLMDDrawTextStyle)), Flags]
-    public enum TLMDDrawTextStyles : ushort { dtDisabled = 1 << (int)TLMDDrawTextStyle.dtDisabled, dtEnabled = 1 << (int)TLMDDrawTextStyle.dtEnabled, dt3DDisabled = 1 << (int)TLMDDrawTextStyle.dt3DDisabled, dtClip = 1 << (int)TLMDDrawTextStyle.dtClip, dtAccelChar = 1 << (int)TLMDDrawTextStyle.dtAccelChar, dtAutoSize = 1 << (int)TLMDDrawTextStyle.dtAutoSize, dtRectText = 1 << (int)TLMDDrawTextStyle.dtRectText, dtRectGlyph = 1 << (int)TLMDDrawTextStyle.dtRectGlyph, dtRectGlyphText = 1 << (int)TLMDDrawTextStyle.dtRectGlyphText, dtCalculate = 1 << (int)TLMDDrawTextStyle.dtCalculate, dtGhostGlyph = 1 << (int)TLMDDrawTextStyle.dtGhostGlyph, dtRectClip = 1 << (int)TLMDDrawTextStyle.dtRectClip };
+    public enum TLMDDrawTextStyles : ushort { dtNormal = 0, dtDisabled = 1 << (int)TLMDDrawTextStyle.dtDisabled, dtEnabled = 1 << (int)TLMDDrawTextStyle.dtEnabled, dt3DDisabled = 1 << (int)TLMDDrawTextStyle.dt3DDisabled, dtClip = 1 << (int)TLMDDrawTextStyle.dtClip, dtAccelChar = 1 << (int)TLMDDrawTextStyle.dtAccelChar, dtAutoSize = 1 << (int)TLMDDrawTextStyle.dtAutoSize, dtRectText = 1 << (int)TLMDDrawTextStyle.dtRectText, dtRectGlyph = 1 << (int)TLMDDrawTextStyle.dtRectGlyph, dtRectGlyphText = 1 << (int)TLMDDrawTextStyle.dtRectGlyphText, dtCalculate = 1 << (int)TLMDDrawTextStyle.dtCalculate, dtGhostGlyph = 1 << (int)TLMDDrawTextStyle.dtGhostGlyph, dtRectClip = 1 << (int)TLMDDrawTextStyle.dtRectClip };
     public enum TLMDEdgeStyle : byte { etRaisedInner, etRaisedOuter, etSunkenInner, etSunkenOuter, etBump, etEtched, etRaised, etSunken };
     public enum TLMDFillStyle : byte { sfNone, sfBrushBitmap, sfBrush, sfBitmap, sfBitmapList, sfGradient };
     public enum TLMDFrameSide : byte { fsBottom, fsLeft, fsRight, fsTop };

@@ -31,7 +31,7 @@ namespace ZALNETOR.Vcl.ZALNETORImageList
 			return get_ContentsByName(Index) as TLMDImageListItem;
 		}
 
-		protected internal override void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
+		public override void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
 		{
 			// Each item is handed to Proc so the streaming system writes the items as child
 			// components of this list.
@@ -304,6 +304,9 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 {
 	public class TLMDBitmapListItem : TLMDListItem, IDisposable
 	{
+		internal Borland.Vcl.Graphics.TBitmap FBitmap;
+		internal TLMDSavePixelFormat FPixelFormat;
+
 		internal Borland.Vcl.Graphics.TBitmap GetBitmap()
 		{
 			TLMDCustomContainer container;
@@ -318,9 +321,9 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 				try
 				{
 					BeginUpdate();
-					if ((TLMDListItem.get_Owner(this)) is ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDCustomContainer)
+					if ((TComponentHelper.get_Owner(this)) is ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDCustomContainer)
 					{
-						container = (TLMDListItem.get_Owner(this)) as ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDCustomContainer;
+						container = (TComponentHelper.get_Owner(this)) as ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDCustomContainer;
 						switch (container.Source)
 						{
 							case ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDContainerSource.sdComponent: result = FBitmap;
@@ -612,6 +615,8 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 
 	public class TLMDBitmapList : TLMDCustomImageList
 	{
+		internal string FBaseName = "";
+
 		internal TLMDBitmapListItem GetArrayItem(int Index)
 		{
 			return FList[Index] as TLMDBitmapListItem;
@@ -867,6 +872,8 @@ namespace ZALNETOR.Vcl.ZALNETORWaveList
 {
 	public class TLMDWaveListItem : TLMDListItem, IDisposable
 	{
+		internal TLMDWave FWave;
+
 		internal void SetWave(TLMDWave aValue)
 		{
 			FWave.Assign(aValue);

@@ -3,30 +3,19 @@ namespace ZALNETOR.Vcl.ZALNETORImageListConnector
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Forms;
 using Borland.Vcl.ImgList;
 using ZALNETOR.Vcl.ZALNETORBaseController;
-using ZALNETOR.Vcl.LMDCBar;
-using ZALNETOR.Vcl.ZALNETORButton;
-using ZALNETOR.Vcl.ZALNETORButtonLayout;
 using ZALNETOR.Vcl.ZALNETORClass;
-using ZALNETOR.Vcl.LMDCXControls;
-using ZALNETOR.Vcl.LMDCXImageListEditor;
-using ZALNETOR.Vcl.LMDDBHint;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORGraphUtils;
-using ZALNETOR.Vcl.ZALNETORImageEditForm;
 using ZALNETOR.Vcl.ZALNETORImageListConnector;
 using ZALNETOR.Vcl.ZALNETORProcs;
-using ZALNETOR.Vcl.ZALNETORSpeedButton;
-using ZALNETOR.Vcl.ZALNETORStdGraph;
 using ZALNETOR.Vcl.ZALNETORStrings;
-using ZALNETOR.Vcl.ZALNETORThreadTimer;
 using ZALNETOR.Vcl.ZALNETORUtils;
-using ZALNETOR.Vcl.ZALNETORControl;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
 
 /// <summary>
@@ -37,6 +26,28 @@ public class TLMDBorImageListItem : TCollectionItem
   internal TCustomImageList FImageList;
   internal TChangeLink FChangeLink;
   internal String FName;
+  internal bool Disposed_;
+
+  /// <summary>
+  /// Class reference of the item class, which the collection creates its items with.
+  /// </summary>
+  [System.Runtime.InteropServices.ComVisible(false)]
+  [CLSCompliant(false)]
+  public class ImageListItemFactory : Borland.Delphi.System.TClass
+  {
+    public static ImageListItemFactory Instance;
+
+    public ImageListItemFactory()
+    {
+      FInstanceTypeHandle = typeof(TLMDBorImageListItem).TypeHandle;
+    }
+
+    static ImageListItemFactory()
+    {
+      Instance = new TLMDBorImageListItem.ImageListItemFactory();
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDBorImageListItem).TypeHandle);
+    }
+  }
 
   /// <summary>
   /// The old list is unregistered before switching so its changes stop reaching this item. The new

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Graphics;
@@ -20,6 +21,9 @@ namespace ZALNETOR.Vcl.ZALNETORImageListConnector
 {
 public partial class TLMDImageListConnector : TLMDCustomImageList
 {
+  internal TLMDBorImageListItems FImageLists;
+  internal TLMDListItem FDummyItem;
+
     
   #region Properties setters 
 
@@ -239,6 +243,8 @@ public partial class TLMDImageListConnector : TLMDCustomImageList
   [CLSCompliant(false)]
   public partial class ImageListConnectorFactory : ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList.ImageListClassFactory
   {
+    public static new ImageListConnectorFactory Instance;
+
     
     //--------------------------------------------------------------------------
 
@@ -247,7 +253,7 @@ public partial class TLMDImageListConnector : TLMDCustomImageList
       // The factory records which type it builds and its parent factory, which link this class
       // into the shared class registry.
       FInstanceTypeHandle = typeof(TLMDImageListConnector).TypeHandle;
-      FClassParent = ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList.ImageListClassFactory.Instance;
+      FClassParent = ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList.ImageListClassFactory.afm;
     }
 
     static ImageListConnectorFactory ()
@@ -274,11 +280,16 @@ namespace ZALNETOR.Vcl.ZALNETORImageListConnector
 {
 public partial class TLMDBorImageListItems : Borland.Vcl.Classes.TCollection
 {
+  internal TLMDImageListConnector FConnector;
+  internal bool Disposed_;
+
   
 [ComVisible(false)]
   [CLSCompliant(false)]
   public new partial class ImageListItemsFactory : TCollection.__n9b6f30f05d18bef4c68d63d9
   {
+    public static ImageListItemsFactory Instance;
+
     public ImageListItemsFactory()
     {
       FInstanceTypeHandle = typeof (TLMDBorImageListItems).TypeHandle;
@@ -294,7 +305,7 @@ public partial class TLMDBorImageListItems : Borland.Vcl.Classes.TCollection
     /// <summary>
     /// Each new collection is bound to the connector that will receive its owner and change calls.
     /// </summary>
-    public override Object CreateInstance(TLMDImageListConnector  Connector) {return new TLMDBorImageListItems(Connector);}
+    public Object CreateInstance(TLMDImageListConnector  Connector) {return new TLMDBorImageListItems(Connector);}
   }
 
   //----------------------------------------------------------------------------

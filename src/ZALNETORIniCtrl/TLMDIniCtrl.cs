@@ -24,10 +24,28 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
 {
   public partial class TLMDIniCtrl : TLMDCustomComponent
   {
+    internal TLMDIniTarget FTarget, FHTarget;
+    internal TLMDRegRootKey FRootKey;
+    internal string FRemoteComputer;
+    internal bool FCoded;
+    internal byte FMaxEntries;
+    internal string FIniFile;
+    internal ushort FKey;
+    internal string FUser;
+    internal bool FNetUser;
+    internal TLMDPathPrefix FIniPrefix;
+    internal TLMDIniCryptMode FCryptMode;
+    internal string FRegPath;
+    internal TLMDIniCryptEvent FOnEncodeString, FOnDecodeString;
+    internal string FLastSection;
+    internal bool FCommon;
+    internal bool FAlphaCounter;
+
     [CLSCompliant(false)]
     [ComVisible(false)]
     public partial class IniCtrlClassFactory : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory
     {
+      public static IniCtrlClassFactory Instance2;
       public IniCtrlClassFactory()
       {
         FInstanceTypeHandle = typeof(TLMDIniCtrl).TypeHandle;
@@ -231,7 +249,7 @@ Result = ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETORDecode(ZALNETOR.Vcl.ZALNETORS
       if(ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(aValue) == true)
       {
         if(ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(FLastSection) == true)
-          vResult = Unit.IDS_COMMON;
+          vResult = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.IDS_COMMON);
         else
           vResult = FLastSection;
       }
@@ -256,7 +274,7 @@ Result = ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETORDecode(ZALNETOR.Vcl.ZALNETORS
           case TLMDIniTarget.itRegistry:
             // In the registry, IDS_ROOT selects the base key itself, so values go straight under
             // RegPath with no subkey.
-            if(aValue == Unit.IDS_ROOT)
+            if(aValue == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.IDS_ROOT))
               vResult = "";
             else
               vResult = aValue;

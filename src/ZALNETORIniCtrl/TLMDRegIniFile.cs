@@ -40,3 +40,28 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
 
     }
 }
+
+namespace ZALNETOR.Vcl.ZALNETORIniCtrl
+{
+    /// <summary>
+    /// A registry ini file on a given root key, optionally of another computer, opened for reading
+    /// only or for writing.
+    /// </summary>
+    internal partial class TLMDRegIniFile : TRegIniFile
+    {
+        private const uint KEY_READ = 0x20019;
+        private const uint KEY_ALL_ACCESS = 0xF003F;
+
+        public TLMDRegIniFile([Borland.Vcl.Windows.HKEY] uint Key, bool ReadOnly, string FileName, string RemoteComputer)
+            : base("", ReadOnly ? KEY_READ : KEY_ALL_ACCESS)
+        {
+            RootKey = Key;
+            if (!string.IsNullOrEmpty(RemoteComputer))
+                RegistryConnect(RemoteComputer);
+            if (ReadOnly)
+                OpenKeyReadOnly(FileName);
+            else
+                OpenKey(FileName, true);
+        }
+    }
+}

@@ -38,7 +38,10 @@ namespace ZALNETOR.Vcl.ZALNETORObject
     }
 
     protected bool Disposed_;
-    private TNotifyEvent FOnChange;
+
+    /// <summary>Called when the settings change; callers set it directly or through set_OnChange.</summary>
+    [Browsable(false)]
+    public TNotifyEvent OnChange;
 
     public TLMDObject()
     {
@@ -52,8 +55,8 @@ namespace ZALNETOR.Vcl.ZALNETORObject
     /// <summary>Reports a change of the settings through OnChange.</summary>
     protected internal virtual void Change()
     {
-      if (FOnChange != null)
-        FOnChange(this);
+      if (OnChange != null)
+        OnChange(this);
     }
 
     /// <summary>Called when a contained settings object changed; reports it as this object's change.</summary>
@@ -74,11 +77,14 @@ namespace ZALNETOR.Vcl.ZALNETORObject
       return TObjectHelper.ClassName(AClass);
     }
 
-    [Browsable(false)]
-    public TNotifyEvent OnChange
+    public TNotifyEvent get_OnChange()
     {
-      get { return FOnChange; }
-      set { FOnChange = value; }
+      return OnChange;
+    }
+
+    public void set_OnChange(TNotifyEvent Value)
+    {
+      OnChange = Value;
     }
   }
 }

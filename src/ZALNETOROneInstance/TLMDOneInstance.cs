@@ -12,6 +12,10 @@ public class TLMDOneInstance : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomCo
 {
     private const int DesigningState = 16;
 
+    private bool FEnabled;
+    private ZALNETOR.Vcl.ZALNETOROneInstance.TLMDOneInstanceMode FMode;
+    private TNotifyEvent FCustomEvent;
+
     public class OneInstanceFactory : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory
     {
         public static new ZALNETOR.Vcl.ZALNETOROneInstance.TLMDOneInstance.OneInstanceFactory Instance;

@@ -39,3 +39,16 @@ namespace ZALNETOR.Vcl.ZALNETORResWinControl
 
     }
 }
+
+namespace ZALNETOR.Vcl.ZALNETORResWinControl
+{
+    /// <summary>
+    /// A plain windowed control, as its class-reference factory creates it.
+    /// </summary>
+    public partial class TLMDResWinControl : TWinControl
+    {
+        public TLMDResWinControl(Component AOwner) : base(AOwner)
+        {
+        }
+    }
+}

@@ -17,7 +17,6 @@ using Borland.Vcl.Variants;
 using ZALNETOR.Vcl.ZALNETORBase;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
-using ZALNETOR.Vcl.ZALNETORMsgTimer;
 using ZALNETOR.Vcl.ZALNETORTimer;
 
 
@@ -25,6 +24,42 @@ namespace ZALNETOR.Vcl.ZALNETORStopWatch
 {
 	public partial class TLMDStopWatch : TLMDCustomComponent
 	{
+		[CLSCompliant(false)]
+		[System.Runtime.InteropServices.ComVisible(false)]
+		public class StopWatchClassFactory : TLMDCustomComponent.ComponentClassFactory
+		{
+			public static new StopWatchClassFactory Instance;
+
+			public StopWatchClassFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDStopWatch).TypeHandle;
+				FClassParent = TLMDCustomComponent.ComponentClassFactory.Instance;
+			}
+
+			static StopWatchClassFactory()
+			{
+				Instance = new StopWatchClassFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDStopWatch).TypeHandle);
+			}
+
+			public override object CreateInstance(Component AOwner)
+			{
+				return new TLMDStopWatch(AOwner);
+			}
+		}
+
+		internal double FResult;
+		internal bool FRunning;
+		internal bool FWaitCursor;
+		internal TControl FControl;
+		internal string FCaption;
+		internal byte FDigits;
+		internal string FSuffix;
+		internal long FStart;
+		internal long FStop;
+		internal int FStartTime;
+		internal int FStopTime;
+
 		internal string GetTimeString()
 		{
 			string Result;

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using ZALNETOR.Vcl.ZALNETORStreamUtils;
 using ZALNETOR.Vcl.ZALNETORCustomContainer;
@@ -10,6 +11,8 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
     //   TLMDStringListItem = class(TLMDListItem)
     public class TLMDStringListItem : TLMDListItem, IDisposable
     {
+        internal TStringList FStrList;
+
         // {P}    function GetList : TStrings;
         internal TStrings GetList()
         {
@@ -32,7 +35,7 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
             base.DefineProperties(Filer);
             // The lines are streamed as one binary property under the shared internal name, always
             // written, and the string list's own storage is turned off by stored_Items.
-            Filer.DefineBinaryProperty(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL, new TStreamProc(this.ReadData), new TStreamProc(this.WriteData), true);
+            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), new TStreamProc(this.ReadData), new TStreamProc(this.WriteData), true);
         }
 
         // {P}  function GetEmpty: boolean; override;
@@ -180,6 +183,8 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class StringListItemFactory : ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItem.ListItemFactory
         {
+            public static StringListItemFactory afw;
+
             public StringListItemFactory()
                 : base()
             {
@@ -275,6 +280,8 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class StringListFactory : ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDCustomContainer.CustomContainerFactory
         {
+            public static new StringListFactory Instance;
+
             public StringListFactory()
                 : base()
             {
@@ -284,7 +291,7 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
 
             static StringListFactory()
             {
-                afx = new TLMDStringList.StringListFactory();
+                Instance = new TLMDStringList.StringListFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDStringList).TypeHandle);
             }
 

@@ -1,3 +1,5 @@
+using Borland.Delphi.System;
+
 namespace ZALNETOR.Vcl.ZALNETORSysIn {
     public class Unit {
         public static bool LMDSIWindows95;
@@ -49,11 +51,47 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
             }
         }
 
-        [global::System.Runtime.InteropServices.DllImport("kernel32.dll", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Winapi, CharSet = global::System.Runtime.InteropServices.CharSet.Ansi, EntryPoint = "GetVersionExA", SetLastError = true)]
-        internal static extern global::Borland.Delphi.System.LongBool ZALNETORGetVersionExA(ref TOSVERSIONINFOEX lpVersionInformation);
+        /// <summary>
+        /// Fills the extended version record through the framework's GetVersionEx, in place of
+        /// kernel32's GetVersionExA, which is not there on every system this runs on. Service pack,
+        /// suite mask and product type, which only the extended call knows, stay 0.
+        /// </summary>
+        internal static global::Borland.Delphi.System.LongBool ZALNETORGetVersionExA(ref TOSVERSIONINFOEX lpVersionInformation) {
+            global::Borland.Vcl.Windows._OSVERSIONINFO vi = default;
+            InitOSVersionInfo(ref vi);
+            if (!global::Borland.Vcl.Windows.Unit.GetVersionEx(ref vi)) {
+                return false;
+            }
 
-        [global::System.Runtime.InteropServices.DllImport("kernel32.dll", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Winapi, CharSet = global::System.Runtime.InteropServices.CharSet.Ansi, EntryPoint = "GlobalMemoryStatusEx", SetLastError = true)]
-        internal static extern global::Borland.Delphi.System.LongBool GlobalMemoryStatusEx(ref TMemoryStatusEx lpBuffer);
+            lpVersionInformation.dwMajorVersion = vi.dwMajorVersion;
+            lpVersionInformation.dwMinorVersion = vi.dwMinorVersion;
+            lpVersionInformation.dwBuildNumber = vi.dwBuildNumber;
+            lpVersionInformation.dwPlatformId = vi.dwPlatformId;
+            lpVersionInformation.szCSDVersion = vi.szCSDVersion;
+            return true;
+        }
+
+        /// <summary>
+        /// Fills the extended memory record through the framework's GlobalMemoryStatusEx, in place
+        /// of kernel32's.
+        /// </summary>
+        internal static global::Borland.Delphi.System.LongBool GlobalMemoryStatusEx(ref TMemoryStatusEx lpBuffer) {
+            global::Borland.Vcl.Windows._MEMORYSTATUSEX ms = default;
+            ms.dwLength = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Borland.Vcl.Windows._MEMORYSTATUSEX));
+            if (!global::Borland.Vcl.Windows.Unit.GlobalMemoryStatusEx(ref ms)) {
+                return false;
+            }
+
+            lpBuffer.dwMemoryLoad = ms.dwMemoryLoad;
+            lpBuffer.ullTotalPhys.QuadPart = (long)ms.ullTotalPhys;
+            lpBuffer.ullAvailPhys.QuadPart = (long)ms.ullAvailPhys;
+            lpBuffer.ullTotalPageFile.QuadPart = (long)ms.ullTotalPageFile;
+            lpBuffer.ullAvailPageFile.QuadPart = (long)ms.ullAvailPageFile;
+            lpBuffer.ullTotalVirtual.QuadPart = (long)ms.ullTotalVirtual;
+            lpBuffer.ullAvailVirtual.QuadPart = (long)ms.ullAvailVirtual;
+            lpBuffer.ullAvailExtendedVirtual.QuadPart = (long)ms.ullAvailExtendedVirtual;
+            return true;
+        }
 
         public const byte NC_ADJUSTRIGHT = 1;
 

@@ -49,5 +49,24 @@ namespace ZALNETOR.Vcl.ZALNETORWave
             }
 
         }
+
+        static EErrorCheckingWave()
+        {
+            // Forces the Unit type's static constructor to run before any member of this class is
+            // used, so unit-level initialization is already done.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+        }
+
+        public EErrorCheckingWave()
+        {
+        }
+
+        public EErrorCheckingWave(string message) : base(message)
+        {
+        }
+
+        public EErrorCheckingWave(string message, Exception innerException) : base(message, innerException)
+        {
+        }
     }
 }

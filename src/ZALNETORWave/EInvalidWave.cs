@@ -7,6 +7,40 @@ namespace ZALNETOR.Vcl.ZALNETORWave
 	public partial class EInvalidWave : Exception
 	{
 		/// <summary>
+		/// Class-reference factory for EInvalidWave, with one overload for each of the usual
+		/// exception constructors.
+		/// </summary>
+		[CLSCompliantAttribute(false)]
+		[ComVisibleAttribute(false)]
+		public class EInvalidWaveFactory : Borland.Delphi.System.ComponentClass
+		{
+			public EInvalidWaveFactory()
+			{
+				base.FInstanceTypeHandle = typeof(EInvalidWave).TypeHandle;
+			}
+			public static EInvalidWave.EInvalidWaveFactory Default = new ZALNETOR.Vcl.ZALNETORWave.EInvalidWave.EInvalidWaveFactory();
+
+			static EInvalidWaveFactory()
+			{
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EInvalidWave).TypeHandle);
+			}
+
+			public virtual object CreateInstance()
+			{
+				return new EInvalidWave();
+			}
+
+			public virtual object CreateInstance(string message)
+			{
+				return new EInvalidWave(message);
+			}
+
+			public virtual object CreateInstance(string message, Exception innerException)
+			{
+				return new EInvalidWave(message, innerException);
+			}
+		}
+		/// <summary>
 		/// These static helpers take the factory as Self instead of an instance and return plain
 		/// Exception, so callers must cast to EInvalidWave if they need it.
 		/// </summary>

@@ -16,6 +16,9 @@ namespace ZALNETOR.Vcl.ZALNETORWave
 {
     public partial class TLMDWave : TLMDObject, System.IDisposable
     {
+        private Borland.Vcl.Classes.TMemoryStream FMemoryWave;
+        private System.IntPtr LTempPtr;
+
         /// <summary>
         /// LTempPtr holds the copy given to sndPlaySound and must stay allocated while an
         /// asynchronous sound may read it.
@@ -403,6 +406,8 @@ namespace ZALNETOR.Vcl.ZALNETORWave
         [ComVisible(false), CLSCompliant(false)]
         public partial class WaveClassFactory : TLMDObject.ClassInfo2
         {
+            public static WaveClassFactory afj;
+
             public WaveClassFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDWave).TypeHandle;

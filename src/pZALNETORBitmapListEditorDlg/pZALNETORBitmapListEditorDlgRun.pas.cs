@@ -14,7 +14,7 @@ namespace ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg {
 		}
 		public static void RegisterEditorClasses() {
 			Borland.Delphi.System.ComponentClass[] classes = new Borland.Delphi.System.ComponentClass[1];
-			classes[0] = TLMDBitmapListItem.BitmapListItemFactory.afs;
+			classes[0] = TLMDBitmapListItem.BitmapListItemFactory.Instance;
 			Borland.Vcl.Classes.Unit.RegisterClasses(classes);
 		}
 	}

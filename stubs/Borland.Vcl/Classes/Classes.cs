@@ -12,6 +12,8 @@ namespace Borland.Vcl.Classes
   public partial class Unit
   {
     static Unit() { }
+
+    public const ushort fmCreate = 0xFFFF;
   }
 
   public delegate void TNotifyEvent(object Sender);
@@ -21,6 +23,11 @@ namespace Borland.Vcl.Classes
   public delegate void TGetChildProc(Component Child);
 
   public enum TOperation { opInsert, opRemove }
+
+  /// <summary>A help context number (a subrange of Integer).</summary>
+  public enum THelpContext { MinValue = -int.MaxValue, MaxValue = int.MaxValue }
+
+  public enum TThreadPriority { tpIdle, tpLowest, tpLower, tpNormal, tpHigher, tpHighest, tpTimeCritical }
 
   [Flags]
   public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
@@ -37,7 +44,6 @@ namespace Borland.Vcl.Classes
   public class EReadError : EStreamError { public EReadError(string message) : base(message) { } }
   public class EFilerError : EStreamError { public EFilerError(string message) : base(message) { } }
   public class EListError : Exception { public EListError(string message) : base(message) { } }
-  public class EConvertError : Exception { public EConvertError(string message) : base(message) { } }
   public class EComponentError : Exception { public EComponentError(string message) : base(message) { } }
 
   /// <summary>An object that can copy another's state and define extra streamed data.</summary>
@@ -57,12 +63,12 @@ namespace Borland.Vcl.Classes
       if (Dest is TPersistent p)
         p.AssignError(this);
       else
-        throw new EConvertError("Cannot assign to " + (Dest == null ? "nil" : Dest.GetType().Name));
+        throw new Borland.Vcl.SysUtils.EConvertError("Cannot assign to " + (Dest == null ? "nil" : Dest.GetType().Name));
     }
 
     internal void AssignError(object Source)
     {
-      throw new EConvertError("Cannot assign a " + (Source == null ? "nil" : Source.GetType().Name) + " to a " + GetType().Name);
+      throw new Borland.Vcl.SysUtils.EConvertError("Cannot assign a " + (Source == null ? "nil" : Source.GetType().Name) + " to a " + GetType().Name);
     }
 
     protected internal virtual void DefineProperties(TFiler Filer) { }
@@ -197,15 +203,18 @@ namespace Borland.Vcl.Classes
       if (Source is TPersistent p)
         p.AssignTo(this);
       else
-        throw new EConvertError("Cannot assign a " + (Source == null ? "nil" : Source.GetType().Name) + " to a " + GetType().Name);
+        throw new Borland.Vcl.SysUtils.EConvertError("Cannot assign a " + (Source == null ? "nil" : Source.GetType().Name) + " to a " + GetType().Name);
     }
 
     protected internal virtual void AssignTo(MarshalByRefObject Dest)
     {
-      throw new EConvertError("Cannot assign a " + GetType().Name + " to a " + (Dest == null ? "nil" : Dest.GetType().Name));
+      throw new Borland.Vcl.SysUtils.EConvertError("Cannot assign a " + GetType().Name + " to a " + (Dest == null ? "nil" : Dest.GetType().Name));
     }
 
     public virtual void GetChildren(TGetChildProc Proc, Component Root) { }
+
+    /// <summary>The owner of the children a form file reads for this component; null for the root.</summary>
+    protected internal virtual Component GetChildOwner() { return null; }
 
     /// <summary>Destroys the component: Destroy, then the .NET disposal.</summary>
     public new virtual void Dispose()
@@ -233,7 +242,7 @@ namespace Borland.Vcl.Classes
           {
             tc.FComponentState |= TComponentState.csDestroying;
             RemoveComponent(tc);
-            tc.Dispose();
+            ((IDisposable)tc).Dispose();
           }
         FComponents = null;
       }
@@ -263,9 +272,22 @@ namespace Borland.Vcl.Classes
     public static void set_DesignInfo(Component c, int value) { if (c is TComponent tc) tc.FDesignInfo = value; }
   }
 
+  public delegate int TListSortCompare(object Item1, object Item2);
+
   /// <summary>A list of objects.</summary>
   public class TList
   {
+    /// <summary>Sorts the list with Compare (a stable sort).</summary>
+    public void Sort(TListSortCompare Compare)
+    {
+      var sorted = new List<object>(FList);
+      int i = 0;
+      var keyed = sorted.ConvertAll(o => new KeyValuePair<int, object>(i++, o));
+      keyed.Sort((a, b) => { int c = Compare(a.Value, b.Value); return c != 0 ? c : a.Key.CompareTo(b.Key); });
+      FList.Clear();
+      foreach (var k in keyed) FList.Add(k.Value);
+    }
+
     protected List<object> FList = new List<object>();
 
     public int Count { get { return FList.Count; } }
@@ -601,16 +623,63 @@ namespace Borland.Vcl.Classes
     }
 
     protected internal override MarshalByRefObject GetOwner() { return FCollection; }
+
+    /// <summary>The name the designer shows: the class name unless a descendant says more.</summary>
+    protected internal virtual string GetDisplayName() { return GetType().Name; }
+
+    public string DisplayName
+    {
+      get { return GetDisplayName(); }
+      set { SetDisplayName(value); }
+    }
+
+    protected internal virtual void SetDisplayName(string Value) { Changed(false); }
+
+    /// <summary>Leaves the collection.</summary>
+    public virtual void Destroy()
+    {
+      if (FCollection != null)
+      {
+        FCollection.FItems.Remove(this);
+        TCollection c = FCollection;
+        FCollection = null;
+        c.Changed();
+      }
+    }
   }
 
   /// <summary>A collection of items of one class, told of each change through Update.</summary>
   public class TCollection : TPersistent
   {
+    /// <summary>The class reference of TCollection.</summary>
+    public class __n9b6f30f05d18bef4c68d63d9 : Borland.Delphi.System.TClass
+    {
+      public static __n9b6f30f05d18bef4c68d63d9 __nb235c1e93c71e7796b98d39c = new __n9b6f30f05d18bef4c68d63d9();
+
+      public __n9b6f30f05d18bef4c68d63d9()
+      {
+        FInstanceTypeHandle = typeof(TCollection).TypeHandle;
+      }
+    }
+
     internal readonly List<TCollectionItem> FItems = new List<TCollectionItem>();
     readonly Type FItemClass;
     int FUpdateCount;
 
     public TCollection(Type ItemClass) { FItemClass = ItemClass; }
+
+    /// <summary>A collection of the items of the referenced class.</summary>
+    public TCollection(Borland.Delphi.System.TClass ItemClass) { FItemClass = ItemClass.InstanceType(); }
+
+    protected internal TCollectionItem GetItem(int Index) { return FItems[Index]; }
+    protected internal void SetItem(int Index, TCollectionItem Value) { FItems[Index].Assign(Value); }
+
+    /// <summary>Frees the items.</summary>
+    public virtual void Destroy()
+    {
+      foreach (TCollectionItem item in FItems.ToArray())
+        item.Destroy();
+    }
 
     public int Count { get { return FItems.Count; } }
 
@@ -667,6 +736,32 @@ namespace Borland.Vcl.Classes
       }
       else
         base.Assign(Source);
+    }
+  }
+}
+
+namespace Borland.Vcl.Classes
+{
+  public delegate void TWndMethod(ref Borland.Vcl.Messages.TMessage Message);
+
+  public partial class Unit
+  {
+    /// <summary>A window whose messages go to Method: its handle takes PostMessage from any thread.</summary>
+    public static int AllocateHWnd(TWndMethod Method)
+    {
+      return new UtilityWindow(Method).Handle;
+    }
+
+    public static void DeallocateHWnd(int Wnd)
+    {
+      Borland.Vcl.Windows.Unit.FindControl(Wnd)?.Dispose();
+    }
+
+    class UtilityWindow : Borland.Vcl.Controls.TWinControl
+    {
+      readonly TWndMethod FMethod;
+      public UtilityWindow(TWndMethod method) : base(null) { FMethod = method; }
+      protected internal override void WndProc(ref Borland.Vcl.Messages.TMessage Message) { FMethod(ref Message); }
     }
   }
 }

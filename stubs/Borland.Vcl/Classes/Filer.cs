@@ -113,7 +113,12 @@ namespace Borland.Vcl.Classes
   /// <summary>Reads DefineProperties data back.</summary>
   public partial class TReader : TFiler
   {
-    readonly Dictionary<string, Action> FDefined = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
+    // The stored property being read: DefineProperties is asked once per stored property, and
+    // the definition of that name reads it at once, as the instance's definitions may depend on
+    // state set just before each one.
+    string FPropName;
+    object FPropValue;
+    bool FPropRead;
     byte[] FBuf;
     int FPos, FEnd;
 
@@ -129,6 +134,24 @@ namespace Borland.Vcl.Classes
       return Encoding.UTF8.GetString(b);
     }
 
+    /// <summary>Hands one stored property to the instance's definition of that name; false when it has none.</summary>
+    bool ReadDefined(object Instance, string Name, object Value)
+    {
+      FPropName = Name;
+      FPropValue = Value;
+      FPropRead = false;
+      try
+      {
+        if (Instance is TPersistent p) p.DefineProperties(this);
+        else if (Instance is TComponent c) c.DefineProperties(this);
+      }
+      finally
+      {
+        FPropName = null;
+      }
+      return FPropRead;
+    }
+
     /// <summary>Reads the records written for the instance, handing each to its definition.</summary>
     public void ReadData(object Instance)
     {
@@ -137,9 +160,6 @@ namespace Borland.Vcl.Classes
         ReadTextData(Instance);
         return;
       }
-      FDefined.Clear();
-      if (Instance is TPersistent p) p.DefineProperties(this);
-      else if (Instance is TComponent c) c.DefineProperties(this);
       while (true)
       {
         string name = ReadRawFromStream();
@@ -147,37 +167,52 @@ namespace Borland.Vcl.Classes
           break;
         int len = 0;
         FStream.Read(ref len);
-        FBuf = new byte[len];
-        FStream.ReadBuffer(FBuf, len);
-        FPos = 0;
-        FEnd = len;
-        Action read;
-        if (!FDefined.TryGetValue(name, out read))
+        byte[] payload = new byte[len];
+        FStream.ReadBuffer(payload, len);
+        if (!ReadDefined(Instance, name, payload))
           throw new EReadError("Error reading " + name + ": property does not exist");
-        read();
       }
+    }
+
+    bool Matches(string Name)
+    {
+      return FPropName != null && !FPropRead && string.Equals(Name, FPropName, StringComparison.OrdinalIgnoreCase);
+    }
+
+    void Load(byte[] payload)
+    {
+      FBuf = payload;
+      FPos = 0;
+      FEnd = payload.Length;
     }
 
     public override void DefineProperty(string Name, TReaderProc ReadData, TWriterProc WriteData, bool HasData)
     {
-      if (ReadData != null)
-        FDefined[Name] = () => ReadData(this);
+      if (ReadData == null || !Matches(Name))
+        return;
+      FPropRead = true;
+      Load(FPropValue as byte[] ?? EncodeText(FPropValue));
+      ReadData(this);
     }
 
     public override void DefineBinaryProperty(string Name, TStreamProc ReadData, TStreamProc WriteData, bool HasData)
     {
-      if (ReadData != null && FBinaryDefs != null)
-        FBinaryDefs[Name] = ReadData;
-      else if (ReadData != null)
-        FDefined[Name] = () =>
-        {
-          Expect(TValueType.vaBinary);
-          int n = Int32();
-          var data = new TMemoryStream();
-          data.WriteBuffer(Bytes(n), n);
-          data.Position = 0;
-          ReadData(data);
-        };
+      if (ReadData == null || !Matches(Name))
+        return;
+      FPropRead = true;
+      byte[] data;
+      if (FPropValue is byte[] payload)
+      {
+        Load(payload);
+        Expect(TValueType.vaBinary);
+        data = Bytes(Int32());
+      }
+      else
+        data = BinaryOfText(FPropValue);
+      var stream = new TMemoryStream();
+      stream.WriteBuffer(data, data.Length);
+      stream.Position = 0;
+      ReadData(stream);
     }
 
     byte[] Bytes(int n)

@@ -20,7 +20,12 @@ namespace Borland.Vcl.Classes
     static readonly Dictionary<string, Type> Classes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 
     /// <summary>Makes a class known to the form-file reader by its name.</summary>
-    public static void RegisterClass(Type AClass)
+    public static void RegisterClass(Borland.Delphi.System.TClass AClass)
+    {
+      Register(AClass.InstanceType());
+    }
+
+    static void Register(Type AClass)
     {
       lock (Classes) Classes[AClass.Name] = AClass;
     }
@@ -40,7 +45,7 @@ namespace Borland.Vcl.Classes
         foreach (Type t in types)
           if (t != null && t.Name == Name && typeof(Component).IsAssignableFrom(t))
           {
-            RegisterClass(t);
+            Register(t);
             return t;
           }
       }
@@ -111,37 +116,9 @@ namespace Borland.Vcl.Classes
     void ReadTextData(object Instance)
     {
       DfmObject obj = FCurrent;
-      FDefined.Clear();
-      var binary = new Dictionary<string, TStreamProc>(StringComparer.OrdinalIgnoreCase);
-      FBinaryDefs = binary;
-      if (Instance is TPersistent p) p.DefineProperties(this);
-      else if (Instance is TComponent c) c.DefineProperties(this);
-      FBinaryDefs = null;
       foreach (DfmProp prop in obj.Props)
-      {
-        TStreamProc bin;
-        Action read;
-        if (binary.TryGetValue(prop.Path, out bin) && prop.Value.Kind == TValueType.vaBinary)
-        {
-          var data = new TMemoryStream();
-          byte[] b = (byte[])prop.Value.Data;
-          data.WriteBuffer(b, b.Length);
-          data.Position = 0;
-          bin(data);
-        }
-        else if (FDefined.TryGetValue(prop.Path, out read))
-        {
-          var ms = new MemoryStream();
-          Encode(ms, prop.Value);
-          FBuf = ms.ToArray();
-          FPos = 0;
-          FEnd = FBuf.Length;
-          read();
-        }
-        else
+        if (!ReadDefined(Instance, prop.Path, prop.Value))
           SetProperty(Instance, prop.Path, prop.Value);
-      }
-      FDefined.Clear();
       foreach (DfmObject child in obj.Children)
       {
         Type t = Unit.FindClass(child.ClassName);
@@ -154,7 +131,22 @@ namespace Borland.Vcl.Classes
       }
     }
 
-    Dictionary<string, TStreamProc> FBinaryDefs;
+    /// <summary>A form-file value in the binary value format the Read methods take.</summary>
+    static byte[] EncodeText(object Value)
+    {
+      var ms = new MemoryStream();
+      Encode(ms, (DfmValue)Value);
+      return ms.ToArray();
+    }
+
+    /// <summary>The bytes of a {hex} form-file value.</summary>
+    static byte[] BinaryOfText(object Value)
+    {
+      var v = (DfmValue)Value;
+      if (v.Kind != TValueType.vaBinary)
+        throw new EReadError("Invalid property value");
+      return (byte[])v.Data;
+    }
 
     void SetRootField(string name, object value)
     {

@@ -54,6 +54,22 @@ namespace Borland.Vcl.Classes
       return Count;
     }
 
+    /// <summary>Reads Count (1) bytes into a byte value.</summary>
+    public int Read(ref byte Value, int Count)
+    {
+      int b = FStream.ReadByte();
+      if (b < 0) return 0;
+      Value = (byte)b;
+      return 1;
+    }
+
+    /// <summary>Writes Count (1) bytes of a byte value.</summary>
+    public int Write(byte Value, int Count)
+    {
+      FStream.WriteByte(Value);
+      return 1;
+    }
+
     public int Write(int value)
     {
       return Write(BitConverter.GetBytes(value), 4);
@@ -121,8 +137,22 @@ namespace Borland.Vcl.Classes
       FStream = new MemoryStream();
     }
 
-    /// <summary>The bytes of the stream.</summary>
-    public byte[] Memory { get { return ((MemoryStream)FStream).ToArray(); } }
+    /// <summary>The stream's own buffer, exactly Size bytes long: writing into it changes the stream.</summary>
+    public byte[] Memory
+    {
+      get
+      {
+        var ms = (MemoryStream)FStream;
+        if (ms.Capacity != ms.Length)
+          ms.Capacity = (int)ms.Length;
+        return ms.GetBuffer();
+      }
+    }
+
+    public void SetSize(long NewSize)
+    {
+      FStream.SetLength(NewSize);
+    }
 
     public void LoadFromFile(string FileName)
     {

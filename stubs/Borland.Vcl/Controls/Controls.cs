@@ -242,6 +242,17 @@ namespace Borland.Vcl.Controls
   /// <summary>A control that has a window handle and child controls.</summary>
   public class TWinControl : TControl
   {
+    /// <summary>The class reference of TWinControl.</summary>
+    public class WinControlType : ComponentClass
+    {
+      public static WinControlType Default = new WinControlType();
+
+      public WinControlType()
+      {
+        FInstanceTypeHandle = typeof(TWinControl).TypeHandle;
+      }
+    }
+
     internal readonly List<TControl> FControls = new List<TControl>();
     int FHandle;
 
@@ -315,7 +326,7 @@ namespace Borland.Vcl.Controls
     {
       foreach (TControl c in FControls.ToArray())
         if (c.Owner == null)
-          c.Dispose();
+          ((IDisposable)c).Dispose();
         else
           RemoveControl(c);
       DestroyWnd();

@@ -130,7 +130,7 @@ namespace Borland.Vcl.Forms
     /// <summary>Frees the form once the queued messages are delivered.</summary>
     public void Release()
     {
-      Unit.Application.Post(() => Dispose());
+      Unit.Application.Post(() => ((IDisposable)this).Dispose());
     }
 
     public override void Destroy()

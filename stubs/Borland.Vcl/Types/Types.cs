@@ -4,6 +4,12 @@ namespace Borland.Vcl.Types
   public partial class Unit
   {
     static Unit() { }
+
+    /// <summary>The rectangle of a position and a size.</summary>
+    public static TRect Bounds(int ALeft, int ATop, int AWidth, int AHeight)
+    {
+      return new TRect(ALeft, ATop, ALeft + AWidth, ATop + AHeight);
+    }
   }
 
   public struct TPoint

@@ -18,6 +18,10 @@ namespace Borland.Vcl.Windows
   /// <summary>Marks a value as a window handle.</summary>
   [global::System.AttributeUsage(global::System.AttributeTargets.All)]
   public class HWNDAttribute : global::System.Attribute { }
+
+  /// <summary>Marks a value as a palette handle.</summary>
+  [global::System.AttributeUsage(global::System.AttributeTargets.All)]
+  public class HPALETTEAttribute : global::System.Attribute { }
 }
 
 namespace Borland.Vcl.Windows
