@@ -746,6 +746,22 @@ namespace ZALNETOR.Vcl.LMDMRUList
         Add(aValue);
     }
 
+    /// <summary>
+    /// A click on a generated entry: the clear-list entry (Tag 65535) empties the list, any other
+    /// entry reports its file through OnClick.
+    /// </summary>
+    internal void HandleMenuClick(object Sender)
+    {
+      int index = (Sender as TMenuItem).Tag;
+      if(index == 65535)
+      {
+        FItems.Clear();
+        UpdateMenu();
+      }
+      else if(index >= 0 && index < FItems.Count)
+        CheckSharedFile(FItems[index]);
+    }
+
     public void CheckClearList(object Sender)
     {
       if (FOnClearListClick != null)
