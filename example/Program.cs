@@ -1,7 +1,13 @@
 // The library's short example: it uses the parts that are in the build and ends by itself.
 using System;
+using System.IO;
+using Borland.Delphi.System;
+using ZALNETOR.Vcl.ZALNETORClass;
+using ZALNETOR.Vcl.ZALNETORIniCtrl;
 using ZALNETOR.Vcl.ZALNETORList;
+using ZALNETOR.Vcl.ZALNETORProcs;
 using ZALNETOR.Vcl.ZALNETORStack;
+using ZALNETOR.Vcl.ZALNETORSysIn;
 
 namespace ZALNETOR.Vcl.Example
 {
@@ -28,6 +34,27 @@ namespace ZALNETOR.Vcl.Example
       while (!stack.isEmpty())
         Console.Write(" " + stack.ExtractTop());
       Console.WriteLine();
+
+      // Settings kept in an INI file through the ini control.
+      string file = Path.Combine(Path.GetTempPath(), "example.ini");
+      var ini = new TLMDIniCtrl(null) { Target = TLMDIniTarget.itIniFile, IniPrefix = TLMDPathPrefix.ppFixed, IniFile = file };
+      ini.WriteInteger("Window", "Width", 640);
+      Console.WriteLine("ini: Width=" + ini.ReadInteger("Window", "Width", 0) + " in " + Path.GetFileName(file));
+      File.Delete(file);
+
+      // A timer of the library, fired by the application's message loop.
+      int ticks = 0;
+      var timer = new TLMDTimer(10, sender => ticks++, true, false);
+      while (ticks < 3)
+      {
+        Borland.Vcl.Forms.Unit.Application.ProcessMessages();
+        System.Threading.Thread.Sleep(5);
+      }
+      timer.Free();
+      Console.WriteLine("timer: " + ticks + " ticks");
+
+      // This machine, as the system information unit sees it.
+      Console.WriteLine("system: " + ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIProcessorCount() + " processors, user " + ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIUserName());
       return 0;
     }
   }
