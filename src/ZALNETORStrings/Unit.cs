@@ -130,19 +130,34 @@ public partial class Unit
     }
 
     /// <summary>
-    /// Finds the character range a character is rotated within by the keyed encoding: printable
-    /// ASCII without the blank (33..126), the non-control BMP characters below the surrogates
-    /// (160..0xD7FF) and those above them (0xE000..0xFFFF). Blanks, control characters and
-    /// surrogate halves are left as they are, so an encoded text never gains line breaks and
-    /// surrogate pairs stay pairs.
+    /// The printable ASCII characters the keyed encoding rotates within: 33..126 without the two
+    /// quote characters. An INI file drops a pair of quotes that encloses a value, so an encoded
+    /// text must never start and end with a quote the plain text did not have.
     /// </summary>
-    private static bool KeyRange(char c, out int low, out int size)
+    private const string KeyAscii = "!#$%&()*+,-./0123456789:;<=>?@ABCDEFGHIJKLMNOPQRSTUVWXYZ[\\]^_`abcdefghijklmnopqrstuvwxyz{|}~";
+
+    /// <summary>
+    /// Rotates a character by step within its range (back for decoding): the printable ASCII of
+    /// KeyAscii, the non-control BMP characters below the surrogates (160..0xD7FF) and those above
+    /// them (0xE000..0xFFFF). Blanks, quotes, control characters and surrogate halves are left as
+    /// they are, so an encoded text never gains line breaks or quotes and surrogate pairs stay pairs.
+    /// </summary>
+    private static char KeyRotate(char c, uint step, bool back)
     {
-        if (c >= 33 && c <= 126) { low = 33; size = 94; return true; }
-        if (c >= 160 && c <= 0xD7FF) { low = 160; size = 0xD7FF - 160 + 1; return true; }
-        if (c >= 0xE000) { low = 0xE000; size = 0x10000 - 0xE000; return true; }
-        low = 0; size = 0;
-        return false;
+        int index = c < 127 ? KeyAscii.IndexOf(c) : -1;
+        if (index >= 0)
+            return KeyAscii[KeyShift(index, KeyAscii.Length, step, back)];
+        if (c >= 160 && c <= 0xD7FF)
+            return (char)(160 + KeyShift(c - 160, 0xD7FF - 160 + 1, step, back));
+        if (c >= 0xE000)
+            return (char)(0xE000 + KeyShift(c - 0xE000, 0x10000 - 0xE000, step, back));
+        return c;
+    }
+
+    private static int KeyShift(int index, int size, uint step, bool back)
+    {
+        uint s = step % (uint)size;
+        return (int)(((uint)index + (back ? (uint)size - s : s)) % (uint)size);
     }
 
     /// <summary>
@@ -170,7 +185,7 @@ public partial class Unit
     }
 
     /// <summary>
-    /// Keyed encoding: each character is rotated within its range (see KeyRange) by a step taken
+    /// Keyed encoding: each character is rotated within its range (see KeyRotate) by a step taken
     /// from a key stream seeded by aKey, one step per character, so equal characters encode
     /// differently along the text. Printable ASCII stays printable ASCII. ZALNETORDecode with the
     /// same key gives the text back exactly; null gives "".
@@ -184,11 +199,7 @@ public partial class Unit
         for (int i = 0; i < aValue.Length; i++)
         {
             char c = aValue[i];
-            uint step = KeyNext(ref state);
-            int low, size;
-            if (KeyRange(c, out low, out size))
-                c = (char)(low + (int)(((uint)(c - low) + step % (uint)size) % (uint)size));
-            result[i] = c;
+            result[i] = KeyRotate(c, KeyNext(ref state), false);
         }
         return new string(result);
     }
@@ -206,11 +217,7 @@ public partial class Unit
         for (int i = 0; i < aValue.Length; i++)
         {
             char c = aValue[i];
-            uint step = KeyNext(ref state);
-            int low, size;
-            if (KeyRange(c, out low, out size))
-                c = (char)(low + (int)(((uint)(c - low) + (uint)size - step % (uint)size) % (uint)size));
-            result[i] = c;
+            result[i] = KeyRotate(c, KeyNext(ref state), true);
         }
         return new string(result);
     }

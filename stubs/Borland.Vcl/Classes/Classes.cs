@@ -105,6 +105,8 @@ namespace Borland.Vcl.Classes
       set { SetName(value); }
     }
 
+    /// <summary>A number for the program's own use; published with default 0, so it is not stored while 0.</summary>
+    [DefaultValue(0)]
     public int Tag { get { return FTag; } set { FTag = value; } }
 
     public TComponentState ComponentState { get { return FComponentState; } }
@@ -126,6 +128,9 @@ namespace Borland.Vcl.Classes
         FComponents = new List<Component>();
       FComponents.Add(AComponent);
       AComponent.FOwner = this;
+      // A component put on a form in the designer is designed too, from its constructor on.
+      if ((FComponentState & TComponentState.csDesigning) != 0)
+        AComponent.SetDesigning(true);
       Notification(AComponent, TOperation.opInsert);
     }
 
@@ -158,14 +163,18 @@ namespace Borland.Vcl.Classes
       AComponent?.FFreeNotifies?.Remove(this);
     }
 
-    /// <summary>Told when a component is inserted into or removed from the owner, or destroyed.</summary>
+    /// <summary>
+    ///  Told when a component is inserted into or removed from the owner, or destroyed. The owned
+    ///  components are told too, the one concerned among them (RemoveComponent tells before it
+    ///  takes the component out), so a component learns that it leaves its owner.
+    /// </summary>
     protected internal virtual void Notification(Component AComponent, TOperation Operation)
     {
       if (Operation == TOperation.opRemove && AComponent is TComponent c)
         RemoveFreeNotification(c);
       if (FComponents != null)
         foreach (Component child in FComponents.ToArray())
-          if (child is TComponent tc && child != AComponent)
+          if (child is TComponent tc)
             tc.Notification(AComponent, Operation);
     }
 
