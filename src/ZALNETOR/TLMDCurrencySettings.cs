@@ -189,7 +189,8 @@ namespace ZALNETOR
 				}
 				/// <summary>
 				/// Turns typed text into an amount. Null or empty text gives 0, and so does text
-				/// that StrToFloat rejects. Only the first occurrence of Symbol is removed.
+				/// that StrToFloat rejects. Only the first occurrence of Symbol is removed. The
+				/// amount is negative when the text has a '-' or is in parentheses.
 				/// </summary>
 				public Borland.Delphi.System.Currency toCur(String s)
 				{
@@ -207,10 +208,10 @@ namespace ZALNETOR
 							symbolText = Symbol;
 							s = s.Remove(symbolPos - 1, symbolText == null ? (0) : (symbolText.Length));
 						}
-						// A leading '-' is kept by starting the scan at the second character. A
-						// lone "-" is scanned and removed, which leaves the text empty.
-						if (((s == null) ? (0) : (s.Length)) > 1 && s[0] == '-')
-							i = (int) (i + 1);
+						// The sign is read before the scan removes it: a '-' anywhere (the layouts
+						// put it before or after the number or the symbol), or the amount in
+						// parentheses, as layouts 0, 4, 14 and 15 write it.
+						bool negative = s.IndexOf('-') >= 0 || (s.IndexOf('(') >= 0 && s.IndexOf(')') > s.IndexOf('('));
 						// Walks the text one character at i, 1-based. Digits are kept,
 						// FractionDelim becomes the runtime DecimalSeparator, and every other
 						// character is removed without moving i. With FractionDelim ',' and
@@ -233,7 +234,7 @@ namespace ZALNETOR
 						try
 						{
 							if (s != "")
-								result = (Borland.Delphi.System.Currency) (Borland.Vcl.SysUtils.Unit.StrToFloat(s));
+								result = (Borland.Delphi.System.Currency) (negative ? -Borland.Vcl.SysUtils.Unit.StrToFloat(s) : Borland.Vcl.SysUtils.Unit.StrToFloat(s));
 							else
 								result = (Borland.Delphi.System.Currency) 0;
 						}

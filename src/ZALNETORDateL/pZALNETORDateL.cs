@@ -38,7 +38,9 @@ namespace ZALNETOR.Vcl.ZALNETORDateL
 
     public void CopyDateString()
     {
-      DateString = (byte[])DateString.Clone();
+      // DateString is optional: a record without one stays without one.
+      if (DateString != null)
+        DateString = (byte[])DateString.Clone();
     }
   }
 
@@ -62,12 +64,11 @@ namespace ZALNETOR.Vcl.ZALNETORDateL
     internal TLMDDateListRecord GetDate(int Index)
     {
       // If Index is past the end, an empty record with a 41-byte DateString is returned. Negative
-      // indexes are not checked here.
+      // indexes are not checked here. DateString is a Pascal string[40]: a length byte and up to
+      // 40 characters, 41 bytes; a shorter or missing one reads as far as it goes.
       TLMDDateListRecord Result = default(TLMDDateListRecord);
       TLMDDateListRecord Date;
 
-      // The buffer is 41 bytes but only 40 are copied. This needs a source DateString of at least
-      // 40 bytes, or Array.Copy throws.
       Result.DateString = new byte[41];
 
       if (Index <= Count - 1)
@@ -76,8 +77,10 @@ namespace ZALNETOR.Vcl.ZALNETORDateL
         // The stored record is a boxed copy, so cloning DateString keeps the caller's array apart
         // from the list's array.
         Date.CopyDateString();
+        Result.Datefg = Date.Datefg;
         Result.Date = Date.Date;
-        System.Array.Copy(Date.DateString, Result.DateString, 40);
+        if (Date.DateString != null)
+          System.Array.Copy(Date.DateString, Result.DateString, System.Math.Min(41, Date.DateString.Length));
         Result.Calculated = Date.Calculated;
         Result.Active = Date.Active;
       }

@@ -14,6 +14,15 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 		internal TDateTime FDateTime;
 
 		/// <summary>
+		/// Joins a whole day and a time of day as TDateTime holds them: before 1899-12-30 the day
+		/// count is negative and the time counts away from zero, so 1899-12-29 06:00 is -1.25.
+		/// </summary>
+		internal static TDateTime Compose(double Day, double Time)
+		{
+			return Day >= 0 ? Day + Time : Day - Time;
+		}
+
+		/// <summary>
 		/// Rebuilds the date with the new day and keeps the time only to the second, so
 		/// milliseconds are dropped. EncodeDate raises for an invalid date, for example day 31 in
 		/// April, and FDateTime then stays unchanged.
@@ -26,7 +35,7 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 			Borland.Vcl.SysUtils.Unit.DecodeDate(FDateTime, ref Year, ref Month, ref Day);
 			if (aValue != Day)
 			{
-				FDateTime = (TDateTime)(Borland.Delphi.System.Unit.Int((double)Borland.Vcl.SysUtils.Unit.EncodeDate(Year, Month, (ushort)aValue)) + Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)Hour, (ushort)Minute, (ushort)Second, 0)));
+				FDateTime = Compose(Borland.Delphi.System.Unit.Int((double)Borland.Vcl.SysUtils.Unit.EncodeDate(Year, Month, (ushort)aValue)), Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)Hour, (ushort)Minute, (ushort)Second, 0)));
 			}
 		}
 
@@ -42,7 +51,7 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 			Borland.Vcl.SysUtils.Unit.DecodeDate(FDateTime, ref Year, ref Month, ref Day);
 			if (aValue != Month)
 			{
-				FDateTime = (TDateTime)(Borland.Delphi.System.Unit.Int((double)Borland.Vcl.SysUtils.Unit.EncodeDate(Year, (ushort)aValue, Day)) + Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)Hour, (ushort)Minute, (ushort)Second, 0)));
+				FDateTime = Compose(Borland.Delphi.System.Unit.Int((double)Borland.Vcl.SysUtils.Unit.EncodeDate(Year, (ushort)aValue, Day)), Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)Hour, (ushort)Minute, (ushort)Second, 0)));
 			}
 		}
 
@@ -58,7 +67,7 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 			Borland.Vcl.SysUtils.Unit.DecodeDate(FDateTime, ref Year, ref Month, ref Day);
 			if (aValue != Year)
 			{
-				FDateTime = (TDateTime)(Borland.Delphi.System.Unit.Int((double)Borland.Vcl.SysUtils.Unit.EncodeDate((ushort)aValue, Month, Day)) + Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)Hour, (ushort)Minute, (ushort)Second, 0)));
+				FDateTime = Compose(Borland.Delphi.System.Unit.Int((double)Borland.Vcl.SysUtils.Unit.EncodeDate((ushort)aValue, Month, Day)), Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)Hour, (ushort)Minute, (ushort)Second, 0)));
 			}
 		}
 
@@ -75,7 +84,7 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 			Borland.Vcl.SysUtils.Unit.DecodeTime(FDateTime, ref Hour, ref Minute, ref Second, ref MSec);
 			if (aValue != Minute)
 			{
-				FDateTime = (TDateTime)(Borland.Delphi.System.Unit.Int((double)FDateTime) + Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime(Hour, (ushort)aValue, Second, MSec)));
+				FDateTime = Compose(Borland.Delphi.System.Unit.Int((double)FDateTime), Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime(Hour, (ushort)aValue, Second, MSec)));
 			}
 		}
 
@@ -91,7 +100,7 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 			Borland.Vcl.SysUtils.Unit.DecodeTime(FDateTime, ref Hour, ref Minute, ref Second, ref MSec);
 			if (aValue != Hour)
 			{
-				FDateTime = (TDateTime)(Borland.Delphi.System.Unit.Int((double)FDateTime) + Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)aValue, Minute, Second, MSec)));
+				FDateTime = Compose(Borland.Delphi.System.Unit.Int((double)FDateTime), Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime((ushort)aValue, Minute, Second, MSec)));
 			}
 		}
 
@@ -104,7 +113,7 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 			Borland.Vcl.SysUtils.Unit.DecodeTime(FDateTime, ref Hour, ref Minute, ref Second, ref MSec);
 			if (aValue != Second)
 			{
-				FDateTime = (TDateTime)(Borland.Delphi.System.Unit.Int((double)FDateTime) + Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime(Hour, Minute, (ushort)aValue, MSec)));
+				FDateTime = Compose(Borland.Delphi.System.Unit.Int((double)FDateTime), Borland.Delphi.System.Unit.Frac((double)Borland.Vcl.SysUtils.Unit.EncodeTime(Hour, Minute, (ushort)aValue, MSec)));
 			}
 		}
 

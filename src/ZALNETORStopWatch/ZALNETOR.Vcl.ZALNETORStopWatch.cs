@@ -164,6 +164,7 @@ namespace ZALNETOR.Vcl.ZALNETORStopWatch
 				{
 					Borland.Vcl.Forms.Unit.Screen.Cursor = Borland.Vcl.Controls.Unit.crDefault;
 				}
+				FRunning = false;
 				if (FControl != null)
 				{
 					Unit.SetCaption(FControl, DisplayCaption);
