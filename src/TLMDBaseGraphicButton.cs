@@ -7,7 +7,6 @@ using Borland.Delphi.System;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
-using Borland.Vcl.SvcMgr;
 using Borland.Vcl.Types;
 using Borland.Vcl.Windows;
 using Borland.Vcl.Graphics;
@@ -17,7 +16,6 @@ using Borland.Vcl.Controls;
 using Borland.Vcl.ActnList;
 using Borland.Vcl.Menus;
 using Borland.Vcl.Grids;
-using Borland.Vcl.Dlgs;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Mask;
 using Borland.Vcl.Printers;
@@ -43,6 +41,9 @@ namespace ZALNETOR.Vcl
 		/// </summary>
 		public class TLMDBaseGraphicButton : ZALNETOR.Vcl.ZALNETORBaseControl.TLMDBaseControl
 		{
+			internal ZALNETOR.Vcl.ZALNETORButtonLayout.TLMDButtonLayout FButtonLayout;
+			internal ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption FFontFx;
+
 			internal bool FRepeatedClick;
 			internal bool FAllowMouseOver;
 			internal bool FAllowShadow;
@@ -530,27 +531,27 @@ namespace ZALNETOR.Vcl
 			{
 				return ImageList != null;
 			}
-			protected virtual bool IsCustom()
+			protected internal virtual bool IsCustom()
 			{
 				return HasIML();
 			}
-			protected virtual bool IsHotOptionsetMode()
+			protected internal virtual bool IsHotOptionsetMode()
 			{
 				return false;
 			}
-			protected virtual bool IsHotState()
+			protected internal virtual bool IsHotState()
 			{
 				return ((ZALNETOR.Vcl.ZALNETORGlyph.TLMDGlyph) FGlyph).Style == ZALNETOR.Vcl.ZALNETORGlyph.TLMDGlyphStyle.gsExplorer;
 			}
-			protected virtual bool RepaintOnMouse()
+			protected internal virtual bool RepaintOnMouse()
 			{
 				return false;
 			}
-			protected virtual bool RestoreBack()
+			protected internal virtual bool RestoreBack()
 			{
 				return false;
 			}
-			protected override void ActionChange(System.Object Sender, bool CheckDefaults)
+			protected internal override void ActionChange(System.Object Sender, bool CheckDefaults)
 			{
 				base.ActionChange(Sender, CheckDefaults);
 				if (ActionChangeable() && Sender is TCustomAction)
@@ -572,7 +573,7 @@ namespace ZALNETOR.Vcl
 					}
 				}
 			}
-			protected virtual bool ActionChangeable()
+			protected internal virtual bool ActionChangeable()
 			{
 				return true;
 			}
@@ -598,12 +599,12 @@ namespace ZALNETOR.Vcl
 				if (FTimerID[aSession] != null)
 				{
 					FTimerID[aSession].Enabled = false;
-					FTimerID[aSession].OnTimer = null;
+					FTimerID[aSession].set_OnTimer(null);
 					FTimerID[aSession].Free();
 					FTimerID[aSession] = null;
 				}
 			}
-			protected override bool CheckOptimized()
+			protected internal override bool CheckOptimized()
 			{
 				return BackBitmapCheck();
 			}
@@ -612,7 +613,7 @@ namespace ZALNETOR.Vcl
 			/// RepeatingInterval. For example, with 500 and 100 the clicks come at 0, 500, 600, 700
 			/// ms and so on.
 			/// </summary>
-			protected virtual void DoRepeatedClick()
+			protected internal virtual void DoRepeatedClick()
 			{
 				if (FTimerID[1] != null)
 				{
@@ -620,7 +621,7 @@ namespace ZALNETOR.Vcl
 				}
 				Click();
 			}
-			protected virtual void DrawGlyphAndText(TCanvas aCanvas, Borland.Vcl.Types.TRect aRect)
+			protected internal virtual void DrawGlyphAndText(TCanvas aCanvas, Borland.Vcl.Types.TRect aRect)
 			{
 				Int32 TextFlags;
 				ZALNETOR.Vcl.ZALNETORGraph.TLMDDrawTextStyle aStyle;
@@ -645,7 +646,7 @@ namespace ZALNETOR.Vcl
 				}
 				((ZALNETOR.Vcl.ZALNETORGlyph.TLMDGlyph) FGlyph).DrawButtonGlyphAndText(aCanvas, GetCaption(), FFontFx, aRect, FState, ButtonLayout, (ZALNETOR.Vcl.ZALNETORGraph.TLMDDrawTextStyles) ((0x1 << (Byte) ZALNETOR.Vcl.ZALNETORGraph.TLMDDrawTextStyle.dtIIF) | (0x1 << (Byte) (aStyle))), FMultiLine, TextFlags);
 			}
-			protected virtual System.Boolean ShapeButtonColorChange()
+			protected internal virtual System.Boolean ShapeButtonColorChange()
 			{
 				return false;
 			}
@@ -671,18 +672,18 @@ namespace ZALNETOR.Vcl
 						}
 						else
 						{
-							Font.Name = (String) ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT;
+							Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
 						}
 					}
 					GetChange(Sender);
 				}
 			}
 			[return: HPALETTE]
-			protected override UInt32 GetPalette()
+			protected internal override UInt32 GetPalette()
 			{
 				return Glyph.Palette;
 			}
-			protected override void GetIMLChange(System.Object Sender)
+			protected internal override void GetIMLChange(System.Object Sender)
 			{
 				// The image is copied from the list through a temporary bitmap that is always
 				// freed. An empty or invalid entry clears the glyph.
@@ -706,7 +707,7 @@ namespace ZALNETOR.Vcl
 				}
 				Invalidate();
 			}
-			protected override void Loaded()
+			protected internal override void Loaded()
 			{
 				base.Loaded();
 				this.FUsed = FDropDown != null && FDropDownCombo;
@@ -717,7 +718,7 @@ namespace ZALNETOR.Vcl
 					GetIMLChange(null);
 				}
 			}
-			protected override void MouseDown(Borland.Vcl.Controls.TMouseButton Button, TShiftState Shift, System.Int32 X, System.Int32 Y)
+			protected internal override void MouseDown(Borland.Vcl.Controls.TMouseButton Button, TShiftState Shift, System.Int32 X, System.Int32 Y)
 			{
 				ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState NewState;
 				base.MouseDown(Button, Shift, X, Y);
@@ -798,7 +799,7 @@ namespace ZALNETOR.Vcl
 					}
 				}
 			}
-			protected override void MouseEnter()
+			protected internal override void MouseEnter()
 			{
 				if (! FAllowTransparency)
 				{
@@ -822,7 +823,7 @@ namespace ZALNETOR.Vcl
 					}
 				}
 			}
-			protected override void MouseExit()
+			protected internal override void MouseExit()
 			{
 				base.MouseExit();
 				if ((TComponentHelper.get_ComponentState(this) & Borland.Vcl.Classes.TComponentState.csDesigning) == 0)
@@ -844,7 +845,7 @@ namespace ZALNETOR.Vcl
 					}
 				}
 			}
-			protected override void MouseMove(TShiftState Shift, System.Int32 X, System.Int32 Y)
+			protected internal override void MouseMove(TShiftState Shift, System.Int32 X, System.Int32 Y)
 			{
 				bool LookInRect;
 				ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState NewState;
@@ -917,7 +918,7 @@ namespace ZALNETOR.Vcl
 					}
 				}
 			}
-			protected override void MouseUp(Borland.Vcl.Controls.TMouseButton Button, TShiftState Shift, System.Int32 X, System.Int32 Y)
+			protected internal override void MouseUp(Borland.Vcl.Controls.TMouseButton Button, TShiftState Shift, System.Int32 X, System.Int32 Y)
 			{
 				ButtonDragState state = default(ButtonDragState);
 				if (FState != ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDropDownOpen)
@@ -1017,7 +1018,7 @@ namespace ZALNETOR.Vcl
 					}
 				}
 			}
-			protected override void Notification(System.ComponentModel.Component AComponent, Borland.Vcl.Classes.TOperation Operation)
+			protected internal override void Notification(System.ComponentModel.Component AComponent, Borland.Vcl.Classes.TOperation Operation)
 			{
 				base.Notification(AComponent, Operation);
 				// The menu reference is cleared when the menu is removed, so it is not used after
@@ -1115,7 +1116,7 @@ namespace ZALNETOR.Vcl
 					}
 				}
 			}
-			protected virtual bool VerifyTransparency(Int32 X, Int32 Y)
+			protected internal virtual bool VerifyTransparency(Int32 X, Int32 Y)
 			{
 				if (X >= 0 && Y >= 0 && X <= base.Width && Y <= base.Height)
 				{
@@ -1126,7 +1127,7 @@ namespace ZALNETOR.Vcl
 					return false;
 				}
 			}
-			protected virtual void VerifyMouseOver(System.Object Sender)
+			protected internal virtual void VerifyMouseOver(System.Object Sender)
 			{
 				bool InRect;
 				Borland.Vcl.Types.TRect ScreenRect;
@@ -1240,7 +1241,7 @@ namespace ZALNETOR.Vcl
 					DeActivateTimer(1);
 				}
 			}
-			public override void Click()
+			protected internal override void Click()
 			{
 				if (OnClick != null)
 				{

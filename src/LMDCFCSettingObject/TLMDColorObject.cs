@@ -8,6 +8,8 @@ namespace ZALNETOR.Vcl.LMDCFCSettingObject
 {
     public partial class TLMDColorObject : TLMDObject
 	{
+      internal TColor FColor;
+
 		#region IMPLEMENTATION
 		
 		/// <summary>

@@ -7,6 +7,9 @@ namespace ZALNETOR.Vcl.LMDCFCSettingObject
 {
     public partial class TLMDCtlSettings : TLMDObject
 	{
+    	internal bool FTransparent;
+    	internal bool FCtlXP;
+
 		#region IMPLEMENTATION
 		
 		/// <summary>

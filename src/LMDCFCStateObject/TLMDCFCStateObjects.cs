@@ -5,6 +5,8 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
 {
 	public partial class TLMDCFCStateObjects : TLMDCollection
 	{
+		internal LMDCFCSettingObject.TLMDCFCSettingObjects FObjects;
+
 		internal TLMDCFCStateObject GetItem(int Index)
 		{
 			return base.GetItem(Index) as TLMDCFCStateObject;
@@ -109,6 +111,7 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
 	    [System.Runtime.InteropServices.ComVisible(false)]
 		public partial class StateObjectsClassFactory : TLMDCollection.ex
 		{
+			public static StateObjectsClassFactory agt;
 			public StateObjectsClassFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.LMDCFCStateObject.TLMDCFCStateObjects).TypeHandle;

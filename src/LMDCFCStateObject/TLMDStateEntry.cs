@@ -8,6 +8,19 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
 	internal partial class TLMDStateEntry
 	{
 		/// <summary>
+		/// Class reference of TLMDStateEntry; the class methods below take it as Self.
+		/// </summary>
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		internal class StateEntryClass : ComponentClass
+		{
+			public StateEntryClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDStateEntry).TypeHandle;
+			}
+		}
+
+		/// <summary>
 		/// Entry in a state list; the static methods take the class reference as Self and hand it
 		/// to TObjectHelper, cast to ComponentClass.
 		/// </summary>

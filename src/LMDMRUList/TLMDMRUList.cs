@@ -23,6 +23,23 @@ namespace ZALNETOR.Vcl.LMDMRUList
   // TLMDMRUList ************************************************
   public partial class TLMDMRUList : ZALNETOR.Vcl.ZALNETORCustomIniComponent.TLMDCustomIniComponent
   {
+    internal TStringList FItems;
+    internal TMenuItem FMenuItem;
+    internal TLMDBaseGraphicButton FButton;
+    internal TPopupMenu FPopUpMenu;
+    internal TLMDMRUListStyle FStyle;
+    internal TLMDMRUListOptions FOptions;
+    internal TLMDMRUDisplay FDisplay;
+    internal THelpContext FHelpContext;
+    internal string FHint;
+    internal byte FMaxEntries;
+    internal byte FMaxLength;
+    internal bool FShared;
+    internal int FUpdate;
+    internal TLMDMRUClickEvent FOnClick;
+    internal TNotifyEvent FOnClearListClick;
+    internal TNotifyEvent FOnChange;
+
     /// <summary>
     /// Accessors are synchronized so the single-handler event can be read and replaced from
     /// different threads without tearing.
@@ -232,7 +249,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
                 xPos++;
 
                 //prüfen, ob insert an anderer Position nicht von Trennlinien umklammert wird
-                if (xPos < nextItem.Count - 1 && !IsValidMenuSep(newMenu[xPos]))
+                if (xPos < newMenu.Count && !IsValidMenuSep(newMenu[xPos]))
                   addOldSepAfter = true;
 
                 // If the anchor is itself a visible separator, no second separator is added before

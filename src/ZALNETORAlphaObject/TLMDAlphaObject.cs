@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using Borland.Vcl;
 using Borland.Delphi;
+using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Graphics;
@@ -22,6 +23,14 @@ namespace ZALNETOR.Vcl.ZALNETORAlphaObject
 {
     public partial class TLMDAlphaObject : TLMDObject, IDisposable
     {
+      internal TLMDCustomImageList FImageList;
+      internal int FListIndex;
+      internal int FImageIndex;
+      internal TLMDChangeLink FChangeLink;
+      internal TLMDFillObject FFillObject;
+      internal float FStrength;
+      internal bool FTransparent;
+
         /// <summary>
         /// Any index write, even an unchanged value, re-fetches the list bitmap and raises a
         /// change.
@@ -100,7 +109,7 @@ namespace ZALNETOR.Vcl.ZALNETORAlphaObject
             base.DefineProperties(Filer);
             // The image list reference is streamed through a global identifier, and only when
             // CheckCont accepts it.
-            Filer.DefineProperty(SR.IDS_INTERNAL, ReadIdent, WriteIdent, CheckCont());
+            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
         }
         protected internal void ReadIdent(TReader Reader) => SetImageList(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORReadGlobalIdent(Reader));
         protected internal void WriteIdent(TWriter Writer) => ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORWriteGlobalIdent(Writer, FImageList);

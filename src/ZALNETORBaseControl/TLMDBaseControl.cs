@@ -25,6 +25,8 @@ namespace ZALNETOR.Vcl.ZALNETORBaseControl
 		internal int FIndex;
 		internal int FListIndex;
 		internal TLMDChangeLink FChangeLink;
+		internal TLMDCustomImageList FImageList;
+		internal TLMDBitmapEffectObject FBackFX;
 		#endregion Fields
 
 		#region Constructor / Destructor
@@ -148,7 +150,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseControl
 			return false;
 		}
 		
-		protected override void DefineProperties(TFiler Filer)
+		protected internal override void DefineProperties(TFiler Filer)
 		{
 			base.DefineProperties(Filer);
 	        // The extra property is written only when CheckCont says the list is a global one.
@@ -169,7 +171,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseControl
 			return vResult;
 		}
 		
-		protected override void Loaded()
+		protected internal override void Loaded()
 		{
 			base.Loaded();
 			// Global or collection lists may resolve only after loading, so the change is re-run
@@ -178,7 +180,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseControl
 				GetIMLChange(null);
 		}
 
-		protected override void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
+		protected internal override void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
 		{
 			base.Notification(AComponent, Operation);
 
@@ -215,14 +217,16 @@ namespace ZALNETOR.Vcl.ZALNETORBaseControl
         	}
         }
 
-        protected internal TLMDCustomImageList get_ImageList()
+        protected internal TLMDCustomImageList ImageList
         {
-        	return FImageList;
-        }
-        
-		protected internal void set_ImageList(TLMDCustomImageList aValue)
-		{
-			SetImageList(aValue);
+        	get
+        	{
+        		return FImageList;
+        	}
+        	set
+        	{
+        		SetImageList(value);
+        	}
         }
         
         protected internal bool stored_ImageList()

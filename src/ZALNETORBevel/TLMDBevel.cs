@@ -10,6 +10,23 @@ namespace ZALNETOR.Vcl.ZALNETORBevel
 {
 	public partial class TLMDBevel : TLMDObject
 	{
+		internal TLMDBevelMode FMode;
+		internal TLMDBorderStyle FStyle;
+		internal TLMDBevelStyle FBevelStyleInner;
+		internal TLMDBevelStyle FBevelStyleOuter;
+		internal TLMDBevelWidth FBevelWidthInner;
+		internal TLMDBevelWidth FBevelWidthOuter;
+		internal TLMDBorderWidth FBorderWidth;
+		internal TLMDBorderWidth FBorderSpace;
+		internal TLMDFrameSides FBorderSides;
+		internal TLMDEdgeStyle FEdgeStyle;
+		internal TColor FBorderColor;
+		internal TColor FLightColor;
+		internal TColor FShadowColor;
+		internal int FExt;
+		internal int FExtr;
+		internal bool FSupport;
+
 		#region IMPLEMENTATION
 		
 		/// <summary>

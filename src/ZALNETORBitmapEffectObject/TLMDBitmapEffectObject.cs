@@ -2,9 +2,11 @@ using System;
 using System.ComponentModel;
 
 using Borland.Delphi;
+using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Graphics;
+using Types = Borland.Vcl.Types;
 using ZALNETOR.Vcl.ZALNETORAlphaObject;
 using ZALNETOR.Vcl.ZALNETORBmp;
 using ZALNETOR.Vcl.ZALNETORObject;
@@ -13,6 +15,17 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapEffectObject
 {
     public partial class TLMDBitmapEffectObject : TLMDObject, System.IDisposable
     {
+      internal TLMDAlphaObject FAlphaObject;
+      internal bool FFlipVert;
+      internal bool FFlipHoriz;
+      internal bool FGrayScale;
+      internal bool FInvert;
+      internal bool FMonochrome;
+      internal bool FBuffered;
+      internal bool FBufferValid;
+      internal TLMDBrightness FBrightness;
+      internal TBitmap FBitmap;
+
         internal void SetAlphaObject(TLMDAlphaObject aValue)
         {
             FAlphaObject.Assign(aValue);
@@ -595,6 +608,7 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapEffectObject
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class BitmapEffectObjectFactory : ZALNETORObject.TLMDObject.ClassInfo2
         {
+            public static BitmapEffectObjectFactory Instance2;
             
             public BitmapEffectObjectFactory()
             {

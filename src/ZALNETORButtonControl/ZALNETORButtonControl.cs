@@ -31,6 +31,9 @@ namespace ZALNETOR.Vcl.ZALNETORButtonControl
     ///</summary>
 	public abstract class TLMDButtonControl : TLMDCustomPanel, ILMDFaceControllerEditable, ILMDFaceControllerPressable
 	{
+		internal TLMDGlyphTextLayout FAlignment;
+		internal TLMD3DCaption FFont3D;
+
 		private const int WM_SIZE = 0x0005;
 		private const int WM_SETFOCUS = 0x0007;
 		private const int WM_KILLFOCUS = 0x0008;
@@ -343,6 +346,14 @@ namespace ZALNETOR.Vcl.ZALNETORButtonControl
  
 		protected internal abstract TRect DrawItem(TCanvas target, bool toDraw, byte flag);
         protected internal abstract void DrawGlyph(TCanvas Target = null);
+		/// <summary>
+		/// Draws (or, with dtCalculate, only measures) the caption and the glyph cell and keeps
+		/// where they went in FItemPositions, which DrawGlyph and the focus frame use.
+		/// </summary>
+		protected internal virtual void DrawFace(TCanvas aCanvas, string aString, TLMD3DCaption Effects, TRect aDest, TCanvas srcCanvas, ref TRect srcRect, TCanvas aMaskCanvas, TColor TransColor, TLMDGlyphTextLayout aLayout, bool MultiLine, bool Accel, bool Transparent, TLMDDrawTextStyles ExtFlags, int flags)
+		{
+			FItemPositions = ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawTextAndGlyphExt(aCanvas, aString, Effects, aDest, srcCanvas, ref srcRect, aMaskCanvas, TransColor, aLayout, MultiLine, Accel, Transparent, ExtFlags, flags);
+		}
 		protected internal virtual bool HasDown() { return FDownCtrlState; }
 		protected internal virtual bool GetChecked() { return false; }
 		protected internal virtual void SetChecked(bool aValue) {}

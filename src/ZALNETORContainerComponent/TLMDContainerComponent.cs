@@ -104,6 +104,14 @@ namespace ZALNETOR.Vcl.ZALNETORContainerComponent
             // Do Nothing
         }
 
+        /// <summary>
+        /// A setting of the component changed. A non-visual component shows nothing, so nothing is
+        /// redrawn here; the setting takes effect the next time the component is used.
+        /// </summary>
+        protected internal virtual void GetChange(object Sender)
+        {
+        }
+
         protected internal override void Notification(System.ComponentModel.Component AComponent, Borland.Vcl.Classes.TOperation Operation)
         {
             base.Notification(AComponent, Operation);

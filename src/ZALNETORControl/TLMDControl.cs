@@ -153,7 +153,7 @@ namespace ZALNETOR.Vcl.ZALNETORControl
 			}
 		}
 		
-		public override void Click()
+		protected internal override void Click()
 		{
 			base.Click();
 		}
@@ -344,6 +344,12 @@ namespace ZALNETOR.Vcl.ZALNETORControl
 		protected internal bool get_CtlXP()
 		{
 			return FXP;
+		}
+
+		bool ILMDThemes.CtlXP
+		{
+			get { return get_CtlXP(); }
+			set { set_CtlXP(value); }
 		}
         #endregion Properties
 

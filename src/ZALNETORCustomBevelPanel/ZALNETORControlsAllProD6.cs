@@ -34,6 +34,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomBevelPanel
 	
 	public class TLMDCustomBevelPanel : TLMDCustomPanel
 	{
+		internal TLMDBevel FBevel;
+		internal int FXPSTheme;
+
 		#region Property
 
 		///<summary>Bevel border of component</summary>

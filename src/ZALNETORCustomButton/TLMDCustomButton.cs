@@ -43,6 +43,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
     using static ZALNETOR.Vcl.ZALNETORUtils.Unit;
     
     public partial class TLMDCustomButton : TButton, ILMDBackground, ILMDThemes {
+        internal TLMDButtonLayout FButtonLayout;
+        internal TLMDFxCaption FFontFx;
+        internal TLMDCustomImageList FImageList;
+
         protected internal Object FGlyph;
         
         protected internal TLMDGlyphKind FGlyphKind;
@@ -597,7 +601,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
             // IDS_INTERNAL carries a shared global image list by ident, and is written only when
             // CheckCont is true. Style and ExtStyle have readers but no writers, so older forms
             // still load while new forms write only ButtonStyle.
-            Filer.DefineProperty(((String)(IDS_INTERNAL)), new TReaderProc(this.ReadIdent), new TWriterProc(this.WriteIdent), 
+            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(IDS_INTERNAL), new TReaderProc(this.ReadIdent), new TWriterProc(this.WriteIdent), 
                     this.CheckCont());
             Filer.DefineProperty("Style", new TReaderProc(this.ReadStyle), null, false);
             Filer.DefineProperty("ExtStyle", new TReaderProc(this.ReadExtStyle), null, false);
@@ -865,7 +869,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
                             FFontFx.Angle = TLMDAngle.MinValue;
                         }
                         else {
-                            Font.Name = ((String)(ZALNETOR_DEFAULTFONT));
+                            Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR_DEFAULTFONT);
                             // This returns without invalidating because setting Font.Name raises
                             // CMFontChanged. That runs GetChange again with Font as the sender,
                             // and that call repaints.
@@ -1026,7 +1030,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
         /// skipped. That means ModalResult and action execution from the base class never run in
         /// this mode.
         /// </summary>
-        public override void Click() {
+        protected internal override void Click() {
             if (((FDropDown != null) 
                         && (!(FDropped) == true))) {
                 if ((OnClick != null)) {

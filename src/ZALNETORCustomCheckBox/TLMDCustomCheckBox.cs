@@ -26,7 +26,6 @@ using ZALNETOR.Vcl.ZALNETORCustomControl;
 using ZALNETOR.Vcl.ZALNETOR3DCaption;
 using ZALNETOR.Vcl.ZALNETORUtils;
 using Borland.Vcl.Forms;
-using ZALNETOR.Vcl.ZALNETORCustomBaseControl;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
 
@@ -1028,7 +1027,7 @@ public class TLMDCustomCheckBox : TLMDButtonControl {
 		}
 		[param: Borland.Vcl.Variants.Variant]
 		set {
-			base.Tag = value;
+			base.Tag = System.Convert.ToInt32(value);
 		}
 	}
 	

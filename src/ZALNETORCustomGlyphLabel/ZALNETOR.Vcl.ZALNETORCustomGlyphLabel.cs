@@ -1,5 +1,6 @@
 namespace ZALNETOR.Vcl.ZALNETORCustomGlyphLabel {
 	using ZALNETOR.Vcl.ZALNETOR3DCaption;
+	using Borland.Delphi.System;
 	using ZALNETOR.Vcl.ZALNETORBaseLabel;
 	using ZALNETOR.Vcl.ZALNETORBevel;
 	using ZALNETOR.Vcl.ZALNETORGlyphTextLayout;
@@ -9,6 +10,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGlyphLabel {
 	
 	
 	public partial class TLMDCustomGlyphLabel : TLMDBaseLabel {
+		internal TLMDBevel FBevel;
+		internal TLMD3DCaption FFont3D;
+		internal TLMDGlyphTextLayout FGlyphTextLayout;
+
 		/// <summary>
 		/// Copies the given layout's settings into the owned instance rather than replacing it, so
 		/// the OnChange handler wired in the constructor stays attached.

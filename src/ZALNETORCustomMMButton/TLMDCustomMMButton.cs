@@ -7,6 +7,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMMButton
 {
     public partial class TLMDCustomMMButton : ZALNETOR.Vcl.ZALNETORBaseGraphicButton.TLMDBaseGraphicButton
     {
+      internal ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList FButtonFaceImageList;
+
         internal ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonFace FButtonFace;
         internal ZALNETOR.Vcl.ZALNETORBaseController.TLMDChangeLink FButtonFaceChangeLink;
         internal ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonFaceIndex[] FButtonFaceIndices;

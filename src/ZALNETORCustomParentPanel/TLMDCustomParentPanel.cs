@@ -12,10 +12,6 @@ using Borland.Vcl.Graphics;
 using Borland.Vcl.Messages;
 using Borland.Vcl.ImgList;
 using Borland.Vcl.Dialogs;
-using Borland.Vcl.Design.DesignEditors;
-using Borland.Vcl.Design.DesignIntf;
-using Borland.Vcl.Design.VCLDesignIntf;
-using Borland.Vcl.Extctrls;
 using Borland.Delphi.System;
 using static Borland.Vcl.Types.Unit;
 using static Borland.Vcl.Windows.Unit;
@@ -28,6 +24,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomParentPanel
         internal System.Boolean FQuickDraw;
         internal System.Boolean FFDSupport;
         protected internal TBitmap FBack;
+        /// <summary>
+        /// Set when the cached background was dropped, so the panel must be redrawn in full.
+        /// </summary>
+        protected internal bool NeedInvalidate;
         private TComponentState ComponentState => TComponentHelper.get_ComponentState(this);
         [MessageMethod(WM_SIZE)]
         public virtual void WMSIZE(ref TWMSize Message)

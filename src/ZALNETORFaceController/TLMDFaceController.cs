@@ -1,5 +1,6 @@
 using System;
 using Borland.Delphi;
+using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.Controls;
@@ -15,6 +16,11 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 {
 	public partial class TLMDFaceController : TLMDCustomComponent, System.IDisposable
 	{
+		internal LMDCFCSettingObject.TLMDCFCSettingObjects FSettingObjects;
+		internal LMDCFCStateObject.TLMDCFCStateObjects FDefinedStates;
+		internal TList FControls;
+		protected bool Disposed_;
+
 		internal void SetStateObjects(LMDCFCStateObject.TLMDCFCStateObjects anObject)
 		{
 			FDefinedStates.Assign(anObject);
@@ -210,7 +216,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 		/// subclass included, or null when no state or no setting matches.
 		/// </summary>
 		protected internal MarshalByRefObject GetStateObject(TControl aControl, [Borland.Delphi.System.TAliasType(
-			typeof(TPersistentClass))]  Borland.Delphi.System.ComponentClass objectClass)
+			typeof(TPersistentClass))]  Borland.Delphi.System.TClass objectClass)
 	
 		{
 			LMDCFCStateObject.TLMDCFCStateObject state;
@@ -319,7 +325,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 	
 		public ZALNETOR3DCaption.TLMD3DCaption GetFont3D(TControl aControl)
 		{
-			return GetStateObject(aControl, ZALNETOR3DCaption.TLMD3DCaption.Caption3DFactory.afe) as ZALNETOR3DCaption.TLMD3DCaption;
+			return GetStateObject(aControl, ZALNETOR3DCaption.TLMD3DCaption.Caption3DFactory.Instance) as ZALNETOR3DCaption.TLMD3DCaption;
 		}
 	
 		/// <summary>
@@ -536,10 +542,11 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 	    [System.Runtime.InteropServices.ComVisible(false)]
 		public partial class FaceControllerClassFactory : TLMDCustomComponent.ComponentClassFactory
 	    {
+			public static FaceControllerClassFactory agu;
 			public FaceControllerClassFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORFaceController.TLMDFaceController).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.aer;
+				FClassParent = ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.Instance;
 			}
 			static FaceControllerClassFactory()
 			{

@@ -16,6 +16,12 @@ namespace ZALNETOR.Vcl.ZALNETORFillObject
 {
     public partial class TLMDFillObject : TLMDShapeFill
     {
+      internal TLMDAlignment FAlignment;
+      internal TBrush FBrush;
+      internal int FOffsetX;
+      internal int FOffsetY;
+      internal TLMDFillOptions FOptions;
+
         /// <summary>
         /// Alignment only affects an unscaled single picture, so a change is raised only for the
         /// two picture styles with tile mode tmNone. These are the styles from sfBitmap up to, but

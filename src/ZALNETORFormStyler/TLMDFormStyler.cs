@@ -1,6 +1,7 @@
 namespace ZALNETOR.Vcl.ZALNETORFormStyler
 {
     using System;
+    using Borland.Delphi.System;
     using System.ComponentModel;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
@@ -23,6 +24,22 @@ namespace ZALNETOR.Vcl.ZALNETORFormStyler
 
     public partial class TLMDFormStyler : TLMDWndProcComponent
     {
+      internal string FCaption;
+      internal TLMDFormStyleOptions FOptions;
+      internal TAlignment FAlignment;
+      internal TLMDColorCount FColors;
+      internal TLMDPaintMode FPaintMode;
+      internal TFont FFont;
+      internal TLMD3DCaption FFont3D;
+      internal TCanvas FCanvas;
+      internal TBitmap FIconBitmap;
+      internal bool FSmallCaption;
+      internal bool FWNDActive;
+      internal bool FHideGradient;
+      internal bool Painting;
+      internal TLMDPaintEvent FOnPaint;
+      internal TLMDPaintEvent FOnCaptionPaint;
+
         /// <summary>
         /// Bit values tested against the component state. Bit 1 means loading and is checked in
         /// Init, 8 means destroying and is checked in RestoreState, 16 means design time and is

@@ -2,8 +2,6 @@ using System;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Forms;
-using ZALNETOR.Vcl.ZALNETORFormA;
-using ZALNETOR.Vcl.ZALNETORStrUtil;
 namespace ZALNETOR.Vcl.ZALNETORFormStyler
 {
 	#region fields / properties

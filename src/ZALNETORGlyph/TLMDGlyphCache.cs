@@ -35,5 +35,12 @@ namespace ZALNETOR.Vcl.ZALNETORGlyph
             }
 
         }
+
+        /// <summary>
+        /// The cache holds no unmanaged resources; releasing it only drops the reference.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 }

@@ -1,12 +1,10 @@
 using ZALNETOR.Vcl.ZALNETORFillObject;
 using ZALNETOR.Vcl.ZALNETORGradient;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORImageCollection;
 using ZALNETOR.Vcl.ZALNETORImageList;
 using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Design.DesignEditors;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Windows;
 namespace ZALNETOR.Vcl.ZALNETORGlyph
@@ -26,7 +24,7 @@ namespace ZALNETOR.Vcl.ZALNETORGlyph
 	/// Valid glyph counts are 0 to 5.
 	/// </summary>
 	[TSubrange, TUnsignedSubrange(0, 5, typeof(byte))]
-	public enum TLMDNumGlyphs : byte { MinValue = 0, MaxValue = 5 };
+	public enum TLMDNumGlyphs : byte { MinValue = 0, ng1_Width = 1, Two = 2, Three = 3, MaxValue = 5 };
 
 	#endregion
 }

@@ -8,14 +8,14 @@ namespace ZALNETOR.Vcl.ZALNETORGlyphLabel {
 	/// attributes, so behaviour changes belong in the base class.
 	/// </summary>
 	public class TLMDGlyphLabel : TLMDCustomGlyphLabel {
-		[ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVarAttribute()]
+		[ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar()]
 		[System.ComponentModel.BrowsableAttribute(true)]
 		public string About {
-			[return: ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVarAttribute()]
+			[return: ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar()]
 			get {
 				return base.About;
 			}
-			[param: ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVarAttribute()]
+			[param: ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar()]
 			set {
 				base.About = value;
 			}

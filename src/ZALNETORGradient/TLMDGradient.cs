@@ -16,6 +16,16 @@ namespace ZALNETOR.Vcl.ZALNETORGradient
 {
     public partial class TLMDGradient : TLMDObject, System.IDisposable
     {
+      internal Borland.Vcl.Graphics.TColor FColor;
+      internal Borland.Vcl.Graphics.TColor FEndColor;
+      internal TLMDColorCount FColorCount;
+      internal Borland.Vcl.Classes.TList FColorList;
+      internal Borland.Vcl.Classes.TList FColors;
+      internal uint FPalette;
+      internal bool FPaletteRealize;
+      internal TLMDGradientStyle FStyle;
+      internal bool FTwoColors;
+
         /// <summary>
         /// Changing the start colour rebuilds the palette right away, and Change rebuilds it again,
         /// so the colour list is rebuilt twice for this property.
@@ -345,6 +355,7 @@ namespace ZALNETOR.Vcl.ZALNETORGradient
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public partial class GradientClassFactory : TLMDObject.ClassInfo2
         {
+            public static GradientClassFactory afi;
             public GradientClassFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDGradient).TypeHandle;

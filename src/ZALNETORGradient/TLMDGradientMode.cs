@@ -1,6 +1,5 @@
 using Borland.Vcl;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Design.DesignEditors;
 using Borland.Vcl.Graphics;
 namespace ZALNETOR.Vcl.ZALNETORGradient
 {

@@ -29,7 +29,12 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// Bevel width is limited to 0 to 50.
     /// </summary>
     [TSubrange, TUnsignedSubrange(0, 50, typeof(byte))]
-    public enum TLMDBevelWidth : byte { MinValue = 0, MaxValue = 50 };
+    public enum TLMDBevelWidth : byte { MinValue = 0, bw1 = 1, MaxValue = 50 };
+    /// <summary>
+    /// Border width is limited to 0 to 50, like the bevel width; bw0 is no border.
+    /// </summary>
+    [TSubrange, TUnsignedSubrange(0, 50, typeof(byte))]
+    public enum TLMDBorderWidth : byte { MinValue = 0, bw0 = 0, MaxValue = 50 };
     public enum TLMDBitmapStyle : byte { sbNone, sbAutosize, sbCenter, sbStretch, sbTile, sbKeepAspRatio, sbKeepWidth, sbKeepHeight };
     public enum TLMDBorderStyle : byte { lsNone, lsSingle, lsLowered, lsRaised, lsRaisedspb, lsLoweredspb, lsRaisedExt, lsLoweredExt, lsFrameInset, lsFrameOffset, lsWindowBorder, lsSingleRaised, lsSingleLowered, lsDoubleRaised, lsDoubleLowered };
     /// <summary>
@@ -41,13 +46,13 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// Arrow size runs 2 to 10.
     /// </summary>
     [TSubrange, TUnsignedSubrange(2, 10, typeof(byte))]
-    public enum TLMDDDArrowSize : byte { MinValue = 2, MaxValue = 10 };
+    public enum TLMDDDArrowSize : byte { MinValue = 2, dasSmall = 3, asMiddle = 5, MaxValue = 10 };
     public enum TLMDDirection : byte { tdRight, tdDown, tdLeft, tdUp };
     public enum TLMDDisabledStyle : byte { dsAuto, dsStandard, ds3d, dsNone };
     /// <summary>
-    /// Twelve styles; dtRectClip has ordinal 11.
+    /// Thirteen styles; dtRectClip has ordinal 11 and dtIIF 12.
     /// </summary>
-    public enum TLMDDrawTextStyle : byte { dtDisabled, dtEnabled, dt3DDisabled, dtClip, dtAccelChar, dtAutoSize, dtRectText, dtRectGlyph, dtRectGlyphText, dtCalculate, dtGhostGlyph, dtRectClip };
+    public enum TLMDDrawTextStyle : byte { dtDisabled, dtEnabled, dt3DDisabled, dtClip, dtAccelChar, dtAutoSize, dtRectText, dtRectGlyph, dtRectGlyphText, dtCalculate, dtGhostGlyph, dtRectClip, dtIIF };
     /// <summary>
     /// dtRectClip = 1 &lt;&lt; 11 = 2048 needs ushort; sixteen styles is the limit.
     /// </summary>
@@ -61,7 +66,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// </summary>
     [TSetElementType(typeof(TLMDFrameSide)), Flags]
     public enum TLMDFrameSides : byte { fsBottom = 1 << (int)TLMDFrameSide.fsBottom, fsLeft = 1 << (int)TLMDFrameSide.fsLeft, fsRight = 1 << (int)TLMDFrameSide.fsRight, fsTop = 1 << (int)TLMDFrameSide.fsTop };
-    public enum TLMDGlyphTextFocusStyle : byte { fcControl, fcText, fcGlyph, fcGlyphText, fcNone };
+    public enum TLMDGlyphTextFocusStyle : byte { fcControl, fcText, fcGlyph, fcGlyphText, fcNone, fcFace };
     public enum TLMDGradientStyle : byte { gstHorizontal, gstVertical, gstSquare, gstElliptic, gstTopLeft, gstTopRight, gstBottomLeft, gstBottomRight, gstTopLeftDiagonal, gstTopRightDiagonal };
     public enum TLMDLightColor : byte { lcNone, lcBlue, lcRed, lcGreen, lcYellow, lcMarine, lcPurple };
     public enum TLMDMeterDirection : byte { mdHorizontal, mdVertical, mdHorizontalReverse, mdVerticalReverse };

@@ -1,9 +1,50 @@
 namespace ZALNETOR.Vcl.ZALNETORMsg {
+	using Borland.Delphi.System;
 
 	/// <summary>
 	/// Contains methods and properties for message box dialog component
 	/// </summary>
 	public partial class TLMDMessageBoxDlg : ZALNETOR.Vcl.ZALNETORContainerComponent.TLMDContainerComponent {
+		internal global::Borland.Vcl.Graphics.TFont FMessageFont;
+		internal global::Borland.Vcl.Graphics.TFont FCaptionFont;
+		internal global::Borland.Vcl.Graphics.TFont FButtonFont;
+		internal global::ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption FMessageF3D;
+		internal global::ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption FCaption3D;
+		internal global::ZALNETOR.Vcl.ZALNETORGlyphTextLayout.TLMDGlyphTextLayout FMessageAlign;
+		internal string FCaptionTitle;
+		internal global::Borland.Vcl.Classes.TAlignment FCaptionAlignment;
+		internal global::Borland.Vcl.Classes.TStringList FButtonTitles;
+		internal global::Borland.Vcl.Classes.TStringList FHints;
+		internal global::ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList FCustomGlyphImageList;
+		internal int FCustomGlyphListIndex;
+		internal int FCustomGlyphImageIndex;
+		internal bool FCustomGlyph;
+		internal global::ZALNETOR.Vcl.ZALNETORWaveList.TLMDWaveList FWaveList;
+		internal int FWaveListIndex;
+		internal global::ZALNETOR.Vcl.ZALNETORBaseController.TLMDChangeLink FWaveChangeLink;
+		internal bool FPlayWave;
+		internal global::Borland.Vcl.Dialogs.TMsgDlgButtons FButtons;
+		internal global::Borland.Vcl.Dialogs.TMsgDlgType FDlgType;
+		internal global::ZALNETOR.Vcl.ZALNETORButtonBase.TLMDUserButtonStyle FButtonsStyle;
+		internal global::ZALNETOR.Vcl.ZALNETORButtonBase.TLMDNormalButtonStyle FButtonStyle;
+		internal global::ZALNETOR.Vcl.ZALNETORClass.TLMDDlgPosition FPosition;
+		internal global::ZALNETOR.Vcl.ZALNETORClass.TLMDDlgPosRel FBoxRel;
+		internal int FLeft;
+		internal int FTop;
+		internal int FWidth;
+		internal int FHeight;
+		internal int FColors;
+		internal global::Borland.Vcl.Graphics.TColor FColor;
+		internal bool FCtlXP;
+		internal bool FParentShowHint;
+		internal bool FFillCaption;
+		internal bool FShowAgain;
+		internal bool FShowAgainBox;
+		internal int FShowAgainOffsetX;
+		internal int FShowAgainOffsetY;
+		internal global::Borland.Vcl.Classes.TNotifyEvent FOnHelpClick;
+		internal global::Borland.Vcl.Classes.TNotifyEvent FOnCustomize;
+
 		private const int IDI_HAND = 32513;
 		private const int IDI_QUESTION = 32514;
 		private const int IDI_EXCLAMATION = 32515;
@@ -234,7 +275,7 @@ namespace ZALNETOR.Vcl.ZALNETORMsg {
 			base.DefineProperties(Filer);
 			// The image list reference is streamed under an internal name. It is written only when
 			// CheckCont reports a global identifier.
-			Filer.DefineProperty(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL, ReadIdent, WriteIdent, CheckCont());
+			Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
 			Filer.DefineProperty("ButtonStyle", ReadStyle, null, false);
 		}
 		/// <summary>

@@ -38,6 +38,7 @@ namespace ZALNETOR.Vcl.ZALNETORObject
     }
 
     protected bool Disposed_;
+    internal int FUpdateCount;
 
     /// <summary>Called when the settings change; callers set it directly or through set_OnChange.</summary>
     [Browsable(false)]
@@ -52,11 +53,28 @@ namespace ZALNETOR.Vcl.ZALNETORObject
       Disposed_ = true;
     }
 
-    /// <summary>Reports a change of the settings through OnChange.</summary>
+    /// <summary>Reports a change of the settings through OnChange; inside BeginUpdate/EndUpdate nothing is reported.</summary>
     protected internal virtual void Change()
     {
+      if (FUpdateCount > 0)
+        return;
       if (OnChange != null)
         OnChange(this);
+    }
+
+    /// <summary>Starts a batch of changes; they are reported once, by EndUpdate(true).</summary>
+    public void BeginUpdate()
+    {
+      FUpdateCount++;
+    }
+
+    /// <summary>Ends a batch of changes; the outermost EndUpdate reports one change when aChange is set.</summary>
+    public void EndUpdate(bool aChange)
+    {
+      if (FUpdateCount > 0)
+        FUpdateCount--;
+      if (FUpdateCount == 0 && aChange)
+        Change();
     }
 
     /// <summary>Called when a contained settings object changed; reports it as this object's change.</summary>

@@ -116,7 +116,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegListControls
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageListBox.ImageListBoxFactory.arx, TLMDImageListBoxComponentEditor.wn.auu);
 			// Bound to the custom list box base, so every descendant, including the image list
 			// box, inherits this editor unless a more specific one applies.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomListBox.TLMDCustomListBoxFactory.ahp, TLMDCustomListBoxComponentEditor.wm.aut);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomListBox.TLMDCustomListBoxFactory.Instance, TLMDCustomListBoxComponentEditor.wm.aut);
 			// A more specific editor for the list box itself, which would otherwise fall back to
 			// the one registered for its base.
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDListBox.TLMDListBoxFactory.aht, TLMDListBoxComponentEditor.vq.aua);

@@ -6,6 +6,7 @@ using ZALNETOR.Vcl.ZALNETORObject;
 using Borland.Vcl.Graphics;
 using ZALNETOR.Vcl.ZALNETORGradient;
 using Borland.Delphi;
+using Borland.Delphi.System;
 using Borland.Vcl;
 using ZALNETOR.Vcl.ZALNETORSysIn;
 
@@ -14,6 +15,12 @@ namespace ZALNETOR.Vcl.ZALNETORShapeFill
 {
     public partial class TLMDShapeFill : TLMDObject, IDisposable
     {
+      internal TLMDFillStyle FFillStyle;
+      internal TBitmap FBitmap;
+      internal TBitmap FListBitmap;
+      internal TLMDGradient FGradient;
+      internal TLMDTileMode FTileMode;
+
         /// <summary>
         /// Copies the source bitmap's contents into the owned instance, so the property never takes
         /// over the caller's object; the caller keeps ownership of what it passed in.

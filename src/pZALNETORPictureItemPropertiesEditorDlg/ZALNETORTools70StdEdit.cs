@@ -255,6 +255,7 @@ public enum TLMDLabelOption : byte {
   loPathEllipsis = 0, 
   loEndEllipsis = 1, 
   loEditControl = 2, 
+  loNoPrefix = 2, 
 }
 }
 
@@ -439,6 +440,8 @@ public enum TLMDButtonState : byte {
   bsDropDownOpen = 6, 
   bsDisabledDown = 7, 
   bsDefaultEd = 8, 
+  bsCheckedMouseOver = 9, 
+  bsCheckedMouseOverDown = 10, 
 }
 }
 
@@ -633,6 +636,7 @@ public enum TLMDDlgPosition : byte {
   bpBottomLeft = 7, 
   bpBottomCenter = 8, 
   bpBottomRight = 9, 
+  bpDesigned = 10, 
 }
 }
 
@@ -933,6 +937,7 @@ public enum TLMDPaintMode : byte {
   pcNone = 0, 
   pcControl = 1, 
   pcOwnerDraw = 2, 
+  pcOff = 3, 
 }
 }
 

@@ -1,16 +1,23 @@
-// Stand-in for Borland.Vcl.Forms: forms, the application object with its message queue and timers,
-// and the screen. A form class whose view (<Class>.dfm) is embedded in its assembly is built from
-// it by its constructor; ShowModal delivers queued messages until ModalResult is set, and returns
-// mrCancel when nothing is left to deliver (nobody answered the dialog).
+// Stand-in for Borland.Vcl.Forms: scrolling controls and the scroll box, forms, the application object
+// with its message queue and timers, and the screen. A form class whose view (<Class>.dfm) is embedded
+// in its assembly is built from it by its constructor (the CreateNew constructor, with the Dummy and
+// CreateFlags parameters, reads none); ShowModal delivers queued messages until ModalResult is set,
+// and returns mrCancel when nothing is left to deliver (nobody answered the dialog). Showing a form
+// makes it the active form and gives the focus to its active control.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Controls;
+using Borland.Vcl.Graphics;
+using Borland.Vcl.Menus;
+using Borland.Vcl.StdCtrls;
 using Borland.Vcl.Messages;
+using Borland.Vcl.Types;
 
 namespace Borland.Vcl.Forms
 {
@@ -19,22 +26,164 @@ namespace Borland.Vcl.Forms
     public static readonly TApplication Application;
     public static readonly TScreen Screen;
 
+    /// <summary>The class of the window the application shows hints in.</summary>
+    public static THintWindow.HintWindowFactoryBase HintWindowClass = THintWindow.HintWindowFactoryBase.instance;
+
     static Unit()
     {
       Application = new TApplication();
       Screen = new TScreen();
     }
+
+    /// <summary>Whether the character VK is the accelerator ('&amp;' before it) of the caption Str.</summary>
+    public static bool IsAccel(int VK, string Str)
+    {
+      if (string.IsNullOrEmpty(Str)) return false;
+      for (int i = 0; i < Str.Length - 1; i++)
+        if (Str[i] == '&')
+        {
+          if (Str[i + 1] == '&') { i++; continue; }
+          return char.ToUpperInvariant(Str[i + 1]) == char.ToUpperInvariant((char)VK);
+        }
+      return false;
+    }
+
+    /// <summary>The form a control is on (its top-level parent form); null when it is on none.</summary>
+    public static TCustomForm GetParentForm(TControl Control)
+    {
+      while (Control != null && Control.Parent != null) Control = Control.Parent;
+      return Control as TCustomForm;
+    }
   }
 
+  /// <summary>The flags of a form's CreateNew constructor (which reads no form file).</summary>
+  public enum CreateFlags { None = 0 }
+
   public enum TCloseAction { caNone, caHide, caFree, caMinimize }
+  public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
+  public enum TBorderStyle { bsNone, bsSingle }
+  public enum TFormStyle { fsNormal, fsMDIChild, fsMDIForm, fsStayOnTop }
+  public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
+  public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
+
+  [Flags]
+  public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
+
+  /// <summary>What a form's designer is told of (the IDE's designer implements it).</summary>
+  public interface IDesignerHook
+  {
+    void Modified();
+  }
+
   public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
   public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
+  public delegate bool TWindowHook(ref TMessage Message);
+  public delegate void TMessageEvent(ref TMessage Msg, ref bool Handled);
+  public delegate void TExceptionEvent(object Sender, Exception E);
+
+  /// <summary>A scroll bar of a scrolling control: its range and position.</summary>
+  public class TControlScrollBar : TPersistent
+  {
+    readonly TScrollingWinControl FControl;
+    readonly TScrollBarKind FKind;
+    int FPosition, FRange;
+
+    internal TControlScrollBar(TScrollingWinControl AControl, TScrollBarKind AKind) { FControl = AControl; FKind = AKind; }
+
+    public TScrollBarKind Kind { get { return FKind; } }
+    public int Increment = 8;
+    public int Margin;
+    public bool Tracking;
+    public bool Visible = true;
+    public bool Smooth;
+    public int Range { get { return FRange; } set { FRange = Math.Max(0, value); Position = FPosition; } }
+
+    /// <summary>The scroll position; moving it moves the children the other way.</summary>
+    public int Position
+    {
+      get { return FPosition; }
+      set
+      {
+        int page = FKind == TScrollBarKind.sbHorizontal ? FControl.ClientWidth : FControl.ClientHeight;
+        int v = Math.Max(0, Math.Min(value, Math.Max(0, FRange - page)));
+        if (v == FPosition) return;
+        int delta = FPosition - v;
+        FPosition = v;
+        if (FKind == TScrollBarKind.sbHorizontal) FControl.ScrollBy(delta, 0); else FControl.ScrollBy(0, delta);
+      }
+    }
+
+    public int ScrollPos { get { return FPosition; } }
+    public bool IsScrollBarVisible() { return Visible && FRange > (FKind == TScrollBarKind.sbHorizontal ? FControl.ClientWidth : FControl.ClientHeight); }
+  }
+
+  /// <summary>A windowed control whose children can be scrolled.</summary>
+  public class TScrollingWinControl : TWinControl
+  {
+    readonly TControlScrollBar FHorzScrollBar, FVertScrollBar;
+    public bool AutoScroll = true;
+
+    public TScrollingWinControl(Component AOwner) : base(AOwner)
+    {
+      FHorzScrollBar = new TControlScrollBar(this, TScrollBarKind.sbHorizontal);
+      FVertScrollBar = new TControlScrollBar(this, TScrollBarKind.sbVertical);
+    }
+
+    public TControlScrollBar HorzScrollBar { get { return FHorzScrollBar; } }
+    public TControlScrollBar VertScrollBar { get { return FVertScrollBar; } }
+
+    public void DisableAutoRange() { }
+    public void EnableAutoRange() { }
+
+    /// <summary>Scrolls so that AControl is in view.</summary>
+    public void ScrollInView(TControl AControl)
+    {
+      if (AControl == null || !ContainsControl(AControl)) return;
+      if (AControl.Left < 0) FHorzScrollBar.Position += AControl.Left;
+      else if (AControl.Left + AControl.Width > ClientWidth) FHorzScrollBar.Position += AControl.Left + AControl.Width - ClientWidth;
+      if (AControl.Top < 0) FVertScrollBar.Position += AControl.Top;
+      else if (AControl.Top + AControl.Height > ClientHeight) FVertScrollBar.Position += AControl.Top + AControl.Height - ClientHeight;
+    }
+  }
+
+  /// <summary>A box whose children can be scrolled.</summary>
+  public class TScrollBox : TScrollingWinControl
+  {
+    TBorderStyle FBorderStyle = TBorderStyle.bsSingle;
+
+    public TScrollBox(Component AOwner) : base(AOwner)
+    {
+      ControlStyle = TControlStyle.csAcceptsControls | TControlStyle.csCaptureMouse | TControlStyle.csClickEvents |
+        TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
+      SetBounds(0, 0, 185, 41);
+    }
+
+    public TBorderStyle BorderStyle
+    {
+      get { return FBorderStyle; }
+      set { if (FBorderStyle != value) { FBorderStyle = value; RecreateWnd(); } }
+    }
+
+    protected internal override void CreateParams(ref TCreateParams Params)
+    {
+      base.CreateParams(ref Params);
+      if (FBorderStyle == TBorderStyle.bsSingle)
+      {
+        if (Borland.Vcl.Controls.Unit.NewStyleControls && Ctl3D) Params.ExStyle |= 0x200; // WS_EX_CLIENTEDGE
+        else Params.Style |= 0x00800000; // WS_BORDER
+      }
+    }
+  }
 
   /// <summary>A form: a top-level window, built from its form file where it has one.</summary>
-  public class TCustomForm : TWinControl
+  public class TCustomForm : TScrollingWinControl
   {
     int FModalResult;
-    bool FCreated;
+    bool FCreated, FActive, FKeyPreview;
+    TWinControl FActiveControl, FFocusedControl;
+    TFormBorderStyle FBorderStyle = TFormBorderStyle.bsSizeable;
+    TWindowState FWindowState;
+    TIcon FIcon;
 
     public TNotifyEvent OnCreate;
     public TNotifyEvent OnDestroy;
@@ -42,15 +191,63 @@ namespace Borland.Vcl.Forms
     public TNotifyEvent OnHide;
     public TNotifyEvent OnActivate;
     public TNotifyEvent OnDeactivate;
+    public TNotifyEvent OnPaint;
     public TCloseEvent OnClose;
     public TCloseQueryEvent OnCloseQuery;
+
+    public TBorderIcons BorderIcons = TBorderIcons.biSystemMenu | TBorderIcons.biMinimize | TBorderIcons.biMaximize;
+    public TFormStyle FormStyle;
+    public TPosition Position = TPosition.poDesigned;
+    public bool Scaled = true;
+    public int PixelsPerInch = 96;
+    public int TextHeight = 13;
+    public bool OldCreateOrder;
+    public TMainMenu Menu;
+    public bool AlphaBlend;
+    public byte AlphaBlendValue = 255;
+    public bool TransparentColor;
+    public TColor TransparentColorValue;
+    public string HelpFile = "";
+    [Borland.Vcl.Windows.HWND] public uint ClientHandle;
+
+    /// <summary>The designer of the form when it is being designed; null at run time.</summary>
+    public IDesignerHook Designer;
+
+    readonly TControlCanvas FCanvas = new TControlCanvas();
+
+    /// <summary>The form's canvas: what OnPaint draws on.</summary>
+    public TCanvas Canvas { get { return FCanvas; } }
+
+    protected internal virtual void Paint() { OnPaint?.Invoke(this); }
+
+    protected override void PaintWindow([Borland.Vcl.Windows.HDC] uint DC)
+    {
+      FCanvas.Lock();
+      try
+      {
+        FCanvas.Handle = DC;
+        try { Paint(); }
+        finally { FCanvas.Handle = 0; }
+      }
+      finally { FCanvas.Unlock(); }
+    }
 
     /// <summary>Creates the form and reads its form file, if its class has one.</summary>
     public TCustomForm(Component AOwner) : this(AOwner, true) { }
 
+    /// <summary>Creates a form without reading a form file (CreateNew).</summary>
+    public TCustomForm(Component AOwner, int Dummy, CreateFlags Flags) : this(AOwner, false) { }
+
     protected TCustomForm(Component AOwner, bool ReadView) : base(AOwner)
     {
-      Visible = false;
+      FCanvas.Control = this;
+      InitVisible(false);
+      ControlStyle = TControlStyle.csAcceptsControls | TControlStyle.csCaptureMouse | TControlStyle.csClickEvents |
+        TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
+      ParentColor = false;
+      ParentFont = false;
+      Color = TColor.clBtnFace;
+      SetBounds(0, 0, 320, 240);
       Unit.Screen.AddForm(this);
       if (ReadView)
         TFormReader.ReadView(this);
@@ -72,25 +269,188 @@ namespace Borland.Vcl.Forms
       }
     }
 
-    public int ModalResult
+    public TModalResult ModalResult
     {
-      get { return FModalResult; }
-      set { FModalResult = value; }
+      get { return (TModalResult)FModalResult; }
+      set { FModalResult = (int)value; }
+    }
+
+    public TFormBorderStyle BorderStyle
+    {
+      get { return FBorderStyle; }
+      set { FBorderStyle = value; }
+    }
+
+    public TWindowState WindowState
+    {
+      get { return FWindowState; }
+      set { FWindowState = value; }
+    }
+
+    public bool KeyPreview { get { return FKeyPreview; } set { FKeyPreview = value; } }
+
+    public TIcon Icon
+    {
+      get { return FIcon ?? (FIcon = new TIcon()); }
+      set { Icon.Assign(value); }
+    }
+
+    /// <summary>Whether the form is the active form.</summary>
+    public bool Active { get { return FActive; } }
+
+    /// <summary>The control that has (or gets, when the form is shown) the focus on this form.</summary>
+    public TWinControl ActiveControl
+    {
+      get { return FActiveControl; }
+      set { SetActiveControl(value); }
+    }
+
+    void SetActiveControl(TWinControl Control)
+    {
+      if (FActiveControl == Control) return;
+      if (Control != null && (Control == this || Unit.GetParentForm(Control) != this))
+        throw new EInvalidOperation("Invalid ActiveControl");
+      FActiveControl = Control;
+      if (FActive && Control != null && Control.CanFocus()) TWinControl.SetWindowFocus(Control);
+    }
+
+    /// <summary>Makes Control the active control and gives it the focus.</summary>
+    public void FocusControl(TWinControl Control)
+    {
+      if (!Control.CanFocus())
+        throw new EInvalidOperation("Cannot focus a disabled or invisible window");
+      bool wasActive = FActive;
+      FActiveControl = null;
+      SetActiveControl(Control);
+      if (!wasActive)
+      {
+        Unit.Screen.SetActiveForm(this);
+        TWinControl.SetWindowFocus(Control);
+      }
+    }
+
+    /// <summary>
+    ///  The control that got the window focus: CM_EXIT goes up from the old focused control to just
+    ///  below the common parent, CM_ENTER down from there to the new one.
+    /// </summary>
+    public bool SetFocusedControl(TWinControl Control)
+    {
+      if (FFocusedControl == Control) return true;
+      TWinControl old = FFocusedControl;
+      FFocusedControl = Control;
+      if (Control != null && Control != this) FActiveControl = Control;
+      var newChain = new List<TWinControl>();
+      for (TWinControl c = Control; c != null && c != this; c = c.Parent) newChain.Add(c);
+      for (TWinControl c = old; c != null && c != this; c = c.Parent)
+      {
+        if (newChain.Contains(c)) break;
+        c.Perform(Borland.Vcl.Controls.Unit.CM_EXIT, 0, 0);
+        if (FFocusedControl != Control) return false;
+      }
+      var oldChain = new List<TWinControl>();
+      for (TWinControl c = old; c != null && c != this; c = c.Parent) oldChain.Add(c);
+      for (int i = newChain.Count - 1; i >= 0; i--)
+      {
+        if (oldChain.Contains(newChain[i])) continue;
+        newChain[i].Perform(Borland.Vcl.Controls.Unit.CM_ENTER, 0, 0);
+        if (FFocusedControl != Control) return false;
+      }
+      return true;
+    }
+
+    /// <summary>A control leaving the form (or being hidden or disabled) stops being its active control.</summary>
+    internal void ControlRemoved(TWinControl Control)
+    {
+      if (FActiveControl != null && (FActiveControl == Control || Control.ContainsControl(FActiveControl)))
+        FActiveControl = null;
+      if (FFocusedControl != null && (FFocusedControl == Control || Control.ContainsControl(FFocusedControl)))
+      {
+        FFocusedControl = null;
+        if (TWinControl.FocusedWindow() != null && (TWinControl.FocusedWindow() == Control || Control.ContainsControl(TWinControl.FocusedWindow())))
+          TWinControl.SetWindowFocus(FActive ? this : null);
+      }
+    }
+
+    internal void SetActive(bool Value)
+    {
+      if (FActive == Value) return;
+      FActive = Value;
+      if (Value)
+      {
+        OnActivate?.Invoke(this);
+        TWinControl target = FActiveControl != null && FActiveControl.CanFocus() ? FActiveControl : null;
+        if (target == null)
+        {
+          TWinControl first = FindNextControl(null, true, true, false);
+          if (first != null) { FActiveControl = first; target = first; }
+        }
+        TWinControl.SetWindowFocus(target ?? this);
+      }
+      else
+        OnDeactivate?.Invoke(this);
+    }
+
+    protected internal override void CreateParams(ref TCreateParams Params)
+    {
+      base.CreateParams(ref Params);
+      Params.Style = 0x00CF0000; // WS_OVERLAPPEDWINDOW
+      Params.WndParent = 0;
+    }
+
+    /// <summary>The form's KeyDown before its control's (KeyPreview); true when the key was used up.</summary>
+    internal bool PreviewKeyDown(ref TWMKey Message)
+    {
+      ushort key = Message.CharCode;
+      KeyDown(ref key, Borland.Vcl.Controls.Unit.KeyDataToShiftState(Message.KeyData));
+      Message.CharCode = key;
+      return key == 0;
+    }
+
+    internal bool PreviewKeyUp(ref TWMKey Message)
+    {
+      ushort key = Message.CharCode;
+      KeyUp(ref key, Borland.Vcl.Controls.Unit.KeyDataToShiftState(Message.KeyData));
+      Message.CharCode = key;
+      return key == 0;
+    }
+
+    internal bool PreviewKeyPress(ref TWMKey Message)
+    {
+      char key = (char)Message.CharCode;
+      KeyPress(ref key);
+      Message.CharCode = key;
+      return key == '\0';
     }
 
     /// <summary>Shows the form and makes it the active form.</summary>
     public new void Show()
     {
       Visible = true;
+      UpdateControlState();
       OnShow?.Invoke(this);
       Unit.Screen.SetActiveForm(this);
     }
+
+    public new void Hide()
+    {
+      Visible = false;
+      OnHide?.Invoke(this);
+      if (Unit.Screen.ActiveCustomForm == this) Unit.Screen.SetActiveForm(null);
+    }
+
+    public override void SetFocus()
+    {
+      if (!Visible || !Enabled) throw new EInvalidOperation("Cannot focus a disabled or invisible window");
+      Unit.Screen.SetActiveForm(this);
+    }
+
+    public override bool CanFocus() { return Visible && Enabled; }
 
     /// <summary>
     ///  Shows the form modally: delivers queued messages until ModalResult is set;
     ///  mrCancel when nothing is left to deliver.
     /// </summary>
-    public int ShowModal()
+    public virtual int ShowModal()
     {
       FModalResult = 0;
       Show();
@@ -99,7 +459,7 @@ namespace Borland.Vcl.Forms
         while (FModalResult == 0)
           if (!Unit.Application.HandleMessage())
           {
-            FModalResult = Borland.Vcl.Controls.Unit.mrCancel;
+            FModalResult = (int)TModalResult.mrCancel;
             break;
           }
       }
@@ -115,22 +475,42 @@ namespace Borland.Vcl.Forms
     /// <summary>Closes the form: asks OnCloseQuery, then OnClose decides whether it hides or is freed.</summary>
     public void Close()
     {
-      bool canClose = true;
-      OnCloseQuery?.Invoke(this, ref canClose);
-      if (!canClose) return;
+      if (!CloseQuery()) return;
       TCloseAction action = TCloseAction.caHide;
-      OnClose?.Invoke(this, ref action);
+      DoClose(ref action);
       if (action == TCloseAction.caNone) return;
-      if (FModalResult == 0) FModalResult = Borland.Vcl.Controls.Unit.mrCancel;
+      if (FModalResult == 0) FModalResult = (int)TModalResult.mrCancel;
       Visible = false;
-      if (Unit.Screen.ActiveForm == this) Unit.Screen.SetActiveForm(null);
+      if (Unit.Screen.ActiveCustomForm == this) Unit.Screen.SetActiveForm(null);
       if (action == TCloseAction.caFree) Release();
     }
+
+    public virtual bool CloseQuery()
+    {
+      bool canClose = true;
+      OnCloseQuery?.Invoke(this, ref canClose);
+      return canClose;
+    }
+
+    protected internal virtual void DoClose(ref TCloseAction Action) { OnClose?.Invoke(this, ref Action); }
 
     /// <summary>Frees the form once the queued messages are delivered.</summary>
     public void Release()
     {
       Unit.Application.Post(() => ((IDisposable)this).Dispose());
+    }
+
+    [MessageMethod(Borland.Vcl.Messages.Unit.WM_CLOSE)]
+    public virtual void WMClose(ref TWMNoParams Message) { Close(); }
+
+    /// <summary>The form as a picture of its client area (PaintTo on a new bitmap).</summary>
+    public TBitmap GetFormImage()
+    {
+      var b = new TBitmap();
+      b.Width = Math.Max(1, ClientWidth);
+      b.Height = Math.Max(1, ClientHeight);
+      PaintTo(b.Canvas, 0, 0);
+      return b;
     }
 
     public override void Destroy()
@@ -145,24 +525,41 @@ namespace Borland.Vcl.Forms
   public class TForm : TCustomForm
   {
     public TForm(Component AOwner) : base(AOwner) { }
+    public TForm(Component AOwner, int Dummy, CreateFlags Flags) : base(AOwner, Dummy, Flags) { }
     internal TForm(Component AOwner, bool ReadView) : base(AOwner, ReadView) { }
   }
 
-  /// <summary>The screen: the forms and the active form.</summary>
+  /// <summary>The screen: the forms and the active form, its size and the cursor.</summary>
   public class TScreen : TComponent
   {
     readonly List<TCustomForm> FForms = new List<TCustomForm>();
     TCustomForm FActiveForm;
     public TNotifyEvent OnActiveFormChange;
-    public short Cursor;
+    public TNotifyEvent OnActiveControlChange;
+    public TCursor Cursor;
+    public readonly TStringList Fonts = new TStringList();
 
-    public TScreen() : base(null) { }
+    public TScreen() : base(null)
+    {
+      foreach (string f in new[] { "Arial", "Courier New", "MS Sans Serif", "Tahoma", "Times New Roman", "Verdana" })
+        Fonts.Add(f);
+    }
 
     public int FormCount { get { return FForms.Count; } }
-    public TCustomForm get_Forms(int Index) { return FForms[Index]; }
-    public TCustomForm ActiveForm { get { return FActiveForm; } }
+    public TForm get_Forms(int Index) { return FForms[Index] as TForm; }
+    public int CustomFormCount { get { return FForms.Count; } }
+    public TCustomForm get_CustomForms(int Index) { return FForms[Index]; }
+    public TForm ActiveForm { get { return FActiveForm as TForm; } }
+    public TCustomForm ActiveCustomForm { get { return FActiveForm; } }
+    public TWinControl ActiveControl { get { return FActiveForm?.ActiveControl; } }
     public int Width { get { return 1024; } }
     public int Height { get { return 768; } }
+    public int PixelsPerInch { get { return 96; } }
+    public TRect WorkAreaRect { get { return new TRect(0, 0, 1024, 768); } }
+    public int WorkAreaWidth { get { return 1024; } }
+    public int WorkAreaHeight { get { return 768; } }
+    public int DesktopWidth { get { return 1024; } }
+    public int DesktopHeight { get { return 768; } }
 
     internal void AddForm(TCustomForm f) { FForms.Add(f); }
 
@@ -175,8 +572,10 @@ namespace Borland.Vcl.Forms
     internal void SetActiveForm(TCustomForm f)
     {
       if (FActiveForm == f) return;
+      TCustomForm old = FActiveForm;
       FActiveForm = f;
-      if (f != null) f.OnActivate?.Invoke(f);
+      old?.SetActive(false);
+      f?.SetActive(true);
       OnActiveFormChange?.Invoke(this);
     }
   }
@@ -189,13 +588,31 @@ namespace Borland.Vcl.Forms
   {
     readonly Queue<Action> FQueue = new Queue<Action>();
     readonly List<TimerEntry> FTimers = new List<TimerEntry>();
+    readonly List<TWindowHook> FHooks = new List<TWindowHook>();
     readonly Stopwatch FClock = Stopwatch.StartNew();
     TWinControl FWindow;
+    TIcon FIcon;
     public string Title = "";
     public bool Terminated;
     public TCustomForm MainForm;
     public bool ShowHint = true;
     public bool ShowMainForm = true;
+    public string Hint = "";
+    public TColor HintColor = TColor.clInfoBk;
+    public int HintPause = 500, HintHidePause = 2500, HintShortPause = 50;
+    public string HelpFile = "";
+    public TNotifyEvent OnHint, OnIdle, OnActivate, OnDeactivate, OnMinimize, OnRestore;
+    public TMessageEvent OnMessage;
+    public TExceptionEvent OnException;
+
+    /// <summary>An exception nobody caught (in a paint, say): OnException, else written to the error output.</summary>
+    public void HandleException(object Sender, Exception E)
+    {
+      if (OnException != null) OnException(Sender, E);
+      else ShowException(E);
+    }
+
+    public void ShowException(Exception E) { Console.Error.WriteLine(E.GetType().Name + ": " + E.Message); }
 
     class TimerEntry
     {
@@ -207,19 +624,82 @@ namespace Borland.Vcl.Forms
 
     public TApplication() : base(null) { }
 
-    /// <summary>The application's own window handle.</summary>
-    public int Handle
+    /// <summary>The application's own window handle; its messages go through the hooks first.</summary>
+    public TWindowHandle Handle
     {
       get
       {
-        if (FWindow == null) FWindow = new TWinControl(null);
+        if (FWindow == null) FWindow = new TApplicationWindow(this);
         return FWindow.Handle;
       }
     }
 
+    /// <summary>The window behind Application.Handle: hooked messages first, then its own handling.</summary>
+    class TApplicationWindow : TWinControl
+    {
+      readonly TApplication FApp;
+      public TApplicationWindow(TApplication App) : base(null) { FApp = App; }
+
+      protected internal override void WndProc(ref TMessage Message)
+      {
+        foreach (TWindowHook hook in FApp.FHooks.ToArray())
+          if (hook(ref Message)) return;
+        base.WndProc(ref Message);
+      }
+    }
+
+    public void HookMainWindow(TWindowHook Hook)
+    {
+      if (!FHooks.Contains(Hook)) FHooks.Add(Hook);
+    }
+
+    public void UnhookMainWindow(TWindowHook Hook) { FHooks.Remove(Hook); }
+
     public string ExeName
     {
       get { return Path.GetFullPath((Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).Location); }
+    }
+
+    public TIcon Icon
+    {
+      get { return FIcon ?? (FIcon = new TIcon()); }
+      set { Icon.Assign(value); }
+    }
+
+    /// <summary>Whether one of the application's forms is active.</summary>
+    public bool Active { get { return Unit.Screen.ActiveForm != null; } }
+
+    /// <summary>Shows help for a context; there is no help viewer here, so it reports none shown.</summary>
+    public bool HelpContext(THelpContext Context) { return false; }
+
+    public bool HelpCommand(int Command, int Data) { return false; }
+
+    public void HideHint() { }
+    public void CancelHint() { }
+    public void ActivateHint(TPoint CursorPos) { }
+    public void Minimize() { OnMinimize?.Invoke(this); }
+    public void Restore() { OnRestore?.Invoke(this); }
+    public void BringToFront() { }
+    public void Initialize() { }
+    public void Run() { while (!Terminated && HandleMessage()) { } }
+
+    /// <summary>Shows a message box modally (a form captioned Caption with a control named "Message"); the result is an ID (IDOK 1, IDCANCEL 2, IDYES 6...).</summary>
+    public int MessageBox(string Text, string Caption, int Flags)
+    {
+      TForm form = TCustomForm.CreateNew(null);
+      try
+      {
+        form.Caption = Caption ?? Title;
+        var message = new TControl(form);
+        message.Name = "Message";
+        message.Caption = Text;
+        message.Parent = form;
+        return form.ShowModal();
+      }
+      finally
+      {
+        form.Free();
+      }
     }
 
     internal void Post(Action work)

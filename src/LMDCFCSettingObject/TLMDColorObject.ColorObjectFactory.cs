@@ -1,0 +1,24 @@
+namespace ZALNETOR.Vcl.LMDCFCSettingObject {
+
+	public partial class TLMDColorObject {
+		/// <summary>
+		/// Class reference of TLMDColorObject.
+		/// </summary>
+		[global::System.Runtime.InteropServices.ComVisible(false)]
+		[global::System.CLSCompliant(false)]
+		public partial class ColorObjectFactory : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2 {
+			public static ColorObjectFactory ago;
+			public ColorObjectFactory() {
+				FInstanceTypeHandle = typeof(TLMDColorObject).TypeHandle;
+				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+			}
+			static ColorObjectFactory() {
+				ago = new global::ZALNETOR.Vcl.LMDCFCSettingObject.TLMDColorObject.ColorObjectFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDColorObject).TypeHandle);
+			}
+			public override object CreateInstance() {
+				return new global::ZALNETOR.Vcl.LMDCFCSettingObject.TLMDColorObject();
+			}
+		}
+	}
+}

@@ -1,0 +1,200 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Borland.Delphi.System;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Graphics;
+using Borland.Vcl.Types;
+using Borland.Vcl.Windows;
+using ZALNETOR.Vcl.ZALNETORCustomListBox;
+
+namespace ZALNETOR.Vcl.ZALNETORListBox
+{
+	/// <summary>
+	/// The list box of the palette: the custom list box with grid lines between the items
+	/// (GridLines), per-item colours and font (OnGetLineSettings) and sorting by a comparison of
+	/// its own (OnCompareItem).
+	/// </summary>
+	public class TLMDListBox : TLMDCustomListBox
+	{
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public class TLMDListBoxFactory : TLMDCustomListBox.TLMDCustomListBoxFactory
+		{
+			public static TLMDListBoxFactory aht;
+
+			public TLMDListBoxFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDListBox).TypeHandle;
+				FClassParent = TLMDCustomListBox.TLMDCustomListBoxFactory.Instance;
+			}
+
+			static TLMDListBoxFactory()
+			{
+				aht = new TLMDListBoxFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TLMDListBox).TypeHandle);
+			}
+
+			public override object CreateInstance(Component AOwner)
+			{
+				return new TLMDListBox(AOwner);
+			}
+		}
+
+		internal TLMDLBGridLines FGridLines;
+		internal TLMDLBCompareItemEvent FOnCompareItem;
+		internal TLMDLBGetLineSettingsEvent FOnGetLineSettings;
+
+		internal void SetGridLines(TLMDLBGridLines aValue)
+		{
+			if (aValue != FGridLines)
+			{
+				FGridLines = aValue;
+				Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// OnGetLineSettings may change the background colour and the font of the item first; a
+		/// Transparent list still shows its parent's colour behind unselected items. The grid
+		/// lines follow: glHorizontal under the item, glVertical at the end of its one column.
+		/// </summary>
+		protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
+		{
+			if (FOnGetLineSettings != null)
+			{
+				TColor bColor = Canvas.Brush.Color;
+				FOnGetLineSettings(this, Index, State, ref bColor, Canvas.Font);
+				Canvas.Brush.Color = bColor;
+			}
+			base.DrawItem(Index, Rect, State);
+			if (FGridLines == TLMDLBGridLines.glNone)
+				return;
+			Canvas.Pen.Color = TColor.clBtnFace;
+			Canvas.Pen.Style = TPenStyle.psSolid;
+			Canvas.Pen.Width = 1;
+			if (FGridLines == TLMDLBGridLines.glHorizontal || FGridLines == TLMDLBGridLines.glBoth)
+			{
+				Canvas.MoveTo(Rect.Left, Rect.Bottom - 1);
+				Canvas.LineTo(Rect.Right, Rect.Bottom - 1);
+			}
+			if (FGridLines == TLMDLBGridLines.glVertical || FGridLines == TLMDLBGridLines.glBoth)
+			{
+				Canvas.MoveTo(Rect.Right - 1, Rect.Top);
+				Canvas.LineTo(Rect.Right - 1, Rect.Bottom);
+			}
+		}
+
+		/// <summary>
+		/// Orders the items by OnCompareItem (a negative result puts s1 first), or by their text
+		/// ignoring case when it is not assigned. Items that compare equal keep their order, and
+		/// each keeps its object.
+		/// </summary>
+		public void Sort()
+		{
+			Items.BeginUpdate();
+			try
+			{
+				for (int i = 1; i < Items.Count; i++)
+				{
+					for (int j = i; j > 0; j--)
+					{
+						sbyte result;
+						if (FOnCompareItem != null)
+						{
+							result = 0;
+							FOnCompareItem(this, Items[j - 1], Items[j], ref result);
+						}
+						else
+						{
+							result = (sbyte)Math.Sign(Borland.Vcl.SysUtils.Unit.CompareText(Items[j - 1], Items[j]));
+						}
+						if (result <= 0)
+							break;
+						Items.Exchange(j - 1, j);
+					}
+				}
+			}
+			finally
+			{
+				Items.EndUpdate();
+			}
+		}
+
+		public TLMDListBox(Component AOwner) : base(AOwner)
+		{
+			FGridLines = TLMDLBGridLines.glNone;
+		}
+
+		[Browsable(true)]
+		[DefaultValue((short)0)]
+		public TLMDLBGridLines GridLines
+		{
+			get
+			{
+				return FGridLines;
+			}
+			set
+			{
+				SetGridLines(value);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public TLMDLBCompareItemEvent get_OnCompareItem()
+		{
+			return FOnCompareItem;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void set_OnCompareItem(TLMDLBCompareItemEvent Value)
+		{
+			FOnCompareItem = Value;
+		}
+
+		public event TLMDLBCompareItemEvent OnCompareItem
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				set_OnCompareItem(value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				// One handler at a time: add replaces it, remove clears it only if it is the
+				// current one.
+				if (ReferenceEquals(get_OnCompareItem(), value))
+					set_OnCompareItem(null);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public TLMDLBGetLineSettingsEvent get_OnGetLineSettings()
+		{
+			return FOnGetLineSettings;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void set_OnGetLineSettings(TLMDLBGetLineSettingsEvent Value)
+		{
+			FOnGetLineSettings = Value;
+		}
+
+		public event TLMDLBGetLineSettingsEvent OnGetLineSettings
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				set_OnGetLineSettings(value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				if (ReferenceEquals(get_OnGetLineSettings(), value))
+					set_OnGetLineSettings(null);
+			}
+		}
+	}
+}
