@@ -299,7 +299,7 @@ namespace ZALNETOR.Vcl
 					Unit.BntHashTable[hMsg.LParam] = this;
 					// Group message number; CMButtonPressed is bound to the same number and must
 					// stay in step with this value.
-					hMsg.Msg = (Cardinal) 45080;
+					hMsg.Msg = (int)(Cardinal) 45080;
 					hMsg.WParam = FGroupIndex;
 					hMsg.Result = 0;
 					hMsgObj = hMsg;

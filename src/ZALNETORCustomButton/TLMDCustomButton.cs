@@ -35,6 +35,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
     using static Borland.Vcl.Types.Unit;
     using static Borland.Vcl.UxTheme.Unit;
     using static Borland.Vcl.Windows.Unit;
+    using static Borland.Vcl.Messages.Unit;
     using static ZALNETOR.Vcl.intfZALNETORBackGround.Unit;
     using static ZALNETOR.Vcl.ZALNETORBase.Unit;
     using static ZALNETOR.Vcl.ZALNETORButtonBase.Unit;

@@ -170,7 +170,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormStyler
                             // Action 41 reads the non-client metrics into NCM. cbSize must be set
                             // first. The small caption font is picked when the calculated area
                             // reported a small caption (flag 4).
-                            Unit.SystemParametersInfo(41, 0, ref NCM, 0);
+                            Borland.Vcl.Windows.Unit.SystemParametersInfo(41, 0, ref NCM, 0);
                             if ((Flags & 4) == 4)
                                 SaveCanvas.Font.Handle = Borland.Vcl.Windows.Unit.CreateFontIndirect(ref NCM.lfSmCaptionFont);
                             else

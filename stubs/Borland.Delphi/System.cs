@@ -701,7 +701,7 @@ namespace Borland.Delphi.System
     }
 
     /// <summary>The class reference of an object: its class's own factory where it has one.</summary>
-    public static ComponentClass ClassType(object self)
+    public static ComponentClass ClassType(this object self)
     {
       TClass c = TClass.ClassOf(self.GetType());
       return c as ComponentClass ?? new ComponentClass(self.GetType());

@@ -14,6 +14,18 @@ namespace Borland.Vcl.Classes
     static Unit() { }
 
     public const ushort fmCreate = 0xFFFF;
+
+    /// <summary>A window whose messages go to Method (as Borland.Vcl.WinUtils.AllocateHWnd makes it).</summary>
+    public static int AllocateHWnd(Borland.Vcl.WinUtils.TWndMethod Method)
+    {
+      return Borland.Vcl.WinUtils.Unit.AllocateHWnd(Method);
+    }
+
+    /// <summary>Destroys a window made by AllocateHWnd.</summary>
+    public static void DeallocateHWnd(int Wnd)
+    {
+      Borland.Vcl.WinUtils.Unit.DeallocateHWnd(Wnd);
+    }
   }
 
   public delegate void TNotifyEvent(object Sender);
@@ -21,6 +33,7 @@ namespace Borland.Vcl.Classes
   public delegate void TReaderProc(TReader Reader);
   public delegate void TWriterProc(TWriter Writer);
   public delegate void TGetChildProc(Component Child);
+  public delegate void TGetStrProc(string S);
 
   public enum TOperation { opInsert, opRemove }
 
@@ -74,6 +87,13 @@ namespace Borland.Vcl.Classes
     protected internal virtual void DefineProperties(TFiler Filer) { }
 
     protected internal virtual MarshalByRefObject GetOwner() { return null; }
+
+    /// <summary>Destroys the object (TObject.Free): disposes it when it is disposable.</summary>
+    public void Free()
+    {
+      if (this is IDisposable d)
+        d.Dispose();
+    }
   }
 
   /// <summary>
@@ -225,6 +245,12 @@ namespace Borland.Vcl.Classes
     /// <summary>The owner of the children a form file reads for this component; null for the root.</summary>
     protected internal virtual Component GetChildOwner() { return null; }
 
+    /// <summary>Destroys the component (TObject.Free): Dispose.</summary>
+    public void Free()
+    {
+      ((IDisposable)this).Dispose();
+    }
+
     /// <summary>Destroys the component: Destroy, then the .NET disposal.</summary>
     public new virtual void Dispose()
     {
@@ -283,6 +309,9 @@ namespace Borland.Vcl.Classes
 
   public delegate int TListSortCompare(object Item1, object Item2);
 
+  /// <summary>The class reference type of TPersistent (class of TPersistent), as TAliasType names it.</summary>
+  public class TPersistentClass : Borland.Delphi.System.TClass { }
+
   /// <summary>A list of objects.</summary>
   public class TList
   {
@@ -303,6 +332,18 @@ namespace Borland.Vcl.Classes
     public int Add(object Item) { FList.Add(Item); return FList.Count - 1; }
     public void Insert(int Index, object Item) { FList.Insert(Index, Item); }
     public void Delete(int Index) { FList.RemoveAt(Index); }
+
+    /// <summary>Frees the list (TObject.Free); the items are not freed. Nothing to give back here.</summary>
+    public void Free() { }
+
+    /// <summary>Moves the item at CurIndex to NewIndex.</summary>
+    public void Move(int CurIndex, int NewIndex)
+    {
+      if (CurIndex == NewIndex) return;
+      object item = FList[CurIndex];
+      FList.RemoveAt(CurIndex);
+      FList.Insert(NewIndex, item);
+    }
     public int Remove(object Item) { int i = FList.IndexOf(Item); if (i >= 0) FList.RemoveAt(i); return i; }
     public int IndexOf(object Item) { return FList.IndexOf(Item); }
     public virtual void Clear() { FList.Clear(); }
@@ -534,12 +575,21 @@ namespace Borland.Vcl.Classes
   public enum TDuplicates { dupIgnore, dupAccept, dupError }
 
   /// <summary>A string list kept in memory, optionally sorted.</summary>
-  public class TStringList : TStrings
+  public class TStringList : TStrings, IDisposable
   {
     readonly List<KeyValuePair<string, object>> FItems = new List<KeyValuePair<string, object>>();
     bool FSorted;
     public TDuplicates Duplicates;
-    public event TNotifyEvent OnChange;
+
+    /// <summary>Told after each change (outside BeginUpdate/EndUpdate); assigned with =.</summary>
+    public TNotifyEvent OnChange;
+
+    /// <summary>Frees the list: the strings go without telling OnChange.</summary>
+    public void Dispose()
+    {
+      OnChange = null;
+      FItems.Clear();
+    }
 
     public override int Count { get { return FItems.Count; } }
     public override string get_Strings(int Index) { Check(Index); return FItems[Index].Key; }
@@ -745,32 +795,6 @@ namespace Borland.Vcl.Classes
       }
       else
         base.Assign(Source);
-    }
-  }
-}
-
-namespace Borland.Vcl.Classes
-{
-  public delegate void TWndMethod(ref Borland.Vcl.Messages.TMessage Message);
-
-  public partial class Unit
-  {
-    /// <summary>A window whose messages go to Method: its handle takes PostMessage from any thread.</summary>
-    public static int AllocateHWnd(TWndMethod Method)
-    {
-      return new UtilityWindow(Method).Handle;
-    }
-
-    public static void DeallocateHWnd(int Wnd)
-    {
-      Borland.Vcl.Windows.Unit.FindControl(Wnd)?.Dispose();
-    }
-
-    class UtilityWindow : Borland.Vcl.Controls.TWinControl
-    {
-      readonly TWndMethod FMethod;
-      public UtilityWindow(TWndMethod method) : base(null) { FMethod = method; }
-      protected internal override void WndProc(ref Borland.Vcl.Messages.TMessage Message) { FMethod(ref Message); }
     }
   }
 }

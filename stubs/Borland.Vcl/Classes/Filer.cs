@@ -1,10 +1,17 @@
 // Stand-in for Borland.Vcl.Classes: the filer. A component's DefineProperties data is written as
 // records, each its property name, its length and its values; each value is a tag byte and its
-// data. This is the stand-in's own simple binary format, read back by TReader.
+// data. This is the stand-in's own simple binary format, read back by TReader. Outside
+// DefineProperties a reader or writer made on a stream reads and writes values on the stream
+// itself. A collection is vaCollection, then per item a vaList of the item's stored properties,
+// each a record (a short name: a length byte and UTF-8, the value's length, the value), vaNull
+// after each item and after the last; a record the item's DefineProperties does not take sets the
+// published property of that name.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using Borland.Vcl.TypInfo;
 
 namespace Borland.Vcl.Classes
 {
@@ -42,8 +49,18 @@ namespace Borland.Vcl.Classes
   public class TWriter : TFiler
   {
     Stream FOut;
+    // Set while the records written are a collection item's properties (short names, written to
+    // Out), with the dotted path of the sub-object they belong to.
+    bool FInItem;
+    string FPrefix = "";
 
     public TWriter(TStream Stream) : base(Stream) { }
+
+    /// <summary>A writer on Stream; BufSize is the size of the real filer's buffer (this one writes at once).</summary>
+    public TWriter(TStream Stream, int BufSize) : base(Stream) { }
+
+    /// <summary>Where values go: the record being built, else the stream.</summary>
+    Stream Out { get { return FOut ?? FStream.BaseStream; } }
 
     /// <summary>Writes every property the instance defines with data, then an empty name.</summary>
     public void WriteData(object Instance)
@@ -64,12 +81,26 @@ namespace Borland.Vcl.Classes
     void Record(string Name, Action<MemoryStream> body)
     {
       var payload = new MemoryStream();
-      body(payload);
+      bool inItem = FInItem;
+      string prefix = FPrefix;
+      FInItem = false;
+      FPrefix = "";
+      try { body(payload); }
+      finally { FInItem = inItem; FPrefix = prefix; }
       var rec = new MemoryStream();
-      WriteRaw(rec, Name);
+      if (FInItem)
+      {
+        byte[] name = Encoding.UTF8.GetBytes(FPrefix + Name);
+        if (name.Length == 0 || name.Length > 255)
+          throw new EFilerError("Invalid property name " + FPrefix + Name);
+        rec.WriteByte((byte)name.Length);
+        rec.Write(name, 0, name.Length);
+      }
+      else
+        WriteRaw(rec, Name);
       rec.Write(BitConverter.GetBytes((int)payload.Length), 0, 4);
       payload.WriteTo(rec);
-      FStream.WriteBuffer(rec.ToArray(), (int)rec.Length);
+      Out.Write(rec.ToArray(), 0, (int)rec.Length);
     }
 
     public override void DefineProperty(string Name, TReaderProc ReadData, TWriterProc WriteData, bool HasData)
@@ -98,16 +129,158 @@ namespace Borland.Vcl.Classes
         });
     }
 
-    void Tag(TValueType t) { FOut.WriteByte((byte)t); }
+    void Tag(TValueType t) { Out.WriteByte((byte)t); }
 
-    public void WriteInteger(int Value) { Tag(TValueType.vaInt32); FOut.Write(BitConverter.GetBytes(Value), 0, 4); }
+    public void WriteInteger(int Value) { Tag(TValueType.vaInt32); Out.Write(BitConverter.GetBytes(Value), 0, 4); }
     public void WriteBoolean(bool Value) { Tag(Value ? TValueType.vaTrue : TValueType.vaFalse); }
-    public void WriteString(string Value) { Tag(TValueType.vaString); WriteRaw(FOut, Value); }
-    public void WriteIdent(string Ident) { Tag(TValueType.vaIdent); WriteRaw(FOut, Ident); }
-    public void WriteFloat(double Value) { Tag(TValueType.vaExtended); FOut.Write(BitConverter.GetBytes(Value), 0, 8); }
-    public void WriteCurrency(decimal Value) { Tag(TValueType.vaCurrency); FOut.Write(BitConverter.GetBytes((double)Value), 0, 8); }
+    public void WriteString(string Value) { Tag(TValueType.vaString); WriteRaw(Out, Value); }
+    public void WriteIdent(string Ident) { Tag(TValueType.vaIdent); WriteRaw(Out, Ident); }
+    public void WriteFloat(double Value) { Tag(TValueType.vaExtended); Out.Write(BitConverter.GetBytes(Value), 0, 8); }
+    public void WriteCurrency(decimal Value) { Tag(TValueType.vaCurrency); Out.Write(BitConverter.GetBytes((double)Value), 0, 8); }
     public void WriteListBegin() { Tag(TValueType.vaList); }
     public void WriteListEnd() { Tag(TValueType.vaNull); }
+
+    void WriteInt64(long Value) { Tag(TValueType.vaInt64); Out.Write(BitConverter.GetBytes(Value), 0, 8); }
+
+    /// <summary>Writes the collection: vaCollection, each item's stored properties as a list, vaNull.</summary>
+    public void WriteCollection(TCollection Value)
+    {
+      Tag(TValueType.vaCollection);
+      if (Value != null)
+        for (int i = 0; i < Value.Count; i++)
+        {
+          WriteListBegin();
+          WriteProperties(Value.get_Items(i), "");
+          WriteListEnd();
+        }
+      WriteListEnd();
+    }
+
+    /// <summary>
+    ///  Writes an object's stored published properties as records (a sub-object's under the dotted
+    ///  path), then the records of its DefineProperties.
+    /// </summary>
+    void WriteProperties(object Instance, string Prefix)
+    {
+      bool inItem = FInItem;
+      string prefix = FPrefix;
+      FInItem = true;
+      FPrefix = Prefix;
+      try
+      {
+        foreach (MemberInfo m in Borland.Vcl.TypInfo.Unit.GetPropInfos(Instance.GetType()))
+        {
+          var p = (PropertyInfo)m;
+          // The collection item's own members (Collection, Index, DisplayName) are not published;
+          // a handle is a run-time identity, never stored.
+          if (p.DeclaringType == typeof(TCollectionItem) || p.Name == "Handle" || !Borland.Vcl.TypInfo.Unit.IsStoredProp(Instance, m))
+            continue;
+          WriteProperty(Instance, p);
+        }
+        if (Instance is TPersistent persistent)
+          persistent.DefineProperties(this);
+      }
+      finally
+      {
+        FInItem = inItem;
+        FPrefix = prefix;
+      }
+    }
+
+    void WriteProperty(object Instance, PropertyInfo p)
+    {
+      Type t = p.PropertyType;
+      switch (TTypeInfoHelper.TypeKind(t))
+      {
+        case TTypeKind.tkClass:
+          object v = p.GetValue(Instance, null);
+          if (v is TStrings strings)
+            Record(p.Name, payload =>
+            {
+              Stream saved = FOut;
+              FOut = payload;
+              try
+              {
+                WriteListBegin();
+                for (int i = 0; i < strings.Count; i++) WriteString(strings.get_Strings(i));
+                WriteListEnd();
+              }
+              finally { FOut = saved; }
+            });
+          else if (v is TCollection collection)
+            Record(p.Name, payload =>
+            {
+              Stream saved = FOut;
+              FOut = payload;
+              try { WriteCollection(collection); }
+              finally { FOut = saved; }
+            });
+          else if (v is TPersistent sub)
+            WriteProperties(sub, FPrefix + p.Name + ".");
+          return;
+        case TTypeKind.tkInteger:
+        case TTypeKind.tkChar:
+        case TTypeKind.tkWChar:
+        case TTypeKind.tkEnumeration:
+        case TTypeKind.tkSet:
+        case TTypeKind.tkInt64:
+        case TTypeKind.tkFloat:
+        case TTypeKind.tkLString:
+        case TTypeKind.tkString:
+        case TTypeKind.tkWString:
+          if (!p.CanWrite)
+            return;
+          object value = p.GetValue(Instance, null);
+          if (IsDefault(p, value))
+            return;
+          Record(p.Name, payload =>
+          {
+            Stream saved = FOut;
+            FOut = payload;
+            try { WriteValue(value); }
+            finally { FOut = saved; }
+          });
+          return;
+      }
+    }
+
+    /// <summary>Whether the value is the property's default: its [DefaultValue], else "" for a string and 0 for a float.</summary>
+    static bool IsDefault(PropertyInfo p, object value)
+    {
+      var d = (System.ComponentModel.DefaultValueAttribute)Attribute.GetCustomAttribute(p, typeof(System.ComponentModel.DefaultValueAttribute));
+      if (d != null)
+        return Equals(d.Value, value) || (d.Value != null && value != null && d.Value.GetType() != value.GetType() &&
+          (value is Enum || value.GetType().IsPrimitive) && (d.Value is Enum || d.Value.GetType().IsPrimitive) &&
+          Convert.ToInt64(d.Value) == Convert.ToInt64(value));
+      if (value is string s) return s.Length == 0;
+      if (value is double f) return f == 0;
+      if (value is float g) return g == 0;
+      return false;
+    }
+
+    void WriteValue(object value)
+    {
+      switch (value)
+      {
+        case bool b: WriteBoolean(b); break;
+        case string s: WriteString(s); break;
+        case char c: WriteString(c.ToString()); break;
+        case Enum e:
+          if (!Attribute.IsDefined(e.GetType(), typeof(FlagsAttribute)) && Enum.IsDefined(e.GetType(), e))
+            WriteIdent(e.ToString());
+          else
+            WriteInt64(Convert.ToInt64(e));
+          break;
+        case double d: WriteFloat(d); break;
+        case float f: WriteFloat(f); break;
+        case decimal m: WriteFloat((double)m); break;
+        case Borland.Delphi.System.TDateTime dt: WriteFloat(dt); break;
+        case long l: WriteInt64(l); break;
+        case ulong ul: WriteInt64(unchecked((long)ul)); break;
+        case uint ui: WriteInt64(ui); break;
+        default: WriteInteger(Convert.ToInt32(value)); break;
+      }
+    }
   }
 
   /// <summary>Reads DefineProperties data back.</summary>
@@ -124,6 +297,13 @@ namespace Borland.Vcl.Classes
 
     public TReader(TStream Stream) : base(Stream) { }
 
+    /// <summary>A reader on Stream; BufSize is the size of the real filer's buffer (this one reads no further than asked).</summary>
+    public TReader(TStream Stream, int BufSize) : base(Stream) { }
+
+    /// <summary>The control the component being read is put into (while a form file's components are read); else null.</summary>
+    public Borland.Vcl.Controls.TWinControl Parent { get { return FParent; } }
+    Borland.Vcl.Controls.TWinControl FParent;
+
     string ReadRawFromStream()
     {
       int n = 0;
@@ -137,6 +317,9 @@ namespace Borland.Vcl.Classes
     /// <summary>Hands one stored property to the instance's definition of that name; false when it has none.</summary>
     bool ReadDefined(object Instance, string Name, object Value)
     {
+      string savedName = FPropName;
+      object savedValue = FPropValue;
+      bool savedRead = FPropRead;
       FPropName = Name;
       FPropValue = Value;
       FPropRead = false;
@@ -144,12 +327,14 @@ namespace Borland.Vcl.Classes
       {
         if (Instance is TPersistent p) p.DefineProperties(this);
         else if (Instance is TComponent c) c.DefineProperties(this);
+        return FPropRead;
       }
       finally
       {
-        FPropName = null;
+        FPropName = savedName;
+        FPropValue = savedValue;
+        FPropRead = savedRead;
       }
-      return FPropRead;
     }
 
     /// <summary>Reads the records written for the instance, handing each to its definition.</summary>
@@ -191,8 +376,11 @@ namespace Borland.Vcl.Classes
       if (ReadData == null || !Matches(Name))
         return;
       FPropRead = true;
+      byte[] buf = FBuf;
+      int pos = FPos, end = FEnd;
       Load(FPropValue as byte[] ?? EncodeText(FPropValue));
-      ReadData(this);
+      try { ReadData(this); }
+      finally { FBuf = buf; FPos = pos; FEnd = end; }
     }
 
     public override void DefineBinaryProperty(string Name, TStreamProc ReadData, TStreamProc WriteData, bool HasData)
@@ -203,9 +391,15 @@ namespace Borland.Vcl.Classes
       byte[] data;
       if (FPropValue is byte[] payload)
       {
+        byte[] buf = FBuf;
+        int pos = FPos, end = FEnd;
         Load(payload);
-        Expect(TValueType.vaBinary);
-        data = Bytes(Int32());
+        try
+        {
+          Expect(TValueType.vaBinary);
+          data = Bytes(Int32());
+        }
+        finally { FBuf = buf; FPos = pos; FEnd = end; }
       }
       else
         data = BinaryOfText(FPropValue);
@@ -215,11 +409,17 @@ namespace Borland.Vcl.Classes
       ReadData(stream);
     }
 
+    /// <summary>The next n bytes: of the stored property being read, else of the stream.</summary>
     byte[] Bytes(int n)
     {
-      if (FPos + n > FEnd)
-        throw new EReadError("Stream read error");
       byte[] b = new byte[n];
+      if (FBuf == null)
+      {
+        if (n > 0) FStream.ReadBuffer(b, n);
+        return b;
+      }
+      if (n < 0 || FPos + n > FEnd)
+        throw new EReadError("Stream read error");
       Array.Copy(FBuf, FPos, b, 0, n);
       FPos += n;
       return b;
@@ -230,6 +430,15 @@ namespace Borland.Vcl.Classes
 
     public TValueType NextValue()
     {
+      if (FBuf == null)
+      {
+        Stream s = FStream.BaseStream;
+        int b = s.ReadByte();
+        if (b < 0)
+          throw new EReadError("Stream read error");
+        s.Position--;
+        return (TValueType)b;
+      }
       if (FPos >= FEnd)
         throw new EReadError("Stream read error");
       return (TValueType)FBuf[FPos];
@@ -237,9 +446,7 @@ namespace Borland.Vcl.Classes
 
     TValueType ReadValue()
     {
-      TValueType t = NextValue();
-      FPos++;
-      return t;
+      return (TValueType)Bytes(1)[0];
     }
 
     void Expect(TValueType t)
@@ -265,5 +472,170 @@ namespace Borland.Vcl.Classes
     public void ReadListBegin() { Expect(TValueType.vaList); }
     public void ReadListEnd() { Expect(TValueType.vaNull); }
     public bool EndOfList() { return NextValue() == TValueType.vaNull; }
+
+    /// <summary>Reads a one-character string.</summary>
+    public char ReadChar()
+    {
+      string s = ReadString();
+      if (s.Length != 1)
+        throw new EReadError("Invalid property value");
+      return s[0];
+    }
+
+    /// <summary>Reads the next value's type; EReadError when it is not Value.</summary>
+    public void CheckValue(TValueType Value)
+    {
+      if (ReadValue() != Value)
+        throw new EReadError("Invalid property value");
+    }
+
+    /// <summary>
+    ///  Reads Count raw bytes (no value type before them) into a word: the first two, little-endian;
+    ///  bytes past the variable are read and dropped.
+    /// </summary>
+    public void Read(ref ushort Buf, int Count)
+    {
+      Buf = (ushort)RawValue(Count, 2);
+    }
+
+    /// <summary>Reads Count raw bytes into an integer: the first four, little-endian; bytes past it are read and dropped.</summary>
+    public void Read(ref int Buf, int Count)
+    {
+      Buf = (int)RawValue(Count, 4);
+    }
+
+    uint RawValue(int Count, int Size)
+    {
+      byte[] b = Bytes(Count);
+      uint v = 0;
+      for (int i = Math.Min(Count, Size) - 1; i >= 0; i--)
+        v = (v << 8) | b[i];
+      return v;
+    }
+
+    /// <summary>
+    ///  Reads the items of a collection written by TWriter.WriteCollection, after its vaCollection
+    ///  (which the caller has read, for example with CheckValue), in place of the collection's items.
+    /// </summary>
+    public void ReadCollection(TCollection Value)
+    {
+      Value.BeginUpdate();
+      try
+      {
+        Value.Clear();
+        while (!EndOfList())
+        {
+          ReadListBegin();
+          TCollectionItem item = Value.Add();
+          ReadProperties(item);
+          ReadListEnd();
+        }
+        ReadListEnd();
+      }
+      finally
+      {
+        Value.EndUpdate();
+      }
+    }
+
+    /// <summary>Reads an item's property records up to the end of its list.</summary>
+    void ReadProperties(object Instance)
+    {
+      while (!EndOfList())
+      {
+        int n = Bytes(1)[0];
+        string path = Encoding.UTF8.GetString(Bytes(n));
+        byte[] payload = Bytes(Int32());
+        ReadProperty(Instance, path, payload);
+      }
+    }
+
+    /// <summary>
+    ///  Hands one property record to the DefineProperties of the object it belongs to (a dotted
+    ///  path reaches a sub-object); one that is not defined there sets the published property.
+    /// </summary>
+    void ReadProperty(object Instance, string Path, byte[] Payload)
+    {
+      string[] parts = Path.Split('.');
+      object target = Instance;
+      for (int i = 0; i < parts.Length - 1 && target != null; i++)
+      {
+        MemberInfo sub = Borland.Vcl.TypInfo.Unit.GetPropInfo(target.GetType(), parts[i]);
+        target = sub == null ? null : ((PropertyInfo)sub).GetValue(target, null);
+      }
+      string name = parts[parts.Length - 1];
+      if (target == null)
+        throw new EReadError("Error reading " + Path + ": property does not exist");
+      if (ReadDefined(target, name, Payload))
+        return;
+      MemberInfo m = Borland.Vcl.TypInfo.Unit.GetPropInfo(target.GetType(), name);
+      if (m == null)
+        throw new EReadError("Error reading " + Path + ": property does not exist");
+      byte[] buf = FBuf;
+      int pos = FPos, end = FEnd;
+      Load(Payload);
+      try { ReadPropValue(target, (PropertyInfo)m); }
+      finally { FBuf = buf; FPos = pos; FEnd = end; }
+    }
+
+    void ReadPropValue(object Instance, PropertyInfo p)
+    {
+      Type t = p.PropertyType;
+      switch (NextValue())
+      {
+        case TValueType.vaList:
+          var strings = p.GetValue(Instance, null) as TStrings;
+          if (strings == null)
+            throw new EReadError("Invalid property value: " + p.Name);
+          ReadListBegin();
+          strings.BeginUpdate();
+          try
+          {
+            strings.Clear();
+            while (!EndOfList())
+              strings.Add(ReadString());
+          }
+          finally { strings.EndUpdate(); }
+          ReadListEnd();
+          return;
+        case TValueType.vaCollection:
+          var collection = p.GetValue(Instance, null) as TCollection;
+          if (collection == null)
+            throw new EReadError("Invalid property value: " + p.Name);
+          CheckValue(TValueType.vaCollection);
+          ReadCollection(collection);
+          return;
+      }
+      object value;
+      switch (ReadValue())
+      {
+        case TValueType.vaInt32: value = (long)Int32(); break;
+        case TValueType.vaInt64: value = BitConverter.ToInt64(Bytes(8), 0); break;
+        case TValueType.vaExtended: value = BitConverter.ToDouble(Bytes(8), 0); break;
+        case TValueType.vaString: value = Raw(); break;
+        case TValueType.vaIdent:
+          string ident = Raw();
+          if (!t.IsEnum)
+            throw new EReadError("Invalid property value: " + p.Name);
+          value = Enum.Parse(t, ident, true);
+          break;
+        case TValueType.vaTrue: value = true; break;
+        case TValueType.vaFalse: value = false; break;
+        default: throw new EReadError("Invalid property value: " + p.Name);
+      }
+      if (t.IsEnum)
+        value = value is Enum ? value : Enum.ToObject(t, Convert.ToInt64(value));
+      else if (t == typeof(char))
+        value = value is string s && s.Length == 1 ? s[0] : Convert.ToChar(value);
+      else if (t == typeof(Borland.Delphi.System.TDateTime))
+        value = (Borland.Delphi.System.TDateTime)Convert.ToDouble(value);
+      else if (t == typeof(uint))
+        value = unchecked((uint)Convert.ToInt64(value));
+      else if (t == typeof(ulong))
+        value = unchecked((ulong)Convert.ToInt64(value));
+      else
+        value = Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+      p.SetValue(Instance, value, null);
+    }
   }
 }

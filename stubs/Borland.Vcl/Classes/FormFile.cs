@@ -127,7 +127,10 @@ namespace Borland.Vcl.Classes
         if (comp is Borland.Vcl.Controls.TControl ctl && Instance is Borland.Vcl.Controls.TWinControl parent)
           ctl.Parent = parent;
         SetRootField(child.Name, comp);
-        ReadComponentData(comp, child);
+        Borland.Vcl.Controls.TWinControl savedParent = FParent;
+        FParent = Instance as Borland.Vcl.Controls.TWinControl;
+        try { ReadComponentData(comp, child); }
+        finally { FParent = savedParent; }
       }
     }
 

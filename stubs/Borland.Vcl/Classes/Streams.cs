@@ -48,6 +48,52 @@ namespace Borland.Vcl.Classes
         throw new EReadError("Stream read error");
     }
 
+    /// <summary>Reads exactly Count bytes into a word: the first two, little-endian (fewer leave the rest zero); more are read and dropped.</summary>
+    public void ReadBuffer(ref ushort Buffer, int Count)
+    {
+      Buffer = (ushort)ReadValueBytes(Count, 2);
+    }
+
+    /// <summary>Reads exactly Count bytes into an integer: the first four, little-endian (fewer leave the rest zero); more are read and dropped.</summary>
+    public void ReadBuffer(ref int Buffer, int Count)
+    {
+      Buffer = (int)ReadValueBytes(Count, 4);
+    }
+
+    /// <summary>Writes Count bytes of a word, little-endian; past its two bytes come zeros.</summary>
+    public void WriteBuffer(ushort Buffer, int Count)
+    {
+      WriteValueBytes(Buffer, 2, Count);
+    }
+
+    /// <summary>Writes Count bytes of an integer, little-endian; past its four bytes come zeros.</summary>
+    public void WriteBuffer(int Buffer, int Count)
+    {
+      WriteValueBytes(unchecked((uint)Buffer), 4, Count);
+    }
+
+    /// <summary>Reads exactly Count bytes (else EReadError); the value of the first Size of them, little-endian.</summary>
+    uint ReadValueBytes(int Count, int Size)
+    {
+      byte[] b = new byte[Count];
+      ReadBuffer(b, Count);
+      uint v = 0;
+      for (int i = Math.Min(Count, Size) - 1; i >= 0; i--)
+        v = (v << 8) | b[i];
+      return v;
+    }
+
+    void WriteValueBytes(uint Value, int Size, int Count)
+    {
+      byte[] b = new byte[Count];
+      for (int i = 0; i < Math.Min(Count, Size); i++)
+        b[i] = (byte)(Value >> (8 * i));
+      WriteBuffer(b, Count);
+    }
+
+    /// <summary>The System.IO stream underneath, for the filer.</summary>
+    internal Stream BaseStream { get { return FStream; } }
+
     public int Write(byte[] Buffer, int Count)
     {
       FStream.Write(Buffer, 0, Count);
@@ -126,6 +172,12 @@ namespace Borland.Vcl.Classes
     public virtual void Dispose()
     {
       FStream.Dispose();
+    }
+
+    /// <summary>Closes the stream (TObject.Free): Dispose.</summary>
+    public void Free()
+    {
+      Dispose();
     }
   }
 

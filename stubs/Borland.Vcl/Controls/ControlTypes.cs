@@ -349,7 +349,7 @@ namespace Borland.Vcl.Controls
   public class THwndWrapper
   {
     [Borland.Vcl.Windows.HWND] public uint Handle;
-    public IntPtr FObjInstance;
+    public Borland.Vcl.Windows.TFNWndProc FObjInstance;
   }
 
   /// <summary>The link from a control to its action: the action's properties flow into the control.</summary>

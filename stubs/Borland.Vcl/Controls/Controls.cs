@@ -15,6 +15,7 @@ using Borland.Vcl.Graphics;
 using Borland.Vcl.Menus;
 using Borland.Vcl.Messages;
 using Borland.Vcl.Types;
+using Borland.Vcl.WinUtils;
 using M = Borland.Vcl.Messages.Unit;
 
 namespace Borland.Vcl.Controls

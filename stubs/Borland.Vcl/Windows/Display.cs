@@ -104,6 +104,7 @@ namespace Borland.Vcl.Windows
     /// </summary>
     public static int GetWindowLong(uint hWnd, int nIndex)
     {
+      if (nIndex == -4) return GetWindowLong((int)hWnd, nIndex);
       TWinControl c = FindControl((int)hWnd);
       if (c == null || nIndex != -16) return 0;
       int style = c is Borland.Vcl.Forms.TCustomForm ? 0x00CF0000 : 0x40000000;
@@ -127,16 +128,16 @@ namespace Borland.Vcl.Windows
     }
 
     /// <summary>Nonzero when the window is minimized; the stand-in's windows never are.</summary>
-    public static int IsIconic(uint hWnd)
+    public static BOOL IsIconic(uint hWnd)
     {
-      return 0;
+      return false;
     }
 
     /// <summary>Nonzero when the window and its parents are visible.</summary>
-    public static int IsWindowVisible(uint hWnd)
+    public static BOOL IsWindowVisible(uint hWnd)
     {
       TWinControl c = FindControl((int)hWnd);
-      return c != null && c.Showing ? 1 : 0;
+      return c != null && c.Showing;
     }
 
     public static bool IsWindow(uint hWnd)

@@ -19,7 +19,7 @@ namespace Borland.Vcl.Windows
           DeletedMenuItems[hMenu] = list = new List<uint>();
         list.Add(uPosition);
       }
-      return true;
+      return RemoveMenuItem(hMenu, uPosition, uFlags);
     }
   }
 }

@@ -17,6 +17,7 @@ using Borland.Vcl.Controls;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Messages;
 using Borland.Vcl.Types;
+using Borland.Vcl.WinUtils;
 using SD = System.Drawing;
 
 namespace Borland.Vcl.Windows

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Borland.Delphi.System;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Menus;
+using Xunit;
+using ZALNETOR.Vcl.LMDMRUList;
+using ZALNETOR.Vcl.ZALNETORIniCtrl;
+
+namespace ZALNETOR.Vcl.Tests
+{
+  /// <summary>A form whose view (TMruTestForm.dfm) holds an ini control and an MRU list linked to it.</summary>
+  public class TMruTestForm : TForm
+  {
+    public TLMDIniCtrl Ini;
+    public TLMDMRUList Mru;
+    public TMruTestForm() : base(null) { }
+  }
+
+  public class MruTests
+  {
+    static List<string> Captions(TMenuItem menu)
+    {
+      var list = new List<string>();
+      for (int i = 0; i < menu.Count; i++) list.Add(menu[i].Caption);
+      return list;
+    }
+
+    // A4: newest first, duplicates moved up, MaxEntries kept, accelerators, the menu built after
+    // an item, a click reported through OnClick.
+    [Fact]
+    public void MruListBuildsTheMenuAndReportsClicks()
+    {
+      var form = TCustomForm.CreateNew(null);
+      var menu = new TMainMenu(form);
+      var file = new TMenuItem(form) { Caption = "&File" };
+      var open = new TMenuItem(form) { Caption = "&Open" };
+      var exit = new TMenuItem(form) { Caption = "E&xit" };
+      menu.Items.Add(file); file.Add(open); file.Add(exit);
+      var mru = new TLMDMRUList(form) { MaxEntries = 3, MenuItem = open };
+      foreach (var f in new[] { "/a/one.txt", "/a/two.txt", "/a/three.txt", "/a/one.txt", "/a/four.txt" })
+        mru.Add(f);
+      Assert.Equal(new[] { "/a/four.txt", "/a/one.txt", "/a/three.txt" }, new[] { mru.Items[0], mru.Items[1], mru.Items[2] });
+      Assert.Equal(new[] { "&Open", "-", "&1 /a/four.txt", "&2 /a/one.txt", "&3 /a/three.txt", "-", "E&xit" }, Captions(file));
+
+      string clicked = null;
+      mru.OnClick += (object s, string name, ref bool remove) => { clicked = name; remove = name == "/a/three.txt"; };
+      file[3].Click();
+      Assert.Equal("/a/one.txt", clicked);
+      Assert.Equal("/a/one.txt", mru.Items[0]);          // the clicked file moves to the top
+      file[4].Click();                                     // the handler asks to remove this one
+      Assert.Equal(2, mru.Items.Count);
+      Assert.DoesNotContain("/a/three.txt", Captions(file));
+      form.Free();
+    }
+
+    [Fact]
+    public void MruListAsSubmenuShowsThePlaceholderOrTheClearEntry()
+    {
+      var form = TCustomForm.CreateNew(null);
+      var recent = new TMenuItem(form) { Caption = "Recent" };
+      new TMainMenu(form).Items.Add(recent);
+      var mru = new TLMDMRUList(form) { Style = TLMDMRUListStyle.msCreateSubMenu, MenuItem = recent };
+      mru.Options = mru.Options | TLMDMRUListOptions.moSubClearOption;
+      mru.Add("x.txt");                                   // an item without children takes the list as its submenu
+      Assert.Equal(new[] { "&1 x.txt", "-", "Clear list" }, Captions(recent));
+      recent[2].Click();
+      Assert.Equal(0, mru.Items.Count);
+      Assert.Single(Captions(recent));                    // the disabled placeholder
+      Assert.False(recent[0].Enabled);
+      form.Free();
+    }
+
+    // A3: a TLMDCustomIniComponent descendant restores its settings when its owner form is created
+    // and saves them when the form is destroyed.
+    [Fact]
+    public void MruListRestoresWhenItsFormIsCreatedAndSavesWhenItIsDestroyed()
+    {
+      string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(dir);
+      string cwd = Environment.CurrentDirectory;
+      Environment.CurrentDirectory = dir;
+      try
+      {
+        var form = new TMruTestForm();
+        Assert.Equal(0, form.Mru.Items.Count);
+        form.Mru.Add("first.txt");
+        form.Mru.Add("second.txt");
+        form.Free();
+        Assert.Contains("second.txt", File.ReadAllText(Path.Combine(dir, "mru-test.ini")));
+
+        var again = new TMruTestForm();
+        Assert.Equal(new[] { "second.txt", "first.txt" }, new[] { again.Mru.Items[0], again.Mru.Items[1] });
+        again.Free();
+      }
+      finally
+      {
+        Environment.CurrentDirectory = cwd;
+        Directory.Delete(dir, true);
+      }
+    }
+  }
+}
