@@ -52,6 +52,14 @@ namespace ZALNETOR.Vcl.Tests
       file[4].Click();                                     // the handler asks to remove this one
       Assert.Equal(2, mru.Items.Count);
       Assert.DoesNotContain("/a/three.txt", Captions(file));
+
+      // Before the item, with long names shortened to MaxLength and no accelerators.
+      mru.Style = TLMDMRUListStyle.msBeforeItem;
+      mru.Options = 0;
+      mru.MaxLength = 20;
+      mru.Display = TLMDMRUDisplay.mdDefault;
+      mru.Add("/a/some/long/folder/name.txt");
+      Assert.Equal(new[] { "/a/some/long/fold...", "/a/one.txt", "/a/four.txt", "-", "&Open", "E&xit" }, Captions(file));
       form.Free();
     }
 
