@@ -15,6 +15,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomFormFill
 	/// </summary>
 	public partial class TLMDCustomFormFill : ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent, ZALNETOR.Vcl.intfZALNETORBackGround.ILMDBackground
 	{
+		internal ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList FImageList;
+		internal ZALNETOR.Vcl.ZALNETORBaseController.TLMDChangeLink FChangeLink;
+		internal int FIndex, FListIndex;
+		internal TLMDPaintMode FPaintMode;
+		internal bool FDefaultFill, FFlag, FBuffered, EraseBack;
+		internal Borland.Vcl.Graphics.TBitmap FBack;
+		internal TLMDPaintEvent FOnPaint;
+
 		/// <summary>
 		/// Unregisters from the old list before switching, so a detached list can no longer call
 		/// GetIMLChange on this component; the final GetIMLChange repaints even when the new value
@@ -603,11 +611,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomFormFill
 		[ComVisible(false)]
 		public partial class FormFillFactory : ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent.WndProcComponentFactory
 		{
+			public static FormFillFactory agb;
 			public FormFillFactory()
 				: base()
 			{
 				FInstanceTypeHandle = typeof(TLMDCustomFormFill).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent.WndProcComponentFactory.afd;
+				FClassParent = ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent.WndProcComponentFactory.Instance;
 			}
 			
 			/// <summary>

@@ -13,6 +13,10 @@ namespace ZALNETOR.Vcl.ZALNETORFormA
 	/// </summary>
 	public partial class TLMDAutoDockObject : ZALNETOR.Vcl.ZALNETORObject.TLMDObject
 	{
+		internal bool FEnabled, FAfterMove;
+		internal TLMDAutoDockSides FSides, FMoveOut;
+		internal int FLeft, FRight, FTop, FBottom;
+
 		/// <summary>
 		/// Creates a new instance of the TLMDAutoDockObject class with default values.
 		/// </summary>
@@ -179,6 +183,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormA
 		[ComVisible(false)]
 		public partial class AutoDockObjectFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static AutoDockObjectFactory agc;
 			public AutoDockObjectFactory()
 				: base()
 			{

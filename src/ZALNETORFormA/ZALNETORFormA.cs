@@ -6,15 +6,9 @@ using Borland.Vcl.Classes;
 using Borland.Vcl.Messages;
 using Borland.Vcl.Forms;
 using Borland.Vcl.Windows;
-using ZALNETOR.Vcl.ZALNETOREditAutoComplete;
 using ZALNETOR.Vcl.ZALNETORFormDisplay;
 using ZALNETOR.Vcl.ZALNETORCustomControl;
-using ZALNETOR.Vcl.ZALNETORCustomHint;
-using ZALNETOR.Vcl.ZALNETORCustomParent;
 using ZALNETOR.Vcl.ZALNETORIniCtrl;
-using ZALNETOR.Vcl.ZALNETORRegIniFile;
-using ZALNETOR.Vcl.ZALNETORRegistryBase;
-using ZALNETOR.Vcl.ZALNETORSystem;
 namespace ZALNETOR.Vcl.ZALNETORFormA
 {
 	#region functions / procedures

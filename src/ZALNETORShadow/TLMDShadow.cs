@@ -6,13 +6,16 @@ using Borland.Vcl.Graphics;
 using Borland.Vcl.SysUtils;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORObject;
-using ZALNETOR.Vcl.ZALNETORCustomShadow;
 
 namespace ZALNETOR.Vcl.ZALNETORShadow
 {
     //   TLMDShadow = class(TLMDObject)
     public class TLMDShadow : ZALNETOR.Vcl.ZALNETORObject.TLMDObject
     {
+        internal TColor FColor;
+        internal TLMDShadowDepth FDepth;
+        internal TLMDShadowStyle FStyle;
+
         // {P}    procedure SetColor(aValue : TColor);
         internal void SetColor(TColor AValue)
         {
@@ -150,6 +153,7 @@ namespace ZALNETOR.Vcl.ZALNETORShadow
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class ShadowFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
         {
+            public static ShadowFactory aga;
             public ShadowFactory()
                 : base()
             {

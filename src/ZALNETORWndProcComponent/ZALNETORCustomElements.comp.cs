@@ -38,6 +38,7 @@ public partial class TLMDWndProcComponent : ZALNETOR.Vcl.ZALNETORCustomComponent
   [System.CLSCompliantAttribute(false)]
   public partial class WndProcComponentFactory : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory
   {
+    public static new WndProcComponentFactory Instance;
     public WndProcComponentFactory()
     {
       FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent).TypeHandle;
