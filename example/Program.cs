@@ -2,10 +2,16 @@
 using System;
 using System.IO;
 using Borland.Delphi.System;
+using Borland.Vcl.Dialogs;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Graphics;
+using ZALNETOR.Vcl.ZALNETORButton;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORIniCtrl;
 using ZALNETOR.Vcl.ZALNETORList;
+using ZALNETOR.Vcl.ZALNETORMsg;
 using ZALNETOR.Vcl.ZALNETORProcs;
+using ZALNETOR.Vcl.ZALNETORSimplePanel;
 using ZALNETOR.Vcl.ZALNETORStack;
 using ZALNETOR.Vcl.ZALNETORSysIn;
 
@@ -55,6 +61,26 @@ namespace ZALNETOR.Vcl.Example
 
       // This machine, as the system information unit sees it.
       Console.WriteLine("system: " + ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIProcessorCount() + " processors, user " + ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIUserName());
+      // A form with a panel and a button of the library, saved as a picture.
+      var form = TCustomForm.CreateNew(null);
+      form.Width = 240; form.Height = 120; form.Color = TColor.clWhite;
+      new TLMDSimplePanel(form) { Parent = form, Left = 10, Top = 10, Width = 220, Height = 50 };
+      new TLMDButton(form) { Parent = form, Left = 80, Top = 70, Width = 80, Height = 25, Caption = "OK" };
+      form.Show();
+      string picture = Path.Combine(Path.GetTempPath(), "example-form.bmp");
+      form.GetFormImage().SaveToFile(picture);
+      Console.WriteLine("form: picture in " + picture);
+
+      // The library's message box, answered as a user would.
+      new TLMDMessageBoxDlg(form);
+      Borland.Vcl.Forms.Unit.Screen.OnActiveFormChange = sender =>
+      {
+        if (Borland.Vcl.Forms.Unit.Screen.ActiveForm != null && Borland.Vcl.Forms.Unit.Screen.ActiveForm != form)
+          Borland.Vcl.Forms.Unit.Screen.ActiveForm.ModalResult = Borland.Vcl.Controls.TModalResult.mrYes;
+      };
+      ushort answer = ZALNETOR.Vcl.ZALNETORMsg.Unit.ZALNETORMessageDlg("Save changes?", TMsgDlgType.mtConfirmation, TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo, 0);
+      Console.WriteLine("dialog: answered " + (answer == 6 ? "Yes" : answer.ToString()));
+      form.Free();
       return 0;
     }
   }

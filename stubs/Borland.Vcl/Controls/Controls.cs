@@ -1250,7 +1250,8 @@ namespace Borland.Vcl.Controls
     /// <summary>Places the aligned children within the client area (after AdjustClientRect).</summary>
     public void Realign()
     {
-      if (FAlignLevel > 0 || FAligning > 0) return;
+      // A control being destroyed no longer places its children.
+      if (FAlignLevel > 0 || FAligning > 0 || (ComponentState & TComponentState.csDestroying) != 0) return;
       TRect r = ClientRect;
       AdjustClientRect(ref r);
       FAligning++;
