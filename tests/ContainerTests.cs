@@ -190,3 +190,44 @@ namespace ZALNETOR.Vcl.Tests
     }
   }
 }
+
+namespace ZALNETOR.Vcl.Tests
+{
+  using Borland.Vcl.Graphics;
+  using Borland.Vcl.ImgList;
+  using ZALNETOR.Vcl.ZALNETORImageListConnector;
+
+  public class ImageListConnectorTests
+  {
+    // A11: the connector shows the framework's image lists as one library image list, and tells its
+    // clients when one of them changes.
+    [Fact]
+    public void ConnectorShowsFrameworkImageListsAsOneLibraryList()
+    {
+      var images = new TCustomImageList(null) { Width = 8, Height = 6 };
+      var red = new TBitmap { Width = 8, Height = 6 };
+      red.Canvas.Brush.Color = TColor.clRed;
+      red.Canvas.FillRect(new Borland.Vcl.Types.TRect(0, 0, 8, 6));
+      images.Add(red, null);
+      var connector = new TLMDImageListConnector(null);
+      int changes = 0;
+      connector.set_OnChange(s => changes++);
+      var item = connector.ImageLists.Add();
+      item.Name = "Toolbar";
+      item.ImageList = images;
+
+      Assert.Equal(1, connector.Count);
+      Assert.Equal(1, connector.ItemCount(0));
+      Assert.True(connector.IsValidItem(0, 0));
+      Assert.False(connector.IsValidItem(0, 1));
+      var copy = new TBitmap();
+      connector.GetBitmapItem(0, 0, copy);
+      Assert.Equal(TColor.clRed, copy.Canvas.get_Pixels(3, 3));
+
+      int before = changes;
+      images.Add(red, null);
+      Assert.True(changes > before);
+      Assert.Equal(2, connector.ItemCount(0));
+    }
+  }
+}
