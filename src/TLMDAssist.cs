@@ -1,18 +1,13 @@
 using System;
 using Borland.Delphi;
 using Borland.Delphi.System;
-using Borland.Delphi.ShellAPI;
-using Borland.Delphi.Consts;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Borland.Vcl.Messages;
-using Borland.Vcl.SysInit;
 using Borland.Vcl.Types;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Variants;
-using Borland.Vcl.Activex;
-using Borland.Vcl.ComConst;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Windows;
 using Borland.Vcl.Registry;
@@ -24,30 +19,16 @@ using Borland.Vcl.Menus;
 using Borland.Vcl.Mask;
 using Borland.Vcl.ImgList;
 using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Imm;
-using Borland.Vcl.ImgUtil;
-using Borland.Vcl.WinHelpViewer;
 using Borland.Vcl.StrUtils;
-using Borland.Vcl.DesignEditors;
 using ZALNETOR.Vcl.ZALNETORAssist;
-using Borland.Vcl.DataAware;
 using Borland.Vcl.Buttons;
 using Borland.Vcl.ActnList;
 using Borland.Vcl.ToolWin;
 using Borland.Vcl.Grids;
-using Borland.Vcl.ActnCtrls;
 using Borland.Vcl.Printers;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Consts;
-using Borland.Vcl.DesignIntf;
-using Borland.Vcl.DesignConst;
 using Borland.Vcl.Design;
-using Borland.Vcl.ParseConst;
-using Borland.Vcl.DsgnConst;
-using Borland.Vcl.ImageEditors;
-using Borland.Vcl.ComponentDesigner;
-using Borland.Vcl.Menus.DesignIntf;
-using Borland.Vcl.Design.IDEIntf;
 using System.Runtime.CompilerServices;
 using Borland.Vcl.SysUtils;
 using ZALNETOR.Vcl.ZALNETORBase;
@@ -144,7 +125,7 @@ namespace ZALNETOR.Vcl
           // SetMoveBtnState just set it. AssignBtnCaptions would later rebuild the caption from
           // that Tag.
           if (ReferenceEquals(FindNextPage(FActivePage, true, true), null))
-            FBtns[(int) TLMDInternalButtons.btnNext].Tag = (object) (sbyte) 5;
+            FBtns[(int) TLMDInternalButtons.btnNext].Tag = (sbyte) 5;
           else
             SetButtonCaption(TLMDInternalButtons.btnNext, TLMDInternalButtonStrings.asNext);
           aValue.EnableAlign();
@@ -225,7 +206,7 @@ namespace ZALNETOR.Vcl
       {
         // The Tag holds the string index, so AssignBtnCaptions can rebuild every caption when
         // CustomStrings change.
-        FBtns[(int) Index].Tag = (object) (sbyte) (byte) aValue;
+        FBtns[(int) Index].Tag = (sbyte) (byte) aValue;
         FBtns[(int) Index].Caption = GetButtonCaption((int) (byte) aValue);
       }
 
@@ -437,17 +418,17 @@ namespace ZALNETOR.Vcl
           switch (Index)
           {
             case TLMDInternalButtons.btnhelp:
-              tlmdButton.Tag = (object) (sbyte) 1;
+              tlmdButton.Tag = (sbyte) 1;
               continue;
             case TLMDInternalButtons.btnPrev:
-              tlmdButton.Tag = (object) (sbyte) 2;
+              tlmdButton.Tag = (sbyte) 2;
               continue;
             case TLMDInternalButtons.btnNext:
-              tlmdButton.Tag = (object) (sbyte) 3;
+              tlmdButton.Tag = (sbyte) 3;
               tlmdButton.Default = true;
               continue;
             case TLMDInternalButtons.btnCancel:
-              tlmdButton.Tag = (object) (sbyte) 4;
+              tlmdButton.Tag = (sbyte) 4;
               tlmdButton.Cancel = true;
               tlmdButton.ModalResult = (TModalResult) 2;
               continue;
@@ -562,23 +543,23 @@ namespace ZALNETOR.Vcl
           switch (Index)
           {
             case TLMDInternalButtons.btnCustom:
-              tlmdButton.Tag = (object) (sbyte) 0;
+              tlmdButton.Tag = (sbyte) 0;
               tlmdButton.Visible = false;
               break;
             case TLMDInternalButtons.btnhelp:
               tlmdButton.Visible = false;
-              tlmdButton.Tag = (object) (sbyte) 1;
+              tlmdButton.Tag = (sbyte) 1;
               break;
             case TLMDInternalButtons.btnPrev:
-              tlmdButton.Tag = (object) (sbyte) 2;
+              tlmdButton.Tag = (sbyte) 2;
               break;
             case TLMDInternalButtons.btnNext:
-              tlmdButton.Tag = (object) (sbyte) 3;
+              tlmdButton.Tag = (sbyte) 3;
               tlmdButton.Default = true;
               break;
             case TLMDInternalButtons.btnCancel:
               tlmdButton.Cancel = true;
-              tlmdButton.Tag = (object) (sbyte) 4;
+              tlmdButton.Tag = (sbyte) 4;
               tlmdButton.ModalResult = (TModalResult) 2;
               break;
           }

@@ -13,6 +13,7 @@ namespace LMDLEDCustomLabel
 	public partial class TLMDLEDCustomLabel : ZALNETOR.Vcl.ZALNETORGraphicControl.TLMDGraphicControl
 	{
 		internal bool FAutosize;
+		internal ZALNETOR.Vcl.LMDLED.TLMDLED FLED;
 		/// <summary>
 		/// Fixed number of LED character cells for integer display. It starts at 2 and is never 0.
 		/// </summary>

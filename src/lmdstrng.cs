@@ -159,6 +159,7 @@ using Borland.Delphi.System;
     [TSetElementType(typeof(TLMDLEDLights))]
     [System.FlagsAttribute]
     public enum TLMDLEDSET : ushort {
+        leNone = 0,
         llTop = (1 << (int)TLMDLEDLights.llTop),
         llTopLeft = (1 << (int)TLMDLEDLights.llTopLeft),
         llTopRight = (1 << (int)TLMDLEDLights.llTopRight),
@@ -726,7 +727,16 @@ namespace ZALNETORShape {
         stDiamond,
         stComb,
         stOctagon,
-        stStar
+        stStar,
+        // Shapes drawn through a point list; the shape button builds their regions as polygons.
+        stOpenSpline,
+        stClosedSpline,
+        stBezier,
+        stFreeHand,
+        stPolyline,
+        stPolygon,
+        stPie,
+        stSlicedCylinder
     }
 }
 }
@@ -736,7 +746,9 @@ namespace ZALNETORShapeBase {
 
     public enum TLMDShapeButtonMode : byte {
         sbmShapeFast,
-        sbmShapeFill
+        sbmShapeFill,
+        // The shape button's name for the fast mode: drawn straight onto its canvas.
+        sbmButton = sbmShapeFast
     }
 }
 }
@@ -1005,6 +1017,7 @@ namespace ZALNETORSysIn {
         itNumLock,
         itCapsLock,
         itScroll,
+        itCurrentTime,
         itCurrentDateTime,
         itProgCompany,
         itProgName,
@@ -1016,7 +1029,16 @@ namespace ZALNETORSysIn {
         itProgTrademark,
         itProgDescription,
         itProgComments,
-        itCPUSpeed
+        itCPUSpeed,
+        itKeyboardLayout,
+        itSecondsTime,
+        itAvailableMemory,
+        itPersistedFileSystem1,
+        itMemoryLoad,
+        itMemoryStatus,
+        itUptime,
+        itProcessorType,
+        itBreakKey
     }
 
     internal enum TLMDVersionInfoTypes : byte {

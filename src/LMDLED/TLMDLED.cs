@@ -10,6 +10,21 @@ namespace ZALNETOR.Vcl.LMDLED
 {
 	public partial class TLMDLED : TLMDObject, IDisposable
 	{
+		internal byte FHorz;
+		internal byte FVert;
+		internal byte FThick;
+		internal Borland.Vcl.Graphics.TColor FActive;
+		internal Borland.Vcl.Graphics.TColor FInactive;
+		internal Borland.Vcl.Graphics.TColor FBack;
+		internal bool FEnhEnabled;
+		internal Borland.Vcl.Types.TPoint[][] FLEDs;
+		internal Borland.Vcl.Graphics.TBitmap FBitmap;
+		internal bool FIsFlashing;
+		internal bool FFlag;
+		internal byte FRows;
+		internal byte FCols;
+		internal String FCaption;
+
 		/// <summary>
 		/// Index 1 sets Horzsize, 2 sets Thickness and 3 sets Vertsize. An equal value returns
 		/// early, so the bitmap is rebuilt and Change raised only on a real change. Any other index
@@ -157,6 +172,8 @@ namespace ZALNETOR.Vcl.LMDLED
 		[CLSCompliant(false)]
 		public class LEDClassInfo : TLMDObject.ClassInfo2
 		{
+			public static LEDClassInfo ait;
+
 			public LEDClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDLED).TypeHandle;

@@ -22,6 +22,30 @@ namespace ZALNETOR.Vcl.ZALNETOR3DEffectButton {
 	/// class; this class only decides what the designer shows.
 	/// </summary>
 	public class TLMD3DEffectButton : TLMDCustom3DButton {
+		/// <summary>
+		/// Class reference of TLMD3DEffectButton.
+		/// </summary>
+		public class EffectButton3DFactory : Borland.Delphi.System.ComponentClass {
+			public static EffectButton3DFactory Instance;
+
+			public EffectButton3DFactory() {
+				FInstanceTypeHandle = typeof(TLMD3DEffectButton).TypeHandle;
+			}
+
+			static EffectButton3DFactory() {
+				Instance = new EffectButton3DFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMD3DEffectButton).TypeHandle);
+			}
+
+			public override object CreateInstance(Component AOwner) {
+				return new TLMD3DEffectButton(AOwner);
+			}
+		}
+
+		static TLMD3DEffectButton() {
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		}
+
 		public TLMD3DEffectButton(Component AOwner)
 			: base(AOwner) {
 			// Runs after the base constructor, so these two values replace whatever the base set.

@@ -28,6 +28,19 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
     /// </summary>
     public partial class TLMDAboutDlg : TLMDBaseDialog
     {
+        internal System.String FAppname;
+        internal System.String FCopyright;
+        internal bool FDefault;
+        internal System.String FDescription;
+        internal System.String FEmail;
+        internal Borland.Vcl.Graphics.TIcon FIcon;
+        internal TLMDAboutIconStyle FIconStyle;
+        internal System.String FJump;
+        internal int FSize;
+        internal TLMDAboutStyle FStyle;
+        internal bool FUseResInfo;
+        internal TLMDAboutVersionStyle FUseResVersionInfo;
+        internal System.String FVersion;
         
         internal void SetIcon(Borland.Vcl.Graphics.TIcon aIcon)
         {

@@ -28,11 +28,9 @@ using Borland.Vcl.Consts;
 
 using ZALNETOR.Vcl.ZALNETORBase;
 using ZALNETOR.Vcl.ZALNETORProcs;
-using ZALNETOR.Vcl.ZALNETORTypes;
 using ZALNETOR.Vcl.ZALNETORStrings;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
 using ZALNETOR.Vcl.ZALNETORCustomControl;
-using ZALNETOR.Vcl.ZALNETORGraphUtils;
 using ZALNETOR.Vcl.ZALNETORAssist;
 
 namespace ZALNETOR.Vcl.ZALNETORAssist {
@@ -114,14 +112,14 @@ protected internal override void CreateParams(ref TCreateParams Params) {
   base.CreateParams(ref Params);
   // Clipping siblings and children keeps the page from painting over other pages stacked in the
   // same wizard or over its own child controls.
-  Params.Style=Params.Style|WS_CLIPSIBLINGS|WS_CLIPCHILDREN;
+  Params.Style=Params.Style|Borland.Vcl.Windows.Unit.WS_CLIPSIBLINGS|Borland.Vcl.Windows.Unit.WS_CLIPCHILDREN;
 }
 protected internal override void Paint() {
   // The dashed outline is drawn only in the designer, so at run time a page paints nothing of its
   // own here.
   if ( (TComponentHelper.get_ComponentState(this)&TComponentState.csDesigning) !=0 ) {
     TCanvas Cnv=Canvas;
-    Cnv.Pen.Color=clBlack;
+    Cnv.Pen.Color=TColor.clBlack;
     Cnv.Pen.Style=TPenStyle.psDash;
     // A clear brush keeps Rectangle from filling the page, leaving only the outline.
     Cnv.Brush.Style=TBrushStyle.bsClear;
@@ -152,9 +150,9 @@ public bool Completed {
 [BrowsableAttribute(true)]
 [TLMDAboutVar]
 public string About {
-  [return: TLMDAboutVarAttribute()]
+  [return: TLMDAboutVar]
   get { return base.About; }
-  [param: TLMDAboutVarAttribute()]
+  [param: TLMDAboutVar]
   set { base.About=value; }
 }
 
@@ -573,6 +571,28 @@ bool Result=false;
   // as completed, and a handler that sets the flag to true makes it report as not completed.
   Result=!Result;
   return Result;
+}
+
+/// <summary>
+/// Class reference of TLMDAssistPage.
+/// </summary>
+[System.Runtime.InteropServices.ComVisible(false)]
+[CLSCompliant(false)]
+public class PageCreator : TLMDCustomControl.TLMDCustomControlFactory {
+  public static PageCreator amu;
+
+  public PageCreator() {
+    FInstanceTypeHandle = typeof(TLMDAssistPage).TypeHandle;
+  }
+
+  static PageCreator() {
+    amu = new PageCreator();
+    RuntimeHelpers.RunClassConstructor(typeof(TLMDAssistPage).TypeHandle);
+  }
+
+  public override object CreateInstance(System.ComponentModel.Component AOwner) {
+    return new TLMDAssistPage(AOwner);
+  }
 }
 
 // static constructor for initialization of typed consts

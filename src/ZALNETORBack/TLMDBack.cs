@@ -24,17 +24,13 @@ namespace ZALNETOR.Vcl.ZALNETORBack
     using ZALNETOR.Vcl.ZALNETORBase;
     using ZALNETOR.Vcl.ZALNETORClass;
     using ZALNETOR.Vcl.ZALNETORObject;
-    using ZALNETOR.Vcl.ZALNETORCorners;
     using ZALNETOR.Vcl.ZALNETORUtils;
     using ZALNETOR.Vcl.ZALNETORFillObject;
     using ZALNETOR.Vcl.ZALNETORGraph;
     using ZALNETOR.Vcl.ZALNETORCustomImageList;
     using ZALNETOR.Vcl.ZALNETORSysIn;
-    using ZALNETOR.Vcl.ZALNETORPngImageList;
     using ZALNETOR.Vcl.ZALNETORCustomFormFill;
     using ZALNETOR.Vcl.ZALNETORProcs;
-    using ZALNETOR.Vcl.ZALNETORGraphUtils;
-    using ZALNETOR.Vcl.ZALNETORUnicodeStrings;
 
     #endregion  // Using directives
 
@@ -130,8 +126,8 @@ namespace ZALNETOR.Vcl.ZALNETORBack
 
         public new TLMDCustomImageList ImageList
         {
-            get { return base.ImageList; }
-            set { base.ImageList = value; }
+            get { return base.get_ImageList(); }
+            set { base.set_ImageList(value); }
         }
 
         public new bool stored_ImageList()
@@ -162,11 +158,13 @@ namespace ZALNETOR.Vcl.ZALNETORBack
         [ComVisible(false), CLSCompliant(false)]
         public partial class BackClassInfo : ZALNETOR.Vcl.ZALNETORCustomFormFill.TLMDCustomFormFill.FormFillFactory
         {
+            public static BackClassInfo Prototype;
+
             public BackClassInfo()
                 : base()
             {
                 FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORBack.TLMDBack).TypeHandle;
-                FClassParent = ZALNETOR.Vcl.ZALNETORCustomFormFill.TLMDCustomFormFill.FormFillFactory.Prototype;
+                FClassParent = ZALNETOR.Vcl.ZALNETORCustomFormFill.TLMDCustomFormFill.FormFillFactory.agb;
             }
 
             static BackClassInfo()

@@ -18,19 +18,31 @@ namespace ZALNETOR.Vcl.ZALNETORBaseDialog
 	using ZALNETOR.Vcl.ZALNETORClass;
 	using ZALNETOR.Vcl.ZALNETORObject;
 	using ZALNETOR.Vcl.ZALNETORContainerComponent;
-	using ZALNETOR.Vcl.ZALNETORCorners;
 	using ZALNETOR.Vcl.ZALNETORUtils;
 	using ZALNETOR.Vcl.ZALNETORGraph;
 	using ZALNETOR.Vcl.ZALNETORCustomImageList;
 	using ZALNETOR.Vcl.ZALNETORFormStyler;
 	using ZALNETOR.Vcl.ZALNETORBack;
 	using ZALNETOR.Vcl.intfZALNETORThemes;
-	using ZALNETOR.Vcl.ZALNETORUnicodeStrings;
 
 	#region ZALNETORBaseDialog
 
 	public partial class TLMDBaseDialog : TLMDContainerComponent
 	{
+		internal string FCaptionTitle;
+		internal TCustomForm FOpenedDlg;
+		internal TStrings FHints;
+		internal bool FCtlXP;
+		internal string FCustomButton;
+		internal TNotifyEvent FOnCustomClick;
+		internal TLMDDlgPosRel FDlgPosRel;
+		internal TLMDDlgPosition FPosition;
+		internal TLMDDlgEffect FEffect;
+		internal bool FFillCaption;
+		internal byte FColors;
+		internal bool FShowHint;
+		internal TNotifyEvent FOnCustomize;
+
 		internal void SetCaptionTitle(string aValue)
 		{
 			FCaptionTitle = aValue;
@@ -136,6 +148,18 @@ namespace ZALNETOR.Vcl.ZALNETORBaseDialog
 			DoCustomize(aForm);
 			Result = (TModalResult)aForm.ShowModal();
 			FOpenedDlg = null;
+			return Result;
+		}
+
+		/// <summary>
+		/// True only when application themes are enabled, the system supports them, and CtlXP is
+		/// set: the dialogs' controls then take the themed look.
+		/// </summary>
+		protected internal bool UseXP()
+		{
+			bool Result = false;
+			if (ZALNETORClass.Unit.ZALNETORApplication.UseXPThemes && ZALNETORClass.Unit.XPThemesAvailable)
+				Result = FCtlXP;
 			return Result;
 		}
 
@@ -408,6 +432,8 @@ namespace ZALNETOR.Vcl.ZALNETORBaseDialog
 		[ComVisible(false), CLSCompliant(false)]
 		public partial class BaseDialogClassInfo : ZALNETOR.Vcl.ZALNETORContainerComponent.TLMDContainerComponent.ContainerComponentFactory
 		{
+			public static BaseDialogClassInfo Prototype;
+
 			public BaseDialogClassInfo() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORBaseDialog.TLMDBaseDialog).TypeHandle;

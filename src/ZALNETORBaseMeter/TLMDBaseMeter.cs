@@ -72,6 +72,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseMeter {
 				SetUseFontColor(value);
 			}
 		}
+		internal TLMD3DCaption F3DCaption;
 		internal TAlignment FAlignment;
 		internal TLMDMeterDirection FDirection;
 		internal int FMaxValue;

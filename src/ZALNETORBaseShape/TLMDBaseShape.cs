@@ -4,6 +4,13 @@ namespace ZALNETOR.Vcl.ZALNETORBaseShape
 {
     public class TLMDBaseShape : Vcl.ZALNETORBaseGraphicControl.TLMDBaseGraphicControl
 	{
+    	internal Vcl.ZALNETORShapeFill.TLMDShapeFill FShapeFill;
+    	internal Vcl.ZALNETORTeeth.TLMDTeeth FTeeth;
+    	internal Vcl.ZALNETORTeeth.TLMDTeeth FTPointer;
+    	internal Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel FBevel;
+    	internal Vcl.ZALNETORCaption.TLMDCaption FCaption;
+    	internal Vcl.ZALNETORShadow.TLMDShadow FShadow;
+
 		internal Borland.Vcl.Graphics.TBrush FBrush;
 		internal Borland.Vcl.Graphics.TColor FBrushBackColor;
 		internal bool FCaptionClip;
@@ -213,16 +220,16 @@ namespace ZALNETOR.Vcl.ZALNETORBaseShape
 		/// </summary>
 		protected internal virtual void DrawCaption(Borland.Vcl.Graphics.TCanvas aCanvas, Borland.Vcl.Types.TRect aRect) 
 		{
-			Borland.Vcl.Windows.Unit.InflateRect(ref aRect, -FBevel.Width, -FBevel.Width);
+			Borland.Vcl.Windows.Unit.InflateRect(ref aRect, -(int)FBevel.Width, -(int)FBevel.Width);
 			int cd;
 			if (FShadow.Style == TLMDShadowStyle.ssNone) 
 				cd = 0 ;
 			else 
-				cd = FShadow.Depth;
+				cd = (int)FShadow.Depth;
 
 			aRect.Right -= cd;
 			aRect.Bottom -= cd;
-			Borland.Vcl.Types.Unit.OffsetRect(ref aRect, -aRect.Left + FBevel.Width, -aRect.Top + FBevel.Width);
+			Borland.Vcl.Types.Unit.OffsetRect(ref aRect, -aRect.Left + (int)FBevel.Width, -aRect.Top + (int)FBevel.Width);
 			FCaption.DrawCaption(aCanvas, GetLabelText(), 
                 aRect, (ZALNETOR.Vcl.ZALNETORGraph.TLMDDrawTextStyles)(1 << (Enabled ? 1 : 0)),
                 Color, 0);			
@@ -472,7 +479,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseShape
 			FBrush.OnChange = GetChange;
 			FCaption.set_OnChange(GetChange);
 			FShadow.set_OnChange(GetChange);
-			FRoundPercent = 33;
+			FRoundPercent = (Vcl.ZALNETORGraph.TLMDPercent)33;
 			FShape = Vcl.ZALNETORShape.TLMDShapeType.stRectangle;
 			FSquare = false;
 			FBrushBackColor = Borland.Vcl.Graphics.TColor.clBtnFace;

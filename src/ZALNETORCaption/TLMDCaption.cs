@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Designtime;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Types;
 using Borland.Vcl.Windows;
@@ -15,10 +14,19 @@ namespace ZALNETOR.Vcl.ZALNETORCaption
 {
 	public partial class TLMDCaption : ZALNETOR.Vcl.ZALNETORObject.TLMDObject, System.IDisposable
 	{
+		internal Borland.Vcl.Graphics.TFont FFont;
+		internal ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption FFontFx;
+		internal string FCaption;
+		internal bool FDefault;
+		internal ZALNETOR.Vcl.ZALNETORGraph.TLMDAlignment FAlignment;
+		internal bool FMultiLine;
+
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public partial class CaptionFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static CaptionFactory ajc;
+
 			public CaptionFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TLMDCaption).TypeHandle;
@@ -107,7 +115,7 @@ namespace ZALNETOR.Vcl.ZALNETORCaption
 					if (object.Equals(Sender, FFont))
 						FontFX.Angle = ZALNETOR.Vcl.ZALNETORGraph.TLMDAngle.MinValue;
 					else
-						FFont.Name = ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT;
+						FFont.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
 				}
 			}
 

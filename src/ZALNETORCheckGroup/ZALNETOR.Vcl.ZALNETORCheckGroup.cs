@@ -18,6 +18,26 @@ namespace ZALNETOR.Vcl.ZALNETORCheckGroup {
 	/// default.
 	/// </summary>
 	public class TLMDCheckGroup : TLMDCustomCheckGroup {
+	    /// <summary>
+	    /// Class reference of TLMDCheckGroup.
+	    /// </summary>
+	    public class TLMDCheckGroupFactory : ComponentClass {
+	      public static TLMDCheckGroupFactory Instance;
+
+	      public TLMDCheckGroupFactory() {
+	        FInstanceTypeHandle = typeof(TLMDCheckGroup).TypeHandle;
+	      }
+
+	      static TLMDCheckGroupFactory() {
+	        Instance = new TLMDCheckGroupFactory();
+	        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCheckGroup).TypeHandle);
+	      }
+
+	      public override object CreateInstance(Component AOwner) {
+	        return new TLMDCheckGroup(AOwner);
+	      }
+	    }
+
 	    [
 	      DefaultValue(0),
 	      Browsable(true)

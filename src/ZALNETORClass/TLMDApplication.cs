@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
+using Borland.Vcl.Graphics;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
 using ZALNETOR.Vcl.ZALNETORIniCtrl;
 
@@ -137,6 +138,31 @@ namespace ZALNETOR.Vcl.ZALNETORClass
       string company = Company;
       string product = Path.GetFileNameWithoutExtension(Program.Location);
       return "Software\\" + (company.Length > 0 ? company + "\\" : "") + product + "\\";
+    }
+
+    private System.Collections.Generic.Dictionary<TColor, TBitmap> FBrushBitmaps;
+
+    /// <summary>
+    /// The 8x8 pattern brush of a tracing shadow: pixels of aColor and white in a checkerboard, so
+    /// with the pmMask pen mode the background shows through every other pixel. One bitmap per
+    /// colour, kept by the application object.
+    /// </summary>
+    public TBitmap GetBrushBitmap(TColor aColor)
+    {
+      TBitmap bmp;
+      if (FBrushBitmaps == null)
+        FBrushBitmaps = new System.Collections.Generic.Dictionary<TColor, TBitmap>();
+      if (!FBrushBitmaps.TryGetValue(aColor, out bmp))
+      {
+        bmp = new TBitmap();
+        bmp.Width = 8;
+        bmp.Height = 8;
+        for (int y = 0; y < 8; y++)
+          for (int x = 0; x < 8; x++)
+            bmp.Canvas.set_Pixels(x, y, ((x + y) & 1) == 0 ? aColor : (TColor)0xFFFFFF);
+        FBrushBitmaps[aColor] = bmp;
+      }
+      return bmp;
     }
   }
 }

@@ -331,25 +331,27 @@ namespace ZALNETOR.Vcl.ZALNETORControl
             FOnMouseExit = Value;
         }
 
-		protected internal void set_CtlXP(bool aValue)
+		/// <summary>
+		/// Themed drawing of this control; descendants publish it.
+		/// </summary>
+		protected internal bool CtlXP
 		{
-			// Theme change is raised only when the flag actually changes.
-			if (aValue != FXP)
+			get { return FXP; }
+			set
 			{
-				FXP = aValue;
-				DoThemeChanged();
+				// Theme change is raised only when the flag actually changes.
+				if (value != FXP)
+				{
+					FXP = value;
+					DoThemeChanged();
+				}
 			}
-		}
-
-		protected internal bool get_CtlXP()
-		{
-			return FXP;
 		}
 
 		bool ILMDThemes.CtlXP
 		{
-			get { return get_CtlXP(); }
-			set { set_CtlXP(value); }
+			get { return CtlXP; }
+			set { CtlXP = value; }
 		}
         #endregion Properties
 

@@ -1,5 +1,6 @@
 namespace ZALNETOR.Vcl.ZALNETORCustomButtonGroup {
     using Borland.Delphi;
+    using Borland.Delphi.System;
     using Borland.Vcl;
     using Borland.Vcl.Classes;
     using Borland.Vcl.Controls;
@@ -86,6 +87,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButtonGroup {
         protected internal TColor FTransparentColor;
         // TLMDCustomButtonGroup
         protected internal TLMDChildHelpContextID FID;
+        // TLMDCustomButtonGroup
+        protected internal TLMDCustomImageList FGlyphImageList;
+        // TLMDCustomButtonGroup
+        protected internal TLMDGlyphTextLayout FBtnAlignment;
 
         // TLMDCustomButtonGroup
         protected internal abstract void SetButtonCount(int aValue);

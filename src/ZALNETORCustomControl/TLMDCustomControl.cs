@@ -147,11 +147,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		[MessageMethod(WM_SETFOCUS)]
 		public virtual void WMSETFOCUS(ref TWMSetFocus Message)
 		{
+			// The framework's handler tells the form, which sends CM_ENTER (DoEnter).
+			base.WMSETFOCUS(ref Message);
 		}
 
 		[MessageMethod(WM_KILLFOCUS)]
 		public virtual void WMKILLFOCUS(ref TWMKillFocus Message)
 		{
+			base.WMKILLFOCUS(ref Message);
 		}
 		#endregion Messages
 
@@ -256,6 +259,15 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		}
 
 		/// <summary>
+		/// Themed drawing may paint the parent's background behind the control only when the
+		/// control is transparent, themed and offered no background of its own.
+		/// </summary>
+		protected internal virtual bool XPSupportsTransparency()
+		{
+			return ZALNETOR.Vcl.ZALNETORClass.Unit.ZALNETORApplication.UseXPThemes && FTransparent && FXP && !BackBitmapCheck();
+		}
+
+		/// <summary>
 		/// The theme class the control is drawn with when themed; empty for none.
 		/// </summary>
 		protected internal virtual string GetXPMainThemeClass()
@@ -321,13 +333,15 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 			FMouseAbove = true;
 		}
 
-		protected internal virtual void DoEnter()
+		protected internal override void DoEnter()
 		{
+			base.DoEnter();
 			FEntered = true;
 		}
 
-		protected internal virtual void DoExit()
+		protected internal override void DoExit()
 		{
+			base.DoExit();
 			FEntered = false;
 			if (FFlat && !FMouseAbove)
 				RestoreBorderBack();
@@ -416,6 +430,26 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		{
 			if (FFaceController != null)
 				return FFaceController.GetBevel(this);
+			return null;
+		}
+
+		/// <summary>
+		/// The fill object the face controller gives for the control's current state, or null.
+		/// </summary>
+		protected internal virtual ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject GetFillObject()
+		{
+			if (FFaceController != null)
+				return FFaceController.GetFillObject(this);
+			return null;
+		}
+
+		/// <summary>
+		/// The 3D caption style the face controller gives for the control's current state, or null.
+		/// </summary>
+		protected internal virtual ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption GetFont3D()
+		{
+			if (FFaceController != null)
+				return FFaceController.GetFont3D(this);
 			return null;
 		}
 

@@ -19,7 +19,6 @@ using Borland.Vcl.StdCtrls;
 using ZALNETOR.Vcl.ZALNETORUtils;
 using ZALNETOR.Vcl.ZALNETORStrings;
 using ZALNETOR.Vcl.ZALNETORBase;
-using ZALNETOR.Vcl.LMDXPTheme;
 using static Borland.Vcl.Types.Unit;
 using static Borland.Vcl.Forms.Unit;
 using static Borland.Vcl.Windows.Unit;
@@ -47,6 +46,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGroupBox
         internal bool FCaptionParentFont;
         internal bool FCtlXPCaption;
         internal int FCaptionHeight;
+        internal TLMD3DCaption FFont3D;
+        internal TLMDFxCaption FFontFX;
 
         public override void Destroy()
         {
@@ -436,7 +437,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGroupBox
             Canvas.Font = FCaptionFont;
             // Rotated text needs a TrueType font. Any other font is replaced with the default
             // font. That change goes through OnChange and so also clears FCaptionParentFont.
-            if (FFontFX.Angle != 0 && ZALNETORIsTrueTypeFontCheck(Canvas) == false) FCaptionFont.Name = ZALNETOR_DEFAULTFONT;
+            if (FFontFX.Angle != 0 && ZALNETORIsTrueTypeFontCheck(Canvas) == false) FCaptionFont.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR_DEFAULTFONT);
             FCaptionHeight = ZALNETORGet3DTextHeight(FFontFX, FCaptionFont);
             // The previous canvas font is put back, because measuring must not change how the
             // control paints.

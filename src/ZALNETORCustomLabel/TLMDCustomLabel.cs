@@ -1,13 +1,10 @@
 namespace ZALNETOR.Vcl.ZALNETORCustomLabel {
 using Borland.Delphi.System;
 using ZALNETOR.Vcl.ZALNETORBase;
-using Borland.Vcl.UITypes;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using Borland.Vcl.Classes;
 using ZALNETOR.Vcl.ZALNETORBevel;
 using System.Runtime;
-using Borland.Delphi.Windows;
-using ZALNETOR.Vcl.ZALNETORBaseImgList;
 using ZALNETOR.Vcl.ZALNETORCont;
 using ZALNETOR.Vcl.LMDFXCaption;
 using Borland.Vcl;
@@ -39,6 +36,8 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     /// Sentinel meaning "no colour"; a TwinkleColor equal to it means no alternate colour is drawn.
     /// </summary>
     private const Borland.Vcl.Graphics.TColor CL_NONE = (Borland.Vcl.Graphics.TColor)0x1FFFFFFF;
+    internal ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel FBevel;
+    internal ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption FFontFx;
     // methods
     internal void SetBevel(ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel aValue) => FBevel.Assign(((System.MarshalByRefObject)aValue));
     /// <summary>
@@ -75,7 +74,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
                 else if ( (object.Equals(Sender, (object)FFontFx)) ) {
                     // The return means GetChange is not called on this path, so no bounds
                     // correction or repaint is requested here.
-                    Font.Name = ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT;
+                    Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
                     return;
                 }
             }

@@ -14,7 +14,6 @@ using ZALNETOR.Vcl.ZALNETOR3DCaption;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using ZALNETOR.Vcl.ZALNETORFillObject;
 using ZALNETOR.Vcl.LMDFXCaption;
-using ZALNETOR.Vcl.ZALNETORCustomImage;
 using ZALNETOR.Vcl.ZALNETORCustomLabel;
 using static ZALNETOR.Vcl.ZALNETORUtils.Unit;
 using ZALNETOR.Vcl.ZALNETORGraph;

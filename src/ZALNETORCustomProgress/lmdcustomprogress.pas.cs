@@ -16,6 +16,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomProgress
         private const int PP_CHUNK = 3;
         private const int PP_CHUNKVERT = 4;
 
+        internal ZALNETOR.Vcl.ZALNETORSmallBar.TLMDSmallBar FSmBar;
         internal Borland.Vcl.Graphics.TColor FBarColor;
         internal ZALNETOR.Vcl.ZALNETORGraph.TLMDBorderStyle FBar3D;
         internal TLMDProgressStyle FStyle;
@@ -204,7 +205,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomProgress
                         stepWidth = FSmBar.GetBarExtend(Direction, aRect.Right - aRect.Left, aRect.Bottom - aRect.Top);
                         // Segments filled = round(percent * count / 100). For example 45% of 10
                         // rounds to 4 or 5 by Math.Round's banker's rule: 4.5 becomes 4.
-                        barPos = (ushort)Math.Round(GetDrawValue() * 0.01 * ((uint)sb.BarCount));
+                        barPos = (ushort)Math.Round((byte)GetDrawValue() * 0.01 * ((uint)sb.BarCount));
                         aCanvas.Brush.Style = Borland.Vcl.Graphics.TBrushStyle.bsSolid;
                         aCanvas.Brush.Color = sb.BarColor;
                         if (stepWidth == 0)

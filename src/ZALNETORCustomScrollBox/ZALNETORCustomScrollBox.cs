@@ -5,7 +5,6 @@ using ZALNETOR.Vcl.intfZALNETORBackGround;
 using ZALNETOR.Vcl.ZALNETORBevel;
 using ZALNETOR.Vcl.ZALNETORBase;
 using ZALNETOR.Vcl.ZALNETORClass;
-using ZALNETOR.Vcl.ZALNETORCommon;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using Borland.Vcl.CommCtrl;
 using Borland.Vcl.Controls;
@@ -396,7 +395,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 			return (FTransparent && ((BackBitmapCheck()))) ? true : false;
 		}
 
-		protected override void CreateParams(ref TCreateParams Params)
+		protected internal override void CreateParams(ref TCreateParams Params)
 		{
 			base.CreateParams(ref Params);
 			// Without CS_HREDRAW and CS_VREDRAW, resizing does not invalidate the whole client
@@ -412,7 +411,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 					Params.Style = Params.Style | Win32.WS_BORDER;
 		}
 		
-		protected override void CreateWnd()
+		protected internal override void CreateWnd()
 		{
 			// OpenThemeData needs the window handle, so theme data is opened after the base
 			// creates it.
@@ -571,7 +570,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 			return ZALNETORClassUnit.ZALNETORApplication.UseXPThemes && FTransparent && FXP && !BackBitmapCheck() ? true : false;
 		}
 		
-		protected override void DestroyWnd()
+		protected internal override void DestroyWnd()
 		{
 			base.DestroyWnd();
 			FreeXPThemeHandles();

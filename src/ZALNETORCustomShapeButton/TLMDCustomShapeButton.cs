@@ -17,6 +17,7 @@ using ZALNETOR.Vcl.ZALNETORShapeBase;
 using ZALNETOR.Vcl.ZALNETORShape;
 using ZALNETOR.Vcl.ZALNETORShapeFill;
 using Borland.Delphi;
+using Borland.Delphi.System;
 using ZALNETOR.Vcl.ZALNETORSimpleBevel;
 using ZALNETOR.Vcl.ZALNETORPointList;
 using ZALNETOR.Vcl.ZALNETORShadow;
@@ -54,6 +55,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 		protected internal TLMDShapeButtonStyle FStyle;
 	
 		protected internal ZALNETOR.Vcl.ZALNETORShapeBase.TLMDShapeButtonMode FMode;
+
+		protected internal ZALNETOR.Vcl.ZALNETORShape.TLMDShape FShape;
+
+		protected internal ZALNETOR.Vcl.ZALNETORShapeButtonColor.TLMDShapeButtonColor FColors;
+
+		protected internal ZALNETOR.Vcl.ZALNETORShapeFill.TLMDShapeFill FShapeFill;
+
+		protected internal ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList FBtnFaceImageList;
 	
 		#endregion
 	
@@ -383,7 +392,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 			// Corner size for the rounded-rectangle region, as a percent of the smaller side after
 			// taking off the shadow. For example, RoundPercent 20 on 100x60 with depth 4 gives 20
 			// * min(96, 56) / 100 = 11.
-			H = shape.RoundPercent * ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new int[]{Width - (int) shape.Shadow.Depth, Height - (int) shape.Shadow.Depth}) / 100;
+			H = (int) shape.RoundPercent * ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new int[]{Width - (int) shape.Shadow.Depth, Height - (int) shape.Shadow.Depth}) / 100;
 
 			// Allocate space for spline coords
 			if (FShape.Shape >= ZALNETOR.Vcl.ZALNETORShape.TLMDShapeType.stOpenSpline)
@@ -576,7 +585,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 							// Caption area: the bevel width is taken off each side and the shadow
 							// from the right and bottom. For example, width 100, bevel 2, depth 4
 							// gives a right edge of 100 - 4 - 4 - 1 = 91.
-							R1 = Borland.Vcl.Types.Unit.Rect(1 + shape.Bevel.Width, 1 + shape.Bevel.Width, R.Right - 2 * shape.Bevel.Width - (int) shape.Shadow.Depth - 1, R.Bottom - 2 * shape.Bevel.Width - (int) shape.Shadow.Depth - 1);
+							R1 = Borland.Vcl.Types.Unit.Rect(1 + (int) shape.Bevel.Width, 1 + (int) shape.Bevel.Width, R.Right - 2 * (int) shape.Bevel.Width - (int) shape.Shadow.Depth - 1, R.Bottom - 2 * (int) shape.Bevel.Width - (int) shape.Shadow.Depth - 1);
 						}
 						// Pressed states move the caption by the same offset as the face: 2 pixels
 						// in 3D style, or the shadow depth otherwise. bsOptionSet is not included
@@ -688,7 +697,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 						{
 							ZALNETOR.Vcl.ZALNETORShape.TLMDShape shape;
 							shape = Shape;
-							R1 = Borland.Vcl.Types.Unit.Rect(1 + shape.Bevel.Width, 1 + shape.Bevel.Width, R.Right - 2 * shape.Bevel.Width - (int) shape.Shadow.Depth - 1, R.Bottom - 2 * shape.Bevel.Width - (int) shape.Shadow.Depth - 1);
+							R1 = Borland.Vcl.Types.Unit.Rect(1 + (int) shape.Bevel.Width, 1 + (int) shape.Bevel.Width, R.Right - 2 * (int) shape.Bevel.Width - (int) shape.Shadow.Depth - 1, R.Bottom - 2 * (int) shape.Bevel.Width - (int) shape.Shadow.Depth - 1);
 						}
 						if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDisabledDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDropDownOpen)
 						{

@@ -87,6 +87,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSimpleLabel
 		internal bool FUseAsJump;
 		internal bool FJumpUnderline;
 		internal TLMDJumpModes FJumpMode;
+		internal TLMD3DCaption FFont3D;
 		/////////////////////////////////////////////////
 		// method SetFont3D
 		// Description: Sets the Font3D
@@ -459,7 +460,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSimpleLabel
 		}
 
 
-		public override void Click()
+		protected internal override void Click()
 		{
 			string S;
 			switch (FJumpMode)

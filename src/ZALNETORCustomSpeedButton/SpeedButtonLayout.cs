@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Borland.Vcl;
-using Borland.Vcl.Design.DesignEditors;
 using ZALNETOR.Vcl.ZALNETORCustomButton;
 namespace ZALNETOR.Vcl.ZALNETORCustomSpeedButton
 {

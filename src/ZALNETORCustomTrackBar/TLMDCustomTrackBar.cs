@@ -19,9 +19,7 @@ using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using Borland.Vcl.Classes;
 using Borland.Vcl.StdCtrls;
 using Borland.Vcl.Menus;
-using Borland.Vcl.Design.DesignEditors;
 using Borland.Vcl.Types;
-using Borland.Vcl.Design.DesignIntf;
 
 #pragma warning disable CS0414, CS0219
 
@@ -34,6 +32,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
     /// </summary>
     public class TLMDCustomTrackBar : TLMDCustomPanel
     {
+        internal TLMDFillObject FTrackFillObject;
         internal int FMax;
         internal int FMin;
         internal int FLineSize;
@@ -265,6 +264,15 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
         }
 
         /// <summary>
+        /// Opens the theme data of the track bar class when themed drawing is on.
+        /// </summary>
+        protected internal void CreateXPThemeHandles()
+        {
+            if (UseXP() && HandleAllocated())
+                FXPTheme = Borland.Vcl.UxTheme.Unit.OpenThemeData(Handle, GetXPMainThemeClass());
+        }
+
+        /// <summary>
         /// Up and Right raise the value; Left and Down lower it. Each step is clamped before
         /// OnTrack sees it, but OnTrack may still change v, and SetPosition clamps again.
         /// </summary>
@@ -277,23 +285,23 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
             {
                 case 38: // UP
                 case 39: // RIGHT
-                    v = Unit.ZALNETORMin(FPosition + FLineSize, FMax);
+                    v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(FPosition + FLineSize, FMax);
                     if (FOnTrack != null) FOnTrack(this, TScrollCode.scLineUp, ref v);
                     Position = v;
                     break;
                 case 37: // LEFT
                 case 40: // DOWN
-                    v = Unit.ZALNETORMax(FPosition - FLineSize, FMin);
+                    v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMax(FPosition - FLineSize, FMin);
                     if (FOnTrack != null) FOnTrack(this, TScrollCode.scLineDown, ref v);
                     Position = v;
                     break;
                 case 33: // PAGEUP
-                    v = Unit.ZALNETORMin(FPosition + FPageSize, FMax);
+                    v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(FPosition + FPageSize, FMax);
                     if (FOnTrack != null) FOnTrack(this, TScrollCode.scPageUp, ref v);
                     Position = v;
                     break;
                 case 34: // PAGEDOWN
-                    v = Unit.ZALNETORMax(FPosition - FPageSize, FMin);
+                    v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMax(FPosition - FPageSize, FMin);
                     if (FOnTrack != null) FOnTrack(this, TScrollCode.scPageDown, ref v);
                     Position = v;
                     break;
@@ -361,14 +369,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                     FDirection = (byte)((y < v ? 1 : 0) + 1);
                     if (FDirection == 2)
                     {
-                        v = Unit.ZALNETORMin(FPosition + FPageSize, FMax);
+                        v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(FPosition + FPageSize, FMax);
                         if (FOnTrack != null)
                             FOnTrack(this, TScrollCode.scPageUp, ref v);
                         Position = v;
                     }
                     else
                     {
-                        v = Unit.ZALNETORMax(FPosition - FPageSize, FMin);
+                        v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMax(FPosition - FPageSize, FMin);
                         if (FOnTrack != null)
                             FOnTrack(this, TScrollCode.scPageDown, ref v);
                         Position = v;
@@ -383,14 +391,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                     FDirection = (byte)((x < v ? 1 : 0) + 1);
                     if (FDirection == 2)
                     {
-                        v = Unit.ZALNETORMax(FPosition - FPageSize, FMin);
+                        v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMax(FPosition - FPageSize, FMin);
                         if (FOnTrack != null)
                             FOnTrack(this, TScrollCode.scPageDown, ref v);
                         Position = v;
                     }
                     else
                     {
-                        v = Unit.ZALNETORMin(FPosition + FPageSize, FMax);
+                        v = ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(FPosition + FPageSize, FMax);
                         if (FOnTrack != null)
                             FOnTrack(this, TScrollCode.scPageUp, ref v);
                         Position = v;

@@ -4,10 +4,8 @@ using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Windows;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Design.DesignEditors;
 using ZALNETOR.Vcl.ZALNETORCustomControl;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
-using ZALNETOR.Vcl.ZALNETORController;
 using ZALNETOR.Vcl.ZALNETORCheckBox;
 namespace ZALNETOR.Vcl.ZALNETORDlgButtonPanel
 {

@@ -17,6 +17,30 @@ namespace ZALNETOR.Vcl.ZALNETORDockButton
     public class TLMDDockButton : TLMDCustomButton
     {
         /// <summary>
+        /// Class reference of TLMDDockButton.
+        /// </summary>
+        public class TLMDDockButtonFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static TLMDDockButtonFactory Instance;
+
+            public TLMDDockButtonFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDDockButton).TypeHandle;
+            }
+
+            static TLMDDockButtonFactory()
+            {
+                Instance = new TLMDDockButtonFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDDockButton).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDDockButton(AOwner);
+            }
+        }
+
+        /// <summary>
         /// Custom message IDs that let two dock buttons find each other through the docked
         /// control's window. They must not clash with any other message handled by that window.
         /// </summary>

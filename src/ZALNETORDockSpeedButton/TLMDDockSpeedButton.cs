@@ -27,6 +27,30 @@ namespace ZALNETOR.Vcl.ZALNETORDockSpeedButton
     public class TLMDDockSpeedButton : TLMDCustomSpeedButton
     {
         /// <summary>
+        /// Class reference of TLMDDockSpeedButton.
+        /// </summary>
+        public class TLMDDockSpeedButtonFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static TLMDDockSpeedButtonFactory Instance;
+
+            public TLMDDockSpeedButtonFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDDockSpeedButton).TypeHandle;
+            }
+
+            static TLMDDockSpeedButtonFactory()
+            {
+                Instance = new TLMDDockSpeedButtonFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDDockSpeedButton).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDDockSpeedButton(AOwner);
+            }
+        }
+
+        /// <summary>
         /// Private message sent to a control being docked; a subclassed control answers 9999, so a
         /// nonzero reply means another docking button already owns it.
         /// </summary>
@@ -355,7 +379,7 @@ namespace ZALNETOR.Vcl.ZALNETORDockSpeedButton
         protected internal void DockControl()
         {
             // During loading the control may not yet be read, so docking waits for Loaded.
-            if (HasControl() && (TComponentHelper.get_ComponentState(this) & TComponentStates.csLoading) != TComponentStates.csLoading)
+            if (HasControl() && (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != TComponentState.csLoading)
             {
                 // Clears the guard in case an earlier adjustment left it set.
                 FChanging = false;
@@ -420,7 +444,7 @@ namespace ZALNETOR.Vcl.ZALNETORDockSpeedButton
                         RestoreWndProc();
                         // If only the control's window is destroyed the reference is dropped; if
                         // this button is being destroyed too, later messages are ignored.
-                        if ((TComponentHelper.get_ComponentState(this) & TComponentStates.csDestroying) != TComponentStates.csDestroying)
+                        if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDestroying) != TComponentState.csDestroying)
                             FControl = null;
                         else FDestroying = true;
                         break;
@@ -430,7 +454,7 @@ namespace ZALNETOR.Vcl.ZALNETORDockSpeedButton
                         break;
                     case WM_SHOWWINDOW:
                         // At design time the button stays visible even when the control is hidden.
-                        if ((TComponentHelper.get_ComponentState(this) & TComponentStates.csDesigning) != TComponentStates.csDesigning)
+                        if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != TComponentState.csDesigning)
                         {
                             TWMShowWindow Msg;
 

@@ -17,7 +17,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// <summary>
     /// A 3x3 grid in row order: agCenter has ordinal 4.
     /// </summary>
-    public enum TLMDAlignment : byte { agTopLeft, agTopCenter, agTopRight, agCenterLeft, agCenter, agCenterRight, agBottomLeft, agBottomCenter, agBottomRight };
+    public enum TLMDAlignment : byte { agTopLeft, agTopCenter, agTopRight, agCenterLeft, agCenter, agCenterRight, agBottomLeft, agBottomCenter, agBottomRight, agTL = agTopLeft, agTC = agTopCenter, agTR = agTopRight, Left = agTopLeft, Center = agCenter, tlLeftTop = agTopLeft, tlLeftCenter = agCenterLeft, daLeftTop = agTopLeft, lmaTopLeft = agTopLeft, lmaCenterLeft = agCenterLeft, lmaBottomLeft = agBottomLeft };
     /// <summary>
     /// 360 exceeds a byte, so the subrange uses ushort; valid angles run 0 to 360 inclusive.
     /// </summary>
@@ -46,7 +46,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// Arrow size runs 2 to 10.
     /// </summary>
     [TSubrange, TUnsignedSubrange(2, 10, typeof(byte))]
-    public enum TLMDDDArrowSize : byte { MinValue = 2, dasSmall = 3, asMiddle = 5, MaxValue = 10 };
+    public enum TLMDDDArrowSize : byte { MinValue = 2, dasSmall = 3, asMiddle = 5, MaxValue = 10, ddsNormal = asMiddle };
     public enum TLMDDirection : byte { tdRight, tdDown, tdLeft, tdUp };
     public enum TLMDDisabledStyle : byte { dsAuto, dsStandard, ds3d, dsNone };
     /// <summary>
@@ -57,9 +57,9 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// dtRectClip = 1 &lt;&lt; 11 = 2048 needs ushort; sixteen styles is the limit.
     /// </summary>
     [TSetElementType(typeof(TLMDDrawTextStyle)), Flags]
-    public enum TLMDDrawTextStyles : ushort { dtNormal = 0, dtDisabled = 1 << (int)TLMDDrawTextStyle.dtDisabled, dtEnabled = 1 << (int)TLMDDrawTextStyle.dtEnabled, dt3DDisabled = 1 << (int)TLMDDrawTextStyle.dt3DDisabled, dtClip = 1 << (int)TLMDDrawTextStyle.dtClip, dtAccelChar = 1 << (int)TLMDDrawTextStyle.dtAccelChar, dtAutoSize = 1 << (int)TLMDDrawTextStyle.dtAutoSize, dtRectText = 1 << (int)TLMDDrawTextStyle.dtRectText, dtRectGlyph = 1 << (int)TLMDDrawTextStyle.dtRectGlyph, dtRectGlyphText = 1 << (int)TLMDDrawTextStyle.dtRectGlyphText, dtCalculate = 1 << (int)TLMDDrawTextStyle.dtCalculate, dtGhostGlyph = 1 << (int)TLMDDrawTextStyle.dtGhostGlyph, dtRectClip = 1 << (int)TLMDDrawTextStyle.dtRectClip };
+    public enum TLMDDrawTextStyles : ushort { dtNormal = 0, dtDisabled = 1 << (int)TLMDDrawTextStyle.dtDisabled, dtEnabled = 1 << (int)TLMDDrawTextStyle.dtEnabled, dt3DDisabled = 1 << (int)TLMDDrawTextStyle.dt3DDisabled, dtClip = 1 << (int)TLMDDrawTextStyle.dtClip, dtAccelChar = 1 << (int)TLMDDrawTextStyle.dtAccelChar, dtAutoSize = 1 << (int)TLMDDrawTextStyle.dtAutoSize, dtRectText = 1 << (int)TLMDDrawTextStyle.dtRectText, dtRectGlyph = 1 << (int)TLMDDrawTextStyle.dtRectGlyph, dtRectGlyphText = 1 << (int)TLMDDrawTextStyle.dtRectGlyphText, dtCalculate = 1 << (int)TLMDDrawTextStyle.dtCalculate, dtGhostGlyph = 1 << (int)TLMDDrawTextStyle.dtGhostGlyph, dtRectClip = 1 << (int)TLMDDrawTextStyle.dtRectClip, defaultStyle = dtNormal, ignoreForeColor = dtDisabled };
     public enum TLMDEdgeStyle : byte { etRaisedInner, etRaisedOuter, etSunkenInner, etSunkenOuter, etBump, etEtched, etRaised, etSunken };
-    public enum TLMDFillStyle : byte { sfNone, sfBrushBitmap, sfBrush, sfBitmap, sfBitmapList, sfGradient };
+    public enum TLMDFillStyle : byte { sfNone, sfBrushBitmap, sfBrush, sfBitmap, sfBitmapList, sfGradient, fsSolid = sfBrush };
     public enum TLMDFrameSide : byte { fsBottom, fsLeft, fsRight, fsTop };
     /// <summary>
     /// All four sides together give 15.
@@ -70,7 +70,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     public enum TLMDGradientStyle : byte { gstHorizontal, gstVertical, gstSquare, gstElliptic, gstTopLeft, gstTopRight, gstBottomLeft, gstBottomRight, gstTopLeftDiagonal, gstTopRightDiagonal };
     public enum TLMDLightColor : byte { lcNone, lcBlue, lcRed, lcGreen, lcYellow, lcMarine, lcPurple };
     public enum TLMDMeterDirection : byte { mdHorizontal, mdVertical, mdHorizontalReverse, mdVerticalReverse };
-    public enum TLMDMeterTextOptions : byte { toNoText, toCaption, toPercent };
+    public enum TLMDMeterTextOptions : byte { toNoText, toCaption, toPercent, mtNone = toNoText, toNone = toNoText };
     public enum TLMDOrientation : byte { toHorizontal, toVertical };
     /// <summary>
     /// Percent is limited to 0 to 100.
@@ -83,7 +83,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// </summary>
     [TSubrange, TUnsignedSubrange(0, 40, typeof(byte))]
     public enum TLMDShadowDepth : byte { MinValue = 0, MaxValue = 40 };
-    public enum TLMDShadowStyle : byte { hssNone, hssSolid, hssTracing };
+    public enum TLMDShadowStyle : byte { hssNone, hssSolid, hssTracing, ssNone = hssNone };
     public enum TLMDTextArrange : byte { taLeft, taLeftTop, taRight, taRightTop, taTop, taTopLeft, taBottom, taBottomLeft };
     public enum TLMDThreeDOrientation : byte { toBottomLeft, toBottomRight, toTopLeft, toTopRight };
     public enum TLMDThreeDStyle : byte { tdNone, tdSunken, tdRaised, tdSunkenShadow, tdRaisedShadow, tdPColorSunken, tdPColorRaised, tdShadow, tdOutline, tdExtrude, tdExtrudeEnh };

@@ -33,6 +33,27 @@ namespace ZALNETOR.Vcl.ZALNETORInformationLabel
 
 public class TLMDInformationLabel : TLMDBaseLabel
 {
+    public class TLMDInformationLabelFactory : Borland.Delphi.System.ComponentClass
+    {
+        public static TLMDInformationLabelFactory Instance;
+
+        public TLMDInformationLabelFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDInformationLabel).TypeHandle;
+        }
+
+        static TLMDInformationLabelFactory()
+        {
+            Instance = new TLMDInformationLabelFactory();
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDInformationLabel).TypeHandle);
+        }
+
+        public override object CreateInstance(System.ComponentModel.Component AOwner)
+        {
+            return new TLMDInformationLabel(AOwner);
+        }
+    }
+
     public TLMDInformationLabel(Component aOwner) : base(aOwner)
     {
 		timerinv = false;
@@ -79,6 +100,8 @@ public class TLMDInformationLabel : TLMDBaseLabel
     }
 
     internal bool timerinv;
+    internal TLMD3DCaption FFont3D;
+    internal TLMDBevel FBevel;
     internal TLMDTimer FTimerID;
     internal TLMDInfoType FInfo;
     internal int FDivide;
@@ -276,7 +299,7 @@ public class TLMDInformationLabel : TLMDBaseLabel
         // NumberFormat is applied only to the numeric info types listed here. This list also
         // includes itUptime, which the list in SetNumberFormat lacks, so changing NumberFormat
         // while Info is itUptime does not trigger a repaint by itself.
-        if (((TLMDInfoType)(FInfo) >= TLMDInfoType.itKeyboardLayout && (TLMDInfoType)(FInfo) <= TLMDInfoType.itSecondsTime || (TLMDInfoType)(FInfo) >= TLMDInfoType.itAvailableMemory && (TLMDInfoType)(FInfo) <= TLMDInfoType.itPersistedFileSystem1 || (TLMDInfoType)(FInfo) >= TLMDInfoType.itMemoryLoad && (TLMDInfoType)(FInfo) <= TLMDInfoType.itMemoryStatus || FInfo == TLMDInfoType.itProcessorCont32 || FInfo == TLMDInfoType.itDOSVersion || FInfo == TLMDInfoType.itUptime) && !string.IsNullOrEmpty(FNumberFormat)) t = Unit.ZALNETORFormatNumber(t, FNumberFormat);
+        if (((TLMDInfoType)(FInfo) >= TLMDInfoType.itKeyboardLayout && (TLMDInfoType)(FInfo) <= TLMDInfoType.itSecondsTime || (TLMDInfoType)(FInfo) >= TLMDInfoType.itAvailableMemory && (TLMDInfoType)(FInfo) <= TLMDInfoType.itPersistedFileSystem1 || (TLMDInfoType)(FInfo) >= TLMDInfoType.itMemoryLoad && (TLMDInfoType)(FInfo) <= TLMDInfoType.itMemoryStatus || FInfo == TLMDInfoType.itProcessorCont32 || FInfo == TLMDInfoType.itDOSVersion || FInfo == TLMDInfoType.itUptime) && !string.IsNullOrEmpty(FNumberFormat)) t = ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORFormatNumber(t, FNumberFormat);
         s = s + t;
         // Cleared on every call so only the call made from GetTimer counts as a tick in the
         // comparison above.
@@ -451,13 +474,13 @@ public class TLMDInformationLabel : TLMDBaseLabel
         get { return FBevel; }
     }
 
-    [TLMDDateTimeFormatAttribute]
+    [TLMDDateTimeFormat]
     [BrowsableAttribute(true)]
     public string DateTimeFormat
     {
-        [param: TLMDDateTimeFormatAttribute]
+        [param: TLMDDateTimeFormat]
         set { SetDateTimeFormat(value); }
-        [return: TLMDDateTimeFormatAttribute]
+        [return: TLMDDateTimeFormat]
         get { return FDateTimeFormat; }
     }
 

@@ -14,6 +14,27 @@ namespace ZALNETOR.Vcl.ZALNETORLabel
     // TLMDLabel
     public class TLMDLabel : TLMDCustomLabel
     {
+        public class TLMDLabelFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static TLMDLabelFactory Instance;
+
+            public TLMDLabelFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDLabel).TypeHandle;
+            }
+
+            static TLMDLabelFactory()
+            {
+                Instance = new TLMDLabelFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLabel).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDLabel(AOwner);
+            }
+        }
+
         [Browsable(true)]
         [TLMDAboutVar()]
         public string About

@@ -8,6 +8,37 @@ namespace ZALNETOR.Vcl.ZALNETORProgress
     /// </summary>
     public class TLMDProgress : ZALNETOR.Vcl.ZALNETORCustomProgress.TLMDCustomProgress
     {
+        /// <summary>
+        /// Class reference of TLMDProgress.
+        /// </summary>
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public class TLMDProgressFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static TLMDProgressFactory Instance;
+
+            public TLMDProgressFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDProgress).TypeHandle;
+            }
+
+            static TLMDProgressFactory()
+            {
+                Instance = new TLMDProgressFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDProgress).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDProgress(AOwner);
+            }
+        }
+
+        static TLMDProgress()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+        }
+
 
         /// <summary>
         /// Step and Position are percentages of the range, not raw values.

@@ -24,6 +24,30 @@ namespace ZALNETOR.Vcl.ZALNETORRadioButton {
   // TLMDRadioButton
   public class TLMDRadioButton : TLMDButtonControl
   {
+    /// <summary>
+    /// Class reference of TLMDRadioButton.
+    /// </summary>
+    public class TLMDRadioButtonFactory : Borland.Delphi.System.ComponentClass
+    {
+      public static TLMDRadioButtonFactory Instance;
+
+      public TLMDRadioButtonFactory()
+      {
+        FInstanceTypeHandle = typeof(TLMDRadioButton).TypeHandle;
+      }
+
+      static TLMDRadioButtonFactory()
+      {
+        Instance = new TLMDRadioButtonFactory();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDRadioButton).TypeHandle);
+      }
+
+      public override object CreateInstance( System.ComponentModel.Component AOwner )
+      {
+        return new TLMDRadioButton(AOwner);
+      }
+    }
+
     // Properties
     /// <summary>
     /// Display help window with information for this component.
@@ -570,7 +594,7 @@ namespace ZALNETOR.Vcl.ZALNETORRadioButton {
         [return: Variant()]
         get { return base.Tag; }
         [param: Variant()]
-        set { base.Tag = value; }
+        set { base.Tag = System.Convert.ToInt32(value); }
       }
 
 
@@ -1576,14 +1600,6 @@ namespace ZALNETOR.Vcl.ZALNETORRadioButton {
   }
   ;
 
-  /// <summary>
-  /// Carries the canvas chosen by DrawGlyph, either the caller's target or the control's own
-  /// canvas, to DrawThemeGlyph.
-  /// </summary>
-  public struct RadioCanvasHolder
-  {
-    public Borland.Vcl.Graphics.TCanvas tmpCanvas;
-  }
 
 
 }

@@ -8,7 +8,6 @@ using Borland.Vcl.Messages;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Types;
 using Borland.Vcl.Controls;
-using Borland.Vcl.As;
 using ZALNETOR.Vcl.ZALNETORShadow;
 namespace ZALNETOR.Vcl.ZALNETORRgnShadow
 {
@@ -19,12 +18,13 @@ namespace ZALNETOR.Vcl.ZALNETORRgnShadow
     [CLSCompliant(false)]
     public new partial class RgnShadowClassInfo : TLMDShadow.ShadowFactory
     { // thread safe class factory
+      public static new RgnShadowClassInfo ClassRef;
 
       public RgnShadowClassInfo() : base()
       {
         // The factory creates TLMDRgnShadow instances and chains to the TLMDShadow factory.
         FInstanceTypeHandle = typeof(TLMDRgnShadow).TypeHandle;
-        FClassParent        = TLMDShadow.ShadowFactory.ClassRef;
+        FClassParent        = TLMDShadow.ShadowFactory.aga;
       }
 
       static RgnShadowClassInfo() // class initializer

@@ -13,6 +13,9 @@ namespace ZALNETOR.Vcl.ZALNETORScrollText {
   using Menus = Borland.Vcl.Menus;
   using Messages = Borland.Vcl.Messages;
 public class TLMDScrollText : ZALNETOR.Vcl.ZALNETORGraphicControl.TLMDGraphicControl {
+  internal ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption FFont3D;
+  internal ZALNETOR.Vcl.ZALNETORTimer.TLMDHiTimer FTimer;
+
     const int csLoading = 1;
     const int csDestroying = 8;
     const int csDesigning = 16;

@@ -13,6 +13,13 @@ namespace ZALNETOR.Vcl.ZALNETORShape
 	
 	public partial class TLMDShape : TLMDObject, IDisposable
 	{
+		internal TLMDSimpleBevel FBevel;
+		internal TBrush FBrush;
+		internal TLMDPercent FRoundPercent;
+		internal TLMDShadow FShadow;
+		internal TLMDShapeType FShape;
+		internal bool FSquare;
+
 		/// <summary>
 		/// Bevel, Brush and Shadow copy into the owned instance instead of replacing it, so its
 		/// OnChange hook survives and the caller keeps its own object. The change notice arrives
@@ -64,6 +71,8 @@ namespace ZALNETOR.Vcl.ZALNETORShape
 		[System.CLSCompliantAttribute(false)]
 		public class ShapeClassInfo : TLMDObject.ClassInfo2
 		{
+			public static ShapeClassInfo aja;
+
 			public ShapeClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDShape).TypeHandle;

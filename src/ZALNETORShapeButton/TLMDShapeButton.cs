@@ -15,9 +15,6 @@ using ZALNETOR.Vcl.ZALNETORShapeButton;
 using ZALNETOR.Vcl.ZALNETORShape;
 using ZALNETOR.Vcl.ZALNETORUtils;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORDsgnIntf;
-using ZALNETOR.Vcl.ZALNETORShapeDsgn;
-using ZALNETOR.Vcl.ZALNETORDsgnLank;
 namespace ZALNETOR.Vcl.ZALNETORShapeButton
 {
 	/// <summary>
@@ -25,6 +22,30 @@ namespace ZALNETOR.Vcl.ZALNETORShapeButton
 	/// </summary>
 	public class TLMDShapeButton : ZALNETOR.Vcl.ZALNETORCustomShapeButton.TLMDCustomShapeButton
 	{
+		/// <summary>
+		/// Class reference of TLMDShapeButton.
+		/// </summary>
+		public class ShapeButtonFactory : ComponentClass
+		{
+			public static ShapeButtonFactory Instance;
+
+			public ShapeButtonFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDShapeButton).TypeHandle;
+			}
+
+			static ShapeButtonFactory()
+			{
+				Instance = new ShapeButtonFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDShapeButton).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDShapeButton(AOwner);
+			}
+		}
+
 		/// <summary>
 		/// Forces the Unit class constructor to run before the first instance is created.
 		/// </summary>

@@ -10,6 +10,12 @@ namespace ZALNETOR.Vcl.ZALNETORSimpleBevel
 	
 	public partial class TLMDSimpleBevel : TLMDObject
 	{
+		internal TColor FColor;
+		internal TColor FLightColor;
+		internal TColor FShadowColor;
+		internal TLMDSimpleBevelStyle FStyle;
+		internal TLMDBevelWidth FWidth;
+
 		internal void SetWidth(TLMDBevelWidth aValue)
 		{
 			if (FWidth != aValue)
@@ -59,6 +65,8 @@ namespace ZALNETOR.Vcl.ZALNETORSimpleBevel
 		[System.CLSCompliantAttribute(false)]
 		public class SimpleBevelClassInfo : TLMDObject.ClassInfo2
 		{
+			public static SimpleBevelClassInfo aiy;
+
 			public SimpleBevelClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDSimpleBevel).TypeHandle;

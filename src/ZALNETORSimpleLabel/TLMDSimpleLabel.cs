@@ -20,6 +20,27 @@ namespace ZALNETOR.Vcl.ZALNETORSimpleLabel
     ///</summary>
 	public class TLMDSimpleLabel : TLMDCustomSimpleLabel
 	{
+		public class TLMDSimpleLabelFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static TLMDSimpleLabelFactory Instance;
+
+			public TLMDSimpleLabelFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDSimpleLabel).TypeHandle;
+			}
+
+			static TLMDSimpleLabelFactory()
+			{
+				Instance = new TLMDSimpleLabelFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDSimpleLabel).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDSimpleLabel(AOwner);
+			}
+		}
+
 		/// <summary>
 		/// Redeclared so the About property stays visible in the designer; the attribute on it and
 		/// on both accessors stays with the new declaration.

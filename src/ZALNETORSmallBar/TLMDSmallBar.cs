@@ -2,23 +2,28 @@ using System;
 using System.ComponentModel;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Designtime;
-using Borland.Vcl.Extra;
 using Borland.Vcl.Graphics;
 using Borland.Delphi;
 using Borland.Delphi.System;
 using ZALNETOR.Vcl.ZALNETORBase;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORLink;
 using ZALNETOR.Vcl.ZALNETORObject;
 namespace ZALNETOR.Vcl.ZALNETORSmallBar
 {
 	public partial class TLMDSmallBar : ZALNETOR.Vcl.ZALNETORObject.TLMDObject
 	{
+		private bool FAutosize;
+		private byte FBarCount;
+		private byte FHSpace;
+		private byte FVSpace;
+		private Borland.Vcl.Graphics.TColor FColor;
+
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public partial class SmallBarFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static SmallBarFactory ajd;
+
 			public SmallBarFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TLMDSmallBar).TypeHandle;
@@ -215,7 +220,7 @@ namespace ZALNETOR.Vcl.ZALNETORSmallBar
 
 		static TLMDSmallBar()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORSmallBar.Unit).TypeHandle);
 		}
 
 	}

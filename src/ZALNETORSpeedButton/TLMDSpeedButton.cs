@@ -16,6 +16,30 @@ namespace ZALNETOR.Vcl.ZALNETORSpeedButton
     ///</summary>
 	public class TLMDSpeedButton : TLMDCustomSpeedButton
 	{
+		/// <summary>
+		/// Class reference of TLMDSpeedButton.
+		/// </summary>
+		public class TLMDSpeedButtonFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static TLMDSpeedButtonFactory Instance;
+
+			public TLMDSpeedButtonFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDSpeedButton).TypeHandle;
+			}
+
+			static TLMDSpeedButtonFactory()
+			{
+				Instance = new TLMDSpeedButtonFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDSpeedButton).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDSpeedButton(AOwner);
+			}
+		}
+
 		///<summary>Specifies if button is transparent.</summary> 
 		[BrowsableAttribute(false)]
 		public new bool Transparent

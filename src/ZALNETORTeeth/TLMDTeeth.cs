@@ -9,6 +9,13 @@ namespace ZALNETOR.Vcl.ZALNETORTeeth
 	
 	public partial class TLMDTeeth : TLMDObject
 	{
+		internal TLMDTeethCount FCount;
+		internal TLMDDirection FDirection;
+		internal int FHeight;
+		internal bool FOffset;
+		internal bool FSetPerCount;
+		internal int FWidth;
+
 		/// <summary>
 		/// Index 0 sets Offset and 1 sets SetPerCount. An equal value returns before Change.
 		/// </summary>
@@ -73,6 +80,8 @@ namespace ZALNETOR.Vcl.ZALNETORTeeth
 		[System.CLSCompliantAttribute(false)]
 		public class TeethClassInfo : TLMDObject.ClassInfo2
 		{
+			public static TeethClassInfo aiz;
+
 			public TeethClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDTeeth).TypeHandle;

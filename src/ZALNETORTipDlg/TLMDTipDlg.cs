@@ -17,6 +17,26 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 {
 	public partial class TLMDTipDlg : TLMDBaseDialog
 	{
+		internal TStringList FTips;
+		internal bool FShowRandom;
+		internal bool FHide;
+		internal int FFirst;
+		internal bool FFirstFlag;
+		internal TLMDTipsDialogMode FMode;
+		internal bool FShowStart;
+		internal string FCaptionHeader;
+		internal string FCaptionHelp;
+		internal THelpContext FHelpContext;
+		internal int Actualpos;
+		internal bool show;
+		internal TStringList Last;
+		internal TLMDButton ok;
+		internal TLMDButton prev;
+		internal TLMDButton next;
+		internal TLMDButton help;
+		internal TLabel tiplabel;
+		internal TLabel tiptitle;
+		internal ZALNETOR.Vcl.ZALNETORCheckBox.TLMDCheckBox showtips;
 		internal void SetTips(TStringList aStrings)
 		{
 			// Assign copies the strings into the owned FTips, so the caller keeps ownership of
@@ -274,7 +294,7 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 						panel.Width = 417 - tmpwidth - 12;
 						panel.Height = 187;
 						panel.Bevel.StyleOuter = ZALNETOR.Vcl.ZALNETORGraph.TLMDBevelStyle.bvLowered;
-						panel.Bevel.WidthOuter = 2;
+						panel.Bevel.WidthOuter = (ZALNETOR.Vcl.ZALNETORGraph.TLMDBevelWidth)2;
 						panel.Color = (TColor)0x00DFFFFF;
 						panel.TabOrder = 6;
 						tiptitle = new TLabel(dlg);
@@ -757,6 +777,8 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 		[CLSCompliant(false)]
 		public class TipDlgFactory : ZALNETOR.Vcl.ZALNETORBaseDialog.TLMDBaseDialog.BaseDialogClassInfo
 		{
+			public static TipDlgFactory Instance2;
+
 			public TipDlgFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDTipDlg).TypeHandle;

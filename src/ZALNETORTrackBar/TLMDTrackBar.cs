@@ -23,6 +23,32 @@ namespace ZALNETOR.Vcl.ZALNETORTrackBar
 	/// </summary>
 	public class TLMDTrackBar : ZALNETOR.Vcl.ZALNETORCustomTrackBar.TLMDCustomTrackBar
 	{
+		/// <summary>
+		/// Class reference of TLMDTrackBar.
+		/// </summary>
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[System.CLSCompliant(false)]
+		public class xd : Borland.Delphi.System.ComponentClass
+		{
+			public static xd avk;
+
+			public xd()
+			{
+				FInstanceTypeHandle = typeof(TLMDTrackBar).TypeHandle;
+			}
+
+			static xd()
+			{
+				avk = new xd();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDTrackBar).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDTrackBar(AOwner);
+			}
+		}
+
 		[BrowsableAttribute(true)]
 		public int Position
 		{

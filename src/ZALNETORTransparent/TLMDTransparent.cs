@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Designtime;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Windows;
 using Borland.Delphi;
@@ -13,10 +12,15 @@ namespace ZALNETOR.Vcl.ZALNETORTransparent
 {
 	public partial class TLMDTransparent : ZALNETOR.Vcl.ZALNETORObject.TLMDObject
 	{
+		internal Borland.Vcl.Graphics.TColor FColor;
+		internal ZALNETOR.Vcl.ZALNETORGraph.TLMDTransparentMode FStyle;
+
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public partial class TransparentFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static TransparentFactory ajb;
+
 			public TransparentFactory() : base()
 			{
 				// The factory hands out TLMDTransparent instances; its class parent is the shared

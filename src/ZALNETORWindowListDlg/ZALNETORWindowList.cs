@@ -1,6 +1,13 @@
 namespace ZALNETOR.Vcl.ZALNETORWindowListDlg {
 
 public partial class TLMDWindowListDlg : ZALNETOR.Vcl.ZALNETORBaseDialog.TLMDBaseDialog {
+internal Borland.Vcl.Forms.TForm FForm;
+internal TLMDWLOptions FOptions;
+internal ZALNETOR.Vcl.ZALNETORButton.TLMDButton ok;
+internal ZALNETOR.Vcl.ZALNETORExtListBox.TLMDExtListBox lb;
+internal string FDescription;
+internal TLMDWLFormEvent FOnShow;
+internal TLMDWLFormEvent FOnList;
 public TLMDWindowListDlg(System.ComponentModel.Component AOwner) : base(AOwner) {
 FForm = null;
 FOptions = TLMDWLOptions.wlAddInVisible;
@@ -97,7 +104,7 @@ lmdb.Enabled = false;
 // high. Moving a control means these sums follow it.
 Dlg.ClientWidth = ok.Left + ok.Width + 7;
 Dlg.ClientHeight = lb.Top + lb.Height + 6;
-if (ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(FDescription)) lblHin.Caption = ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLDESC; else lblHin.Caption = FDescription;
+if (ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(FDescription)) lblHin.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLDESC); else lblHin.Caption = FDescription;
 CancelBtn.Caption = Borland.Vcl.Consts.Unit.SCancelButton;
 // Hint order is fixed: Hints[0] goes to OK, Hints[1] to the custom button, Hints[2] to Cancel.
 // Shorter lists leave the later buttons without hints.
@@ -144,7 +151,7 @@ ok.OnClick = okClick;
 lb.set_OnClick(lbClick);
 lb.set_OnDblClick(lbDblClick);
 Dlg.ActiveControl = lb;
-if (BaseExecute(Dlg, Main, CustomBtn, ZALNETORFormStyler1, Back, ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLCAPTION) == Borland.Vcl.Controls.Unit.mrOk) {
+if (BaseExecute(Dlg, Main, CustomBtn, ZALNETORFormStyler1, Back, Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLCAPTION)) == Borland.Vcl.Controls.Unit.mrOk) {
 b = true;
 Form = lb.Items.get_Objects(lb.ItemIndex) as Borland.Vcl.Forms.TForm;
 FForm = Form;
@@ -188,7 +195,7 @@ if ((object)(ok) != null && (object)(lb) != null && lb.ItemIndex != -1) (Borland
 public Borland.Vcl.Forms.TForm Form { get {
 return FForm;
 }}
-[ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVarAttribute()]
+[ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar]
 [System.ComponentModel.BrowsableAttribute(true)]
 public string About { [return: ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar()]
 get {
@@ -366,6 +373,7 @@ remove { base.OnCustomClick -= value; }}
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 public partial class WindowListDlgClass : ZALNETOR.Vcl.ZALNETORBaseDialog.TLMDBaseDialog.BaseDialogClassInfo {
+public static new WindowListDlgClass Prototype;
 public WindowListDlgClass() {
 FInstanceTypeHandle = typeof(TLMDWindowListDlg).TypeHandle;
 FClassParent = ZALNETOR.Vcl.ZALNETORBaseDialog.TLMDBaseDialog.BaseDialogClassInfo.Prototype;
@@ -385,4 +393,24 @@ static TLMDWindowListDlg() {
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 }
 }
+}
+
+namespace ZALNETOR.Vcl.ZALNETORWindowListDlg {
+/// <summary>
+/// Which of the application's forms the window list adds besides the visible, captioned ones
+/// that are not dialogs, the main form or the dialog component's owner form.
+/// </summary>
+[System.Flags]
+public enum TLMDWLOptions : byte {
+wlAddInVisible = 1,
+wlAddDialogForms = 2,
+wlAddMainForm = 4,
+wlAddParentForm = 8,
+wlAddNoCaptionForms = 16,
+}
+/// <summary>
+/// A form the window list is about to list (OnList) or to show (OnShow); setting Accept to false
+/// leaves it out.
+/// </summary>
+public delegate void TLMDWLFormEvent(object Sender, Borland.Vcl.Forms.TForm Form, ref bool Accept);
 }

@@ -256,6 +256,7 @@ public enum TLMDLabelOption : byte {
   loEndEllipsis = 1, 
   loEditControl = 2, 
   loNoPrefix = 2, 
+  loMultiLine = 3, 
 }
 }
 
@@ -483,6 +484,15 @@ public enum TLMDUserButtonStyle : byte {
   ubsOffice = 11, 
   ubsOfficeTransp = 12, 
   ubsWin40Ext = 13, 
+  // Older names the speed buttons compare against; each stands for the first style of its
+  // range in the order above.
+  ubsToolbar = ubsDelphiFlat, 
+  ubsFlatColor = ubsFlat, 
+  ubsMys = ubsExplorer, 
+  ubsExtCheck = ubsExplorer, 
+  ubsMac = ubsIntegrated, 
+  // The dock speed button's default style, the one every speed button starts with.
+  ubsTopOnly = ubsWin40, 
 }
 }
 
@@ -955,6 +965,19 @@ public enum TLMDGroupCaptionAlign : byte {
   gcaRightTop = 9, 
   gcaRightCenter = 10, 
   gcaRightBottom = 11, 
+  // The names the button groups lay their buttons out by.
+  gaTopLeft = gcaTopLeft, 
+  gaTopCenter = gcaTopCenter, 
+  gaTopRigth = gcaTopRight, 
+  gaLeftBottom = gcaLeftBottom, 
+  gaLeftCenter = gcaLeftCenter, 
+  gaLeftTop = gcaLeftTop, 
+  gaBottomLeft = gcaBottomLeft, 
+  gaBottomCenter = gcaBottomCenter, 
+  gaBottomRigth = gcaBottomRight, 
+  gaRigthTop = gcaRightTop, 
+  gaRigthCenter = gcaRightCenter, 
+  gaRigthBottom = gcaRightBottom, 
 }
 }
 

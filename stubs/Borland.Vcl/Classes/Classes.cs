@@ -109,6 +109,7 @@ namespace Borland.Vcl.Classes
     internal TComponentState FComponentState;
     internal int FTag;
     internal int FDesignInfo;
+    internal bool FSubComponent;
     protected bool Disposed_;
 
     public TComponent(Component AOwner)
@@ -118,6 +119,9 @@ namespace Borland.Vcl.Classes
     }
 
     public TComponent Owner { get { return FOwner; } }
+
+    /// <summary>The owner, as TPersistent.GetOwner gives it.</summary>
+    protected internal virtual MarshalByRefObject GetOwner() { return FOwner; }
 
     public string Name
     {
@@ -130,6 +134,9 @@ namespace Borland.Vcl.Classes
     public int Tag { get { return FTag; } set { FTag = value; } }
 
     public TComponentState ComponentState { get { return FComponentState; } }
+
+    /// <summary>Marks the component as part of its owner (a sub-component), kept and streamed with the owner.</summary>
+    public void SetSubComponent(bool IsSubComponent) { FSubComponent = IsSubComponent; }
 
     public int ComponentCount { get { return FComponents == null ? 0 : FComponents.Count; } }
 

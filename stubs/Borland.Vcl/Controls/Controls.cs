@@ -1250,8 +1250,9 @@ namespace Borland.Vcl.Controls
     /// <summary>Places the aligned children within the client area (after AdjustClientRect).</summary>
     public void Realign()
     {
-      // A control being destroyed no longer places its children.
-      if (FAlignLevel > 0 || FAligning > 0 || (ComponentState & TComponentState.csDestroying) != 0) return;
+      // A control being destroyed no longer places its children; as in AlignControl, a window
+      // without a handle places them once it gets one (HandleNeeded).
+      if (FAlignLevel > 0 || FAligning > 0 || (ComponentState & TComponentState.csDestroying) != 0 || !HandleAllocated()) return;
       TRect r = ClientRect;
       AdjustClientRect(ref r);
       FAligning++;
@@ -1427,6 +1428,8 @@ namespace Borland.Vcl.Controls
         if (form != null && form != this) form.ControlRemoved(this);
       }
       UpdateControlState();
+      // The window is shown or hidden: it gets WM_SHOWWINDOW, as from ShowWindow.
+      if (HandleAllocated()) Perform(M.WM_SHOWWINDOW, Visible ? 1 : 0, 0);
       Perform(Unit.CM_SHOWINGCHANGED, 0, 0);
     }
 
@@ -1637,6 +1640,7 @@ namespace Borland.Vcl.Controls
       {
         FParent?.HandleNeeded();
         CreateHandle();
+        Realign();
       }
     }
 

@@ -1,0 +1,24 @@
+using System.Runtime.CompilerServices;
+
+namespace ZALNETOR.Vcl.ZALNETORGroupBox
+{
+/// <summary>
+/// Start-up of the group box unit: the units it uses are initialized first.
+/// </summary>
+public class Unit
+{
+	static Unit()
+	{
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Controls.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORCustomGroupBox.Unit).TypeHandle);
+	InitializeGroupBox();
+	}
+
+	public static void InitializeGroupBox()
+	{
+	}
+}
+
+}
