@@ -33,6 +33,29 @@ namespace ZALNETOR.Vcl
   /// </summary>
   public class TLMDMessageHint : TLMDCustomShapeHint
   {
+    internal bool FSetCapture;
+
+    [CLSCompliant(false)]
+    [ComVisible(false)]
+    public class MessageHintFactory : TLMDCustomShapeHint.CustomShapeHintFactory
+    {
+      public static new MessageHintFactory Instance;
+      public MessageHintFactory()
+      {
+        FInstanceTypeHandle = typeof(TLMDMessageHint).TypeHandle;
+        FClassParent = TLMDCustomShapeHint.CustomShapeHintFactory.instance;
+      }
+      static MessageHintFactory()
+      {
+        Instance = new MessageHintFactory();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDMessageHint).TypeHandle);
+      }
+      public override object CreateInstance(System.ComponentModel.Component AOwner)
+      {
+        return new TLMDMessageHint(AOwner);
+      }
+    }
+
     new internal bool GetState()
     {
       // A message is showing exactly when a hint window exists. HideMessage frees it and sets this

@@ -26,6 +26,9 @@ namespace ZALNETOR.Vcl
 			/// repaint requests to it. Destroy clears it before the base teardown.
 			/// </summary>
 			internal TLMDStatusBar FStatusBar;
+
+			//  Set by Destroy, so a second call does nothing
+			internal bool Disposed_;
 			
 			internal TLMDStatusPanel GetItem(int Index)
 			{ 
@@ -113,6 +116,31 @@ namespace ZALNETOR.Vcl
 			internal int FSize;
 			internal TFont FFont;
 			internal TLMDStatusCustomPanel FControl;
+			internal ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel FBevel;
+			internal ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption FFont3D;
+
+			//  Set by Destroy, so a second call does nothing
+			internal bool Disposed_;
+
+			/// <summary>
+			/// Class reference of TLMDStatusPanel: the item class of TLMDStatusPanels.
+			/// </summary>
+			[ComVisible(false)]
+			[CLSCompliant(false)]
+			public class MetaTLMDStatusPanel : TCollectionItem.MetaTCollectionItem
+			{
+				public static new MetaTLMDStatusPanel Instance;
+
+				public MetaTLMDStatusPanel()
+				{
+					FInstanceTypeHandle = typeof(TLMDStatusPanel).TypeHandle;
+				}
+
+				static MetaTLMDStatusPanel()
+				{
+					Instance = new MetaTLMDStatusPanel();
+				}
+			}
 			
 			internal void SetBevel(ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel aValue)
 			{

@@ -18,6 +18,8 @@ using ZALNETOR.Vcl.ZALNETORDockButton;
 using ZALNETOR.Vcl.ZALNETORDockSpeedButton;
 using ZALNETOR.Vcl.ZALNETORRadioButton;
 using ZALNETOR.Vcl.ZALNETORRadioGroup;
+using ZALNETOR.Vcl.ZALNETORShape;
+using ZALNETOR.Vcl.ZALNETORShapeButton;
 using ZALNETOR.Vcl.ZALNETORSpeedButton;
 using static Borland.Vcl.Messages.Unit;
 
@@ -250,6 +252,27 @@ namespace ZALNETOR.Vcl.Tests
       Mouse(mm, WM_LBUTTONDOWN);
       Assert.Equal(TColor.clBlue, PixelAt(form, 30, 20));
       Mouse(mm, WM_LBUTTONUP);
+      Assert.Equal(1, clicks);
+      form.Free();
+    }
+  
+    // C2: a shape button is drawn as its shape and takes clicks inside it only.
+    [Fact]
+    public void ShapeButtonTakesClicksInsideItsShape()
+    {
+      var form = NewForm();
+      form.Color = TColor.clWhite;
+      var button = new TLMDShapeButton(form) { Parent = form };
+      button.SetBounds(10, 10, 80, 60);
+      button.Shape.Shape = TLMDShapeType.stEllipse;
+      form.Show();
+      int clicks = 0;
+      button.OnClick += s => clicks++;
+      Assert.Equal(TColor.clWhite, PixelAt(form, 11, 11));   // the corner is outside the ellipse
+      Assert.NotEqual(TColor.clWhite, PixelAt(form, 45, 35));
+      foreach (var m in new[] { WM_LBUTTONDOWN, WM_LBUTTONUP }) button.Perform(m, 0, 2 << 16 | 2);
+      Assert.Equal(0, clicks);
+      ClickOn(button);
       Assert.Equal(1, clicks);
       form.Free();
     }

@@ -127,6 +127,26 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
 			return true;
 		}
 
+		/// <summary>
+		/// The kind is stored with the state (seven bytes), so a saved controller keeps the
+		/// conditions each state stands for.
+		/// </summary>
+		protected internal override void DefineProperties(TFiler Filer)
+		{
+			base.DefineProperties(Filer);
+			Filer.DefineBinaryProperty("Kind", ReadKind, WriteKind, true);
+		}
+
+		internal void ReadKind(TStream Stream)
+		{
+			Stream.ReadBuffer(FKind, 7);
+		}
+
+		internal void WriteKind(TStream Stream)
+		{
+			Stream.WriteBuffer(FKind, 7);
+		}
+
 		public override void Assign(MarshalByRefObject Source)
 		{
 			TLMDCFCStateObject src = Source as TLMDCFCStateObject;

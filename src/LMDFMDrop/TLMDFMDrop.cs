@@ -25,6 +25,9 @@ namespace ZALNETOR.Vcl.LMDFMDrop
 {
     public partial class TLMDFMDrop : TLMDCustomHookComponent
     {
+        internal TLMDCharCase FCharCase;
+        internal TLMDFMDragDropEvent FOnDragDrop;
+
         protected internal void HandleMessage(ref TMessage Message)
         {
             // Found stays 0 for any message other than WM_DROPFILES, so nothing is queried or
@@ -149,8 +152,8 @@ namespace ZALNETOR.Vcl.LMDFMDrop
         
         public TWinControl Control
         {
-            get { return base.Control; }
-            set { base.Control = value;}
+            get { return base.get_Control(); }
+            set { base.set_Control(value);}
         }
         
         public bool stored_Control()
@@ -198,7 +201,7 @@ namespace ZALNETOR.Vcl.LMDFMDrop
             public FMDropFactory()
             {
                 this.FInstanceTypeHandle = typeof(TLMDFMDrop).TypeHandle;
-                this.FClassParent = ZALNETORHookComponent.TLMDCustomHookComponent.CustomHookComponentFactory.ahx;
+                this.FClassParent = ZALNETORHookComponent.TLMDCustomHookComponent.CustomHookComponentFactory.Instance;
             }
 
             internal static FMDropFactory ahz = new FMDropFactory();

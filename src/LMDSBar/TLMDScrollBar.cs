@@ -56,6 +56,9 @@ public partial class TLMDScrollBar : TLMDCustomBevelPanel
     internal bool FCanBeFocused;
     internal bool FUseGlobalTimer;
     internal bool FHideFocus;
+    internal ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject FBack = null !;
+    internal TLMDBevel FThumbBevel = null !;
+    internal ZALNETOR.Vcl.ZALNETORCaret.TLMDCaret FCaret = null !;
 
     private const int ComponentState_csLoading = 1;
     private const int ComponentState_csDesigning = 16;
@@ -83,6 +86,59 @@ public partial class TLMDScrollBar : TLMDCustomBevelPanel
     private const int SBP_LOWERTRACKVERT = 6;
 
     internal void SetBack(ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject aValue) => FBack.Assign(aValue);
+
+    /// <summary>
+    /// Lays out the bar inside its bevel: the arrow buttons at both ends (left/up lowers the
+    /// position, right/down raises it), the track between them and the thumb on the track at the
+    /// place Position gives. A fixed thumb keeps ThumbLength (at most the track); an automatic one
+    /// is as long as LargeChange's share of the range, at least 8 pixels.
+    /// </summary>
+    internal void SetButtons()
+    {
+        if (FBtn1 is null || FBtn2 is null || FBtnS is null || FThumbBevel is null)
+            return;
+        TRect r = GetClientRect();
+        int be = ((TLMDCustomBevelPanel)this).GetBevel().BevelExtend;
+        Borland.Vcl.Windows.Unit.InflateRect(ref r, -be, -be);
+        bool horz = FKind == TLMDScrollBarKind.skHorizontal;
+        int length = horz ? r.Right - r.Left : r.Bottom - r.Top;
+        int bw = FButtonWidth;
+        if (2 * bw > length)
+            bw = System.Math.Max(length / 2, 0);
+        FTrackLength = System.Math.Max(length - 2 * bw, 0);
+        if (FThumbMode == TLMDThumbMode.tmAuto)
+        {
+            int range = FMax - FMin + FLarge;
+            FThumbLength = range > 0 ? FTrackLength * FLarge / range : FTrackLength;
+            if (FThumbLength < 8)
+                FThumbLength = 8;
+        }
+        int thumb = System.Math.Min(FThumbLength, FTrackLength);
+        int start = thumb == FThumbLength ? GetLButtonStart(this, FTrackLength) : 0;
+        if (horz)
+        {
+            FBtn1.SpinButtons = ZALNETOR.Vcl.ZALNETORSpinButton.TLMDSpinButtons.sbLeft;
+            FBtn2.SpinButtons = ZALNETOR.Vcl.ZALNETORSpinButton.TLMDSpinButtons.sbRight;
+            FBtn1.set_OnLeftClick(DoDec);
+            FBtn2.set_OnRightClick(DoInc);
+            FBtn1.SetBounds(r.Left, r.Top, bw, r.Bottom - r.Top);
+            FBtn2.SetBounds(r.Right - bw, r.Top, bw, r.Bottom - r.Top);
+            FBtnS.SetBounds(r.Left + bw + start, r.Top, thumb, r.Bottom - r.Top);
+        }
+        else
+        {
+            FBtn1.SpinButtons = ZALNETOR.Vcl.ZALNETORSpinButton.TLMDSpinButtons.sbUp;
+            FBtn2.SpinButtons = ZALNETOR.Vcl.ZALNETORSpinButton.TLMDSpinButtons.sbDown;
+            FBtn1.set_OnTopClick(DoDec);
+            FBtn2.set_OnBottomClick(DoInc);
+            FBtn1.SetBounds(r.Left, r.Top, r.Right - r.Left, bw);
+            FBtn2.SetBounds(r.Left, r.Bottom - bw, r.Right - r.Left, bw);
+            FBtnS.SetBounds(r.Left, r.Top + bw + start, r.Right - r.Left, thumb);
+        }
+        FBtnS.Color = FThumbColor;
+        FBtnS.Cursor = FThumbCursor;
+        FBtnS.Bevel.Assign(FThumbBevel);
+    }
 
     /// <summary>
     /// In the designer, swapping Width and Height keeps the control's footprint when the

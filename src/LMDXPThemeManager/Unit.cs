@@ -13,6 +13,11 @@ using Borland.Vcl.Controls;
 using Borland.Vcl.Graphics;
     
    public partial class Unit { // LMDXPThemeManager.pas
+    /// <summary>
+    /// The shared theme manager, made when the unit starts and freed when the process ends.
+    /// </summary>
+    public static TLMDXPThemeManager ZALNETORThemeManager;
+
     static Unit() {
       // The shared theme manager has to be freed when the process exits, so the handler is
       // registered before the manager is created.

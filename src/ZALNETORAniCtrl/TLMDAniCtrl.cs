@@ -1,12 +1,9 @@
-using Borland.Delphi.Units;
-using Borland.Delphi.Strings;
 using Borland.Delphi;
 using System;
 using System.Drawing;
 using System.ComponentModel;
 using ZALNETOR.Vcl.ZALNETORProcs;
 using Borland.Vcl.SysUtils;
-using Borland.Vcl.SysInit;
 using Borland.Vcl.Graphics;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORBase;

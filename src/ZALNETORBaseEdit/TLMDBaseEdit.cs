@@ -38,7 +38,6 @@ using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
 using ZALNETOR.Vcl.ZALNETORFaceController;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORTypes;
 using ZALNETOR.Vcl.ZALNETORUtils;
 
 namespace ZALNETOR.Vcl.ZALNETORBaseEdit
@@ -89,6 +88,10 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 		internal int FLabelSpacing;
 		internal bool FLabelSync;
 		internal bool FUseGlobalTimer;
+		internal TLMDCaret FCaret;
+		internal TLMD3DCaption FFont3D;
+		internal ZALNETOR.Vcl.ZALNETORDynLIFOBuffer.TLMDDynLIFOBuffer FUndoBuffer;
+		internal ZALNETOR.Vcl.ZALNETORDynLIFOBuffer.TLMDDynLIFOBuffer FRedoBuffer;
 		#endregion
 
 		#region Protected fields
@@ -112,6 +115,44 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 		#endregion
 
 		#region Methods
+
+		/// <summary>
+		/// An empty, editable text with the caret at 1, an I-beam cursor, the window colour and a
+		/// sunken frame; the caret, the 3D font settings and the undo and redo stacks (last edit
+		/// first) are made here. Words end at blanks, line breaks and punctuation.
+		/// </summary>
+		public TLMDBaseEdit(Component AOwner) : base(AOwner)
+		{
+			base.TabStop = true;
+			base.ParentColor = false;
+			base.Color = TColor.clWindow;
+			base.Cursor = TCursor.crIBeam;
+			Bevel.Mode = TLMDBevelMode.bmWindows;
+			FText = "";
+			FCurrentChar = 1;
+			FPrevCharPos = 1;
+			FSelStart = 1;
+			FSelLength = 0;
+			FEnableKeyInput = true;
+			FUserSelect = true;
+			FDraggingAllowed = true;
+			FHideSelection = true;
+			FHighBackColor = TColor.clHighlight;
+			FHighTextColor = TColor.clHighlightText;
+			FAlignment = TAlignment.taLeftJustify;
+			FLabelPosition = TLabelPosition.lpAbove;
+			FLabelSpacing = 3;
+			FDelimiters = new byte[32];
+			foreach (char c in " \t\r\n.,;:!?\"'()[]{}<>/\\+-*=")
+				FDelimiters[c >> 3] |= (byte)(1 << (c & 7));
+			FCaret = new TLMDCaret(this, CaretOption.Default);
+			FFont3D = new TLMD3DCaption();
+			FFont3D.set_OnChange(new TNotifyEvent(GetChange));
+			FUndoBuffer = new ZALNETOR.Vcl.ZALNETORDynLIFOBuffer.TLMDDynLIFOBuffer();
+			FUndoBuffer.OnDestroyItem += DoDestroyBufferEntry;
+			FRedoBuffer = new ZALNETOR.Vcl.ZALNETORDynLIFOBuffer.TLMDDynLIFOBuffer();
+			FRedoBuffer.OnDestroyItem += DoDestroyBufferEntry;
+		}
 
 		protected internal abstract int CalcMouseCol(int XPos);
 
@@ -2609,7 +2650,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 
 		[Browsable(true)]
 		[Variant()]
-		public new object Tag { [return: Variant()]get { return base.Tag; } [param: Variant()]set { base.Tag = value; } }
+		public new object Tag { [return: Variant()]get { return base.Tag; } [param: Variant()]set { base.Tag = System.Convert.ToInt32(value); } }
 
 		[Browsable(true)]
 		[DefaultValue((short)0)]

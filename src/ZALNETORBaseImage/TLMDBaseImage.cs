@@ -2,12 +2,21 @@ using System;
 using System.ComponentModel;
 using ZALNETOR.Vcl.ZALNETORGraphicControl;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORContainer;
 using Borland.Vcl.Controls;
 using ZALNETOR.Vcl.ZALNETORBase;
 
 namespace ZALNETOR.Vcl.ZALNETORBaseImage
 {
+    /// <summary>
+    /// The library's own control style, a bit past the framework's TControlStyle set:
+    /// csZALNETORDoubleBuffered asks for the control to be painted off-screen.
+    /// </summary>
+    [Flags]
+    public enum TLMDControlStyle
+    {
+        csZALNETORDoubleBuffered = 524288
+    }
+
     //---------------------------------------
     //  Class: TLMDBaseImage
     //  Descr: virtual base class and therefore only protected

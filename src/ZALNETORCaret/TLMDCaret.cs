@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
-using Borland.Vcl.Designtime;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Types;
 using Borland.Vcl.Windows;
@@ -21,6 +20,8 @@ namespace ZALNETOR.Vcl.ZALNETORCaret
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public partial class CaretFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static CaretFactory ajh;
+
 			public CaretFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TLMDCaret).TypeHandle;
@@ -43,6 +44,24 @@ namespace ZALNETOR.Vcl.ZALNETORCaret
 				return new TLMDCaret();
 			}
 		}
+
+		internal ZALNETOR.Vcl.ZALNETORCustomControl.TLMDCustomControl FOwner;
+		internal Borland.Vcl.Types.TPoint FPos;
+		internal TLMDCaretStyles FStyle;
+		internal ushort FWidth;
+		internal ushort FHeight;
+		internal ushort FImageIndex;
+		internal ushort FListIndex;
+		internal ushort FFontHeight;
+		internal ushort FBlinkRate;
+		internal ushort FOldBlinkRate;
+		internal bool FCreated;
+		internal bool FEnabled;
+		internal bool FCanEnable;
+		internal TLMDCaretBitmap FCaretBmp;
+		internal Borland.Vcl.Graphics.TBitmap FBitmap;
+		internal Borland.Vcl.Graphics.TBitmap FHBmp;
+		internal ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList FImageList;
 
 		internal int GetPos(int Index)
 		{

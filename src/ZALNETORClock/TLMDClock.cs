@@ -22,9 +22,7 @@ using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORBaseControl;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
-using ZALNETOR.Vcl.ZALNETORCustomBevel;
 using ZALNETOR.Vcl.ZALNETORBevel;
-using ZALNETOR.Vcl.ZALNETORCustomBaseGraphicControl;
 using ZALNETOR.Vcl.ZALNETORBaseGraphicControl;
 using ZALNETOR.Vcl.ZALNETORGraphicControl;
 using ZALNETOR.Vcl.ZALNETORDateTime;
@@ -74,6 +72,14 @@ internal TNotifyEvent FOnCountdownStart;
 internal TNotifyEvent FOnCountdownEnd;
 internal TNotifyEvent FOnStopWatchStart;
 internal TNotifyEvent FOnStopWatchEnd;
+internal TLMDLED FDigital;
+internal TLMDDateTime FFixedTime;
+internal TLMDTimeOffset FTimeOffset;
+internal TLMDFillObject FFillObject;
+internal TLMDClockHand FHourHand;
+internal TLMDClockHand FMinuteHand;
+internal TLMDClockHand FSecondHand;
+internal TLMDTimeInterval FCountdown;
 #endregion
 
 #region properties

@@ -9,6 +9,34 @@ namespace ZALNETOR.Vcl.ZALNETORColorComboBox
     /// </summary>
     public class TLMDColorComboBox : TLMDCustomColorComboBox
     {
+        [System.CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public class kx : Borland.Delphi.System.ComponentClass
+        {
+            public static kx ake;
+
+            public kx()
+            {
+                FInstanceTypeHandle = typeof(TLMDColorComboBox).TypeHandle;
+            }
+
+            static kx()
+            {
+                ake = new kx();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDColorComboBox).TypeHandle);
+            }
+
+            public override object CreateInstance(Component AOwner)
+            {
+                return new TLMDColorComboBox(AOwner);
+            }
+        }
+
+        static TLMDColorComboBox()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORColorComboBox.Unit).TypeHandle);
+        }
+
         public TLMDColorComboBox(Component AOwner)
             : base(AOwner)
         {

@@ -332,6 +332,19 @@ namespace ZALNETOR.Vcl.ZALNETORCustomComboBox {
 			if (FSearch) FreeTimer();
 		} 
 
+		internal uint GetTopParentHandle()
+		{
+            Borland.Vcl.Controls.TWinControl wc;
+			uint result;
+
+			// The same walk as GetTopParentHandleFocusCtrl, from the combo box itself.
+			wc = this;
+			while (wc.Parent!=null) wc = wc.Parent;
+			result = wc.ParentWindow;
+			if (result == 0) result = wc.Handle;
+			return result;
+		}
+
 		internal uint GetTopParentHandleFocusCtrl()
 		{
             Borland.Vcl.Controls.TWinControl wc;

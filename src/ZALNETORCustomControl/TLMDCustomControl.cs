@@ -76,6 +76,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		internal String FAbout;
 		internal TNotifyEvent FOnMouseEnter;
 		internal TNotifyEvent FOnMouseExit;
+		internal TNotifyEvent FOnAfterEnter;
+		internal TNotifyEvent FOnAfterExit;
 		internal int FUpdateCount;
 		internal int FIndex;
 		internal int FListIndex;
@@ -247,6 +249,87 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		}
 
 		/// <summary>
+		/// Whether the themed frame leaves parts of the control to show its parent; editable
+		/// descendants answer for themselves.
+		/// </summary>
+		protected internal virtual bool IsXPPartiallyTransparent()
+		{
+			return true;
+		}
+
+		/// <summary>Whether the control is read-only; editable descendants answer.</summary>
+		protected internal virtual bool GetReadOnly()
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// Opens the theme data of the themed edit frame when themed drawing is on, else 0.
+		/// </summary>
+		protected internal virtual void CreateXPThemeHandles()
+		{
+			if (UseXP())
+				FXPTheme = Borland.Vcl.UxTheme.Unit.OpenThemeData(Handle, "Edit");
+			else
+				FXPTheme = 0;
+		}
+
+		/// <summary>
+		/// Paints the themed edit frame into aRect in the state the control is in (disabled,
+		/// read-only, focused, hot or normal) and returns the content rect inside the frame.
+		/// </summary>
+		protected internal TRect BevelXP(TCanvas aCanvas, TRect aRect)
+		{
+			TRect Result;
+			string aClassName = "Edit";
+			int aPartId = 1, aStateId = 1;
+			GetXPBevelParams(ref aClassName, ref aPartId, ref aStateId);
+			if (FXPTheme == 0) CreateXPThemeHandles();
+			Borland.Vcl.UxTheme.Unit.DrawThemeBackground(FXPTheme, aCanvas.Handle, aPartId, aStateId, aRect, IntPtr.Zero);
+			Borland.Vcl.UxTheme.Unit.GetThemeBackgroundContentRect(FXPTheme, aCanvas.Handle, aPartId, aStateId, aRect, out Result);
+			return Result;
+		}
+
+		/// <summary>
+		/// The theme class, part and state BevelXP draws: the edit frame (part 1) in the state the
+		/// control is in (disabled 4, read-only 6, focused 5, hot 2, else normal 1).
+		/// </summary>
+		protected internal virtual void GetXPBevelParams(ref string aClassName, ref int aPartId, ref int aStateId)
+		{
+			aClassName = "Edit";
+			aPartId = 1;
+			aStateId = 1;
+			if (!Enabled) aStateId = 4;
+			else if (GetReadOnly()) aStateId = 6;
+			else if (Focused()) aStateId = 5;
+			else if (FMouseAbove) aStateId = 2;
+		}
+
+		/// <summary>
+		/// The colour the control's background is filled with: the face controller's for the
+		/// current state when one is set, else Color.
+		/// </summary>
+		protected internal virtual TColor GetBackColor()
+		{
+			if (FFaceController != null)
+				return FFaceController.GetBackColor(this);
+			return Color;
+		}
+
+		/// <summary>
+		/// The window of the outermost parent (its ParentWindow when hosted in a foreign window),
+		/// where dialog messages such as WM_NEXTDLGCTL go.
+		/// </summary>
+		protected internal uint GetTopParentHandle()
+		{
+			TWinControl wc = this;
+			while (wc.Parent != null) wc = wc.Parent;
+			uint Result = wc.ParentWindow;
+			if (Result == 0) Result = wc.Handle;
+			return Result;
+		}
+
+		/// <summary>
 		/// Themed drawing needs the control to support it, the application setting and the
 		/// per-control flag all at once.
 		/// </summary>
@@ -337,6 +420,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		{
 			base.DoEnter();
 			FEntered = true;
+			if (FOnAfterEnter != null) FOnAfterEnter(this);
 		}
 
 		protected internal override void DoExit()
@@ -345,6 +429,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 			FEntered = false;
 			if (FFlat && !FMouseAbove)
 				RestoreBorderBack();
+			if (FOnAfterExit != null) FOnAfterExit(this);
 		}
 
 		/// <summary>
@@ -451,6 +536,16 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 			if (FFaceController != null)
 				return FFaceController.GetFont3D(this);
 			return null;
+		}
+
+		/// <summary>
+		/// The font the face controller gives for the control's current state, else the control's own.
+		/// </summary>
+		protected internal virtual TFont GetFont()
+		{
+			if (FFaceController != null && FFaceController.GetFont(this) != null)
+				return FFaceController.GetFont(this);
+			return Font;
 		}
 
 		protected internal TLMDBitmapEffectObject GetBackFX()
@@ -759,6 +854,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		public bool Entered
 		{
 			get { return FEntered; }
+			set { FEntered = value; }
 		}
 
 		protected internal bool SizeGrip
@@ -831,6 +927,58 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 				if ((object)get_OnMouseExit() == (object)value)
 					set_OnMouseExit(null);
 			}
+		}
+
+		/// <summary>Raised after the control has taken the focus (one handler).</summary>
+		[Browsable(false)]
+		protected internal event TNotifyEvent OnAfterEnter
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { set_OnAfterEnter(value); }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				if ((object)get_OnAfterEnter() == (object)value)
+					set_OnAfterEnter(null);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		protected internal TNotifyEvent get_OnAfterEnter()
+		{
+			return FOnAfterEnter;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		protected internal void set_OnAfterEnter(TNotifyEvent Value)
+		{
+			FOnAfterEnter = Value;
+		}
+
+		/// <summary>Raised after the control has lost the focus (one handler).</summary>
+		[Browsable(false)]
+		protected internal event TNotifyEvent OnAfterExit
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { set_OnAfterExit(value); }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				if ((object)get_OnAfterExit() == (object)value)
+					set_OnAfterExit(null);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		protected internal TNotifyEvent get_OnAfterExit()
+		{
+			return FOnAfterExit;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		protected internal void set_OnAfterExit(TNotifyEvent Value)
+		{
+			FOnAfterExit = Value;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

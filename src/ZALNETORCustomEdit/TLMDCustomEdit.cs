@@ -8,27 +8,20 @@ using Borland.Delphi;
 using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Graphics;
-using Borland.Vcl.Design.DesignEditors;
-using Borland.Vcl.Design.ColnEdit;
 using Borland.Vcl.Messages;
-using Borland.Vcl.Classes.Design;
 using Borland.Vcl.Windows;
 using Borland.Vcl.SysUtils;
 using Borland.Vcl.ExtCtrls;
 using Borland.Vcl.Classes;
 using Borland.Vcl.StdCtrls;
 using Borland.Vcl.Controls;
-using Borland.Vcl.WinDesignEditors;
 using Borland.Vcl.Types;
 using ZALNETOR.Vcl.ZALNETOR3DCaption;
 using ZALNETOR.Vcl.ZALNETORBaseEdit;
 using ZALNETOR.Vcl.ZALNETORButtonBase;
 using ZALNETOR.Vcl.ZALNETOREditAutoComplete;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORPngImage;
 using ZALNETOR.Vcl.LMDSBtn;
-using ZALNETOR.Vcl.LMDSEGraph;
-using ZALNETOR.Vcl.ZALNETORSpin;
 using ZALNETOR.Vcl.ZALNETORUtils;
 
 namespace ZALNETOR.Vcl.ZALNETORCustomEdit
@@ -50,6 +43,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomEdit
         internal TLMDUserButtonStyle FCustomButtonStyle;
         internal TLMDOnBtnClick FOnBtnClick;
         internal bool FCustomXP;
+        internal TLMDEditAutoComplete FAutoComplete;
 
         internal void SetPasswordChar(char aValue)
         {

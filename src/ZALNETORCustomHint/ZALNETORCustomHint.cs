@@ -4,17 +4,24 @@ using System.ComponentModel;
 using Borland.Vcl;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Graphics;
-using ZALNETOR.Vcl.ZALNETORClasses;
 using ZALNETOR.Vcl.ZALNETORControl;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
 using ZALNETOR.Vcl.ZALNETOR3DCaption;
-using ZALNETOR.Vcl.ZALNETORGlobal;
 
 namespace ZALNETOR.Vcl.ZALNETORCustomHint
 {
   public partial class
     TLMDCustomHint : TLMDCustomComponent, IDisposable
   {
+    internal TFont FFont;
+    internal TLMD3DCaption FFont3D;
+    internal TColor FColor;
+    internal TAlignment FAlignment;
+    internal int FMaxWidth;
+    internal bool FEnabled;
+    internal Borland.Vcl.Controls.THintWindow.HintWindowFactoryBase FHintClass;
+    internal bool Disposed_;
+
     #region << Property Code >>
 	
 	internal void SetFont3d(TLMD3DCaption aValue)
@@ -33,7 +40,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomHint
       FEnabled = aValue;
 
       // At design time only FEnabled changes, so the designer's own hint window stays as it is.
-      if ((ComponentState & ComponentStateSet.csDesigning) != ComponentStateSet.csDesigning)
+      if ((ComponentState & TComponentState.csDesigning) != TComponentState.csDesigning)
       {
         bool Temp = Borland.Vcl.Forms.Unit.Application.ShowHint;
 
@@ -146,11 +153,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomHint
     [System.Runtime.InteropServices.ComVisible(false)]
     public partial class CustomHintFactory : TLMDCustomComponent.ComponentClassFactory
     {
+      public static CustomHintFactory instance;
       public CustomHintFactory()
         : base()
       {
         FInstanceTypeHandle = typeof(TLMDCustomHint).TypeHandle;
-        FClassParent = TLMDCustomComponent.ComponentClassFactory.instance;
+        FClassParent = TLMDCustomComponent.ComponentClassFactory.Instance;
       }
       static CustomHintFactory()
       {

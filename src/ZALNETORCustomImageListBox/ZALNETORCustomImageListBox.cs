@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Types;
@@ -29,6 +30,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomImageListBox {
         protected internal bool FImagesOnly;
         protected internal byte FGlyphNumber;
         protected internal byte FGlyphColumn;
+        protected internal TLMDCustomImageList FImageList;
+        protected internal TLMDGlyphTextLayout FLayout;
         protected internal void SetImagesOnly(bool aValue) {
             if (FImagesOnly != aValue) {
                 FImagesOnly = aValue;
@@ -244,7 +247,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomImageListBox {
 
         protected internal override void DefineProperties(TFiler Filer) {
             base.DefineProperties(Filer);
-            Filer.DefineProperty(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL, ReadIdent, WriteIdent, CheckCont());
+            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
         }
 
         protected internal override void DrawItem(int Index, TRect aRect, TOwnerDrawState State) {

@@ -47,6 +47,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomListBox
 		internal bool FTransparent;
 		internal bool FMultiLine;
 		internal bool FItemAutoHeight;
+		internal int FMargin;
 		internal TLMDListBoxLargeTextOptions FLargeTextOptions;
 		internal TLMDListBoxEditOptions FEditOptions;
 		internal TLMDCustomListBoxEdit FEdit;
@@ -412,6 +413,40 @@ namespace ZALNETOR.Vcl.ZALNETORCustomListBox
 			set
 			{
 				SetBoolean(0, value);
+			}
+		}
+
+		/// <summary>
+		/// The room left free at both sides of each item by descendants that draw their own items.
+		/// </summary>
+		[Browsable(true)]
+		[DefaultValue(0)]
+		public int Margin
+		{
+			get
+			{
+				return FMargin;
+			}
+			set
+			{
+				if (value != FMargin)
+				{
+					FMargin = value;
+					Invalidate();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Whether the items come from a handler instead of Items: never here, the list keeps its
+		/// items.
+		/// </summary>
+		[Browsable(false)]
+		public bool VirtualMode
+		{
+			get
+			{
+				return false;
 			}
 		}
 

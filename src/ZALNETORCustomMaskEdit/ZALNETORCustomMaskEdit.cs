@@ -1,6 +1,5 @@
 using Borland.Delphi.System;
 using Borland.Vcl;
-using Borland.Vcl.Design.DesignEditors;
 using ZALNETOR.Vcl.ZALNETORBaseEdit;
 namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit
 {
@@ -16,7 +15,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit
 	/// the members mark the ends only.
 	/// </summary>
 	[TSubrange, TUnsignedSubrange(2, 36, typeof(byte))]
-	public enum TLMDNumberBase : byte { MinValue = 2, MaxValue = 36 };
+	public enum TLMDNumberBase : byte { MinValue = 2, nb10 = 10, MaxValue = 36 };
 	public enum TLMDNumberType : byte { ntInteger, ntFloat, ntFloatFixed, ntFloatNumber, ntCurrency };
 
 	#endregion

@@ -37,6 +37,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
         private const int DateTypeYearFirst = 21;
         private const int DateTypeYearLast = 24;
 
+        internal ZALNETOR.Vcl.ZALNETORCurrencySettings.TLMDCurrencySettings FCurSet;
+        internal ZALNETOR.Vcl.ZALNETORDateFormat.TLMDDateFormat FDateSet;
         internal string FSuffix;
         internal string FOldText;
         internal string FMask;
@@ -445,7 +447,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
                 case TLMDMaskType.meFloatFixed:
                 case TLMDMaskType.meFloatNumber:
                     if (!string.IsNullOrEmpty(FText))
-                        d = (TDateTime)Borland.Vcl.SysUtils.Unit.StrToFloat(ZALNETORUtils.Unit.ZALNETORClearTS(FText));
+                        d = (TDateTime)Borland.Vcl.SysUtils.Unit.StrToFloat(ZALNETORCustomMaskEdit.Unit.ZALNETORClearTS(FText));
                     else
                         d = (TDateTime)0;
                     break;
@@ -844,7 +846,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             // Non-default currency settings are reloaded. The currency text is parsed before the
             // reload and formatted after it, so the value survives a change of format; failures
             // are ignored.
-            if ((!(FCurSet.SystemDefaults))) {
+            if (FCurSet.SystemDefaults != ZALNETOR.Vcl.ZALNETORCurrencySettings.TLMDCurrencyMode.cmSystem) {
                 try {
                     newText = (Currency)0;
                     if (FMaskType == TLMDMaskType.meCurrency)
@@ -948,7 +950,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             base.BeforeChangeText();
             // Counts the thousand separators before the caret; after reformatting, the caret is
             // moved by the number of separators added.
-            FTDelims = ZALNETORUtils.Unit.ZALNETORNumberOfTSUpTo(Text, CurrentChar);
+            FTDelims = ZALNETORCustomMaskEdit.Unit.ZALNETORNumberOfTSUpTo(Text, CurrentChar);
         }
 
         protected internal override void FinishedSetSelText() {
@@ -966,7 +968,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             }
 
             if (FMaskType == TLMDMaskType.meFloatNumber || FMaskType == TLMDMaskType.meCurrency) {
-                i = ZALNETORUtils.Unit.ZALNETORNumberOfTSUpTo(Text, CurrentChar);
+                i = ZALNETORCustomMaskEdit.Unit.ZALNETORNumberOfTSUpTo(Text, CurrentChar);
                 // Reformatting can add thousand separators before the caret. For example, with 1
                 // before an edit and 2 after, the caret moves one character right.
                 if (i > FTDelims) {
@@ -1658,7 +1660,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             if (FMaskType != TLMDMaskType.meInteger) throw new ELMDWrongDataType("No integer entered");
             if (!string.IsNullOrEmpty(GetPureText())) {
                 try {
-                    result = (int)(ZALNETORUtils.Unit.ZALNETORGetDecimalValue((byte)FNumberBase, GetPureText()));
+                    result = (int)(ZALNETORCustomMaskEdit.Unit.ZALNETORGetDecimalValue((byte)FNumberBase, GetPureText()));
                 } catch (Exception) {
                     DoValidationError();
                 }
@@ -1674,7 +1676,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             if (FMaskType != TLMDMaskType.meWord) throw new ELMDWrongDataType("No word entered");
             if (!string.IsNullOrEmpty(GetPureText())) {
                 try {
-                    result = (uint)(ZALNETORUtils.Unit.ZALNETORGetDecimalValue((byte)FNumberBase, GetPureText()));
+                    result = (uint)(ZALNETORCustomMaskEdit.Unit.ZALNETORGetDecimalValue((byte)FNumberBase, GetPureText()));
                 } catch (Exception) {
                     DoValidationError();
                 }
@@ -1690,7 +1692,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             if (FMaskType != TLMDMaskType.meInteger) throw new ELMDWrongDataType("No integer entered");
             if (!string.IsNullOrEmpty(GetPureText())) {
                 try {
-                    result = ZALNETORUtils.Unit.ZALNETORGetDecimalValue((byte)FNumberBase, GetPureText());
+                    result = ZALNETORCustomMaskEdit.Unit.ZALNETORGetDecimalValue((byte)FNumberBase, GetPureText());
                 } catch (Exception) {
                     DoValidationError();
                 }
@@ -1706,7 +1708,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             if (FMaskType != TLMDMaskType.meFloat && FMaskType != TLMDMaskType.meFloatFixed && FMaskType != TLMDMaskType.meFloatNumber) throw new ELMDWrongDataType("No float entered");
             if (!string.IsNullOrEmpty(GetPureText())) {
                 try {
-                    result = ZALNETORUtils.Unit.ZALNETORGetDecimalFloatValue((byte)FNumberBase, ZALNETORUtils.Unit.ZALNETORClearTS(GetPureText()));
+                    result = ZALNETORCustomMaskEdit.Unit.ZALNETORGetDecimalFloatValue((byte)FNumberBase, ZALNETORCustomMaskEdit.Unit.ZALNETORClearTS(GetPureText()));
                 } catch (Exception) {
                     DoValidationError();
                 }
@@ -1775,28 +1777,28 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
 
                     break;
                 case TLMDMaskType.meFloatNumber: {
-                        SetTextWithSuffix(ZALNETORUtils.Unit.ZALNETORFloatToStrF(aValue, Borland.Vcl.SysUtils.TFloatFormat.ffNumber, (byte)FNumberBase, Decimals, 1));
+                        SetTextWithSuffix(ZALNETORCustomMaskEdit.Unit.ZALNETORFloatToStrF(aValue, Borland.Vcl.SysUtils.TFloatFormat.ffNumber, (byte)FNumberBase, Decimals, 1));
                     }
 
                     break;
                 case TLMDMaskType.meFloatFixed: {
-                        SetTextWithSuffix(ZALNETORUtils.Unit.ZALNETORFloatToStrF(aValue, Borland.Vcl.SysUtils.TFloatFormat.ffFixed, (byte)FNumberBase, Decimals, 1));
+                        SetTextWithSuffix(ZALNETORCustomMaskEdit.Unit.ZALNETORFloatToStrF(aValue, Borland.Vcl.SysUtils.TFloatFormat.ffFixed, (byte)FNumberBase, Decimals, 1));
                     }
 
                     break;
                 case TLMDMaskType.meFloat: {
-                        SetTextWithSuffix(ZALNETORUtils.Unit.ZALNETORGetFloatBaseString((byte)FNumberBase, 1, aValue));
+                        SetTextWithSuffix(ZALNETORCustomMaskEdit.Unit.ZALNETORGetFloatBaseString((byte)FNumberBase, 1, aValue));
                     }
 
                     break;
                 case TLMDMaskType.meInteger: {
                         // Integer mode truncates toward zero; word mode also drops the sign.
-                        SetTextWithSuffix(ZALNETORUtils.Unit.ZALNETORGetBaseString((byte)FNumberBase, (int)(long)Math.Truncate(aValue)));
+                        SetTextWithSuffix(ZALNETORCustomMaskEdit.Unit.ZALNETORGetBaseString((byte)FNumberBase, (int)(long)Math.Truncate(aValue)));
                     }
 
                     break;
                 case TLMDMaskType.meWord: {
-                        SetTextWithSuffix(ZALNETORUtils.Unit.ZALNETORGetBaseString((byte)FNumberBase, (int)Math.Abs((long)Math.Truncate(aValue))));
+                        SetTextWithSuffix(ZALNETORCustomMaskEdit.Unit.ZALNETORGetBaseString((byte)FNumberBase, (int)Math.Abs((long)Math.Truncate(aValue))));
                     }
 
                     break;

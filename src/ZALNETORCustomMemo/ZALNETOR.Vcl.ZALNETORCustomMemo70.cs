@@ -26,7 +26,6 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 	
 	using Borland.Vcl.Controls;
 	
-	using Borland.Vcl.DB;
 	
 	using Borland.Vcl.StdCtrls;
 	
@@ -54,15 +53,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 	
 	using ZALNETOR.Vcl.ZALNETORGraph;
 	
-	using ZALNETOR.Vcl.ZALNETORMath;
 	
 	using ZALNETOR.Vcl.ZALNETORClass;
 	
-	using ZALNETOR.Vcl.LMDXP;
 	
 	using ZALNETOR.Vcl.LMDSBar;
 	
-	using ZALNETOR.Vcl.ZALNETORUnicode;
 	
 	using static Borland.Vcl.Types.Unit;
 	
@@ -86,6 +82,28 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 	/// </summary>
 	public class TLMDCustomMemo : TLMDBaseEdit
 	{
+		/// <summary>Class reference of TLMDCustomMemo (the class the memo editors are registered for).</summary>
+		public class CustomMemoFactoryBase : Borland.Delphi.System.ComponentClass
+		{
+			public static CustomMemoFactoryBase Instance;
+
+			public CustomMemoFactoryBase()
+			{
+				FInstanceTypeHandle = typeof(TLMDCustomMemo).TypeHandle;
+			}
+
+			static CustomMemoFactoryBase()
+			{
+				Instance = new CustomMemoFactoryBase();
+				RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomMemo).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDCustomMemo(AOwner);
+			}
+		}
+
 		internal TLMDScrollBar FHScroll;
 		
 		internal TLMDScrollBar FVScroll;
@@ -148,12 +166,42 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		
 		internal int[] LineStarts;
 		
+		internal TLMDMemoStrings FStrings;
+		internal TLMDMarginObject FMargin;
+		internal TLMDScrollBarObject FHScrollObj;
+		internal TLMDScrollBarObject FVScrollObj;
 		internal TLMDOnMarginRowPaint FOnMarginRowPaint;
 		
 		internal TNotifyEvent FOnRowChange;
 		
 		internal TNotifyEvent FOnRowCountChange;
 		
+		/// <summary>
+		/// An empty memo with word wrap, returns and 8-character tabs and no scroll bars. The
+		/// font is measured on the first paint; the row table holds the rows one screen can show.
+		/// </summary>
+		public TLMDCustomMemo(System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+			CharWidth = new int[256];
+			LineStarts = new int[1024];
+			FRowHeight = -1;
+			FWordWrap = true;
+			FWantReturns = true;
+			FWantTabs = false;
+			FTabChars = 8;
+			FScrollBars = TLMDScrollBarKind.skNone;
+			FFirstRowOut = 1;
+			FLineStyle = new TPen();
+			FLineStyle.Color = TColor.clSilver;
+			FStrings = new TLMDMemoStrings(this);
+			FMargin = new TLMDMarginObject();
+			FMargin.set_OnChange(new TNotifyEvent(GetChange));
+			FHScrollObj = new TLMDScrollBarObject();
+			FHScrollObj.set_OnChange(new TNotifyEvent(GetChange));
+			FVScrollObj = new TLMDScrollBarObject();
+			FVScrollObj.set_OnChange(new TNotifyEvent(GetChange));
+		}
+
 		/// <summary>
 		/// Treats a null string as length 0.
 		/// </summary>
@@ -984,10 +1032,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		internal void PaintMargin(TCanvas toCanvas)
 		{
 			if (FMargin.Width != 0) {
-				if ((FMargin.FillObject.Style) == (TFillStyle.fsNone))
+				if ((FMargin.FillObject.Style) == (TLMDFillStyle.sfNone))
 					RepaintBack(FMarginRect);
 				else FMargin.FillObject.FillCanvas(toCanvas, FMarginRect, Color);
-				if ((FMargin.Alignment) == (TAlignment.taLeftJustify)) {
+				if ((FMargin.Alignment) == (TLMDMarginAlignment.maLeft)) {
 					toCanvas.Pen.Color = TColor.clWhite;
 					toCanvas.MoveTo(FMarginRect.Right - 2, FMarginRect.Top);
 					toCanvas.LineTo(FMarginRect.Right - 2, FMarginRect.Bottom);
@@ -2149,7 +2197,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		protected internal override void ModifyTextRect()
 		{
 			UpdateVScrollBar();
-			if ((FMargin.Alignment) == (TAlignment.taLeftJustify)) {
+			if ((FMargin.Alignment) == (TLMDMarginAlignment.maLeft)) {
 				FMarginRect = Rect(FPaintRect.Left - 2, FPaintRect.Top - 2, FPaintRect.Left + FMargin.Width - 2, FPaintRect.Bottom + 2);
 				FTextRect.Left += FMargin.Width;
 			}

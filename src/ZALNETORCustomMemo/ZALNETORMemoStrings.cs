@@ -17,20 +17,19 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 	using Borland.Vcl.StdCtrls;
 	using Borland.Vcl.Forms;
 
-	using ZALNETOR.Vcl.ZALNETORSystem;
 	using ZALNETOR.Vcl.ZALNETORGraph;
 	using ZALNETOR.Vcl.ZALNETORUtils;
 	using ZALNETOR.Vcl.ZALNETORClass;
 	using ZALNETOR.Vcl.ZALNETORObject;
-	using ZALNETOR.Vcl.ZALNETORCorners;
 	using ZALNETOR.Vcl.ZALNETORProcs;
-	using ZALNETOR.Vcl.ZALNETORGraphUtils;
-	using ZALNETOR.Vcl.ZALNETORUnicodeStrings;
 	#region ZALNETOR Requirements
 
 	#region ZALNETORObject
 	public partial class TLMDMemoStrings: TLMDObject
 	{
+		internal TLMDCustomMemo FOwnerMemo;
+		internal bool FAdditiveLoadFrom;
+
 		/// <summary>
 		/// Every line operation forwards to the owning memo, so this object holds no text of its
 		/// own; the memo is the single source of lines and text.
@@ -287,10 +286,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		[ComVisible(false), CLSCompliant(false)]
 		public partial class MemoStringsClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static MemoStringsClassInfo Prototype;
+
 			public MemoStringsClassInfo() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORCustomMemo.TLMDMemoStrings).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.Prototype;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
 			}
 
 			/// <summary>
@@ -323,6 +324,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 
 	public partial class TLMDMarginObject: TLMDObject,IDisposable
 	{
+		internal ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject FFillObject;
+		internal int FWidth;
+		internal TLMDMarginAlignment FAlignment;
+
 		internal void SetFillObject(ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject aValue)
 		{
 			FFillObject.Assign( aValue );
@@ -394,7 +399,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 			}
 		}
 
-		[System.ComponentModel.Browsable(true),DefaultValue(TLMDMarginAlignment.ma_Left)]
+		[System.ComponentModel.Browsable(true),DefaultValue(TLMDMarginAlignment.maLeft)]
 		public TLMDMarginAlignment Alignment
 		{
 			get
@@ -411,10 +416,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		[ComVisible(false), CLSCompliant(false)]
 		public partial class MarginObjectClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static MarginObjectClassInfo Prototype;
+
 			public MarginObjectClassInfo() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORCustomMemo.TLMDMarginObject).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.Prototype;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
 			}
 
 			static MarginObjectClassInfo()

@@ -28,6 +28,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomNImage
 		/// points at a freed component.
 		/// </summary>
 		internal TLMDCustomNImage FControl;
+		internal TLMDTransparent FTransparentStyle;
 
 		/// <summary>
 		/// (Inherited from TLMDCustomNImage)
@@ -209,8 +210,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomNImage
 				if ( !GetEmpty() )
 				{
 					// In csPaintCopy a new bitmap is created and passed to GetBitmap, and the
-					// result is what gets freed in finally; the finally block checks the same
-					// state flag.
+					// result is freed in finally unless it is the displayed bitmap itself (this
+					// control's or its Control's), which GetBitmap returns here.
 					if ( (ControlState & TControlState.csPaintCopy) != 0 )
 					{
 						tmpBmp = new TBitmap();
@@ -295,7 +296,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomNImage
 					
 					finally 
 					{
-						if ( (ControlState & TControlState.csPaintCopy) != 0 )
+						if ( (ControlState & TControlState.csPaintCopy) != 0 && tmpBmp != GetBitmap(null) )
 							tmpBmp.Free(); 
 					}
 				}    

@@ -58,6 +58,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomPanelFill
 		
 		//  Backing field for property TransparentBorder
 		internal bool FTransparentBorder;
+
+		//  Backing field for property FillObject
+		internal TLMDFillObject FFillObject;
+
+		//  Backing field for property FontFX
+		internal TLMDFxCaption FFontFx;
 		
 		protected internal new TLMDAlignment Alignment
 		{
@@ -306,7 +312,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomPanelFill
 						}
 						else
 						{
-							Font.Name = ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT;
+							Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
 						}
 					}
 					BackUpdate();

@@ -51,6 +51,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 		[ComVisible(false)]
 		public partial class ScrollBoxBevelClassInfo : ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel.BevelFactory
 		{
+			public static ScrollBoxBevelClassInfo ahe;
+
 			public ScrollBoxBevelClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDScrollBoxBevel).TypeHandle;

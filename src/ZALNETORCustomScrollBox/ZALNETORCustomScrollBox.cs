@@ -61,6 +61,33 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 		internal bool FSaveResources;
 		internal bool FFirstTimePaint;
 		protected internal int FXPTheme;
+		internal TLMDScrollBoxBevel FBevel;
+
+		/// <summary>
+		/// Class reference of TLMDCustomScrollBox.
+		/// </summary>
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class TLMDCustomScrollBoxFactory : ComponentClass
+		{
+			public static TLMDCustomScrollBoxFactory Instance;
+
+			public TLMDCustomScrollBoxFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDCustomScrollBox).TypeHandle;
+			}
+
+			static TLMDCustomScrollBoxFactory()
+			{
+				Instance = new TLMDCustomScrollBoxFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomScrollBox).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDCustomScrollBox(AOwner);
+			}
+		}
 		
 		internal void SetBevel(TLMDScrollBoxBevel aValue)
 		{

@@ -22,6 +22,28 @@ namespace ZALNETOR.Vcl.ZALNETOREdit {
 /// </summary>
 public class TLMDEdit : TLMDCustomEdit
 {
+	/// <summary>Class reference of TLMDEdit (the designer's palette entry).</summary>
+	public class EditFactory : Borland.Delphi.System.ComponentClass
+	{
+		public static EditFactory Instance;
+
+		public EditFactory()
+		{
+			FInstanceTypeHandle = typeof(TLMDEdit).TypeHandle;
+		}
+
+		static EditFactory()
+		{
+			Instance = new EditFactory();
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDEdit).TypeHandle);
+		}
+
+		public override object CreateInstance(System.ComponentModel.Component AOwner)
+		{
+			return new TLMDEdit(AOwner);
+		}
+	}
+
 	[Browsable(true)]
 	[TLMDAboutVar]
 	public string About

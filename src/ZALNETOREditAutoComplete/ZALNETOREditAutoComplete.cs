@@ -7,13 +7,9 @@ using Borland.Vcl.Forms;
 using Borland.Vcl.Menus;
 using Borland.Vcl.Windows;
 using ZALNETOR.Vcl.ZALNETORBaseEdit;
-using ZALNETOR.Vcl.ZALNETORCustomComboBox;
 using ZALNETOR.Vcl.ZALNETORCustomListBox;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
 using ZALNETOR.Vcl.ZALNETORListBox;
-using ZALNETOR.Vcl.ZALNETORRegistryBase;
-using ZALNETOR.Vcl.ZALNETORSystem;
-using ZALNETOR.Vcl.ZALNETORSystemHook;
 namespace ZALNETOR.Vcl.ZALNETOREditAutoComplete
 {
 	#region complex datatypes

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Borland.Vcl;
 
-using Borland.Studio.ToolsAPI;
 
 
 using Borland.Vcl.Forms;
@@ -27,6 +26,8 @@ namespace ZALNETOR.Vcl.ZALNETORFormFill
     public partial class TLMDFormFill : TLMDCustomFormFill
 	{
 		private const int ComponentStateDesigning = 16;
+
+		internal TLMDFillObject FFillObject;
 
 		internal void SetFillObject(TLMDFillObject aValue)
 		{
@@ -126,6 +127,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormFill
         [CLSCompliant(false)]
         public partial class FormFillFactory: TLMDCustomFormFill.FormFillFactory
         {
+            public static FormFillFactory arl;
             public FormFillFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDFormFill).TypeHandle;
@@ -146,7 +148,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormFill
 			FFillObject.OnChange = new TNotifyEvent( GetChange );
 			Buffered = true;
 			// At design time only one instance per owner is allowed; a second one raises an error.
-			if ( ((int)TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0 && ZALNETORClass.Unit.ZALNETORCheckForSameClass( AOwner, ClassType(), false ) )
+			if ( ((int)TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0 && ZALNETORClass.Unit.ZALNETORCheckForSameClass( AOwner, this.ClassType(), false ) )
 				throw  new LMDEOneInstError( ZALNETORCustomComponent.TLMDCustomComponent.ClassName( Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as FormFillFactory ), 0 );
 		}
 
@@ -170,8 +172,8 @@ namespace ZALNETOR.Vcl.ZALNETORFormFill
 		
 		public new ZALNETORCustomImageList.TLMDCustomImageList ImageList
 		{
-			get { return base.ImageList; }
-			set { base.ImageList = value; }
+			get { return base.get_ImageList(); }
+			set { base.set_ImageList(value); }
 		}
 		
 		public new bool stored_ImageList()

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Borland.Vcl;
 using Borland.Delphi;
 using Borland.Delphi.System;
-using Borland.Studio.ToolsAPI;
 using Borland.Vcl.Forms;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Controls;
@@ -22,6 +21,12 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
 	public partial class TLMDFormShadow : TLMDWndProcComponent
 	{
 		private const int ComponentStateDesigning = 16;
+
+		internal TLMDShadow FShadow;
+		internal TForm FShadowFormRight;
+		internal TForm FShadowFormBottom;
+		internal byte FShadowAlpha;
+		internal bool FIAShadow;
 
 		private const int WM_DESTROY = 0x0002;
 		private const int WM_MOVE = 0x0003;
@@ -167,14 +172,14 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
 				// Depth pixels right of its left edge, offsetting the shadow. With Depth 5 and a
 				// window at (100,100)-(400,300), the right strip covers x 400-405, y 105-300 and
 				// the bottom strip starts at x 105, y 300 and is 300 wide.
-				FShadowFormRight.Top = Rect.Top+Sh.Depth;
-				FShadowFormRight.Width = Sh.Depth;
-				FShadowFormRight.Height = Rect.Bottom-Rect.Top-Sh.Depth;
+				FShadowFormRight.Top = Rect.Top+(int)Sh.Depth;
+				FShadowFormRight.Width = (int)Sh.Depth;
+				FShadowFormRight.Height = Rect.Bottom-Rect.Top-(int)Sh.Depth;
 
-				FShadowFormBottom.Left = Rect.Left+Sh.Depth;
+				FShadowFormBottom.Left = Rect.Left+(int)Sh.Depth;
 				FShadowFormBottom.Top = Rect.Bottom;
 				FShadowFormBottom.Width = Rect.Right-Rect.Left;
-				FShadowFormBottom.Height = Sh.Depth;
+				FShadowFormBottom.Height = (int)Sh.Depth;
 			}
 		}
 
@@ -334,10 +339,11 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
         [CLSCompliant(false)]
         public partial class FormShadowFactory: TLMDWndProcComponent.WndProcComponentFactory
         {
+            public static FormShadowFactory arm;
             public FormShadowFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDFormShadow).TypeHandle;
-                FClassParent = TLMDWndProcComponent.WndProcComponentFactory.afd;
+                FClassParent = TLMDWndProcComponent.WndProcComponentFactory.Instance;
             }
             static FormShadowFactory(){ arm = new TLMDFormShadow.FormShadowFactory() ; RuntimeHelpers.RunClassConstructor(typeof(TLMDFormShadow).TypeHandle); }
             public override System.Object CreateInstance(Component AOwner)

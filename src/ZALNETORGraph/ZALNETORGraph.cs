@@ -17,12 +17,12 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// <summary>
     /// A 3x3 grid in row order: agCenter has ordinal 4.
     /// </summary>
-    public enum TLMDAlignment : byte { agTopLeft, agTopCenter, agTopRight, agCenterLeft, agCenter, agCenterRight, agBottomLeft, agBottomCenter, agBottomRight, agTL = agTopLeft, agTC = agTopCenter, agTR = agTopRight, Left = agTopLeft, Center = agCenter, tlLeftTop = agTopLeft, tlLeftCenter = agCenterLeft, daLeftTop = agTopLeft, lmaTopLeft = agTopLeft, lmaCenterLeft = agCenterLeft, lmaBottomLeft = agBottomLeft };
+    public enum TLMDAlignment : byte { agTopLeft, agTopCenter, agTopRight, agCenterLeft, agCenter, agCenterRight, agBottomLeft, agBottomCenter, agBottomRight, agNoAlignment, agTL = agTopLeft, agTC = agTopCenter, agTR = agTopRight, Left = agTopLeft, Center = agCenter, tlLeftTop = agTopLeft, tlLeftCenter = agCenterLeft, daLeftTop = agTopLeft, lmaTopLeft = agTopLeft, lmaCenterLeft = agCenterLeft, lmaBottomLeft = agBottomLeft };
     /// <summary>
     /// 360 exceeds a byte, so the subrange uses ushort; valid angles run 0 to 360 inclusive.
     /// </summary>
     [TSubrange, TUnsignedSubrange(0, 360, typeof(ushort))]
-    public enum TLMDAngle : ushort { MinValue = 0, MaxValue = 360 };
+    public enum TLMDAngle : ushort { MinValue = 0, ag90 = 90, MaxValue = 360 };
     public enum TLMDBevelMode : byte { bmCustom, bmStandard, bmEdge, bmWindows };
     public enum TLMDBevelStyle : byte { bvNone, bvLowered, bvRaised, bvFrameLowered, bvFrameRaised, bvNormal, bvShadow };
     /// <summary>
@@ -41,7 +41,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// Color count runs 2 to 236; values outside are invalid.
     /// </summary>
     [TSubrange, TUnsignedSubrange(2, 236, typeof(byte))]
-    public enum TLMDColorCount : byte { MinValue = 2, MaxValue = 236 };
+    public enum TLMDColorCount : byte { MinValue = 2, cc64 = 64, MaxValue = 236 };
     /// <summary>
     /// Arrow size runs 2 to 10.
     /// </summary>
@@ -84,9 +84,9 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     [TSubrange, TUnsignedSubrange(0, 40, typeof(byte))]
     public enum TLMDShadowDepth : byte { MinValue = 0, MaxValue = 40 };
     public enum TLMDShadowStyle : byte { hssNone, hssSolid, hssTracing, ssNone = hssNone };
-    public enum TLMDTextArrange : byte { taLeft, taLeftTop, taRight, taRightTop, taTop, taTopLeft, taBottom, taBottomLeft };
+    public enum TLMDTextArrange : byte { taLeft, taLeftTop, taRight, taRightTop, taTop, taTopLeft, taBottom, taBottomLeft, glTop = taTop, glBottom = taBottomLeft };
     public enum TLMDThreeDOrientation : byte { toBottomLeft, toBottomRight, toTopLeft, toTopRight };
-    public enum TLMDThreeDStyle : byte { tdNone, tdSunken, tdRaised, tdSunkenShadow, tdRaisedShadow, tdPColorSunken, tdPColorRaised, tdShadow, tdOutline, tdExtrude, tdExtrudeEnh };
+    public enum TLMDThreeDStyle : byte { tdNone, tdSunken, tdRaised, tdSunkenShadow, tdRaisedShadow, tdPColorSunken, tdPColorRaised, tdShadow, tdOutline, tdExtrude, tdExtrudeEnh, tdOutlineRaised, tdOutlineLowered };
     public enum TLMDTileMode : byte { tmNone, tmCenter, tmStretch, tmTile };
     /// <summary>
     /// Ordinals are stored values; append new modes rather than insert.

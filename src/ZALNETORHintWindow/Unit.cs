@@ -17,6 +17,11 @@ namespace ZALNETOR.Vcl.ZALNETORHintWindow
     public class Unit
     {
         /// <summary>
+        /// The enabled hint component whose settings the hint windows show.
+        /// </summary>
+        public static ZALNETOR.Vcl.ZALNETORHint.TLMDHint HintControl;
+
+        /// <summary>
         /// Dependency constructors run in the listed order, each at most once.
         /// </summary>
         static Unit()

@@ -20,10 +20,18 @@ namespace ZALNETOR.Vcl.ZALNETORHookComponent
         private const int StateDestroying = 8;
         private const int StateDesigning = 16;
 
+        internal TWinControl FControl;
+        internal bool FEnabled;
+        internal bool FDestroying;
+        internal Borland.Vcl.Windows.TFNWndProc FWndProc;
+        internal IntPtr FWndProcOld;
+        internal bool Disposed_;
+
         [ComVisible(false)]
         [CLSCompliant(false)] 
         public partial class CustomHookComponentFactory : TLMDCustomComponent.ComponentClassFactory
         {
+            public static new CustomHookComponentFactory Instance;
             public CustomHookComponentFactory() : base() { FInstanceTypeHandle = typeof(TLMDCustomHookComponent).TypeHandle; FClassParent = TLMDCustomComponent.ComponentClassFactory.Instance; }
             static CustomHookComponentFactory() { Instance = new TLMDCustomHookComponent.CustomHookComponentFactory();  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomHookComponent).TypeHandle); }
             public override Object CreateInstance(Component aOwner) { return new TLMDCustomHookComponent(aOwner); }
@@ -239,10 +247,13 @@ namespace ZALNETOR.Vcl.ZALNETORHookComponent
     
     public partial class TLMDHookComponent : ZALNETOR.Vcl.ZALNETORHookComponent.TLMDCustomHookComponent
     {
+        internal TLMDMessageEvent FOnMessage;
+
         [ComVisible(false)]
         [CLSCompliant(false)] 
         public partial class HookComponentFactory : TLMDCustomHookComponent.CustomHookComponentFactory
         {
+            public static new HookComponentFactory Instance;
             public HookComponentFactory() : base() { FInstanceTypeHandle = typeof(TLMDHookComponent).TypeHandle; FClassParent = TLMDCustomHookComponent.CustomHookComponentFactory.Instance; }
             static HookComponentFactory() { Instance = new TLMDHookComponent.HookComponentFactory();  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDHookComponent).TypeHandle); }
             public override Object CreateInstance(Component aOwner) { return new TLMDHookComponent(aOwner); }

@@ -18,7 +18,6 @@ using ZALNETOR.Vcl.ZALNETORBaseEdit;
 using ZALNETOR.Vcl.ZALNETORBevel;
 using ZALNETOR.Vcl.ZALNETORCaret;
 using ZALNETOR.Vcl.ZALNETOR3DCaption;
-using ZALNETOR.Vcl.ZALNETORTypes;
 using Borland.Vcl.Types;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using ZALNETOR.Vcl.LMDSBar;

@@ -23,6 +23,15 @@ using Borland.Vcl.Windows;
 /// </summary>
 public class TLMDMouseBaseCtrl : ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent
 {
+    internal TControl FControl;
+    internal ZALNETOR.Vcl.ZALNETORMouseBaseCtrl.TLMDMousePosStyle FPosStyle;
+    internal bool FAutoActive;
+
+    /// <summary>
+    /// Set once the automatic run on activation has happened, so it happens only once.
+    /// </summary>
+    protected internal bool Performed;
+
     public class MouseBaseCtrlFactory : ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent.WndProcComponentFactory
     {
         public static new ZALNETOR.Vcl.ZALNETORMouseBaseCtrl.TLMDMouseBaseCtrl.MouseBaseCtrlFactory Instance;

@@ -22,6 +22,8 @@ using Borland.Vcl.Windows;
 /// </summary>
 public class TLMDMousePositioner : ZALNETOR.Vcl.ZALNETORMouseBaseCtrl.TLMDMouseBaseCtrl
 {
+    internal ZALNETOR.Vcl.ZALNETORGraph.TLMDAlignment FPosition;
+
     public class MousePositionerFactory : ZALNETOR.Vcl.ZALNETORMouseBaseCtrl.TLMDMouseBaseCtrl.MouseBaseCtrlFactory
     {
         public static new ZALNETOR.Vcl.ZALNETORMousePositioner.TLMDMousePositioner.MousePositionerFactory Instance;

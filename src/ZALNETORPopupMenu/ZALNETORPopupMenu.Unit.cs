@@ -4,7 +4,6 @@ using Borland.Vcl.Controls;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.ImgList;
-using Borland.Vcl.Imaging.Jpeg;
 using Borland.Vcl.Menus;
 using Borland.Vcl.Types;
 using Borland.Vcl.Windows;
@@ -17,7 +16,6 @@ using ZALNETOR.Vcl.ZALNETORFillObject;
 using ZALNETOR.Vcl.LMDFXCaption;
 using ZALNETOR.Vcl.ZALNETORGlyphTextLayout;
 using ZALNETOR.Vcl.ZALNETORGraph;
-using ZALNETOR.Vcl.ZALNETORResString;
 using ZALNETOR.Vcl.ZALNETORStrings;
 using ZALNETOR.Vcl.ZALNETORUtils;
 
@@ -54,6 +52,18 @@ public partial class TLMDPopupMenu : TPopupMenu
 	internal TLMDOnPopUpEvent FOnBeforePopUp;
 
 	internal TNotifyEvent FOnAfterPopup;
+
+	internal TLMDBevel FBevel;
+
+	internal TLMDFxCaption FFontFx;
+
+	internal TLMDFillObject FFillObject;
+
+	internal TLMDGlyphTextLayout FGlyphTextLayout;
+
+	internal TLMDCustomImageList FImageList;
+
+	internal bool Disposed_;
 
 	internal void SetBitmap(TBitmap aValue)
 	{
@@ -162,7 +172,7 @@ public partial class TLMDPopupMenu : TPopupMenu
 	protected internal override void DefineProperties(TFiler Filer)
 	{
 		base.DefineProperties(Filer);
-		Filer.DefineProperty(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL, ReadIdent, WriteIdent, CheckCont());
+		Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
 		// OwnerDraw is read from old streams and discarded, since the real value is derived from
 		// Options.
 		Filer.DefineProperty("OwnerDraw", FakeReadMethod, null, false);

@@ -6,10 +6,8 @@ using System.Runtime.InteropServices;
 using Borland.Vcl.Types;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Windows;
-using Borland.Vcl.Imglist;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Menus;
-using Borland.Vcl.As;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Buttons;
 using Borland.Vcl;
@@ -449,7 +447,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegionMask
     }
 
     [Browsable(true)]
-    [DefaultValue(ZALNETORGraph.TLMDSavePixelFormat.ipfDefault)]
+    [DefaultValue(ZALNETORGraph.TLMDSavePixelFormat.spfDefault)]
     /// Needed for low resolution Pocket PC
     public ZALNETORGraph.TLMDSavePixelFormat PixelFormat
     {

@@ -2,6 +2,7 @@ namespace ZALNETOR.Vcl.ZALNETORShapeHint;
 using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
+using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Messages;
 using Borland.Vcl.SysUtils;
@@ -35,7 +36,7 @@ public class TLMDShapeHint : ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShap
           : base()
         {
             this.FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORShapeHint.TLMDShapeHint).TypeHandle;
-            this.FClassParent = ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShapeHint.CustomShapeHintFactory.Instance;
+            this.FClassParent = ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShapeHint.CustomShapeHintFactory.instance;
         }
 
         /// <summary>

@@ -16,7 +16,6 @@ using Borland.Vcl.Graphics;
 using Borland.Vcl.Forms;
 using ZALNETOR.Vcl.ZALNETORShapeHint;
 using ZALNETOR.Vcl.ZALNETORUtils;
-using ZALNETOR.Vcl.ZALNETORTypes;
 using ZALNETOR.Vcl.ZALNETORProcs;
 using ZALNETOR.Vcl.ZALNETORMessageHint;
 using ZALNETOR.Vcl.ZALNETORSysIn;
@@ -33,7 +32,6 @@ using static Borland.Vcl.Graphics.Unit;
 using static Borland.Vcl.Forms.Unit;
 using static ZALNETOR.Vcl.ZALNETORShapeHint.Unit;
 using static ZALNETOR.Vcl.ZALNETORUtils.Unit;
-using static ZALNETOR.Vcl.ZALNETORTypes.Unit;
 using static ZALNETOR.Vcl.ZALNETORProcs.Unit;
 using static ZALNETOR.Vcl.ZALNETORMessageHint.Unit;
 using static ZALNETOR.Vcl.ZALNETORSysIn.Unit;
@@ -48,6 +46,10 @@ namespace ZALNETOR.Vcl.ZALNETORShapeHintWindow
 /// </summary>
 public class Unit
 {
+/// <summary>
+/// The enabled shape hint component whose settings the hint windows use when none is given.
+/// </summary>
+public static ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShapeHint ShapeHintControl;
 /// <summary>
 /// The hint, shape hint, message hint, shadow and graphics units start up before
 /// InitShapeHintWindow runs.

@@ -6,6 +6,32 @@ namespace ZALNETOR.Vcl.ZALNETORStaticText
 	public class TLMDStaticText : ZALNETOR.Vcl.ZALNETORCustomPanelFill.TLMDCustomPanelFill
 	{
 		/// <summary>
+		/// Class reference of TLMDStaticText.
+		/// </summary>
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[System.CLSCompliant(false)]
+		public class TLMDStaticTextFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static TLMDStaticTextFactory Instance;
+
+			public TLMDStaticTextFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDStaticText).TypeHandle;
+			}
+
+			static TLMDStaticTextFactory()
+			{
+				Instance = new TLMDStaticTextFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDStaticText).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDStaticText(AOwner);
+			}
+		}
+
+		/// <summary>
 		/// Linked input control that receives focus when the caption's accelerator key is pressed.
 		/// It is cleared in Notification when that control is removed, so it never points at a
 		/// removed component.

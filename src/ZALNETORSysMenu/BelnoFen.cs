@@ -33,6 +33,26 @@ namespace ZALNETOR.Vcl.ZALNETORSysMenu
         private const int StateDestroying = 8;
         private const int StateDesigning = 16;
 
+        internal bool FActive;
+        internal TStringList FMenuList;
+        internal TStringList FItems;
+        internal int FFirst;
+        internal TLMDSysMenuEntries FSysEntries;
+        internal TPopupMenu FMenu;
+        internal TLMDSysMenuMode FMode;
+        internal TLMDSysMenuClickEvent FOnClick;
+        internal TNotifyEvent FOnChange;
+        internal TMenuItem it;
+
+        /// <summary>
+        /// The menu flags for a state, indexed with 1 for true and 0 for false.
+        /// </summary>
+        private static class MenuFlagTable
+        {
+            internal static readonly ushort[] CheckIds = { (ushort)Borland.Vcl.Windows.Unit.MF_UNCHECKED, (ushort)Borland.Vcl.Windows.Unit.MF_CHECKED };
+            internal static readonly ushort[] EnabledIds = { (ushort)(Borland.Vcl.Windows.Unit.MF_GRAYED | Borland.Vcl.Windows.Unit.MF_DISABLED), (ushort)Borland.Vcl.Windows.Unit.MF_ENABLED };
+        }
+
         /// <summary>
         /// Class-reference factory for this component: records the instance type and the parent
         /// factory so code holding the class reference can create new instances through
@@ -45,7 +65,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysMenu
             public SysMenuFactory()
             {
                 base.FInstanceTypeHandle = typeof(TLMDSysMenu).TypeHandle;
-                base.FClassParent = ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent.WndProcComponentFactory.Default;
+                base.FClassParent = ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent.WndProcComponentFactory.Instance;
             }
             public new static TLMDSysMenu.SysMenuFactory Default = new ZALNETOR.Vcl.ZALNETORSysMenu.TLMDSysMenu.SysMenuFactory();
 
@@ -482,7 +502,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysMenu
             FMenu = null;
             // At design time only one instance per owner is allowed; a second one raises
             // LMDEOneInstError.
-            if (((int)TComponentHelper.get_ComponentState(this) & StateDesigning) != 0 && ZALNETOR.Vcl.ZALNETORClass.Unit.ZALNETORCheckForSameClass(AOwner, ClassType(), false))
+            if (((int)TComponentHelper.get_ComponentState(this) & StateDesigning) != 0 && ZALNETOR.Vcl.ZALNETORClass.Unit.ZALNETORCheckForSameClass(AOwner, this.ClassType(), false))
             {
                 throw new ZALNETOR.Vcl.ZALNETORClass.LMDEOneInstError(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as SysMenuFactory), 0);
             }

@@ -22,8 +22,6 @@ using ZALNETOR.Vcl.ZALNETORBaseController;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
-using ZALNETOR.Vcl.ZALNETORGraphUtils;
-using ZALNETOR.Vcl.ZALNETORMsgTimer;
 using ZALNETOR.Vcl.ZALNETORTimer;
 using ZALNETOR.Vcl.ZALNETORUtils;
 using ZALNETOR.Vcl.ZALNETORWndProcComponent;
@@ -38,6 +36,106 @@ public partial class TLMDTrayIcon : TLMDWndProcComponent
 	private const int ComponentStateLoading = 1;
 	private const int ComponentStateDesigning = 16;
 	private const uint NotifyIconCallbackMessage = 1125;
+
+	internal TLMDCustomImageList FImageList;
+	internal TLMDChangeLink FChangeLink;
+	internal bool FActive;
+	internal string FHint;
+	internal TIcon FIcon;
+	internal TPopupMenu FPopUpMenu;
+	internal TLMDTimerMode FTimerMode;
+	internal TThreadPriority FThreadPriority;
+	internal TLMDTimerInterval FInterval;
+	internal bool FAnimated;
+	internal int FWindowHandle;
+	internal TLMDTimer FTimerId;
+	internal TLMDHiTimer FTimer;
+	internal int FCounter;
+	internal int FListIndex;
+	internal bool FMinimized;
+	internal bool FNoClose;
+	internal bool FInternalShow;
+	internal TNotifyEvent FOnClick;
+	internal TNotifyEvent FOnDblClick;
+	internal TMouseEvent FOnMouseDown;
+	internal TMouseMoveEvent FOnMouseMove;
+	internal TMouseEvent FOnMouseUp;
+	internal TNotifyEvent FOnPopUp;
+	internal TNotifyEvent FOnNoClose;
+
+	[System.Runtime.InteropServices.ComVisible(false)]
+	[CLSCompliant(false)]
+	public class TrayIconClassFactory : TLMDWndProcComponent.WndProcComponentFactory
+	{
+		public static new TrayIconClassFactory Instance;
+		public TrayIconClassFactory()
+		{
+			FInstanceTypeHandle = typeof(TLMDTrayIcon).TypeHandle;
+			FClassParent = TLMDWndProcComponent.WndProcComponentFactory.Instance;
+		}
+		static TrayIconClassFactory()
+		{
+			Instance = new TrayIconClassFactory();
+			RuntimeHelpers.RunClassConstructor(typeof(TLMDTrayIcon).TypeHandle);
+		}
+		public override object CreateInstance(Component AOwner)
+		{
+			return new TLMDTrayIcon(AOwner);
+		}
+	}
+
+	/// <summary>
+	/// The hidden window's procedure. The shell reports mouse actions on the tray icon with the
+	/// callback message, the mouse message in LParam; they become the mouse events, OnClick on a
+	/// left button release, OnDblClick, and on a right button release OnPopUp and the popup menu
+	/// at the mouse position.
+	/// </summary>
+	internal void NewWndProc(ref TMessage Message)
+	{
+		if (Message.Msg != (int)NotifyIconCallbackMessage)
+			return;
+		Borland.Vcl.Types.TPoint pt;
+		Borland.Vcl.Windows.Unit.GetCursorPos(out pt);
+		TShiftState shift = default(TShiftState);
+		switch (Message.LParam)
+		{
+			case Borland.Vcl.Messages.Unit.WM_MOUSEMOVE:
+			if (FOnMouseMove != null)
+				FOnMouseMove(this, shift, pt.X, pt.Y);
+			break;
+			case Borland.Vcl.Messages.Unit.WM_LBUTTONDOWN:
+			if (FOnMouseDown != null)
+				FOnMouseDown(this, TMouseButton.mbLeft, shift, pt.X, pt.Y);
+			break;
+			case Borland.Vcl.Messages.Unit.WM_RBUTTONDOWN:
+			if (FOnMouseDown != null)
+				FOnMouseDown(this, TMouseButton.mbRight, shift, pt.X, pt.Y);
+			break;
+			case Borland.Vcl.Messages.Unit.WM_LBUTTONUP:
+			if (FOnMouseUp != null)
+				FOnMouseUp(this, TMouseButton.mbLeft, shift, pt.X, pt.Y);
+			if (FOnClick != null)
+				FOnClick(this);
+			break;
+			case Borland.Vcl.Messages.Unit.WM_LBUTTONDBLCLK:
+			if (FOnDblClick != null)
+				FOnDblClick(this);
+			break;
+			case Borland.Vcl.Messages.Unit.WM_RBUTTONUP:
+			if (FOnMouseUp != null)
+				FOnMouseUp(this, TMouseButton.mbRight, shift, pt.X, pt.Y);
+			if (FOnPopUp != null)
+				FOnPopUp(this);
+			if (FPopUpMenu != null)
+			{
+				// The hidden window comes to the front first, so the menu closes when the user
+				// clicks elsewhere.
+				Borland.Vcl.Windows.Unit.SetForegroundWindow(FWindowHandle);
+				FPopUpMenu.Popup(pt.X, pt.Y);
+			}
+			break;
+		}
+	}
 
 	/// <summary>
 	/// Tests one bit of the component state, such as the loading or designing flag defined above.

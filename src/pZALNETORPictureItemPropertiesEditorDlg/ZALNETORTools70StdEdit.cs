@@ -678,6 +678,7 @@ public enum TLMDEditModes : byte {
   emCaps = 16, 
   emNum = 32, 
   emScroll = 64, 
+  emInert = 128, 
 }
 }
 
@@ -718,6 +719,7 @@ namespace ZALNETOR.Vcl.ZALNETORClass {
 [Borland.Delphi.System.TUnsignedSubrange(1u, 65535u, typeof(ushort))]
 public enum TLMDTimerInterval : ushort {
   MinValue = 1, 
+  tiNormal = 200, 
   MaxValue = 65535, 
 }
 }
@@ -727,6 +729,7 @@ public enum TLMDTimerMode : byte {
   tmNormal = 0, 
   tmGlobalTimer = 1, 
   tmHiTimer = 2, 
+  tmHiPerf = tmHiTimer, 
   tmThreaded = 3, 
 }
 }
@@ -739,6 +742,7 @@ namespace ZALNETOR.Vcl.ZALNETORClock {
 public enum TLMDClockFill : byte {
   fmControl = 0, 
   fmClock = 1, 
+  fmComplete = 2, 
 }
 }
 
@@ -761,6 +765,7 @@ public enum TLMDClockOption : byte {
   coFixed = 4, 
   coOffset = 5, 
   coShowSecCircle = 6, 
+  coSeconds = 7, 
 }
 }
 
@@ -780,6 +785,7 @@ public enum TLMDClockOptions : byte {
   coFixed = 16, 
   coOffset = 32, 
   coShowSecCircle = 64, 
+  coSeconds = 128, 
 }
 }
 

@@ -658,6 +658,17 @@ namespace Borland.Vcl.Classes
   /// <summary>An item of a collection.</summary>
   public class TCollectionItem : TPersistent
   {
+    /// <summary>The class reference of TCollectionItem (a collection's item class).</summary>
+    public class MetaTCollectionItem : Borland.Delphi.System.TClass
+    {
+      public static MetaTCollectionItem Instance = new MetaTCollectionItem();
+
+      public MetaTCollectionItem()
+      {
+        FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle;
+      }
+    }
+
     internal TCollection FCollection;
 
     public TCollectionItem(TCollection Collection)
@@ -740,9 +751,10 @@ namespace Borland.Vcl.Classes
     protected internal TCollectionItem GetItem(int Index) { return FItems[Index]; }
     protected internal void SetItem(int Index, TCollectionItem Value) { FItems[Index].Assign(Value); }
 
-    /// <summary>Frees the items.</summary>
+    /// <summary>Frees the items; the collection being destroyed reports no more changes.</summary>
     public virtual void Destroy()
     {
+      FUpdateCount = 1;
       foreach (TCollectionItem item in FItems.ToArray())
         item.Destroy();
     }

@@ -188,7 +188,7 @@ namespace Borland.Vcl.Classes
       Action<object> set = Setter(target, name, out memberType);
       if (set == null)
       {
-        object list = GetMember(target, name);
+        object list = target is TStrings && name == "Strings" ? target : GetMember(target, name);   // `Lines.Strings = (...)`
         if (list is TStrings strings && value.Kind == TValueType.vaList)
         {
           strings.Clear();
@@ -376,9 +376,8 @@ namespace Borland.Vcl.Classes
         if (c == '\'' || c == '#')
         {
           var sb = new StringBuilder();
-          while (true)
+          while (true)   // parts of one string touch ('a'#13'b') or are joined by +; a space ends it (list items)
           {
-            Skip();
             if (i < s.Length && s[i] == '\'')
             {
               i++;
@@ -395,7 +394,7 @@ namespace Borland.Vcl.Classes
               while (i < s.Length && char.IsDigit(s[i])) i++;
               sb.Append((char)int.Parse(s.Substring(st, i - st)));
             }
-            else if (Peek('+')) { i++; }
+            else if (Peek('+')) { i++; Skip(); }
             else break;
           }
           return new DfmValue { Kind = TValueType.vaString, Data = sb.ToString() };

@@ -1,4 +1,4 @@
-// Stand-in for Borland.Vcl.ComCtrls: the page control with its tab sheets (the active page is the
+// Stand-in for Borland.Vcl.ComCtrls: the page control with its tab sheets (a click on a tab shows its page; the active page is the
 // one shown), the date-time picker (a date and time value) and the animation control (an AVI file
 // with no player here: it has no frames).
 using System;
@@ -138,7 +138,7 @@ namespace Borland.Vcl.ComCtrls
       if (!FPages.Contains(Page)) FPages.Add(Page);
       Page.SetPageControl(this);
       if (FActivePage == null) ActivePage = Page;
-      else Page.Visible = false;
+      else if (FActivePage != Page) Page.Visible = false;
     }
 
     internal void RemovePage(TTabSheet Page)
@@ -237,6 +237,27 @@ namespace Borland.Vcl.ComCtrls
         ActivePage = p;
         Change();
       }
+    }
+
+    /// <summary>A click on a tab (laid out as PaintWindow draws them) selects its page, when CanChange allows.</summary>
+    protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+    {
+      base.MouseDown(Button, Shift, X, Y);
+      if (Button != TMouseButton.mbLeft || Y < 0 || Y >= 21) return;
+      var c = new TControlCanvas();
+      c.Control = this;
+      c.Font = Font;
+      TTabSheet hit = null;
+      int x = 2;
+      foreach (TTabSheet p in FPages)
+      {
+        if (!p.TabVisible) continue;
+        int w = c.TextWidth(Borland.Vcl.StdCtrls.Unit.StripAccel(p.Caption)) + 12;
+        if (X >= x && X < x + w) { hit = p; break; }
+        x += w;
+      }
+      c.FreeHandle();
+      if (hit != null && hit != FActivePage && CanChange()) { ActivePage = hit; Change(); }
     }
 
     /// <summary>The pages sit below a row of tabs.</summary>

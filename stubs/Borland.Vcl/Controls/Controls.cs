@@ -209,6 +209,9 @@ namespace Borland.Vcl.Controls
 
     internal virtual void BoundsResized(int OldWidth, int OldHeight) { }
 
+    /// <summary>The first size of a control being constructed, which has no window yet: no messages.</summary>
+    internal void SetInitialSize(int AWidth, int AHeight) { FWidth = AWidth; FHeight = AHeight; ResizeSurface(); }
+
     bool CheckNewSize(ref int NewWidth, ref int NewHeight)
     {
       int w = NewWidth, h = NewHeight;
@@ -1650,6 +1653,8 @@ namespace Borland.Vcl.Controls
       {
         CreateWnd();
         if (FHandle == 0) FHandle = (uint)Borland.Vcl.Windows.Unit.AllocateHandle(this);
+        // As the system does when it makes a window, the new window is told its size.
+        Perform(M.WM_SIZE, 0, (Height << 16) | (Width & 0xFFFF));
       }
     }
 

@@ -114,6 +114,22 @@ namespace Borland.Vcl.Forms
     }
 
     public int ScrollPos { get { return FPosition; } }
+
+    /// <summary>Moves the position as a WM_HSCROLL/WM_VSCROLL code says: a line is Increment, a page the client size.</summary>
+    internal void ScrollMessage(TWMScroll Message)
+    {
+      int page = FKind == TScrollBarKind.sbHorizontal ? FControl.ClientWidth : FControl.ClientHeight;
+      switch (Message.ScrollCode)
+      {
+        case 0: Position = FPosition - Increment; break;     // SB_LINEUP
+        case 1: Position = FPosition + Increment; break;     // SB_LINEDOWN
+        case 2: Position = FPosition - page; break;          // SB_PAGEUP
+        case 3: Position = FPosition + page; break;          // SB_PAGEDOWN
+        case 4: case 5: Position = Message.Pos; break;       // SB_THUMBPOSITION, SB_THUMBTRACK
+        case 6: Position = 0; break;                         // SB_TOP
+        case 7: Position = FRange; break;                    // SB_BOTTOM
+      }
+    }
     public bool IsScrollBarVisible() { return Visible && FRange > (FKind == TScrollBarKind.sbHorizontal ? FControl.ClientWidth : FControl.ClientHeight); }
   }
 
@@ -131,6 +147,9 @@ namespace Borland.Vcl.Forms
 
     public TControlScrollBar HorzScrollBar { get { return FHorzScrollBar; } }
     public TControlScrollBar VertScrollBar { get { return FVertScrollBar; } }
+
+    public override void WMHScroll(ref TWMScroll Message) { FHorzScrollBar.ScrollMessage(Message); }
+    public override void WMVScroll(ref TWMScroll Message) { FVertScrollBar.ScrollMessage(Message); }
 
     public void DisableAutoRange() { }
     public void EnableAutoRange() { }
@@ -155,7 +174,8 @@ namespace Borland.Vcl.Forms
     {
       ControlStyle = TControlStyle.csAcceptsControls | TControlStyle.csCaptureMouse | TControlStyle.csClickEvents |
         TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
-      SetBounds(0, 0, 185, 41);
+      // No window yet, so (as with the framework's) taking the first size sends no WM_SIZE.
+      SetInitialSize(185, 41);
     }
 
     public TBorderStyle BorderStyle
@@ -279,6 +299,19 @@ namespace Borland.Vcl.Forms
     {
       get { return FBorderStyle; }
       set { FBorderStyle = value; }
+    }
+
+    /// <summary>Resizing keeps within the tracking sizes the window gives for WM_GETMINMAXINFO.</summary>
+    protected internal override void ConstrainedResize(ref int MinWidth, ref int MinHeight, ref int MaxWidth, ref int MaxHeight)
+    {
+      base.ConstrainedResize(ref MinWidth, ref MinHeight, ref MaxWidth, ref MaxHeight);
+      if (!HandleAllocated()) return;
+      var info = new Borland.Vcl.Windows.TMinMaxInfo();
+      PerformWithData(Borland.Vcl.Messages.Unit.WM_GETMINMAXINFO, 0, info);
+      if (info.ptMinTrackSize.X > MinWidth) MinWidth = info.ptMinTrackSize.X;
+      if (info.ptMinTrackSize.Y > MinHeight) MinHeight = info.ptMinTrackSize.Y;
+      if (info.ptMaxTrackSize.X > 0 && (MaxWidth <= 0 || info.ptMaxTrackSize.X < MaxWidth)) MaxWidth = info.ptMaxTrackSize.X;
+      if (info.ptMaxTrackSize.Y > 0 && (MaxHeight <= 0 || info.ptMaxTrackSize.Y < MaxHeight)) MaxHeight = info.ptMaxTrackSize.Y;
     }
 
     public TWindowState WindowState

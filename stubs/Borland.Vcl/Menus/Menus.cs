@@ -1,6 +1,6 @@
 // Stand-in for Borland.Vcl.Menus: menu items (TMenuItem, a tree of components), menus (TMenu,
 // TMainMenu, TPopupMenu) and the unit's routines ShortCutToText and DrawMenuItem. No menu is shown
-// on screen: Popup records the point and fires OnPopup, and nobody picks an item; a program (or a
+// on screen: Popup records the point, fires OnPopup and paints the menu into Picture, and nobody picks an item; a program (or a
 // test) picks one by calling its Click, which fires OnClick. Command ids let a WM_COMMAND or
 // WM_SYSCOMMAND be mapped back to its item with FindItem.
 using System;
@@ -134,7 +134,7 @@ namespace Borland.Vcl.Menus
     }
 
     /// <summary>A caption as shown: single '&amp;' markers dropped, "&amp;&amp;" kept as one '&amp;'.</summary>
-    static string StripHotkey(string Caption)
+    internal static string StripHotkey(string Caption)
     {
       var sb = new StringBuilder();
       string s = Caption ?? "";
@@ -427,6 +427,49 @@ namespace Borland.Vcl.Menus
     {
       FPopupPoint = new TPoint(X, Y);
       DoPopup(this);
+      Paint();
+    }
+
+    /// <summary>The menu as last shown by Popup (null before): what the user would see on screen.</summary>
+    public TBitmap Picture { get; private set; }
+
+    /// <summary>
+    ///  Shows the menu as the OS does: measures its visible items (through OnMeasureItem when
+    ///  OwnerDraw), then draws them one under another (through OnAdvancedDrawItem when OwnerDraw).
+    /// </summary>
+    void Paint()
+    {
+      var measure = new TBitmap();
+      measure.Width = 1;
+      measure.Height = 1;
+      var sizes = new List<TPoint>();
+      var items = new List<TMenuItem>();
+      for (int i = 0; i < Items.Count; i++)
+      {
+        TMenuItem item = Items.get_Items(i);
+        if (!item.Visible) continue;
+        int h = item.Caption == "-" ? 8 : measure.Canvas.TextHeight("Wg") + 6;
+        int w = measure.Canvas.TextWidth(Unit.StripHotkey(item.Caption)) + 2 * h;
+        if (OwnerDraw && item.OnMeasureItem != null) item.OnMeasureItem(item, measure.Canvas, ref w, ref h);
+        items.Add(item);
+        sizes.Add(new TPoint(w, h));
+      }
+      measure.Free();
+      int width = 1, height = 1;
+      foreach (TPoint p in sizes) { width = Math.Max(width, p.X); height += p.Y; }
+      Picture?.Free();
+      Picture = new TBitmap();
+      Picture.Width = width;
+      Picture.Height = height;
+      int y = 0;
+      for (int i = 0; i < items.Count; i++)
+      {
+        TAdvancedMenuDrawItemEvent handler = items[i].OnAdvancedDrawItem;
+        if (!OwnerDraw) items[i].OnAdvancedDrawItem = null;
+        Unit.DrawMenuItem(items[i], Picture.Canvas, new TRect(0, y, width, y + sizes[i].Y), 0);
+        items[i].OnAdvancedDrawItem = handler;
+        y += sizes[i].Y;
+      }
     }
 
     protected internal virtual void DoPopup(object Sender)

@@ -1142,7 +1142,7 @@ namespace Borland.Vcl.StdCtrls
       WndProc(ref Message);
     }
 
-    /// <summary>Picks an item with the arrow keys (Select follows).</summary>
+    /// <summary>Picks an item with the arrow keys; the list tells the change as CBN_SELCHANGE (CN_COMMAND).</summary>
     public override void WMKeyDown(ref TWMKey Message)
     {
       base.WMKeyDown(ref Message);
@@ -1151,7 +1151,7 @@ namespace Borland.Vcl.StdCtrls
       if (Message.CharCode == 38) i = Math.Max(0, i - 1);
       else if (Message.CharCode == 40) i = Math.Min(n - 1, i + 1);
       else return;
-      if (i != FItemIndex) { ItemIndex = i; Select(); }
+      if (i != FItemIndex) { ItemIndex = i; Perform(C.CN_COMMAND, M.CBN_SELCHANGE << 16, 0); }
     }
 
     public override void CNCommand(ref TWMCommand Message)

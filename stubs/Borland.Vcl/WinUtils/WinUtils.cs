@@ -1,5 +1,6 @@
 // Stand-in for Borland.Vcl.WinUtils, the VCL unit of that name: window procedures made of methods,
-// and utility windows whose messages go to a method (their handles take PostMessage from any thread).
+// and utility windows whose messages go to a method (their handles take PostMessage from any thread);
+// StructureToBytes.
 using Borland.Vcl.Messages;
 using Borland.Vcl.Windows;
 
@@ -10,6 +11,25 @@ namespace Borland.Vcl.WinUtils
   public partial class Unit
   {
     static Unit() { }
+
+    /// <summary>The bytes of a structure as it lies in memory (its marshalled layout).</summary>
+    public static byte[] StructureToBytes(object Structure)
+    {
+      if (Structure == null) return new byte[0];
+      int size = System.Runtime.InteropServices.Marshal.SizeOf(Structure);
+      byte[] result = new byte[size];
+      System.IntPtr p = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
+      try
+      {
+        System.Runtime.InteropServices.Marshal.StructureToPtr(Structure, p, false);
+        System.Runtime.InteropServices.Marshal.Copy(p, result, 0, size);
+      }
+      finally
+      {
+        System.Runtime.InteropServices.Marshal.FreeHGlobal(p);
+      }
+      return result;
+    }
 
     /// <summary>A window procedure that hands each message to Method.</summary>
     public static TFNWndProc MakeObjectInstance(TWndMethod Method)

@@ -220,6 +220,22 @@ namespace Borland.Vcl.Windows
     ///  the whole string. Returns the height of the text (with DT_VCENTER or DT_BOTTOM, the offset
     ///  of its bottom from the rectangle's top); 0 on failure.
     /// </summary>
+    /// <summary>
+    ///  The width and height the first c characters of lpString take in the DC's font (with its
+    ///  character spacing); false when the DC is unknown.
+    /// </summary>
+    public static BOOL GetTextExtentPoint32(uint DC, string lpString, int c, out TSize Size)
+    {
+      Size = new TSize(0, 0);
+      DeviceContext dc = DCOf(DC);
+      if (dc == null) return false;
+      string text = lpString ?? "";
+      if (c >= 0 && c < text.Length) text = text.Substring(0, c);
+      var layout = new TextLayout(dc, 8, false);
+      Size = new TSize(layout.Width(text), dc.Font.LineHeight);
+      return true;
+    }
+
     public static int DrawText(uint hDC, string lpString, int nCount, ref TRect lpRect, uint uFormat)
     {
       return DrawText(hDC, lpString, nCount, ref lpRect, unchecked((int)uFormat));

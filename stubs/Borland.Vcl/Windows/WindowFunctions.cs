@@ -432,6 +432,11 @@ namespace Borland.Vcl.Windows
       return SendMessage((int)hWnd, Msg, wParam, lParam);
     }
 
+    public static int SendMessage(uint hWnd, uint Msg, int wParam, int lParam)
+    {
+      return SendMessage((int)hWnd, unchecked((int)Msg), wParam, lParam);
+    }
+
     public static bool PostMessage(uint hWnd, int Msg, int wParam, int lParam)
     {
       return PostMessage((int)hWnd, Msg, wParam, lParam);

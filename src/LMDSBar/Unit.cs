@@ -1,0 +1,24 @@
+using System.Runtime.CompilerServices;
+
+namespace ZALNETOR.Vcl.LMDSBar
+{
+/// <summary>
+/// Start-up of the LMDSBar unit: the units it uses are initialized first.
+/// </summary>
+public class Unit
+{
+	static Unit()
+	{
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Controls.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Graphics.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORClass.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORCaret.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORCustomPanelFill.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORFillObject.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORBevel.Unit).TypeHandle);
+	}
+}
+
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+
+namespace ZALNETOR.Vcl.LMDSBtn
+{
+/// <summary>
+/// Start-up of the LMDSBtn unit: the units it uses are initialized first.
+/// </summary>
+public class Unit
+{
+	static Unit()
+	{
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Controls.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORSpeedButton.Unit).TypeHandle);
+	}
+}
+
+}

@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+
+namespace ZALNETOR.Vcl.ZALNETORCustomMemo
+{
+/// <summary>
+/// Start-up of the ZALNETORCustomMemo unit: the units it uses are initialized first.
+/// </summary>
+public class Unit
+{
+	static Unit()
+	{
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Graphics.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORBaseEdit.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.LMDSBar.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORFillObject.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORObject.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORUtils.Unit).TypeHandle);
+	}
+}
+
+}

@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+
+namespace ZALNETOR.Vcl.ZALNETORCustomPanelFill
+{
+/// <summary>
+/// Start-up of the fill panel unit: the units it uses are initialized first.
+/// </summary>
+public class Unit
+{
+	static Unit()
+	{
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Controls.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Graphics.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORGraph.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORCustomParentPanel.Unit).TypeHandle);
+	}
+}
+
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+
+namespace ZALNETOR.Vcl.ZALNETORPanelFill
+{
+/// <summary>
+/// Start-up of the panel fill unit: the units it uses are initialized first.
+/// </summary>
+public class Unit
+{
+	static Unit()
+	{
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Classes.Unit).TypeHandle);
+	RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORCustomPanelFill.Unit).TypeHandle);
+	}
+}
+
+}

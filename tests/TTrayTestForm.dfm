@@ -1,0 +1,11 @@
+object TrayTestForm: TTrayTestForm
+  Caption = 'Tray'
+  object Tray: TLMDTrayIcon
+    Hint = 'My application'
+    NoClose = True
+    PopupMenu = TrayMenu
+    OnNoClose = TrayNoClose
+  end
+  object TrayMenu: TPopupMenu
+  end
+end
