@@ -10,6 +10,7 @@ using Borland.Delphi.System;
     [TSignedSubrange(-180, 180, typeof(short))]
     public enum TLMDToggle : short {
         MinValue = -180,
+        tgNone = 0,
         MaxValue = 180
     }
 
@@ -20,7 +21,10 @@ using Borland.Delphi.System;
         taPerspective = 0,
         taToggled = 1,
         taAutoToggled = 2,
-        taEqualLetters = 3
+        taEqualLetters = 3,
+        taRotate = 4,
+        taToggle = 5,
+        taFixedWidth = 6
     }
 
     /// <summary>
@@ -34,7 +38,10 @@ using Borland.Delphi.System;
         taPerspective = 0x1,
         taToggled = 0x2,
         taAutoToggled = 0x4,
-        taEqualLetters = 0x8
+        taEqualLetters = 0x8,
+        taRotate = 0x10,
+        taToggle = 0x20,
+        taFixedWidth = 0x40
     }
 
     /// <summary>

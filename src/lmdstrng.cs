@@ -502,7 +502,10 @@ using Borland.Vcl.Types;
         rbSingleRaised,
         rbSingleLowered,
         rbRaisedpsb,
-        rbLoweredpsb
+        rbLoweredpsb,
+        rbEtched,
+        rbBump,
+        rbEtchedpsb
     }
 
     /// <summary>

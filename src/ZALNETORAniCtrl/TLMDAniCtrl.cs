@@ -37,6 +37,7 @@ public class TLMDAniCtrl : ZALNETOR.Vcl.ZALNETORCustomLImage.TLMDCustomLImage
     internal byte FRepeat;
     internal byte FCounter;
     internal ZALNETOR.Vcl.ZALNETORClass.TLMDTimer FTimerId;
+    internal ZALNETOR.Vcl.ZALNETORTimer.TLMDHiTimer FTimer;
     internal ZALNETOR.Vcl.ZALNETORClass.TLMDTimerMode FTimerMode;
     internal Borland.Vcl.Classes.TThreadPriority FThreadPriority;
     internal Borland.Vcl.Classes.TNotifyEvent FOnStart;
@@ -637,7 +638,7 @@ public class TLMDAniCtrl : ZALNETOR.Vcl.ZALNETORCustomLImage.TLMDCustomLImage
     FRepeat = 0x1;
     FPlaying = false;
     FMakeVisible = true;
-    FInterval = 200;
+    FInterval = (TLMDTimerInterval)200;
     FForceTransparent = true;
     FUseBitmap = true;
     FRestore = false;

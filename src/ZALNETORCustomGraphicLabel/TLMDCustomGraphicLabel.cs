@@ -15,9 +15,6 @@ using Borland.Vcl.Messages;
 using ZALNETOR.Vcl.ZALNETORBase;
 using ZALNETOR.Vcl.ZALNETORGrlf;
 using ZALNETOR.Vcl.ZALNETORBevel;
-using ZALNETOR.Vcl.ZALNETORThemes;
-using ZALNETOR.Vcl.ZALNETORShell;
-using ZALNETOR.Vcl.ZALNETORCustomFont;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using ZALNETOR.Vcl.ZALNETORGraphicControl;
 using ZALNETOR.Vcl.ZALNETORFillObject;
@@ -56,6 +53,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGraphicLabel
 		internal bool FAutoSize;
 		// outer background brush
 		internal TColor FBrushBack;
+		// effects of the caption font
+		internal TLMDFxCaption FFontFX;
+		// fill shown through the caption
+		internal TLMDFillObject FFillObject;
 		internal void SetBrushBack(TColor aValue)
 		{
 			if (FBrushBack != aValue)
@@ -341,7 +342,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGraphicLabel
 			// Painting is held true around the font changes so the font's own change notifications
 			// do not cause a paint during construction.
 			Painting = true;
-			Font.Name = ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT;
+			Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
 			Font.Size = 24;
 			Painting = false;
 		}

@@ -83,6 +83,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomHeaderPanel
         
         internal TRect FOldParentRect;
         
+        internal TLMDBevel FOldBevel;
+        
+        internal bool FHandleNonWinControls;
+        
         internal void SetHeaderHeight(int aValue)
         {
             FHeaderHeight = aValue;
@@ -705,6 +709,16 @@ namespace ZALNETOR.Vcl.ZALNETORCustomHeaderPanel
             DoOnClose(_pinned);
         }
         
+        
+        /// <summary>
+        /// The header's speed buttons are non-windowed children; with this on they are painted
+        /// into the panel's double buffer together with the panel.
+        /// </summary>
+        protected internal bool HandleNonWinControls
+        {
+            get { return FHandleNonWinControls; }
+            set { FHandleNonWinControls = value; }
+        }
         
         [BrowsableAttribute(false)]
         public int RealHeaderHeight

@@ -26,7 +26,26 @@ namespace ZALNETOR.Vcl.ZALNETORCustomLabelFill {
 /// behind the fill.
 /// </summary>
 public class TLMDCustomLabelFill : TLMDCustomLabel {
+	/// <summary>Class reference of TLMDCustomLabelFill (the class the fill label editor is registered for).</summary>
+	public class CustomLabelFillFactoryBase : Borland.Delphi.System.ComponentClass {
+		public static CustomLabelFillFactoryBase Instance;
+
+		public CustomLabelFillFactoryBase() {
+			FInstanceTypeHandle = typeof(TLMDCustomLabelFill).TypeHandle;
+		}
+
+		static CustomLabelFillFactoryBase() {
+			Instance = new CustomLabelFillFactoryBase();
+			RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomLabelFill).TypeHandle);
+		}
+
+		public override object CreateInstance(System.ComponentModel.Component AOwner) {
+			return new TLMDCustomLabelFill(AOwner);
+		}
+	}
+
 	internal TColor FBrushBack;
+	internal TLMDFillObject FFillObject;
 
 	#region Property access methods
 
@@ -207,7 +226,7 @@ public class TLMDCustomLabelFill : TLMDCustomLabel {
     // Painting is held true around the font setup so that changes raised by setting Name and Size
     // don't reach Paint or GetIMLChange before construction finishes.
     Painting = true;
-    this.Font.Name = (string)(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
+    this.Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
     this.Font.Size = 28;
     Painting = false;
   }  

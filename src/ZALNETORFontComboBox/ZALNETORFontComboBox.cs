@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi.System;
 using Borland.Vcl.Controls;
@@ -12,7 +14,6 @@ using ZALNETOR.Vcl.ZALNETORCustomControl;
 using ZALNETOR.Vcl.ZALNETORCustomComboBox;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
 using ZALNETOR.Vcl.ZALNETORCustomSimpleLabel;
-using ZALNETOR.Vcl.ZALNETORFontDialog;
 namespace ZALNETOR.Vcl.ZALNETORFontComboBox
 {
 	#region complex datatypes
@@ -53,4 +54,124 @@ namespace ZALNETOR.Vcl.ZALNETORFontComboBox
 	public enum TLMDFontComboExampleAlign : byte { eaComboBox, eaDropDownList };
 
 	#endregion
+
+	/// <summary>
+	/// A drop-down list of the font names: the screen's fonts with foScreenFonts, the printer's
+	/// with foPrinterFonts (the stand-in has no printer, so none), sorted, each drawn in its own
+	/// font with foDisplayFont. FontName is the selected name.
+	/// </summary>
+	public class TLMDFontComboBox : TLMDCustomComboBox
+	{
+		[CLSCompliant(false)]
+		[ComVisible(false)]
+		public class sm : Borland.Delphi.System.ComponentClass
+		{
+			public static sm are;
+
+			public sm()
+			{
+				FInstanceTypeHandle = typeof(TLMDFontComboBox).TypeHandle;
+			}
+
+			static sm()
+			{
+				are = new sm();
+				RuntimeHelpers.RunClassConstructor(typeof(TLMDFontComboBox).TypeHandle);
+			}
+
+			public override object CreateInstance(Component AOwner)
+			{
+				return new TLMDFontComboBox(AOwner);
+			}
+		}
+
+		internal TLMDFontCBOptions FOptions;
+		internal TLMDFontComboExampleAlign FExampleAlign;
+
+		static TLMDFontComboBox()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORFontComboBox.Unit).TypeHandle);
+		}
+
+		public TLMDFontComboBox(Component AOwner)
+			: base(AOwner)
+		{
+			Style = TComboBoxStyle.csOwnerDrawFixed;
+			Sorted = true;
+			FOptions = TLMDFontCBOptions.foScreenFonts | TLMDFontCBOptions.foDisplayFont;
+			FExampleAlign = TLMDFontComboExampleAlign.eaDropDownList;
+			BuildList();
+		}
+
+		/// <summary>Fills the list from the font sources chosen in Options; the selected name is kept.</summary>
+		public void BuildList()
+		{
+			string old = FontName;
+			Items.BeginUpdate();
+			try
+			{
+				Items.Clear();
+				if ((FOptions & TLMDFontCBOptions.foScreenFonts) != 0)
+					for (int i = 0; i < Borland.Vcl.Forms.Unit.Screen.Fonts.Count; i++)
+						if (Items.IndexOf(Borland.Vcl.Forms.Unit.Screen.Fonts[i]) < 0)
+							Items.Add(Borland.Vcl.Forms.Unit.Screen.Fonts[i]);
+			}
+			finally
+			{
+				Items.EndUpdate();
+			}
+			ItemIndex = Items.IndexOf(old);
+		}
+
+		[Browsable(true)]
+		public TLMDFontCBOptions Options
+		{
+			get => FOptions;
+			set
+			{
+				if (value != FOptions)
+				{
+					FOptions = value;
+					BuildList();
+					Invalidate();
+				}
+			}
+		}
+
+		[Browsable(true)]
+		public TLMDFontComboExampleAlign ExampleAlign
+		{
+			get => FExampleAlign;
+			set => FExampleAlign = value;
+		}
+
+		/// <summary>The selected font name, "" when none; a name not in the list selects nothing.</summary>
+		[Browsable(false)]
+		public string FontName
+		{
+			get => ItemIndex < 0 ? "" : Items[ItemIndex];
+			set => ItemIndex = Items.IndexOf(value);
+		}
+
+		/// <summary>With foDisplayFont each name is written in the font it names.</summary>
+		protected internal override void DrawItem(int Index, Borland.Vcl.Types.TRect Rect, TOwnerDrawState State)
+		{
+			if ((FOptions & TLMDFontCBOptions.foDisplayFont) != 0 && Index >= 0 && Index < Items.Count)
+				Canvas.Font.Name = Items[Index];
+			base.DrawItem(Index, Rect, State);
+		}
+	}
+
+	/// <summary>
+	/// Start-up of the ZALNETORFontComboBox unit: the units it uses are initialized first.
+	/// </summary>
+	public class Unit
+	{
+		static Unit()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.StdCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Forms.Unit).TypeHandle);
+		}
+	}
 }

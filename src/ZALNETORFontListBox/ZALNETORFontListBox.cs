@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Classes;
@@ -11,10 +12,7 @@ using ZALNETOR.Vcl.ZALNETORCustomListBox;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
 using ZALNETOR.Vcl.ZALNETORCustomSimpleLabel;
 using ZALNETOR.Vcl.ZALNETORFontComboBox;
-using ZALNETOR.Vcl.ZALNETORFontDialog;
 using ZALNETOR.Vcl.ZALNETORListBox;
-using ZALNETOR.Vcl.ZALNETORSystemHook;
-using ZALNETOR.Vcl.ZALNETORSystem;
 namespace ZALNETOR.Vcl.ZALNETORFontListBox
 {
 	#region complex datatypes
@@ -38,4 +36,17 @@ namespace ZALNETOR.Vcl.ZALNETORFontListBox
 	public enum TLMDFontListExampleAlign : byte { eaListRightTop, eaMousePos, eaRow };
 
 	#endregion
+
+	/// <summary>
+	/// Start-up of the ZALNETORFontListBox unit: the units it uses are initialized first.
+	/// </summary>
+	public class Unit
+	{
+		static Unit()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORFontComboBox.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORCustomListBox.Unit).TypeHandle);
+		}
+	}
 }

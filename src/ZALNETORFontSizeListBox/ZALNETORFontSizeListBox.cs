@@ -10,8 +10,6 @@ using ZALNETOR.Vcl.ZALNETORCustomListBox;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
 using ZALNETOR.Vcl.ZALNETORFontComboBox;
 using ZALNETOR.Vcl.ZALNETORListBox;
-using ZALNETOR.Vcl.ZALNETORSystemHook;
-using ZALNETOR.Vcl.ZALNETORSystem;
 namespace ZALNETOR.Vcl.ZALNETORFontSizeListBox
 {
 	#region complex datatypes

@@ -83,7 +83,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     /// </summary>
     [TSubrange, TUnsignedSubrange(0, 40, typeof(byte))]
     public enum TLMDShadowDepth : byte { MinValue = 0, MaxValue = 40 };
-    public enum TLMDShadowStyle : byte { hssNone, hssSolid, hssTracing, ssNone = hssNone };
+    public enum TLMDShadowStyle : byte { hssNone, hssSolid, hssTracing, ssNone = hssNone, hssNo = hssNone };
     public enum TLMDTextArrange : byte { taLeft, taLeftTop, taRight, taRightTop, taTop, taTopLeft, taBottom, taBottomLeft, glTop = taTop, glBottom = taBottomLeft };
     public enum TLMDThreeDOrientation : byte { toBottomLeft, toBottomRight, toTopLeft, toTopRight };
     public enum TLMDThreeDStyle : byte { tdNone, tdSunken, tdRaised, tdSunkenShadow, tdRaisedShadow, tdPColorSunken, tdPColorRaised, tdShadow, tdOutline, tdExtrude, tdExtrudeEnh, tdOutlineRaised, tdOutlineLowered };

@@ -39,6 +39,7 @@ namespace ZALNETOR.Vcl.ZALNETORGrlf
 		public TLMDToggle FToggle;
 		public int FPerspectiveDepth;
 		public Borland.Vcl.Graphics.TFont FFont;
+		public ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption FFontFX;
 		public TLMDTransLabelAttr FTransAttr;
 		public TLMDTransLabelTypes FTransform;
 		public Borland.Vcl.Graphics.TCanvas Canvas;
@@ -60,6 +61,7 @@ namespace ZALNETOR.Vcl.ZALNETORGrlf
 		public TLMDToggle FToggle;
 		public int FPerspectiveDepth;
 		public Borland.Vcl.Graphics.TFont FFont;
+		public ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption FFontFX;
 		public TLMDTransLabelAttr FTransAttr;
 		public TLMDTransLabelTypes FTransform;
 		public float Margin;
@@ -72,9 +74,9 @@ namespace ZALNETOR.Vcl.ZALNETORGrlf
 	#region fields / properties
 
 	/// <summary>
-	/// Two perspectives: frog and bird.
+	/// Perspectives: frog, bird and top.
 	/// </summary>
-	public enum TLMDPerspective : byte { tpFrog, tpBird };
+	public enum TLMDPerspective : byte { tpFrog, tpBird, tpTop };
 
 	#endregion
 }

@@ -26,12 +26,13 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 	  [CLSCompliant(false)]
 	  public new partial class RegionBorderClassInfo : TLMDObject.ClassInfo2
 	  { // thread safe class factory
+      public static RegionBorderClassInfo ClassRef;
 
       public RegionBorderClassInfo() : base()
       {
         // The factory creates TLMDRegionBorder instances and chains to TLMDObject's factory.
         FInstanceTypeHandle = typeof(TLMDRegionBorder).TypeHandle;
-        FClassParent        = TLMDObject.ClassInfo2.ClassRef;
+        FClassParent        = TLMDObject.ClassInfo2.aek;
       }
 
       static RegionBorderClassInfo() // class initializer
@@ -43,6 +44,10 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
       public override Object CreateInstance() { return new TLMDRegionBorder(); }
 
 	  } // class TLMDRegionBorder.RegionBorderClassInfo
+
+    // fields
+    internal TLMDRegionBorderStyle FBorderStyle;
+    internal TColor FUpColor, FDnColor, FSiColor;
 
     // privates
     internal void SetBorderStyle(TLMDRegionBorderStyle aValue)

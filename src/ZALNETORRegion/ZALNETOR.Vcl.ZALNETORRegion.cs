@@ -24,6 +24,20 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 		private const int ComponentStateDestroying = 8;
 		private const int ComponentStateDesigning = 16;
 
+		internal Borland.Vcl.Controls.TWinControl FOwner;
+		internal TLMDRegionShape FShape;
+		internal int FRoundX, FRoundY, FBubbleCount;
+		internal TLMDExtPos FNosePos;
+		internal TLMDRegionBorder FBorder;
+		internal ZALNETOR.Vcl.ZALNETORRegionMask.TLMDRegionMask FMask;
+		internal ZALNETOR.Vcl.ZALNETORRgnShadow.TLMDRgnShadow FShadow;
+		internal ZALNETOR.Vcl.ZALNETORPointList.TLMDPointList FPointList;
+		internal uint FNewHandle, FHandleInUse;
+		internal System.IntPtr FUserRgnData;
+		internal int FUserRgnDataSize;
+		internal Borland.Vcl.Types.TPoint FOffsetRgn;
+		internal bool FTurnOffShadow;
+
 		/// <summary>
 		/// Prepares the new region for showing it on the form.
 		/// </summary>
@@ -841,6 +855,8 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 		[ComVisible(false)]
 		public partial class RegionClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
 		{
+			public static RegionClassInfo agz;
+
 			public RegionClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDRegion).TypeHandle;
@@ -886,6 +902,8 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 		[ComVisible(false)]
 		public partial class BorderRegionClassInfo : TLMDRegion.RegionClassInfo
 		{
+			public static BorderRegionClassInfo aha;
+
 			public BorderRegionClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDBorderRegion).TypeHandle;

@@ -26,13 +26,14 @@ namespace ZALNETOR.Vcl.ZALNETORRegionMask
 	  [CLSCompliant(false)]
 	  public new partial class RegionMaskClassInfo : TLMDObject.ClassInfo2
 	  { // thread safe class factory
+      public static RegionMaskClassInfo ClassRef;
 
       public RegionMaskClassInfo() : base()
       {
         // The factory creates TLMDRegionMask instances, so its type handle and parent factory must
         // point at that class and at TLMDObject's factory.
         FInstanceTypeHandle = typeof(TLMDRegionMask).TypeHandle;
-        FClassParent        = TLMDObject.ClassInfo2.ClassRef;
+        FClassParent        = TLMDObject.ClassInfo2.aek;
       }
 
       static RegionMaskClassInfo() // class initializer
@@ -45,6 +46,13 @@ namespace ZALNETOR.Vcl.ZALNETORRegionMask
       public override Object CreateInstance() { return new TLMDRegionMask(); }
 
 	  } // class TLMDRegionMask.RegionMaskClassInfo
+
+    // fields
+    internal IntPtr FRegionData;
+    internal int FDataSize;
+    internal TBitmap FBmp, FBmpUp, FBmpDn;
+    internal bool FCompressed;
+    internal ZALNETORGraph.TLMDSavePixelFormat FPixelFormat;
 
     // privates
     internal void SetRegionData(IntPtr aValue)

@@ -33,6 +33,7 @@ namespace ZALNETOR.Vcl.ZALNETORSplt
         internal bool FSelect;
         internal Borland.Vcl.Classes.TNotifyEvent FOnChange;
         internal Borland.Vcl.Types.TRect FBtnRect;
+        internal bool Disposed_;
         
         internal void SetBorderStyle(ZALNETOR.Vcl.ZALNETORGraph.TLMDBorderStyle aValue)
         {

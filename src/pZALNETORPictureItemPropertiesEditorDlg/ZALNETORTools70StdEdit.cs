@@ -731,6 +731,7 @@ public enum TLMDTimerMode : byte {
   tmHiTimer = 2, 
   tmHiPerf = tmHiTimer, 
   tmThreaded = 3, 
+  tmMTWaitableTimer = 4, 
 }
 }
 

@@ -550,7 +550,11 @@ namespace Borland.Vcl.Forms
     {
       if ((ComponentState & TComponentState.csDestroying) == 0)
         OnDestroy?.Invoke(this);
+      // As the framework's Destroying: a form being freed is deactivated while csDestroying is set.
+      TComponentState state = FComponentState;
+      FComponentState |= TComponentState.csDestroying;
       Unit.Screen.RemoveForm(this);
+      FComponentState = state;
       base.Destroy();
     }
   }
