@@ -351,7 +351,6 @@ namespace ZALNETOR.Vcl.pLMDLEDEditorDlg {
     using ZALNETOR.Vcl.LMDLEDLabel;
     using ZALNETOR.Vcl.LMDLEDCustomLabel;
     using ZALNETOR.Vcl.ZALNETORMaskEdit;
-    using ZALNETOR.Vcl.ZALNETORToolEdit;
     using ZALNETOR.Vcl.ZALNETORGraph;
     using ZALNETOR.Vcl.ZALNETORCustomListBox;
     using ZALNETOR.Vcl.ZALNETORCustomColorListBox;

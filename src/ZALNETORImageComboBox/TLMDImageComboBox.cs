@@ -12,6 +12,29 @@ namespace ZALNETOR.Vcl.ZALNETORImageComboBox
     /// </summary>
     public class TLMDImageComboBox : TLMDCustomImageComboBox
     {
+        [System.CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public class nz : Borland.Delphi.System.ComponentClass
+        {
+            public static nz amz;
+
+            public nz()
+            {
+                FInstanceTypeHandle = typeof(TLMDImageComboBox).TypeHandle;
+            }
+
+            static nz()
+            {
+                amz = new nz();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDImageComboBox).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDImageComboBox(AOwner);
+            }
+        }
+
         [System.ComponentModel.BrowsableAttribute(true)]
         public new int ItemIndex
         {
