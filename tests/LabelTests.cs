@@ -96,7 +96,7 @@ namespace ZALNETOR.Vcl.Tests
     public void LabelDrawsBevelAndTwinkles()
     {
       var form = NewForm();
-      var label = new TLMDLabel(form) { Parent = form, Left = 10, Top = 10, Caption = "Twinkle" };
+      var label = new TLMDLabel(form) { Parent = form, Left = 150, Top = 40, Caption = "Twinkle" };
       label.Font.Color = TColor.clNavy;
       label.Bevel.Mode = TLMDBevelMode.bmCustom;
       label.Bevel.StyleOuter = TLMDBevelStyle.bvRaised;

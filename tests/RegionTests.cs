@@ -45,9 +45,7 @@ namespace ZALNETOR.Vcl.Tests
       var form = NewForm();
       var line = new TLMDTechnicalLine(form);
       line.Parent = form;
-      // at the form's origin: the stand-in's DC of a graphic control counts device points from
-      // the control, Windows' from its parent, and the hit test adds Left and Top
-      line.SetBounds(0, 0, 130, 45);
+      line.SetBounds(20, 30, 130, 45);
       line.LineType = TLMDTechnicalLineTypes.lsStraightLeftToRight;
       line.SignPlaces = TLMDSignPlaces.spNoWhere;
       line.LineSettings.Color = TColor.clRed;
@@ -55,8 +53,8 @@ namespace ZALNETOR.Vcl.Tests
       int clicks = 0;
       line.OnClick += s => clicks++;
       form.Show();
-      Assert.Equal(0x0000FF, Pixel(form, 65, 22));
-      Assert.Equal(0xFFFFFF, Pixel(form, 65, 5));
+      Assert.Equal(0x0000FF, Pixel(form, 85, 52));
+      Assert.Equal(0xFFFFFF, Pixel(form, 85, 35));
       Click(line, 65, 5);
       Assert.Equal(1, clicks);
       line.ShapeOnly = true;
@@ -88,21 +86,23 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(Rgb(TColor.cl3DDkShadow), Pixel(form, 30, 49));
     }
 
-    // C6: a fill paints its fill object's brush and repaints when the fill object changes.
+    // C6: a fill paints its fill object's brush over all of its bounds and repaints when the fill
+    // object changes.
     [Fact]
     public void FillPaintsAndFollowsItsFillObject()
     {
       var form = NewForm();
       var fill = new TLMDFill(form);
       fill.Parent = form;
-      fill.SetBounds(10, 10, 80, 60);
+      fill.SetBounds(100, 10, 80, 60);
       fill.FillObject.Style = TLMDFillStyle.sfBrush;
       fill.FillObject.Brush.Color = TColor.clRed;
       form.Show();
-      Assert.Equal(0x0000FF, Pixel(form, 50, 40));
-      Assert.Equal(0xFFFFFF, Pixel(form, 150, 40));
+      Assert.Equal(0x0000FF, Pixel(form, 101, 11));
+      Assert.Equal(0x0000FF, Pixel(form, 178, 68));
+      Assert.Equal(0xFFFFFF, Pixel(form, 50, 40));
       fill.FillObject.Brush.Color = TColor.clLime;
-      Assert.Equal(0x00FF00, Pixel(form, 50, 40));
+      Assert.Equal(0x00FF00, Pixel(form, 101, 11));
     }
 
     static bool InWindowRegion(TCustomForm form, int x, int y)

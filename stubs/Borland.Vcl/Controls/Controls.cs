@@ -5,7 +5,8 @@
 // Mouse and key messages become MouseDown/MouseUp/MouseMove/Click/DblClick/KeyDown/KeyPress/KeyUp;
 // moving the mouse from one control to another sends CM_MOUSELEAVE and CM_MOUSEENTER. Each control
 // that paints has its own picture (an off-screen bitmap of its size): Invalidate and Repaint paint
-// it at once, and TWinControl.PaintTo draws a control and its children onto any canvas.
+// it at once, and TWinControl.PaintTo draws a control and its children onto any canvas. As on
+// Windows, a graphic control paints on its parent's device context, moved by its Left/Top.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1043,8 +1044,26 @@ namespace Borland.Vcl.Controls
           FSurface.Canvas.FillRect(new TRect(0, 0, FSurface.Width, FSurface.Height));
           FSurfaceDC = new DeviceContext(FSurface);
         }
+        if (!(this is TWinControl))
+          OnParentContext(FSurfaceDC, -FLeft, -FTop, new TRect(FLeft, FTop, FLeft + FWidth, FTop + FHeight));
         return FSurfaceDC;
       }
+    }
+
+    /// <summary>
+    ///  Sets DC up as the parent's device context that this graphic control paints on, as the parent
+    ///  does before the control paints: device points are the parent's (its (0,0) at surface pixel
+    ///  (X, Y)), the logical origin is the control's corner (window origin -Left,-Top), and the clip
+    ///  region is the control's rectangle; drawing stays within Visible (device coordinates).
+    /// </summary>
+    internal void OnParentContext(DeviceContext DC, int X, int Y, TRect Visible)
+    {
+      DC.OriginX = X; DC.OriginY = Y;
+      DC.OffsetX = FLeft; DC.OffsetY = FTop;
+      DC.VisibleRect = new TRect(Math.Max(FLeft, Visible.Left), Math.Max(FTop, Visible.Top),
+        Math.Max(Math.Max(FLeft, Visible.Left), Math.Min(FLeft + FWidth, Visible.Right)),
+        Math.Max(Math.Max(FTop, Visible.Top), Math.Min(FTop + FHeight, Visible.Bottom)));
+      DC.ClipRegion = new System.Drawing.Region(new System.Drawing.Rectangle(FLeft, FTop, FWidth, FHeight));
     }
 
     /// <summary>The control's own picture (what its last paint drew).</summary>
@@ -1612,7 +1631,8 @@ namespace Borland.Vcl.Controls
       foreach (TControl c in FControls.ToArray())
       {
         if (c is TWinControl || !c.Visible || c.Width <= 0 || c.Height <= 0) continue;
-        DeviceContext cdc = ChildContext(Bitmap, X + c.Left, Y + c.Top, c.Width, c.Height, client);
+        var cdc = new DeviceContext(Bitmap);
+        c.OnParentContext(cdc, X, Y, new TRect(client.Left - X, client.Top - Y, client.Right - X, client.Bottom - Y));
         c.ControlState |= TControlState.csPaintCopy;
         try { c.PaintOn(cdc.Handle); }
         finally { c.ControlState &= ~TControlState.csPaintCopy; cdc.Release(); }
