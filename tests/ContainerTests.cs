@@ -197,25 +197,32 @@ namespace ZALNETOR.Vcl.Tests
   using Borland.Vcl.ImgList;
   using ZALNETOR.Vcl.ZALNETORImageListConnector;
 
+  /// <summary>A form whose view (TConnectorTestForm.dfm) joins an image list to a connector.</summary>
+  public class TConnectorTestForm : Borland.Vcl.Forms.TForm
+  {
+    public TCustomImageList Images;
+    public TLMDImageListConnector Connector;
+    public TConnectorTestForm() : base(null) { }
+  }
+
   public class ImageListConnectorTests
   {
-    // A11: the connector shows the framework's image lists as one library image list, and tells its
-    // clients when one of them changes.
+    // A11: the connector of a form file shows the framework's image lists as one library image
+    // list, and tells its clients when one of them changes.
     [Fact]
     public void ConnectorShowsFrameworkImageListsAsOneLibraryList()
     {
-      var images = new TCustomImageList(null) { Width = 8, Height = 6 };
+      var form = new TConnectorTestForm();
+      var images = form.Images;
       var red = new TBitmap { Width = 8, Height = 6 };
       red.Canvas.Brush.Color = TColor.clRed;
       red.Canvas.FillRect(new Borland.Vcl.Types.TRect(0, 0, 8, 6));
       images.Add(red, null);
-      var connector = new TLMDImageListConnector(null);
+      var connector = form.Connector;
       int changes = 0;
       connector.set_OnChange(s => changes++);
-      var item = connector.ImageLists.Add();
-      item.Name = "Toolbar";
-      item.ImageList = images;
 
+      Assert.Equal("Toolbar", connector[0].Description);
       Assert.Equal(1, connector.Count);
       Assert.Equal(1, connector.ItemCount(0));
       Assert.True(connector.IsValidItem(0, 0));

@@ -158,7 +158,8 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D2: the tray icon shows with its hint; the shell's clicks reach OnClick and the popup menu; closing only hides the form.
+    // D2: the tray icon shows with its hint; the shell's clicks reach OnClick and the popup menu
+    // (with its item from the form file); closing only hides the form.
     [Fact]
     public void TrayIconTakesClicksAndCloseHidesTheForm()
     {
@@ -170,6 +171,7 @@ namespace ZALNETOR.Vcl.Tests
       int clicks = 0, popups = 0;
       form.Tray.OnClick += s => clicks++;
       form.TrayMenu.OnPopup = s => popups++;
+      Assert.Equal("Show", form.TrayMenu.Items[0].Caption);               // the item of the form file
       Win.SendMessage(icon.Wnd, (int)icon.uCallbackMessage, 0, Msg.WM_LBUTTONUP);
       Win.SendMessage(icon.Wnd, (int)icon.uCallbackMessage, 0, Msg.WM_RBUTTONUP);
       Assert.Equal(1, clicks);

@@ -15,6 +15,8 @@ namespace ZALNETOR.Vcl.Tests
   {
     public TLMDIniCtrl Ini;
     public TLMDMRUList Mru;
+    public TMainMenu Menu;
+    public TMenuItem FileItem;
     public TMruTestForm() : base(null) { }
   }
 
@@ -81,7 +83,8 @@ namespace ZALNETOR.Vcl.Tests
     }
 
     // A3: a TLMDCustomIniComponent descendant restores its settings when its owner form is created
-    // and saves them when the form is destroyed.
+    // and saves them when the form is destroyed; the MRU list of the form file fills the menu of
+    // the form file.
     [Fact]
     public void MruListRestoresWhenItsFormIsCreatedAndSavesWhenItIsDestroyed()
     {
@@ -93,6 +96,9 @@ namespace ZALNETOR.Vcl.Tests
       {
         var form = new TMruTestForm();
         Assert.Equal(0, form.Mru.Items.Count);
+        Assert.Equal(new[] { "&File" }, Captions(form.Menu.Items));
+        Assert.Same(form.Menu.Items, form.FileItem.Parent);
+        Assert.Equal(new[] { "&Open", "E&xit" }, Captions(form.FileItem));
         form.Mru.Add("first.txt");
         form.Mru.Add("second.txt");
         form.Free();
@@ -100,6 +106,7 @@ namespace ZALNETOR.Vcl.Tests
 
         var again = new TMruTestForm();
         Assert.Equal(new[] { "second.txt", "first.txt" }, new[] { again.Mru.Items[0], again.Mru.Items[1] });
+        Assert.Equal(new[] { "&Open", "-", "&1 second.txt", "&2 first.txt", "-", "E&xit" }, Captions(again.FileItem));
         again.Free();
       }
       finally

@@ -7,5 +7,8 @@ object TrayTestForm: TTrayTestForm
     OnNoClose = TrayNoClose
   end
   object TrayMenu: TPopupMenu
+    object ShowItem: TMenuItem
+      Caption = 'Show'
+    end
   end
 end

@@ -1,8 +1,8 @@
 // Stand-in for Borland.Vcl.Classes: reading a text form file (.dfm): `object Name: TClass`,
 // `Prop = value` lines, nested objects and `end`. Components are created by class name, their
 // properties set by name (dotted paths reach sub-objects), events bound to the root's methods,
-// component references fixed up once all are read, and DefineProperties data handed to the
-// component's own reader procedures. Values: integers, floats, 'strings' (with #nn and +),
+// component references fixed up once all are read, menu items put into their menu or parent item,
+// and DefineProperties data handed to the component's own reader procedures. Values: integers, floats, 'strings' (with #nn and +),
 // identifiers, [sets], (lists), {hex binary} and <collections>.
 using System;
 using System.Collections;
@@ -126,6 +126,8 @@ namespace Borland.Vcl.Classes
         comp.SetState(TComponentState.csLoading | TComponentState.csReading, true);
         if (comp is Borland.Vcl.Controls.TControl ctl && Instance is Borland.Vcl.Controls.TWinControl parent)
           ctl.Parent = parent;
+        else if (comp is Borland.Vcl.Menus.TMenuItem item)
+          item.SetParentComponent(Instance as Component);   // into its menu, or its parent item
         SetRootField(child.Name, comp);
         Borland.Vcl.Controls.TWinControl savedParent = FParent;
         FParent = Instance as Borland.Vcl.Controls.TWinControl;
@@ -184,6 +186,17 @@ namespace Borland.Vcl.Classes
         if (target == null) throw new EReadError("Error reading " + path + ": property does not exist");
       }
       string name = parts[parts.Length - 1];
+      // A collection's items are read into the collection the object holds, setter or not.
+      if (value.Kind == TValueType.vaCollection && GetMember(target, name) is TCollection coll)
+      {
+        coll.Clear();
+        foreach (List<DfmProp> item in (List<List<DfmProp>>)value.Data)
+        {
+          TCollectionItem ci = coll.Add();
+          foreach (DfmProp ip in item) SetProperty(ci, ip.Path, ip.Value);
+        }
+        return;
+      }
       Type memberType;
       Action<object> set = Setter(target, name, out memberType);
       if (set == null)
@@ -193,16 +206,6 @@ namespace Borland.Vcl.Classes
         {
           strings.Clear();
           foreach (DfmValue v in (List<DfmValue>)value.Data) strings.Add(Convert.ToString(v.Data, CultureInfo.InvariantCulture));
-          return;
-        }
-        if (list is TCollection coll && value.Kind == TValueType.vaCollection)
-        {
-          coll.Clear();
-          foreach (List<DfmProp> item in (List<List<DfmProp>>)value.Data)
-          {
-            TCollectionItem ci = coll.Add();
-            foreach (DfmProp ip in item) SetProperty(ci, ip.Path, ip.Value);
-          }
           return;
         }
         throw new EReadError("Error reading " + path + ": property does not exist");
