@@ -168,6 +168,8 @@ namespace Borland.Vcl.Classes
       AComponent.FOwner = null;
     }
 
+    public void RemoveComponent(Component AComponent) { RemoveComponent((TComponent)AComponent); }
+
     /// <summary>Has this component told when AComponent is destroyed.</summary>
     public void FreeNotification(TComponent AComponent)
     {

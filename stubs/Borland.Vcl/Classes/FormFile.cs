@@ -25,6 +25,12 @@ namespace Borland.Vcl.Classes
       Register(AClass.InstanceType());
     }
 
+    /// <summary>Makes each class known to the form-file reader by its name.</summary>
+    public static void RegisterClasses(Borland.Delphi.System.ComponentClass[] AClasses)
+    {
+      foreach (Borland.Delphi.System.ComponentClass c in AClasses) RegisterClass(c);
+    }
+
     static void Register(Type AClass)
     {
       lock (Classes) Classes[AClass.Name] = AClass;

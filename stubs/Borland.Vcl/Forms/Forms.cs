@@ -73,6 +73,8 @@ namespace Borland.Vcl.Forms
   public interface IDesignerHook
   {
     void Modified();
+    /// <summary>A component was put on or taken off the form.</summary>
+    void Notification(Component AComponent, TOperation Operation);
   }
 
   public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
@@ -232,6 +234,13 @@ namespace Borland.Vcl.Forms
 
     /// <summary>The designer of the form when it is being designed; null at run time.</summary>
     public IDesignerHook Designer;
+
+    /// <summary>The form's designer is told of the components put on or taken off the form.</summary>
+    protected internal override void Notification(Component AComponent, TOperation Operation)
+    {
+      base.Notification(AComponent, Operation);
+      Designer?.Notification(AComponent, Operation);
+    }
 
     readonly TControlCanvas FCanvas = new TControlCanvas();
 

@@ -26,7 +26,7 @@ namespace Borland.Vcl.TypInfo
   /// <summary>The data of a class type: its published properties.</summary>
   public class TTypeData
   {
-    readonly Type FType;
+    internal readonly Type FType;
     internal TTypeData(Type type) { FType = type; }
     public int PropCount() { return Unit.GetPropInfos(FType).Length; }
   }
@@ -49,6 +49,8 @@ namespace Borland.Vcl.TypInfo
       if (t.IsClass) return TTypeKind.tkClass;
       return TTypeKind.tkRecord;
     }
+
+    public static TTypeKind Kind(Type t) { return TypeKind(t); }
   }
 
   public static class TPropInfoHelper
@@ -57,6 +59,8 @@ namespace Borland.Vcl.TypInfo
     {
       return (PropInfo as PropertyInfo)?.PropertyType;
     }
+
+    public static Type PropType(MemberInfo PropInfo) { return TypeInfo(PropInfo); }
   }
 
   public partial class Unit
