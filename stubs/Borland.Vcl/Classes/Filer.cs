@@ -142,6 +142,23 @@ namespace Borland.Vcl.Classes
 
     void WriteInt64(long Value) { Tag(TValueType.vaInt64); Out.Write(BitConverter.GetBytes(Value), 0, 8); }
 
+    /// <summary>
+    ///  Writes a component as the clipboard keeps it: its class name, then, as a list, its stored
+    ///  published properties and the records of its DefineProperties (as a collection item's).
+    /// </summary>
+    internal void WriteComponent(TComponent Component)
+    {
+      WriteRaw(Out, Component.GetType().Name);
+      Component.SetState(TComponentState.csWriting, true);
+      try
+      {
+        WriteListBegin();
+        WriteProperties(Component, "");
+        WriteListEnd();
+      }
+      finally { Component.SetState(TComponentState.csWriting, false); }
+    }
+
     /// <summary>Writes the collection: vaCollection, each item's stored properties as a list, vaNull.</summary>
     public void WriteCollection(TCollection Value)
     {
@@ -179,6 +196,8 @@ namespace Borland.Vcl.Classes
         }
         if (Instance is TPersistent persistent)
           persistent.DefineProperties(this);
+        else if (Instance is TComponent component)
+          component.DefineProperties(this);
       }
       finally
       {
@@ -536,6 +555,27 @@ namespace Borland.Vcl.Classes
       {
         Value.EndUpdate();
       }
+    }
+
+    /// <summary>
+    ///  Reads a component that TWriter.WriteComponent wrote: a new one of the class of that name,
+    ///  owned by Owner and put into Parent (when it is a control and Parent is given), with the
+    ///  properties read.
+    /// </summary>
+    internal TComponent ReadComponent(System.ComponentModel.Component Owner, Borland.Vcl.Controls.TWinControl Parent)
+    {
+      Type t = Unit.FindClass(Raw());
+      var c = (TComponent)t.GetConstructor(new[] { typeof(System.ComponentModel.Component) }).Invoke(new object[] { Owner });
+      c.SetState(TComponentState.csLoading | TComponentState.csReading, true);
+      if (c is Borland.Vcl.Controls.TControl ctl && Parent != null)
+        ctl.Parent = Parent;
+      FParent = Parent;
+      ReadListBegin();
+      ReadProperties(c);
+      ReadListEnd();
+      c.SetState(TComponentState.csReading, false);
+      c.Loaded();
+      return c;
     }
 
     /// <summary>Reads an item's property records up to the end of its list.</summary>
