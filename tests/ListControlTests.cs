@@ -8,6 +8,7 @@ using Xunit;
 using ZALNETOR.Vcl.ZALNETORColorComboBox;
 using ZALNETOR.Vcl.ZALNETORComboBox;
 using ZALNETOR.Vcl.ZALNETORCustomImageListBox;
+using ZALNETOR.Vcl.ZALNETORCustomListComboBox;
 using ZALNETOR.Vcl.ZALNETORImageList;
 using ZALNETOR.Vcl.ZALNETORImageListBox;
 using ZALNETOR.Vcl.ZALNETORListBox;
@@ -142,6 +143,40 @@ namespace ZALNETOR.Vcl.Tests
       combo.MRUMax = 0;                                    // lowering the maximum trims the section
       Assert.Equal(3, combo.Items.Count);
       Assert.False(combo.isMRUItem(0));
+      form.Free();
+    }
+
+    // C11: the list combo's button drops its list under the edit with the current item marked; a
+    // click on a row, or the arrow keys, make the item the text; Return takes the row reached
+    // in the open list.
+    [Fact]
+    public void ListComboPicksItemsFromItsDropDownList()
+    {
+      var form = NewForm();
+      var combo = new TLMDCustomListComboBox(form) { Parent = form };
+      combo.SetBounds(40, 30, 150, 21);
+      foreach (var s in new[] { "Red", "Green", "Blue" }) combo.ListBox.Items.Add(s);
+      combo.SelectItem("Blue");
+      int changes = 0;
+      combo.OnChange += s => changes++;
+      combo.SetFocus();
+      var button = combo.CustomButtons[0].Btn;
+      button.Perform(WM_LBUTTONDOWN, 1, 5 << 16 | 5);
+      button.Perform(WM_LBUTTONUP, 0, 5 << 16 | 5);
+      TListBox list = combo.ListBox;
+      Assert.True(combo.DroppedDown && list.Visible);
+      Assert.Equal(new[] { 0, 21, 150, 3 * combo.Canvas.TextHeight("Wq") + 4 }, new[] { list.Left, list.Top, list.Width, list.Height });
+      Assert.Equal(2, list.ItemIndex);
+      list.Perform(WM_LBUTTONDOWN, 1, (list.ItemRect(1).Top + 2) << 16 | 10);
+      Assert.Equal(new object[] { "Green", 1, false, 1 }, new object[] { combo.Text, combo.ItemIndex, list.Visible, changes });
+      Key(combo, 40);                                      // down, closed: the next item at once
+      Assert.Equal("Blue", combo.Text);
+      Key(combo, 115);                                     // F4 opens; up twice moves in the list only
+      Key(combo, 38);
+      Key(combo, 38);
+      Assert.Equal(new object[] { "Blue", 0 }, new object[] { combo.Text, list.ItemIndex });
+      Key(combo, 13);
+      Assert.Equal(new object[] { "Red", 0, false, 3 }, new object[] { combo.Text, combo.ItemIndex, combo.DroppedDown, changes });
       form.Free();
     }
 

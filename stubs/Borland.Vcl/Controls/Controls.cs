@@ -2004,6 +2004,21 @@ namespace Borland.Vcl.Controls
     }
   }
 
+  /// <summary>A windowed control holding a list of items, one of them current (ItemIndex).</summary>
+  public abstract class TCustomListControl : TWinControl
+  {
+    protected TCustomListControl(Component AOwner) : base(AOwner) { }
+
+    public int ItemIndex
+    {
+      get { return GetItemIndex(); }
+      set { SetItemIndex(value); }
+    }
+
+    protected internal abstract int GetItemIndex();
+    protected internal abstract void SetItemIndex(int Value);
+  }
+
   /// <summary>A control without a window that draws itself on its canvas in Paint.</summary>
   public class TGraphicControl : TControl
   {

@@ -771,7 +771,7 @@ namespace Borland.Vcl.StdCtrls
   }
 
   /// <summary>A list box: Items (a string list), ItemIndex, the selection of a multi-select box.</summary>
-  public class TCustomListBox : TWinControl
+  public class TCustomListBox : TCustomListControl
   {
     readonly TControlStrings FItems;
     readonly System.Collections.Generic.List<bool> FSelected = new System.Collections.Generic.List<bool>();
@@ -812,15 +812,9 @@ namespace Borland.Vcl.StdCtrls
     public int Count { get { return FItems.Count; } }
     public TCanvas Canvas { get { return FCanvas; } }
 
-    public int ItemIndex
-    {
-      get { return GetItemIndex(); }
-      set { SetItemIndex(value); }
-    }
+    protected internal override int GetItemIndex() { return FItemIndex; }
 
-    protected internal virtual int GetItemIndex() { return FItemIndex; }
-
-    protected internal virtual void SetItemIndex(int Value)
+    protected internal override void SetItemIndex(int Value)
     {
       if (Value < -1 || Value >= FItems.Count) Value = -1;
       if (FItemIndex == Value) return;
