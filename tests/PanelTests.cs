@@ -7,6 +7,7 @@ using ZALNETOR.Vcl.ZALNETORBevel;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORGroupBox;
 using ZALNETOR.Vcl.ZALNETORProgress;
+using ZALNETOR.Vcl.ZALNETORProgressFill;
 using ZALNETOR.Vcl.ZALNETORCustomProgress;
 using ZALNETOR.Vcl.ZALNETORSimplePanel;
 using ZALNETOR.Vcl.ZALNETORSpinButton;
@@ -109,6 +110,23 @@ namespace ZALNETOR.Vcl.Tests
       }
       img.Free();
       Assert.True(blue > 100 && white > 10, "blue " + blue + " white " + white);
+      form.Free();
+    }
+
+    // C5: the progress fill paints the part its user value reaches with its fill object, the
+    // rest in the control's colour.
+    [Fact]
+    public void ProgressFillPaintsTheReachedPartWithItsFill()
+    {
+      var form = NewForm();
+      var bar = new TLMDProgressFill(form) { Parent = form, Left = 20, Top = 20, Width = 200, Height = 20 };
+      bar.FillObject.Style = TLMDFillStyle.sfBrush;
+      bar.FillObject.Brush.Color = TColor.clRed;
+      bar.MaxValue = 200;
+      bar.UserValue = 100;
+      Assert.Equal(50, (int)bar.Position);
+      Assert.Equal(Rgb(TColor.clRed), Pixel(form, 20 + 60, 30));
+      Assert.Equal(Rgb(TColor.clWhite), Pixel(form, 20 + 140, 30));
       form.Free();
     }
 

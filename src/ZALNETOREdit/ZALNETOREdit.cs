@@ -449,6 +449,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomProgressFill
 
         internal ZALNETOR.Vcl.ZALNETORGraph.TLMDBorderStyle FBar3D;
         internal Borland.Vcl.Graphics.TColor FBack;
+        internal ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject FFillObject;
 
         /// <summary>
         /// Repaints only when the style actually changes, so assigning the same value costs

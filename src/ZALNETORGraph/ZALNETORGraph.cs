@@ -59,7 +59,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraph
     [TSetElementType(typeof(TLMDDrawTextStyle)), Flags]
     public enum TLMDDrawTextStyles : ushort { dtNormal = 0, dtDisabled = 1 << (int)TLMDDrawTextStyle.dtDisabled, dtEnabled = 1 << (int)TLMDDrawTextStyle.dtEnabled, dt3DDisabled = 1 << (int)TLMDDrawTextStyle.dt3DDisabled, dtClip = 1 << (int)TLMDDrawTextStyle.dtClip, dtAccelChar = 1 << (int)TLMDDrawTextStyle.dtAccelChar, dtAutoSize = 1 << (int)TLMDDrawTextStyle.dtAutoSize, dtRectText = 1 << (int)TLMDDrawTextStyle.dtRectText, dtRectGlyph = 1 << (int)TLMDDrawTextStyle.dtRectGlyph, dtRectGlyphText = 1 << (int)TLMDDrawTextStyle.dtRectGlyphText, dtCalculate = 1 << (int)TLMDDrawTextStyle.dtCalculate, dtGhostGlyph = 1 << (int)TLMDDrawTextStyle.dtGhostGlyph, dtRectClip = 1 << (int)TLMDDrawTextStyle.dtRectClip, defaultStyle = dtNormal, ignoreForeColor = dtDisabled };
     public enum TLMDEdgeStyle : byte { etRaisedInner, etRaisedOuter, etSunkenInner, etSunkenOuter, etBump, etEtched, etRaised, etSunken };
-    public enum TLMDFillStyle : byte { sfNone, sfBrushBitmap, sfBrush, sfBitmap, sfBitmapList, sfGradient, fsSolid = sfBrush };
+    public enum TLMDFillStyle : byte { sfNone, sfBrushBitmap, sfBrush, sfBitmap, sfBitmapList, sfGradient, sfCheckered, sfHorDock, sfSimpleShadowed, fsSolid = sfBrush };
     public enum TLMDFrameSide : byte { fsBottom, fsLeft, fsRight, fsTop };
     /// <summary>
     /// All four sides together give 15.

@@ -122,6 +122,19 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 			}
 		}
 
+		/// <summary>
+		/// Replaces part aPart (from 0) of item Index, whose parts are separated by ';', and keeps
+		/// the others; parts missing up to aPart are added empty.
+		/// </summary>
+		public void SetItemPart(int Index, int aPart, string aValue)
+		{
+			var parts = new System.Collections.Generic.List<string>(Items[Index].Split(';'));
+			while (parts.Count <= aPart)
+				parts.Add("");
+			parts[aPart] = aValue;
+			Items[Index] = string.Join(";", parts);
+		}
+
 		public TLMDListBox(Component AOwner) : base(AOwner)
 		{
 			FGridLines = TLMDLBGridLines.glNone;

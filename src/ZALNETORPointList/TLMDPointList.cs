@@ -27,6 +27,10 @@ namespace ZALNETOR.Vcl.ZALNETORPointList
 			{
 				return FList[Index];
 			}
+			set
+			{
+				PutPoint(Index, value);
+			}
 		}
 
 		protected internal virtual void Change()
