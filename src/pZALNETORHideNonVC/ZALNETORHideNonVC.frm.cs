@@ -51,6 +51,8 @@ namespace ZALNETOR.Vcl.pZALNETORHideNonVC
 		public ZALNETORButton.TLMDButton btshowall;
 		public ZALNETORButton.TLMDButton btHideAll;
 		public ZALNETORButton.TLMDButton btDelete;
+		public ZALNETORFormStyler.TLMDFormStyler fs;
+		internal ZALNETORHideNonVC.TLMDHideNonVC FComponent;
 		internal bool FDummy;
 		internal IDesignerSelections FSelectList;
 		internal bool fOwnSelection;

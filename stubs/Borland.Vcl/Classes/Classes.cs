@@ -100,7 +100,7 @@ namespace Borland.Vcl.Classes
   ///  A component: owner and owned components, name, state, free notifications, Loaded.
   ///  It is a System.ComponentModel.Component, as in Delphi for .NET.
   /// </summary>
-  public class TComponent : Component, IDisposable
+  public class TComponent : Component, IDisposable, __nf5c2e5201f92e8f1eee2e061
   {
     internal TComponent FOwner;
     internal List<Component> FComponents;
@@ -251,6 +251,9 @@ namespace Borland.Vcl.Classes
 
     public virtual void GetChildren(TGetChildProc Proc, Component Root) { }
 
+    /// <summary>Whether the component is placed in a parent (a control in its parent control); none here.</summary>
+    public virtual bool HasParent() { return false; }
+
     /// <summary>The owner of the children a form file reads for this component; null for the root.</summary>
     protected internal virtual Component GetChildOwner() { return null; }
 
@@ -299,6 +302,12 @@ namespace Borland.Vcl.Classes
   public class TDataModule : TComponent
   {
     public TDataModule(Component AOwner) : base(AOwner) { }
+  }
+
+  /// <summary>TComponent's HasParent, as the compiler reaches it through TComponentHelper on any Component.</summary>
+  public interface __nf5c2e5201f92e8f1eee2e061
+  {
+    bool HasParent();
   }
 
   /// <summary>TComponent's members, as Delphi for .NET reaches them on any Component.</summary>

@@ -125,7 +125,7 @@ namespace Borland.Vcl.Controls
     }
 
     public virtual Component GetParentComponent() { return FParent; }
-    public virtual bool HasParent() { return FParent != null; }
+    public override bool HasParent() { return FParent != null; }
     public virtual void SetParentComponent(Component Value) { if (Value is TWinControl w) Parent = w; }
 
     // ---- Bounds ----

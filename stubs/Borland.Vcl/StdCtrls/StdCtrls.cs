@@ -952,6 +952,19 @@ namespace Borland.Vcl.StdCtrls
       if (i != FItemIndex) { ItemIndex = i; Click(); }
     }
 
+    /// <summary>LB_SETSEL: selects (WParam 1) or unselects the item LParam of a multi-select list, all of them for -1.</summary>
+    public override void DefaultHandler(ref TMessage Message)
+    {
+      if (Message.Msg == M.LB_SETSEL && FMultiSelect)
+      {
+        for (int i = 0; i < FSelected.Count; i++)
+          if (Message.LParam == -1 || Message.LParam == i) FSelected[i] = Message.WParam != 0;
+        Invalidate();
+        return;
+      }
+      base.DefaultHandler(ref Message);
+    }
+
     protected internal override void CreateParams(ref TCreateParams Params)
     {
       base.CreateParams(ref Params);
