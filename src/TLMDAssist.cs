@@ -44,6 +44,27 @@ namespace ZALNETOR.Vcl
     /// </summary>
     public class TLMDAssist : TCustomControl
     {
+      public class nv : Borland.Delphi.System.ComponentClass
+      {
+          public static nv amv;
+
+          public nv()
+          {
+              FInstanceTypeHandle = typeof(TLMDAssist).TypeHandle;
+          }
+
+          static nv()
+          {
+              amv = new nv();
+              System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDAssist).TypeHandle);
+          }
+
+          public override object CreateInstance(System.ComponentModel.Component AOwner)
+          {
+              return new TLMDAssist(AOwner);
+          }
+      }
+
       /// <summary>
       /// Bit masks tested against ComponentState; csAcceptsControls is tested against ControlStyle.
       /// </summary>

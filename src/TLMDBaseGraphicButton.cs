@@ -41,6 +41,27 @@ namespace ZALNETOR.Vcl
 		/// </summary>
 		public class TLMDBaseGraphicButton : ZALNETOR.Vcl.ZALNETORBaseControl.TLMDBaseControl
 		{
+			public class TLMDBaseGraphicButtonFactory : Borland.Delphi.System.ComponentClass
+			{
+				public static TLMDBaseGraphicButtonFactory Instance;
+
+				public TLMDBaseGraphicButtonFactory()
+				{
+					FInstanceTypeHandle = typeof(TLMDBaseGraphicButton).TypeHandle;
+				}
+
+				static TLMDBaseGraphicButtonFactory()
+				{
+					Instance = new TLMDBaseGraphicButtonFactory();
+					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDBaseGraphicButton).TypeHandle);
+				}
+
+				public override object CreateInstance(System.ComponentModel.Component AOwner)
+				{
+					return new TLMDBaseGraphicButton(AOwner);
+				}
+			}
+
 			internal ZALNETOR.Vcl.ZALNETORButtonLayout.TLMDButtonLayout FButtonLayout;
 			internal ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption FFontFx;
 

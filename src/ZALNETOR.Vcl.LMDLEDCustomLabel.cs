@@ -12,6 +12,27 @@ namespace LMDLEDCustomLabel
 {
 	public partial class TLMDLEDCustomLabel : ZALNETOR.Vcl.ZALNETORGraphicControl.TLMDGraphicControl
 	{
+		public class lq : Borland.Delphi.System.ComponentClass
+		{
+			public static lq aku;
+
+			public lq()
+			{
+				FInstanceTypeHandle = typeof(TLMDLEDCustomLabel).TypeHandle;
+			}
+
+			static lq()
+			{
+				aku = new lq();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLEDCustomLabel).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDLEDCustomLabel(AOwner);
+			}
+		}
+
 		internal bool FAutosize;
 		internal ZALNETOR.Vcl.LMDLED.TLMDLED FLED;
 		/// <summary>

@@ -16,6 +16,27 @@ namespace LMDLEDLabel
 	/// </summary>
 	public class TLMDLEDLabel : ZALNETOR.Vcl.LMDLEDCustomLabel.TLMDLEDCustomLabel
 	{
+		public class lr : Borland.Delphi.System.ComponentClass
+		{
+			public static lr akv;
+
+			public lr()
+			{
+				FInstanceTypeHandle = typeof(TLMDLEDLabel).TypeHandle;
+			}
+
+			static lr()
+			{
+				akv = new lr();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLEDLabel).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDLEDLabel(AOwner);
+			}
+		}
+
 		[Browsable(true)]
 		[ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar]
 		public string About

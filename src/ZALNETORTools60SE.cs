@@ -30,6 +30,21 @@ namespace ZALNETOR.Vcl
 
         public class TLMDAssistComponentEditor : TComponentEditor
         {
+            public class AssistComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static AssistComponentEditorFactory atc;
+
+                public AssistComponentEditorFactory()
+                {
+                    FInstanceTypeHandle = typeof(TLMDAssistComponentEditor).TypeHandle;
+                }
+
+                static AssistComponentEditorFactory()
+                {
+                    atc = new AssistComponentEditorFactory();
+                }
+            }
+
             /// <summary>
             /// Set by GetVerbCount and read by GetVerb and ExecuteVerb. A value of 1 means the
             /// wizard has at most one page, so the menu shows only "New Page". This relies on the
@@ -166,6 +181,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDBitmapListEditor : TComponentEditor
         {
+            public class BitmapListEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static BitmapListEditorFactory Instance;
+
+                public BitmapListEditorFactory()
+                {
+                    FInstanceTypeHandle = typeof(TLMDBitmapListEditor).TypeHandle;
+                }
+
+                static BitmapListEditorFactory()
+                {
+                    Instance = new BitmapListEditorFactory();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 // The form is marked modified only when the dialog reports a change. A cancelled
@@ -197,6 +227,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDContainerComponentEditor : TComponentEditor
         {
+            public class ContainerComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static ContainerComponentEditorFactory Instance;
+
+                public ContainerComponentEditorFactory()
+                {
+                    FInstanceTypeHandle = typeof(TLMDContainerComponentEditor).TypeHandle;
+                }
+
+                static ContainerComponentEditorFactory()
+                {
+                    Instance = new ContainerComponentEditorFactory();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 TLMDContainerCtrl LDBox = Component as TLMDContainerCtrl;
@@ -270,6 +315,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDBaseGraphicButtonComponentEditor : TDefaultEditor
         {
+            public class TLMDBaseGraphicButtonComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static TLMDBaseGraphicButtonComponentEditorFactory Instance;
+
+                public TLMDBaseGraphicButtonComponentEditorFactory()
+                {
+                    FInstanceTypeHandle = typeof(TLMDBaseGraphicButtonComponentEditor).TypeHandle;
+                }
+
+                static TLMDBaseGraphicButtonComponentEditorFactory()
+                {
+                    Instance = new TLMDBaseGraphicButtonComponentEditorFactory();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 // For 3D and MM buttons the menu has one extra leading verb. Shifting the index
@@ -502,6 +562,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDColorComboBoxComponentEditor : TComponentEditor
         {
+            public class uv : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static uv atg;
+
+                public uv()
+                {
+                    FInstanceTypeHandle = typeof(TLMDColorComboBoxComponentEditor).TypeHandle;
+                }
+
+                static uv()
+                {
+                    atg = new uv();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 TLMDColorComboBox LDBox = Component as TLMDColorComboBox;
@@ -559,6 +634,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDFontComboBoxComponentEditor : TComponentEditor
         {
+            public class uw : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static uw ath;
+
+                public uw()
+                {
+                    FInstanceTypeHandle = typeof(TLMDFontComboBoxComponentEditor).TypeHandle;
+                }
+
+                static uw()
+                {
+                    ath = new uw();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 TLMDFontComboBox LDBox = Component as TLMDFontComboBox;
@@ -617,6 +707,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDClockComponentEditor : TComponentEditor
         {
+            public class ux : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static ux ati;
+
+                public ux()
+                {
+                    FInstanceTypeHandle = typeof(TLMDClockComponentEditor).TypeHandle;
+                }
+
+                static ux()
+                {
+                    ati = new ux();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 TLMDClock LDBox = Component as TLMDClock;
@@ -692,6 +797,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDCustomButtonComponentEditor : TDefaultEditor
         {
+            public class TLMDCustomButtonComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static TLMDCustomButtonComponentEditorFactory Instance;
+
+                public TLMDCustomButtonComponentEditorFactory()
+                {
+                    FInstanceTypeHandle = typeof(TLMDCustomButtonComponentEditor).TypeHandle;
+                }
+
+                static TLMDCustomButtonComponentEditorFactory()
+                {
+                    Instance = new TLMDCustomButtonComponentEditorFactory();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 TLMDCustomButton LDBox = Component as TLMDCustomButton;
@@ -838,6 +958,21 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDCustomLImageComponentEditor : TComponentEditor
         {
+            public class uz : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            {
+                public static uz atk;
+
+                public uz()
+                {
+                    FInstanceTypeHandle = typeof(TLMDCustomLImageComponentEditor).TypeHandle;
+                }
+
+                static uz()
+                {
+                    atk = new uz();
+                }
+            }
+
             public override void ExecuteVerb(int Index)
             {
                 TLMDCustomLImage LDBox = Component as TLMDCustomLImage;

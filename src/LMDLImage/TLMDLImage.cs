@@ -16,6 +16,27 @@ namespace ZALNETOR.Vcl.LMDLImage
     /// </summary>
     public class TLMDLImage : TLMDCustomLImage
     {
+        public class ny : Borland.Delphi.System.ComponentClass
+        {
+            public static ny amy;
+
+            public ny()
+            {
+                FInstanceTypeHandle = typeof(TLMDLImage).TypeHandle;
+            }
+
+            static ny()
+            {
+                amy = new ny();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLImage).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDLImage(AOwner);
+            }
+        }
+
         protected internal override void Paint()
         {
             // Nothing is drawn while the component is loading. Properties may still be half set

@@ -7,6 +7,27 @@ namespace ZALNETOR.Vcl.LMDNImage
 	/// </summary>
 	public class TLMDNImage : ZALNETORCustomNImage.TLMDCustomNImage
 	{
+		public class ma : Borland.Delphi.System.ComponentClass
+		{
+			public static ma ale;
+
+			public ma()
+			{
+				FInstanceTypeHandle = typeof(TLMDNImage).TypeHandle;
+			}
+
+			static ma()
+			{
+				ale = new ma();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDNImage).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDNImage(AOwner);
+			}
+		}
+
 		/// <summary>
 		/// (Inherited from TLMDNImage)
 		/// <para>The <see cref="Bitmap"/> property contains the internal bitmap of the control. </para>

@@ -27,6 +27,27 @@ using ZALNETOR.Vcl.ZALNETORBase;
 
 public partial class TLMDScrollBar : TLMDCustomBevelPanel
 {
+    public class TLMDScrollBarFactory : Borland.Delphi.System.ComponentClass
+    {
+        public static TLMDScrollBarFactory Instance;
+
+        public TLMDScrollBarFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDScrollBar).TypeHandle;
+        }
+
+        static TLMDScrollBarFactory()
+        {
+            Instance = new TLMDScrollBarFactory();
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDScrollBar).TypeHandle);
+        }
+
+        public override object CreateInstance(System.ComponentModel.Component AOwner)
+        {
+            return new TLMDScrollBar(AOwner);
+        }
+    }
+
     internal TLMDScrollBarThumb FBtnS = null !;
     internal ZALNETOR.Vcl.ZALNETORClass.TLMDTimer FTimerId = null !;
     internal ZALNETOR.Vcl.ZALNETORSpinButton.TLMDSpinButton FBtn1 = null !;

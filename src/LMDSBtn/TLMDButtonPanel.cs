@@ -9,6 +9,27 @@ namespace ZALNETOR.Vcl.ZALNETORButtonPanel
 	/// </summary>
 	public class TLMDButtonPanel : ZALNETOR.Vcl.ZALNETORCustomPanel.TLMDCustomPanel
 	{
+		public class kj : Borland.Delphi.System.ComponentClass
+		{
+			public static kj ajq;
+
+			public kj()
+			{
+				FInstanceTypeHandle = typeof(TLMDButtonPanel).TypeHandle;
+			}
+
+			static kj()
+			{
+				ajq = new kj();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDButtonPanel).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDButtonPanel(AOwner);
+			}
+		}
+
 		internal TLMDSpecialButtons FButtons;
 		internal int FBtnWidth;
 		internal TLMDBtnClickEvent FOnBtnClick;

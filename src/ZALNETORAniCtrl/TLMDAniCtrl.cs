@@ -23,6 +23,27 @@ namespace ZALNETOR.Vcl.ZALNETORAniCtrl
 {
 public class TLMDAniCtrl : ZALNETOR.Vcl.ZALNETORCustomLImage.TLMDCustomLImage
 {
+    public class AniCtrlFactory : Borland.Delphi.System.ComponentClass
+    {
+        public static AniCtrlFactory Instance;
+
+        public AniCtrlFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDAniCtrl).TypeHandle;
+        }
+
+        static AniCtrlFactory()
+        {
+            Instance = new AniCtrlFactory();
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDAniCtrl).TypeHandle);
+        }
+
+        public override object CreateInstance(System.ComponentModel.Component AOwner)
+        {
+            return new TLMDAniCtrl(AOwner);
+        }
+    }
+
     internal Borland.Vcl.Graphics.TBitmap FBack;
     internal bool FRestore;
     internal bool FMakeVisible;

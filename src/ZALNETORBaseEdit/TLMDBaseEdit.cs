@@ -44,6 +44,22 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 {
 	public abstract partial class TLMDBaseEdit : TLMDCustomBevelPanel, ILMDFaceControllerEditable
 	{
+		public class BaseEditFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static BaseEditFactory Instance;
+
+			public BaseEditFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDBaseEdit).TypeHandle;
+			}
+
+			static BaseEditFactory()
+			{
+				Instance = new BaseEditFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDBaseEdit).TypeHandle);
+			}
+		}
+
 		#region Private fields
 
 		internal TSmallPoint FMousePos;

@@ -4,6 +4,27 @@ namespace ZALNETOR.Vcl.ZALNETORBaseShape
 {
     public class TLMDBaseShape : Vcl.ZALNETORBaseGraphicControl.TLMDBaseGraphicControl
 	{
+    	public class BaseShapeFactory : Borland.Delphi.System.ComponentClass
+    	{
+    	    public static BaseShapeFactory Instance;
+
+    	    public BaseShapeFactory()
+    	    {
+    	        FInstanceTypeHandle = typeof(TLMDBaseShape).TypeHandle;
+    	    }
+
+    	    static BaseShapeFactory()
+    	    {
+    	        Instance = new BaseShapeFactory();
+    	        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDBaseShape).TypeHandle);
+    	    }
+
+    	    public override object CreateInstance(System.ComponentModel.Component AOwner)
+    	    {
+    	        return new TLMDBaseShape(AOwner);
+    	    }
+    	}
+
     	internal Vcl.ZALNETORShapeFill.TLMDShapeFill FShapeFill;
     	internal Vcl.ZALNETORTeeth.TLMDTeeth FTeeth;
     	internal Vcl.ZALNETORTeeth.TLMDTeeth FTPointer;

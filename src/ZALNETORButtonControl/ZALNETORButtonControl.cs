@@ -31,6 +31,22 @@ namespace ZALNETOR.Vcl.ZALNETORButtonControl
     ///</summary>
 	public abstract class TLMDButtonControl : TLMDCustomPanel, ILMDFaceControllerEditable, ILMDFaceControllerPressable
 	{
+		public class TLMDButtonControlFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static TLMDButtonControlFactory Instance;
+
+			public TLMDButtonControlFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDButtonControl).TypeHandle;
+			}
+
+			static TLMDButtonControlFactory()
+			{
+				Instance = new TLMDButtonControlFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDButtonControl).TypeHandle);
+			}
+		}
+
 		internal TLMDGlyphTextLayout FAlignment;
 		internal TLMD3DCaption FFont3D;
 

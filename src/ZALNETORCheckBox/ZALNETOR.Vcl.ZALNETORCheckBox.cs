@@ -7,6 +7,27 @@ namespace ZALNETOR.Vcl.ZALNETORCheckBox {
 	/// base members, so all behaviour lives there.
 	/// </summary>
 	public class TLMDCheckBox : TLMDCustomCheckBox {
+		public class TLMDCheckBoxFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static TLMDCheckBoxFactory Instance;
+
+			public TLMDCheckBoxFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDCheckBox).TypeHandle;
+			}
+
+			static TLMDCheckBoxFactory()
+			{
+				Instance = new TLMDCheckBoxFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCheckBox).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDCheckBox(AOwner);
+			}
+		}
+
 		[System.ComponentModel.BrowsableAttribute(true)]
 		[System.ComponentModel.DefaultValueAttribute(((short)(0)))]
 		public bool Checked {

@@ -36,6 +36,27 @@ using static ZALNETOR.Vcl.ZALNETORProcs.Unit;
 
 public partial class TLMDClock : TLMDGraphicControl
 {
+public class mj : Borland.Delphi.System.ComponentClass
+{
+    public static mj alo;
+
+    public mj()
+    {
+        FInstanceTypeHandle = typeof(TLMDClock).TypeHandle;
+    }
+
+    static mj()
+    {
+        alo = new mj();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDClock).TypeHandle);
+    }
+
+    public override object CreateInstance(System.ComponentModel.Component AOwner)
+    {
+        return new TLMDClock(AOwner);
+    }
+}
+
 #region design-support
 #endregion
 #region vars

@@ -44,6 +44,27 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
     using static ZALNETOR.Vcl.ZALNETORUtils.Unit;
     
     public partial class TLMDCustomButton : TButton, ILMDBackground, ILMDThemes {
+        public class TLMDCustomButtonFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static TLMDCustomButtonFactory Instance;
+
+            public TLMDCustomButtonFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDCustomButton).TypeHandle;
+            }
+
+            static TLMDCustomButtonFactory()
+            {
+                Instance = new TLMDCustomButtonFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomButton).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDCustomButton(AOwner);
+            }
+        }
+
         internal TLMDButtonLayout FButtonLayout;
         internal TLMDFxCaption FFontFx;
         internal TLMDCustomImageList FImageList;

@@ -32,6 +32,22 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButtonGroup {
     /// FResult; check groups keep a bitmask where bit i is set when button i is checked.
     /// </summary>
     public abstract class TLMDCustomButtonGroup : TLMDCustomGroupBox {
+        public class TLMDCustomButtonGroupFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static TLMDCustomButtonGroupFactory Instance;
+
+            public TLMDCustomButtonGroupFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDCustomButtonGroup).TypeHandle;
+            }
+
+            static TLMDCustomButtonGroupFactory()
+            {
+                Instance = new TLMDCustomButtonGroupFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomButtonGroup).TypeHandle);
+            }
+        }
+
         private const int csLoadingState = 1;
         private const int csDesigningState = 16;
         private const int DefaultControlStyle = 224;

@@ -13,6 +13,27 @@ namespace ZALNETOR.Vcl.ZALNETORCustomLImage
     /// </summary>
     public class TLMDCustomLImage : TLMDBaseImage
     {
+        public class nx : Borland.Delphi.System.ComponentClass
+        {
+            public static nx amx;
+
+            public nx()
+            {
+                FInstanceTypeHandle = typeof(TLMDCustomLImage).TypeHandle;
+            }
+
+            static nx()
+            {
+                amx = new nx();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomLImage).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDCustomLImage(AOwner);
+            }
+        }
+
         protected internal new bool ForceTransparent
         {
             get => FForceTransparent;

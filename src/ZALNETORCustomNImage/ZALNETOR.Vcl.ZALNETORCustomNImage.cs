@@ -17,6 +17,27 @@ namespace ZALNETOR.Vcl.ZALNETORCustomNImage
 {
 	public partial class TLMDCustomNImage : TLMDBaseImage
 	{
+		public class lz : Borland.Delphi.System.ComponentClass
+		{
+			public static lz ald;
+
+			public lz()
+			{
+				FInstanceTypeHandle = typeof(TLMDCustomNImage).TypeHandle;
+			}
+
+			static lz()
+			{
+				ald = new lz();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomNImage).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDCustomNImage(AOwner);
+			}
+		}
+
 		/// <summary>
 		/// Owned by this control: created in the constructor and freed in Destroy; the Bitmap
 		/// setter copies into it rather than replacing it.

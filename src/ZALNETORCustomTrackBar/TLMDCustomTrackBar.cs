@@ -32,6 +32,27 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
     /// </summary>
     public class TLMDCustomTrackBar : TLMDCustomPanel
     {
+        public class rv : Borland.Delphi.System.ComponentClass
+        {
+            public static rv aqp;
+
+            public rv()
+            {
+                FInstanceTypeHandle = typeof(TLMDCustomTrackBar).TypeHandle;
+            }
+
+            static rv()
+            {
+                aqp = new rv();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomTrackBar).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDCustomTrackBar(AOwner);
+            }
+        }
+
         internal TLMDFillObject FTrackFillObject;
         internal int FMax;
         internal int FMin;

@@ -32,6 +32,27 @@ namespace ZALNETOR.Vcl.ZALNETORDrawEdge
 	/// </summary>
 	public class TLMDDrawEdge : TLMDControl
 	{
+		public class TLMDDrawEdgeFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static TLMDDrawEdgeFactory Instance;
+
+			public TLMDDrawEdgeFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDDrawEdge).TypeHandle;
+			}
+
+			static TLMDDrawEdgeFactory()
+			{
+				Instance = new TLMDDrawEdgeFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDDrawEdge).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDDrawEdge(AOwner);
+			}
+		}
+
 		#region Instance fields
 
 		internal TLMDDiagonalStyle FDiagonal;

@@ -17,6 +17,27 @@ namespace ZALNETOR.Vcl.ZALNETORFileOpenEdit
 {
 	public class TLMDFileOpenEdit : TLMDCustomFileEdit
 	{
+		public class FileOpenEditFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static FileOpenEditFactory Instance;
+
+			public FileOpenEditFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDFileOpenEdit).TypeHandle;
+			}
+
+			static FileOpenEditFactory()
+			{
+				Instance = new FileOpenEditFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFileOpenEdit).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDFileOpenEdit(AOwner);
+			}
+		}
+
 		internal TOpenOptions FOptions;
 		[
 		DefaultValue((int) TOpenOptions.ofHideReadOnly),

@@ -17,6 +17,27 @@ namespace ZALNETOR.Vcl.ZALNETORFileSaveEdit
 {
 	public class TLMDFileSaveEdit : TLMDCustomFileEdit
 	{
+		public class FileSaveEditFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static FileSaveEditFactory Instance;
+
+			public FileSaveEditFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDFileSaveEdit).TypeHandle;
+			}
+
+			static FileSaveEditFactory()
+			{
+				Instance = new FileSaveEditFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFileSaveEdit).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDFileSaveEdit(AOwner);
+			}
+		}
+
 		internal TOpenOptions FOptions;
 		/// <summary>
 		/// FPath holds the folder of the last chosen or entered file. GetFilePath needs it when the

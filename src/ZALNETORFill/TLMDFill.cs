@@ -28,6 +28,27 @@ namespace ZALNETOR.Vcl.ZALNETORFill
 
 	public partial class TLMDFill : TLMDGraphicControl
 	{
+		public class lo : Borland.Delphi.System.ComponentClass
+		{
+			public static lo aks;
+
+			public lo()
+			{
+				FInstanceTypeHandle = typeof(TLMDFill).TypeHandle;
+			}
+
+			static lo()
+			{
+				aks = new lo();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFill).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDFill(AOwner);
+			}
+		}
+
 		#region Instance fields
 
 		internal TLMDCaption FCaption;

@@ -8,6 +8,27 @@ namespace ZALNETOR.Vcl.ZALNETORGlyphLabel {
 	/// attributes, so behaviour changes belong in the base class.
 	/// </summary>
 	public class TLMDGlyphLabel : TLMDCustomGlyphLabel {
+		public class TLMDGlyphLabelFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static TLMDGlyphLabelFactory Instance;
+
+			public TLMDGlyphLabelFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDGlyphLabel).TypeHandle;
+			}
+
+			static TLMDGlyphLabelFactory()
+			{
+				Instance = new TLMDGlyphLabelFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDGlyphLabel).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDGlyphLabel(AOwner);
+			}
+		}
+
 		[ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar()]
 		[System.ComponentModel.BrowsableAttribute(true)]
 		public string About {

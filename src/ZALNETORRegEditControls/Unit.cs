@@ -6,7 +6,6 @@ using Borland.Vcl.Classes;
 using Borland.Vcl.Design.DesignIntf;
 using Borland.Vcl.Design.DesignEditors;
 using Borland.Vcl.Design.VCLEditors;
-using Borland.Vcl.Design.FiltEdit;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORCustomMemo;

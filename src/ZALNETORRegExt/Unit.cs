@@ -145,7 +145,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegExt
 			// The assist control and its page class share one editor factory, so a change to that
 			// editor affects both.
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssist.nv.amv, TLMDAssistComponentEditor.AssistComponentEditorFactory.atc);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssistPage.nu.amu, TLMDAssistComponentEditor.AssistComponentEditorFactory.atc);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssistPage.PageCreator.amu, TLMDAssistComponentEditor.AssistComponentEditorFactory.atc);
 			// The editor is bound to the custom base class rather than the registered trackbar, so
 			// every descendant of that base picks it up.
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomTrackBar.rv.aqp, TLMDTrackBarComponentEditor.wt.ava);

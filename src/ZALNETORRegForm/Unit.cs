@@ -101,9 +101,9 @@ namespace ZALNETOR.Vcl.ZALNETORRegForm
 			string s = CTRL_FORM;
 			// Five classes go to the form page; the back class is the only one here without its
 			// own editor call.
-			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDForm.gs.agd, TLMDBack.BackClassInfo.Prototype, TLMDFormFill.FormFillFactory.arl, TLMDFormShadow.FormShadowFactory.arm, TLMDFormStyler.FormStylerFactory.ahv });
+			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDForm.gs.agd, TLMDBack.BackClassInfo.Prototype, TLMDFormFill.FormFillFactory.arl, TLMDFormShadow.FormShadowFactory.arm, TLMDFormStyler.FormStylerFactory.Instance });
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDForm.gs.agd, TLMDFormComponentEditor.vg.atr);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormStyler.FormStylerFactory.ahv, TLMDFormStylerComponentEditor.vj.att);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormStyler.FormStylerFactory.Instance, TLMDFormStylerComponentEditor.vj.att);
 			// The editor is bound to the custom form-fill base, so the registered form fill
 			// receives it through inheritance.
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomFormFill.FormFillFactory.agb, TLMDFormFillComponentEditor.vf.atq);

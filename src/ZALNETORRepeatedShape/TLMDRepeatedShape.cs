@@ -25,6 +25,27 @@ namespace ZALNETOR.Vcl.ZALNETORRepeatedShape
 	/// </summary>
 	public class TLMDRepeatedShape : ZALNETOR.Vcl.ZALNETORBaseShape.TLMDBaseShape
 	{
+		public class RepeatedShapeFactory : Borland.Delphi.System.ComponentClass
+		{
+			public static RepeatedShapeFactory Instance;
+
+			public RepeatedShapeFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDRepeatedShape).TypeHandle;
+			}
+
+			static RepeatedShapeFactory()
+			{
+				Instance = new RepeatedShapeFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDRepeatedShape).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDRepeatedShape(AOwner);
+			}
+		}
+
 		internal int FShapeWidth;
 		internal int FShapeHeight;
 		internal int FHorOffset;

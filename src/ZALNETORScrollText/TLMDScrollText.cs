@@ -13,6 +13,27 @@ namespace ZALNETOR.Vcl.ZALNETORScrollText {
   using Menus = Borland.Vcl.Menus;
   using Messages = Borland.Vcl.Messages;
 public class TLMDScrollText : ZALNETOR.Vcl.ZALNETORGraphicControl.TLMDGraphicControl {
+  public class ScrollTextFactory : Borland.Delphi.System.ComponentClass
+  {
+      public static ScrollTextFactory Instance;
+
+      public ScrollTextFactory()
+      {
+          FInstanceTypeHandle = typeof(TLMDScrollText).TypeHandle;
+      }
+
+      static ScrollTextFactory()
+      {
+          Instance = new ScrollTextFactory();
+          System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDScrollText).TypeHandle);
+      }
+
+      public override object CreateInstance(System.ComponentModel.Component AOwner)
+      {
+          return new TLMDScrollText(AOwner);
+      }
+  }
+
   internal ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption FFont3D;
   internal ZALNETOR.Vcl.ZALNETORTimer.TLMDHiTimer FTimer;
 

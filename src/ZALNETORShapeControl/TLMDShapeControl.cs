@@ -8,6 +8,27 @@ namespace ZALNETOR.Vcl.ZALNETORShapeControl
     /// </summary>
     public  class TLMDShapeControl : ZALNETOR.Vcl.ZALNETORBaseShape.TLMDBaseShape
     {
+        public class ShapeControlFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static ShapeControlFactory Instance;
+
+            public ShapeControlFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDShapeControl).TypeHandle;
+            }
+
+            static ShapeControlFactory()
+            {
+                Instance = new ShapeControlFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDShapeControl).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDShapeControl(AOwner);
+            }
+        }
+
         /// <summary>
         /// The DefaultValue attributes let the designer tell when a value is unchanged and skip
         /// saving it. They must match the base class's real defaults, or non-default values could

@@ -13,6 +13,27 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
 {
     public class TLMDTechnicalLine : ZALNETOR.Vcl.ZALNETORGraphicControl.TLMDGraphicControl
     {
+        public class TechnicalLineFactory : Borland.Delphi.System.ComponentClass
+        {
+            public static TechnicalLineFactory asy;
+
+            public TechnicalLineFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDTechnicalLine).TypeHandle;
+            }
+
+            static TechnicalLineFactory()
+            {
+                asy = new TechnicalLineFactory();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDTechnicalLine).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDTechnicalLine(AOwner);
+            }
+        }
+
         // Instance fields
         internal TLMDTechnicalLineTypes FTechnicalLineType;
         internal TLMDLineEndings FLineEndingsign, FLineStartSign;

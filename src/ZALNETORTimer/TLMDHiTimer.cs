@@ -16,6 +16,27 @@ namespace ZALNETOR.Vcl.ZALNETORTimer
   /// </summary>
   public class TLMDHiTimer : TComponent
   {
+    public class HiTimerFactory : Borland.Delphi.System.ComponentClass
+    {
+        public static HiTimerFactory Instance;
+
+        public HiTimerFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDHiTimer).TypeHandle;
+        }
+
+        static HiTimerFactory()
+        {
+            Instance = new HiTimerFactory();
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDHiTimer).TypeHandle);
+        }
+
+        public override object CreateInstance(System.ComponentModel.Component AOwner)
+        {
+            return new TLMDHiTimer(AOwner);
+        }
+    }
+
     private ushort FInterval = 1000;
     private bool FEnabled;
     private bool FUseThread;

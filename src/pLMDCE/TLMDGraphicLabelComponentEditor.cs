@@ -17,6 +17,21 @@
 		/// </summary>
 		public class TLMDGraphicLabelComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class GraphicLabelComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static GraphicLabelComponentEditorFactory Instance;
+
+				public GraphicLabelComponentEditorFactory()
+				{
+					FInstanceTypeHandle = typeof(TLMDGraphicLabelComponentEditor).TypeHandle;
+				}
+
+				static GraphicLabelComponentEditorFactory()
+				{
+					Instance = new GraphicLabelComponentEditorFactory();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				switch (Index)

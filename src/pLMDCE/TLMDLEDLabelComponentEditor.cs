@@ -21,6 +21,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDLEDLabelComponentEditor : TComponentEditor
     {
+        public class vp : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static vp atz;
+
+            public vp()
+            {
+                FInstanceTypeHandle = typeof(TLMDLEDLabelComponentEditor).TypeHandle;
+            }
+
+            static vp()
+            {
+                atz = new vp();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             TLMDLEDCustomLabel ledLabel = this.Component as ZALNETOR.Vcl.LMDLEDCustomLabel.TLMDLEDCustomLabel ;

@@ -29,6 +29,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDLabelComponentEditor : TComponentEditor
     {
+        public class TLMDLabelComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static TLMDLabelComponentEditorFactory Instance;
+
+            public TLMDLabelComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDLabelComponentEditor).TypeHandle;
+            }
+
+            static TLMDLabelComponentEditorFactory()
+            {
+                Instance = new TLMDLabelComponentEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             ZALNETORBaseLabel.TLMDBaseLabel lbl = this.Component as ZALNETORBaseLabel.TLMDBaseLabel ;

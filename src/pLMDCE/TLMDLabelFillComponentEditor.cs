@@ -28,6 +28,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDLabelFillComponentEditor : TLMDLabelComponentEditor
     {
+        public class LabelFillComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static LabelFillComponentEditorFactory Instance;
+
+            public LabelFillComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDLabelFillComponentEditor).TypeHandle;
+            }
+
+            static LabelFillComponentEditorFactory()
+            {
+                Instance = new LabelFillComponentEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             TLMDCustomLabelFill labelFill = this.Component as ZALNETOR.Vcl.ZALNETORCustomLabelFill.TLMDCustomLabelFill ;

@@ -23,6 +23,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDListBoxComponentEditor : TDefaultEditor
     {
+        public class vq : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static vq aua;
+
+            public vq()
+            {
+                FInstanceTypeHandle = typeof(TLMDListBoxComponentEditor).TypeHandle;
+            }
+
+            static vq()
+            {
+                aua = new vq();
+            }
+        }
+
         /// <summary>
         /// Double-clicking the component opens the HeaderSections property editor. Clearing
         /// Continue stops the default editor from trying further properties.

@@ -21,6 +21,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDMousePosEditor : TComponentEditor
     {
+        public class MousePosEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static MousePosEditorFactory Instance;
+
+            public MousePosEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDMousePosEditor).TypeHandle;
+            }
+
+            static MousePosEditorFactory()
+            {
+                Instance = new MousePosEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             (this.Component as TLMDMousePositioner) .Execute ( ) ;

@@ -23,6 +23,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDNImageComponentEditor : TComponentEditor
     {
+        public class vt : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static vt aud;
+
+            public vt()
+            {
+                FInstanceTypeHandle = typeof(TLMDNImageComponentEditor).TypeHandle;
+            }
+
+            static vt()
+            {
+                aud = new vt();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             TLMDCustomNImage image = this.Component as ZALNETOR.Vcl.ZALNETORCustomNImage.TLMDCustomNImage ;

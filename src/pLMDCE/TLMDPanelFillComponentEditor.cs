@@ -23,6 +23,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDPanelFillComponentEditor : TComponentEditor
     {
+        public class vu : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static vu aue;
+
+            public vu()
+            {
+                FInstanceTypeHandle = typeof(TLMDPanelFillComponentEditor).TypeHandle;
+            }
+
+            static vu()
+            {
+                aue = new vu();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             TLMDPanelFill panel = this.Component as TLMDPanelFill ;

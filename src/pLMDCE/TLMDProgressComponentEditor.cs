@@ -25,6 +25,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDProgressComponentEditor : TComponentEditor
     {
+        public class TLMDProgressComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static TLMDProgressComponentEditorFactory Instance;
+
+            public TLMDProgressComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDProgressComponentEditor).TypeHandle;
+            }
+
+            static TLMDProgressComponentEditorFactory()
+            {
+                Instance = new TLMDProgressComponentEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             TLMDBaseMeter meter = this.Component as TLMDBaseMeter ;

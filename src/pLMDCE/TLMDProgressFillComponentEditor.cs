@@ -25,6 +25,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDProgressFillComponentEditor : TLMDProgressComponentEditor
     {
+        public class vz : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static vz aug;
+
+            public vz()
+            {
+                FInstanceTypeHandle = typeof(TLMDProgressFillComponentEditor).TypeHandle;
+            }
+
+            static vz()
+            {
+                aug = new vz();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             TLMDProgressFill progress = this.Component as TLMDProgressFill ;

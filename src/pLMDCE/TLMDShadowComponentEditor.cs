@@ -13,6 +13,21 @@
 		/// </summary>
 		public class TLMDShadowComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class wd : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static wd auk;
+
+				public wd()
+				{
+					FInstanceTypeHandle = typeof(TLMDShadowComponentEditor).TypeHandle;
+				}
+
+				static wd()
+				{
+					auk = new wd();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				switch (Index)

@@ -21,6 +21,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDShadowFillComponentEditor : TComponentEditor
     {
+        public class wb : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static wb aui;
+
+            public wb()
+            {
+                FInstanceTypeHandle = typeof(TLMDShadowFillComponentEditor).TypeHandle;
+            }
+
+            static wb()
+            {
+                aui = new wb();
+            }
+        }
+
         public override void ExecuteVerb ( int Index )
         {
             TLMDShadowFill shadow = this.Component as TLMDShadowFill ;

@@ -14,6 +14,21 @@
 		/// </summary>
 		public class TLMDShapeHintComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class ShapeHintComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static ShapeHintComponentEditorFactory Instance;
+
+				public ShapeHintComponentEditorFactory()
+				{
+					FInstanceTypeHandle = typeof(TLMDShapeHintComponentEditor).TypeHandle;
+				}
+
+				static ShapeHintComponentEditorFactory()
+				{
+					Instance = new ShapeHintComponentEditorFactory();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				switch (Index)

@@ -16,6 +16,21 @@
 		/// </summary>
 		public class TLMDSimplePanelComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class TLMDSimplePanelComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static TLMDSimplePanelComponentEditorFactory Instance;
+
+				public TLMDSimplePanelComponentEditorFactory()
+				{
+					FInstanceTypeHandle = typeof(TLMDSimplePanelComponentEditor).TypeHandle;
+				}
+
+				static TLMDSimplePanelComponentEditorFactory()
+				{
+					Instance = new TLMDSimplePanelComponentEditorFactory();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				// Shifting the index down by one makes the back panel's extra verb case -1 and

@@ -13,6 +13,21 @@
 		/// </summary>
 		public class TLMDStringListEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class StringListEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static StringListEditorFactory Instance;
+
+				public StringListEditorFactory()
+				{
+					FInstanceTypeHandle = typeof(TLMDStringListEditor).TypeHandle;
+				}
+
+				static StringListEditorFactory()
+				{
+					Instance = new StringListEditorFactory();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				// Modified is called only when the editor reports a change.

@@ -13,6 +13,21 @@
 		/// </summary>
 		public class TLMDTechnicalLineComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class wi : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static wi aup;
+
+				public wi()
+				{
+					FInstanceTypeHandle = typeof(TLMDTechnicalLineComponentEditor).TypeHandle;
+				}
+
+				static wi()
+				{
+					aup = new wi();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				switch (Index)

@@ -14,6 +14,21 @@
 		/// </summary>
 		public class TLMDWaveEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class WaveEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static WaveEditorFactory Instance;
+
+				public WaveEditorFactory()
+				{
+					FInstanceTypeHandle = typeof(TLMDWaveEditor).TypeHandle;
+				}
+
+				static WaveEditorFactory()
+				{
+					Instance = new WaveEditorFactory();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				// The designer is marked as modified only if the wave picker returns true.

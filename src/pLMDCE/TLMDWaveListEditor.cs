@@ -14,6 +14,21 @@
 		/// </summary>
 		public class TLMDWaveListEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
+			public class WaveListEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			{
+				public static WaveListEditorFactory Instance;
+
+				public WaveListEditorFactory()
+				{
+					FInstanceTypeHandle = typeof(TLMDWaveListEditor).TypeHandle;
+				}
+
+				static WaveListEditorFactory()
+				{
+					Instance = new WaveListEditorFactory();
+				}
+			}
+
 			public override void ExecuteVerb(int Index)
 			{
 				// The form is marked as changed only when the wave list editor returns true.

@@ -4,12 +4,6 @@ using System.ComponentModel;
 
 using Borland.Delphi;
 using Borland.Delphi.System;
-using Borland.Delphi.Windows;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Actions;
-using Borland.Delphi.Variants;
-using Borland.Delphi.Graphics;
 using Borland.Vcl.Forms;
 using Borland.Vcl.Design;
 using Borland.Vcl.Design.DesignEditors;
@@ -17,10 +11,7 @@ using Borland.Vcl.Design.DesignIntf;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Buttons;
-using Borland.Vcl.Db;
-using Borland.Vcl.Comctrls;
 using Borland.Vcl.Menus;
-using Borland.Vcl.Graphictypes;
 using Borland.Studio.ToolsAPI;
 
 using vcl	= ZALNETOR.Vcl;
@@ -29,17 +20,11 @@ using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORCustomControl;
 using ZALNETOR.Vcl.ZALNETORCustomContainer;
 using ZALNETOR.Vcl.ZALNETORCustomHint;
-using ZALNETOR.Vcl.ZALNETORCustomPanelShape;
 using ZALNETOR.Vcl.ZALNETORCustomPanel;
-using ZALNETOR.Vcl.ZALNETORCustomDockPanel;
 using ZALNETOR.Vcl.ZALNETORCustomListBox;
 using ZALNETOR.Vcl.ZALNETORCustomImageListBox;
 using ZALNETOR.Vcl.ZALNETORCustomComboBox;
-using ZALNETOR.Vcl.ZALNETORCustomBevelLabel;
 using ZALNETOR.Vcl.ZALNETORCustomSimpleLabel;
-using ZALNETOR.Vcl.ZALNETORCustomImage;
-using ZALNETOR.Vcl.ZALNETORCustomScroller;
-using ZALNETOR.Vcl.ZALNETORCustomSplitter;
 using ZALNETOR.Vcl.ZALNETORCustomStatusBar;
 using ZALNETOR.Vcl.ZALNETORCustomImageComboBox;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
@@ -47,38 +32,21 @@ using ZALNETOR.Vcl.ZALNETORCustomButton;
 using ZALNETOR.Vcl.ZALNETORCustomButtonGroup;
 using ZALNETOR.Vcl.ZALNETORButtonControl;
 using ZALNETOR.Vcl.ZALNETORCustomCheckBox;
-using ZALNETOR.Vcl.ZALNETORCustomShellTree;
 using ZALNETOR.Vcl.ZALNETORCustomEdit;
 using ZALNETOR.Vcl.ZALNETORCustomMaskEdit;
-using ZALNETOR.Vcl.ZALNETORCustomFileListBox;
 using ZALNETOR.Vcl.ZALNETORUtils;
 using ZALNETOR.Vcl.ZALNETORCustomParentPanel;
-using ZALNETOR.Vcl.ZALNETORCustomWheelList;
-using ZALNETOR.Vcl.ZALNETORCustomDirectoryListBox;
-using ZALNETOR.Vcl.ZALNETORCustomDriveComboBox;
-using ZALNETOR.Vcl.ZALNETORCustomProgressBar;
-using ZALNETOR.Vcl.ZALNETORCustomToolBar;
-using ZALNETOR.Vcl.ZALNETORCustomToolBarButton;
-using ZALNETOR.Vcl.ZALNETORCustomBEdit;
-using ZALNETOR.Vcl.ZALNETORCustomCurrencyEdit;
-using ZALNETOR.Vcl.ZALNETORCustomDateEdit;
-using ZALNETOR.Vcl.ZALNETORCustomVirtualList;
-using ZALNETOR.Vcl.ZALNETORCustomThumbView;
-using ZALNETOR.Vcl.ZALNETORCustomEditFocusRect;
 using ZALNETOR.Vcl.ZALNETORStatusBar;
-using ZALNETOR.Vcl.ZALNETORTabControl;
 using ZALNETOR.Vcl.ZALNETORSimpleLabel;
 using ZALNETOR.Vcl.ZALNETORSysIn;
 using ZALNETOR.Vcl.ZALNETORInformationLabel;
 using ZALNETOR.Vcl.pZALNETORStatusBarEditorDlg;
 using ZALNETOR.Vcl.ZALNETORBaseEdit;
-using ZALNETOR.Vcl.ZALNETORCustomBaseLabel;
 using ZALNETOR.Vcl.ZALNETORProcs;
 using ZALNETOR.Vcl.ZALNETORMsg;
 using ZALNETOR.Vcl.pZALNETORDsgnCPGet;
 
 using ZALNETOR.Vcl.ZALNETORImageComboBox;
-using ZALNETOR.Vcl.ZALNETORCustomCheckBoxs;
 using ZALNETOR.Vcl.ZALNETORRadioButton;
 
 
@@ -90,6 +58,21 @@ namespace ZALNETOR.Vcl.pLMDCE
   /// </summary>
   public class TLMDImageComboBoxComponentEditor : TComponentEditor
   { 
+		public class wo : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+		{
+			public static wo auv;
+
+			public wo()
+			{
+				FInstanceTypeHandle = typeof(TLMDImageComboBoxComponentEditor).TypeHandle;
+			}
+
+			static wo()
+			{
+				auv = new wo();
+			}
+		}
+
 		public TLMDImageComboBoxComponentEditor(Component AComponent, 
 			IDesigner ADesigner) : base(AComponent, ADesigner) { }
 

@@ -37,6 +37,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// </remarks>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDCustomShapeComponentEditor: TComponentEditor {
+    public class CustomShapeComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static CustomShapeComponentEditorFactory Instance;
+
+        public CustomShapeComponentEditorFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDCustomShapeComponentEditor).TypeHandle;
+        }
+
+        static CustomShapeComponentEditorFactory()
+        {
+            Instance = new CustomShapeComponentEditorFactory();
+        }
+    }
+
     /// <summary>
     /// Runs the chosen menu entry. A dialog verb that returns false (the dialog was closed without
     /// accepting) leaves early, so the form is not marked as modified. A toggle always falls
@@ -149,6 +164,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// </remarks>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDDlgEditor: TComponentEditor {
+    public class DlgEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static DlgEditorFactory Instance;
+
+        public DlgEditorFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDDlgEditor).TypeHandle;
+        }
+
+        static DlgEditorFactory()
+        {
+            Instance = new DlgEditorFactory();
+        }
+    }
+
     /// <summary>
     /// Index 0 only runs the dialog as a preview. Index 1 edits the image list binding.
     /// </summary>
@@ -204,6 +234,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> depend components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDStarterEditor: TComponentEditor {
+    public class TLMDStarterEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static TLMDStarterEditorFactory Instance;
+
+        public TLMDStarterEditorFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDStarterEditor).TypeHandle;
+        }
+
+        static TLMDStarterEditorFactory()
+        {
+            Instance = new TLMDStarterEditorFactory();
+        }
+    }
+
     public override void ExecuteVerb(int Index) {
       var LocStarter = (this.Component as TLMDStarter);
       switch (Index)
@@ -249,6 +294,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// </remarks>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDDrawEdgeComponentEditor: TComponentEditor {
+    public class TLMDDrawEdgeComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static TLMDDrawEdgeComponentEditorFactory Instance;
+
+        public TLMDDrawEdgeComponentEditorFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDDrawEdgeComponentEditor).TypeHandle;
+        }
+
+        static TLMDDrawEdgeComponentEditorFactory()
+        {
+            Instance = new TLMDDrawEdgeComponentEditorFactory();
+        }
+    }
+
     /// <summary>
     /// Index 0 toggles Filled. Indexes 1 and 2 turn the control into a 3-pixel etched line.
     /// </summary>
@@ -311,6 +371,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> depend components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFillComponentEditor: TComponentEditor {
+    public class ve : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static ve atp;
+
+        public ve()
+        {
+            FInstanceTypeHandle = typeof(TLMDFillComponentEditor).TypeHandle;
+        }
+
+        static ve()
+        {
+            atp = new ve();
+        }
+    }
+
     public override void ExecuteVerb(int Index) {
       var LocFill = (this.Component as TLMDFill);
       switch (Index)
@@ -381,6 +456,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> skinned form components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormFillComponentEditor: TComponentEditor {
+    public class vf : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static vf atq;
+
+        public vf()
+        {
+            FInstanceTypeHandle = typeof(TLMDFormFillComponentEditor).TypeHandle;
+        }
+
+        static vf()
+        {
+            atq = new vf();
+        }
+    }
+
     /// <summary>
     /// For a TLMDFormFill, index 0 edits its FillObject. For any other component it is treated as
     /// TLMDBack and index 0 edits its image list instead.
@@ -475,6 +565,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> skinned form components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormComponentEditor: TComponentEditor {
+    public class vg : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static vg atr;
+
+        public vg()
+        {
+            FInstanceTypeHandle = typeof(TLMDFormComponentEditor).TypeHandle;
+        }
+
+        static vg()
+        {
+            atr = new vg();
+        }
+    }
+
     /// <summary>
     /// The TLMDForm component supplies the settings, and the form that owns it supplies the current
     /// position and size. Index 1 toggles the owning form's Enabled value, while GetVerb reports
@@ -557,6 +662,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> form display components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormDisplayComponentEditor: TComponentEditor {
+    public class vi : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static vi ats;
+
+        public vi()
+        {
+            FInstanceTypeHandle = typeof(TLMDFormDisplayComponentEditor).TypeHandle;
+        }
+
+        static vi()
+        {
+            ats = new vi();
+        }
+    }
+
     public override void ExecuteVerb(int Index) {
       var LocDisplay = (this.Component as TLMDFormDisplay);
       switch (Index)
@@ -615,6 +735,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> form styler components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormStylerComponentEditor: TComponentEditor {
+    public class vj : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static vj att;
+
+        public vj()
+        {
+            FInstanceTypeHandle = typeof(TLMDFormStylerComponentEditor).TypeHandle;
+        }
+
+        static vj()
+        {
+            att = new vj();
+        }
+    }
+
     public override void ExecuteVerb(int Index) {
       var LocStyler = (this.Component as TLMDFormStyler);
       switch (Index)
@@ -705,6 +840,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> depend components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDHideNonVCEditor: TComponentEditor {
+    public class HideNonVCEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static HideNonVCEditorFactory Instance;
+
+        public HideNonVCEditorFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDHideNonVCEditor).TypeHandle;
+        }
+
+        static HideNonVCEditorFactory()
+        {
+            Instance = new HideNonVCEditorFactory();
+        }
+    }
+
     public override void ExecuteVerb(int Index) {
       // One editor form is shared by all components and created on first use, owned by
       // Application. Later calls reuse it and point it at the current designer and component.
@@ -738,6 +888,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> hint components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDHintComponentEditor: TComponentEditor {
+    public class HintComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static HintComponentEditorFactory Instance;
+
+        public HintComponentEditorFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDHintComponentEditor).TypeHandle;
+        }
+
+        static HintComponentEditorFactory()
+        {
+            Instance = new HintComponentEditorFactory();
+        }
+    }
+
     public override void ExecuteVerb(int Index) {
       var LocHint = (this.Component as TLMDHint);
       switch (Index)
@@ -796,6 +961,21 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> depend components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDImageListEditor: TComponentEditor {
+    public class ImageListEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    {
+        public static ImageListEditorFactory Instance;
+
+        public ImageListEditorFactory()
+        {
+            FInstanceTypeHandle = typeof(TLMDImageListEditor).TypeHandle;
+        }
+
+        static ImageListEditorFactory()
+        {
+            Instance = new ImageListEditorFactory();
+        }
+    }
+
     public override void ExecuteVerb(int Index) {
       // The form is marked as modified only when the image list editor returns true. Every index
       // opens the same editor.

@@ -20,6 +20,21 @@ namespace ZALNETOR.Vcl.pLMDCE
 	/// </summary>
 	public class TLMDScrollBarComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 	{
+		public class TLMDScrollBarComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+		{
+			public static TLMDScrollBarComponentEditorFactory Instance;
+
+			public TLMDScrollBarComponentEditorFactory()
+			{
+				FInstanceTypeHandle = typeof(TLMDScrollBarComponentEditor).TypeHandle;
+			}
+
+			static TLMDScrollBarComponentEditorFactory()
+			{
+				Instance = new TLMDScrollBarComponentEditorFactory();
+			}
+		}
+
 		public override void ExecuteVerb(int Index)
 		{
 			Borland.Vcl.Design.DesignIntf.IDesigner60 designer = base.@Designer;
@@ -99,7 +114,7 @@ namespace ZALNETOR.Vcl.pLMDCE
 	/// </summary>
 	public class TLMDFilterComponentEditor : Borland.Vcl.Design.DesignEditors.TDefaultEditor
 	{
-		protected internal override void EditProperty([In] Borland.Vcl.Design.DesignIntf.IProperty Prop, ref bool Continue)
+		protected override void EditProperty([In] Borland.Vcl.Design.DesignIntf.IProperty Prop, ref bool Continue)
 		{
 			Prop.Edit();
 			// Setting Continue to false stops the default editor after the first property it is

@@ -32,6 +32,21 @@ namespace ZALNETOR.Vcl.pLMDCE
 {
     public class TLMDCustomButtonGroupComponentEditor : TComponentEditor
     {
+        public class TLMDCustomButtonGroupComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static TLMDCustomButtonGroupComponentEditorFactory Instance;
+
+            public TLMDCustomButtonGroupComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDCustomButtonGroupComponentEditor).TypeHandle;
+            }
+
+            static TLMDCustomButtonGroupComponentEditorFactory()
+            {
+                Instance = new TLMDCustomButtonGroupComponentEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb(int Index)
         {
             switch (Index)
@@ -64,10 +79,10 @@ namespace ZALNETOR.Vcl.pLMDCE
                     ZALNETOR.Vcl.ZALNETORCustomButtonGroup.TLMDCustomButtonGroup group = (ZALNETOR.Vcl.ZALNETORCustomButtonGroup.TLMDCustomButtonGroup)Component;
                     ushort listIndex = (ushort)group.GlyphListIndex;
                     ushort imageIndex = (ushort)group.GlyphImageIndex;
-                    ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList imageList = group.GlyphImageList;
+                    ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList imageList = group.get_GlyphImageList();
                     if (pZALNETORDsgnCPGet.Unit.LMDCPGetIMLExt(Designer, ref imageList, ref listIndex, ref imageIndex))
                     {
-                        group.GlyphImageList = imageList;
+                        group.set_GlyphImageList(imageList);
                         group.GlyphListIndex = listIndex;
                         group.GlyphImageIndex = imageIndex;
                     }
@@ -226,6 +241,21 @@ namespace ZALNETOR.Vcl.pLMDCE
 
     public class TLMDGroupBoxComponentEditor : TComponentEditor
     {
+        public class TLMDGroupBoxComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static TLMDGroupBoxComponentEditorFactory Instance;
+
+            public TLMDGroupBoxComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDGroupBoxComponentEditor).TypeHandle;
+            }
+
+            static TLMDGroupBoxComponentEditorFactory()
+            {
+                Instance = new TLMDGroupBoxComponentEditorFactory();
+            }
+        }
+
         /// <summary>
         /// The numbering mirrors the button group editor without the glyph and Font3D entries.
         /// Index 7 and index 10 are separators.
@@ -363,6 +393,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDBackPanelComponentEditor : TComponentEditor
     {
+        public class TLMDBackPanelComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static TLMDBackPanelComponentEditorFactory Instance;
+
+            public TLMDBackPanelComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDBackPanelComponentEditor).TypeHandle;
+            }
+
+            static TLMDBackPanelComponentEditorFactory()
+            {
+                Instance = new TLMDBackPanelComponentEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb(int Index)
         {
             switch (Index)
@@ -436,6 +481,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDTrackBarComponentEditor : TComponentEditor
     {
+        public class wt : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static wt ava;
+
+            public wt()
+            {
+                FInstanceTypeHandle = typeof(TLMDTrackBarComponentEditor).TypeHandle;
+            }
+
+            static wt()
+            {
+                ava = new wt();
+            }
+        }
+
         public override void ExecuteVerb(int Index)
         {
             switch (Index)
@@ -509,6 +569,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDScrollTextComponentEditor : TComponentEditor
     {
+        public class ScrollTextComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static ScrollTextComponentEditorFactory Instance;
+
+            public ScrollTextComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDScrollTextComponentEditor).TypeHandle;
+            }
+
+            static ScrollTextComponentEditorFactory()
+            {
+                Instance = new ScrollTextComponentEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb(int Index)
         {
             switch (Index)
@@ -597,6 +672,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDInfoLabelComponentEditor : TComponentEditor
     {
+        public class TLMDInfoLabelComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static TLMDInfoLabelComponentEditorFactory Instance;
+
+            public TLMDInfoLabelComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDInfoLabelComponentEditor).TypeHandle;
+            }
+
+            static TLMDInfoLabelComponentEditorFactory()
+            {
+                Instance = new TLMDInfoLabelComponentEditorFactory();
+            }
+        }
+
         public override void ExecuteVerb(int Index)
         {
             // The component is cast once here and reused by most cases. The cast is only valid for
@@ -720,6 +810,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDBrowseDlgEditor : TComponentEditor
     {
+        public class BrowseDlgEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static BrowseDlgEditorFactory Instance;
+
+            public BrowseDlgEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDBrowseDlgEditor).TypeHandle;
+            }
+
+            static BrowseDlgEditorFactory()
+            {
+                Instance = new BrowseDlgEditorFactory();
+            }
+        }
+
         /// <summary>
         /// Every index runs the dialog, because only one verb is reported.
         /// </summary>
@@ -742,6 +847,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDEditComponentEditor : TDefaultEditor
     {
+        public class EditComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static EditComponentEditorFactory Instance;
+
+            public EditComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDEditComponentEditor).TypeHandle;
+            }
+
+            static EditComponentEditorFactory()
+            {
+                Instance = new EditComponentEditorFactory();
+            }
+        }
+
         public override int GetVerbCount()
         {
             // The first four verbs (Transparent, Font3D, Font, Bevel) apply to every TLMDBaseEdit.
@@ -902,6 +1022,21 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDMemoComponentEditor : TLMDEditComponentEditor
     {
+        public class MemoComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        {
+            public static MemoComponentEditorFactory Instance;
+
+            public MemoComponentEditorFactory()
+            {
+                FInstanceTypeHandle = typeof(TLMDMemoComponentEditor).TypeHandle;
+            }
+
+            static MemoComponentEditorFactory()
+            {
+                Instance = new MemoComponentEditorFactory();
+            }
+        }
+
         /// <summary>
         /// This value is only meaningful after GetVerbCount has run.
         /// </summary>
