@@ -62,7 +62,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDChannelMode.cmMono, wave.ChannelMode);
     }
 
-    // The wave component keeps its sound in the form file.
+    // The wave component takes a copy of the wave it is given and keeps its sound in the form file.
     [Fact]
     public void WaveComponentKeepsItsSoundThroughTheFormFile()
     {
@@ -71,7 +71,9 @@ namespace ZALNETOR.Vcl.Tests
       byte[] wav = MakeWav(1, 11025, 50);
       data.WriteBuffer(wav, wav.Length);
       data.Position = 0;
-      comp.Wave.LoadFromStream(data);
+      var sound = new TLMDWave();
+      sound.LoadFromStream(data);
+      comp.Wave = sound;
       var form = new TMemoryStream();
       form.WriteComponent(comp);
       form.Position = 0;

@@ -1,7 +1,8 @@
 // Stand-in for Borland.Delphi.System, the Delphi-for-.NET runtime unit: the unit's start-up class
 // and routines, class references (TClass), the attributes the compiler puts on resource strings,
 // sets, subranges and aliases, the runtime's value types (TDateTime, Currency, LongBool), text
-// files, and the members TObject adds to every .NET object (TObjectHelper).
+// files, and the members TObject adds to every .NET object (TObjectHelper; Free, null-safe, in
+// scope everywhere as TObjectFree).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -850,5 +851,17 @@ namespace Borland.Delphi.System
       }
       return true;
     }
+  }
+}
+
+/// <summary>
+///  TObject.Free on every object, in scope everywhere as Delphi's System unit is (members that the
+///  library's objects declare themselves come first): frees the object; null is ignored.
+/// </summary>
+public static class TObjectFree
+{
+  public static void Free(this object self)
+  {
+    Borland.Delphi.System.TObjectHelper.Free(self);
   }
 }

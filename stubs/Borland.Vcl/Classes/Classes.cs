@@ -87,13 +87,6 @@ namespace Borland.Vcl.Classes
     protected internal virtual void DefineProperties(TFiler Filer) { }
 
     protected internal virtual MarshalByRefObject GetOwner() { return null; }
-
-    /// <summary>Destroys the object (TObject.Free): disposes it when it is disposable.</summary>
-    public void Free()
-    {
-      if (this is IDisposable d)
-        d.Dispose();
-    }
   }
 
   /// <summary>
@@ -252,12 +245,6 @@ namespace Borland.Vcl.Classes
     /// <summary>The owner of the children a form file reads for this component; null for the root.</summary>
     protected internal virtual Component GetChildOwner() { return null; }
 
-    /// <summary>Destroys the component (TObject.Free): Dispose.</summary>
-    public void Free()
-    {
-      ((IDisposable)this).Dispose();
-    }
-
     /// <summary>Destroys the component: Destroy, then the .NET disposal.</summary>
     public new virtual void Dispose()
     {
@@ -339,9 +326,6 @@ namespace Borland.Vcl.Classes
     public int Add(object Item) { FList.Add(Item); return FList.Count - 1; }
     public void Insert(int Index, object Item) { FList.Insert(Index, Item); }
     public void Delete(int Index) { FList.RemoveAt(Index); }
-
-    /// <summary>Frees the list (TObject.Free); the items are not freed. Nothing to give back here.</summary>
-    public void Free() { }
 
     /// <summary>Moves the item at CurIndex to NewIndex.</summary>
     public void Move(int CurIndex, int NewIndex)

@@ -173,12 +173,6 @@ namespace Borland.Vcl.Classes
     {
       FStream.Dispose();
     }
-
-    /// <summary>Closes the stream (TObject.Free): Dispose.</summary>
-    public void Free()
-    {
-      Dispose();
-    }
   }
 
   /// <summary>A stream held in memory.</summary>

@@ -73,11 +73,6 @@ namespace Borland.Vcl.Graphics
         SaveToStream(stream);
     }
 
-    public void Free()
-    {
-      Dispose();
-    }
-
     public void Dispose()
     {
       Destroy();

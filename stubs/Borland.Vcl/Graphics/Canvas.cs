@@ -202,11 +202,6 @@ namespace Borland.Vcl.Graphics
       Monitor.Exit(FLock);
     }
 
-    public void Free()
-    {
-      Dispose();
-    }
-
     public void Dispose()
     {
       Destroy();

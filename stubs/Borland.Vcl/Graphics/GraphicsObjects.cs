@@ -47,11 +47,6 @@ namespace Borland.Vcl.Graphics
       FOnChange?.Invoke(this);
     }
 
-    public void Free()
-    {
-      Dispose();
-    }
-
     public void Dispose()
     {
       Destroy();

@@ -301,11 +301,6 @@ namespace Borland.Vcl.Graphics
         base.Assign(Source);
     }
 
-    public void Free()
-    {
-      Dispose();
-    }
-
     public void Dispose()
     {
       if (FGraphic != null)
