@@ -70,7 +70,8 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: a progress bar maps its user value onto a percent and fills that part with its bar colour.
+    // C5: a progress bar maps its user value onto a percent and fills that part with its bar colour;
+    // it can write the percent over the bar.
     [Fact]
     public void ProgressShowsTheUserValueAsAFilledPart()
     {
@@ -84,6 +85,13 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(50, (int)bar.Position);
       Assert.Equal(Rgb(TColor.clBlue), Pixel(form, 40, 10));
       Assert.Equal(Rgb(TColor.clWhite), Pixel(form, 160, 10));
+      bar.OptionsText = ZALNETOR.Vcl.ZALNETORGraph.TLMDMeterTextOptions.toPercent;
+      var img = form.GetFormImage();
+      bool ink = false;                                         // "50%" across the end of the filled part
+      for (int x = 101; x < 120; x++)
+        for (int y = 2; y < 18; y++)
+          ink |= (Borland.Vcl.Graphics.Unit.ColorToRGB(img.Canvas.get_Pixels(x, y)) & 0xFFFFFF) != Rgb(TColor.clWhite);
+      Assert.True(ink);
       // A user value outside the range is clamped to it; a minimum above the maximum swaps them.
       bar.UserValue = 500;
       Assert.Equal(100, (int)bar.Position);
