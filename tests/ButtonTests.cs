@@ -54,6 +54,15 @@ namespace ZALNETOR.Vcl.Tests
 
     static TColor PixelAt(TCustomForm form, int x, int y) { return form.GetFormImage().Canvas.get_Pixels(x, y); }
 
+    // The first x from x0 on (before x1) where row y of the form shows the colour; -1 if none.
+    static int FirstAt(TCustomForm form, int y, int x0, int x1, TColor colour)
+    {
+      var canvas = form.GetFormImage().Canvas;
+      for (int x = x0; x < x1; x++)
+        if (canvas.get_Pixels(x, y) == colour) return x;
+      return -1;
+    }
+
     // C2: a click on the push button raises OnClick once.
     [Fact]
     public void ButtonReportsAClick()
@@ -93,6 +102,24 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
+    // C2: a drop-down arrow sits beside the caption on the side the button layout names.
+    [Fact]
+    public void SpeedButtonArrowGoesWhereItsLayoutSays()
+    {
+      var form = NewForm();
+      var button = Put(new TLMDSpeedButton(form) { Caption = "Menu" }, form, 10, 10);
+      button.Width = 100;
+      button.ButtonLayout.Arrow = true;
+      button.ButtonLayout.ArrowColor = TColor.clRed;
+      button.ButtonLayout.ArrowPosition = TLMDArrowPosition.apLeftText;
+      form.Show();
+      int arrow = FirstAt(form, 22, 10, 110, TColor.clRed), text = FirstAt(form, 20, 10, 110, TColor.clBlack);
+      Assert.InRange(arrow, 11, text - 1);
+      button.ButtonLayout.ArrowPosition = TLMDArrowPosition.apRightText;
+      Assert.True(FirstAt(form, 22, 10, 110, TColor.clRed) > FirstAt(form, 20, 10, 110, TColor.clBlack));
+      form.Free();
+    }
+
     // C3: the check box toggles on a click and on the space key, reporting each change.
     [Fact]
     public void CheckBoxTogglesByMouseAndSpace()
@@ -110,6 +137,19 @@ namespace ZALNETOR.Vcl.Tests
       foreach (var m in new[] { WM_KEYDOWN, WM_CHAR, WM_KEYUP }) box.Perform(m, 32, 0);
       Assert.False(box.Checked);
       Assert.Equal(2, changes);
+      form.Free();
+    }
+
+    // C3: a check box with AutoSize takes the size of its box and its caption.
+    [Fact]
+    public void CheckBoxAutoSizeFitsItsCaption()
+    {
+      var form = NewForm();
+      var box = new TLMDCheckBox(form) { Parent = form, Left = 10, Top = 10, Width = 300, Caption = "Show tips" };
+      box.AutoSize = true;
+      form.Show();
+      Assert.InRange(box.Width, 13 + form.Canvas.TextWidth("Show tips"), 299);
+      Assert.InRange(box.Height, 13, 30);
       form.Free();
     }
 
@@ -145,6 +185,8 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(3, group.Buttons.Count);
       var green = (TLMDRadioButton)group.Buttons[1];
       Assert.Equal("Green", green.Caption);
+      int left = group.Left + green.Left;                  // its circle's shaded rim before the caption
+      Assert.InRange(FirstAt(form, group.Top + green.Top + green.Height / 2, left, left + 60, (TColor)0x808080), left, left + 12);
       ClickOn(green);
       Assert.True(green.Checked);
       Assert.Equal(1, group.ItemIndex);
@@ -170,6 +212,8 @@ namespace ZALNETOR.Vcl.Tests
       group.SetBounds(10, 10, 200, 120);
       group.Items.Add("A"); group.Items.Add("B"); group.Items.Add("C");
       form.Show();
+      var a = (TControl)group.Buttons[0];                  // its box's shaded edge before the caption
+      Assert.InRange(FirstAt(form, group.Top + a.Top + a.Height / 2, group.Left + a.Left, group.Left + a.Left + 60, (TColor)0x808080), group.Left + a.Left, group.Left + a.Left + 12);
       ClickOn((TControl)group.Buttons[0]);
       ClickOn((TControl)group.Buttons[2]);
       Assert.Equal(5, group.Value);
@@ -219,6 +263,8 @@ namespace ZALNETOR.Vcl.Tests
       var dock = new TLMDDockButton(form) { Parent = form, Control = edit };
       var speed = new TLMDDockSpeedButton(form) { Parent = form, Position = TLMDDockPosition.dpLeft, Control = edit2 };
       form.Show();
+      form.GetFormImage();                                 // the first paint loads their ellipsis glyph
+      Assert.Equal(TColor.clWhite, PixelAt(form, dock.Left, dock.Top + 5));   // the raised face's light edge
       // right of the edit and left of the other, one pixel margin
       Assert.Equal(new[] { 111, 10, 50 - 1 - speed.Width }, new[] { dock.Left, dock.Top, speed.Left });
       edit.SetBounds(60, 40, 100, 21);

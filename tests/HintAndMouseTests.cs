@@ -8,6 +8,7 @@ using ZALNETOR.Vcl.ZALNETORSimplePanel;
 using ZALNETOR.Vcl.ZALNETORHint;
 using ZALNETOR.Vcl.ZALNETORHintWindow;
 using ZALNETOR.Vcl.ZALNETORFaceController;
+using ZALNETOR.Vcl.ZALNETOREdit;
 using ZALNETOR.Vcl.LMDCFCSettingObject;
 using ZALNETOR.Vcl.ZALNETORMouseBaseCtrl;
 using ZALNETOR.Vcl.ZALNETORMouseFencer;
@@ -22,21 +23,6 @@ using Msg = Borland.Vcl.Messages.Unit;
 
 namespace ZALNETOR.Vcl.Tests
 {
-  /// <summary>A program's own control that tells a face controller its state.</summary>
-  public class TFaceTestControl : TCustomControl, ZALNETOR.Vcl.intfZALNETORFaceController.ILMDFaceController
-  {
-    public bool Above;
-    public TFaceTestControl(System.ComponentModel.Component AOwner) : base(AOwner) { }
-    public bool fcGetFocused() { return false; }
-    public bool fcGetMouseAbove() { return Above; }
-    public bool fcGetTransparent() { return false; }
-    public bool fcGetEnabled() { return true; }
-    public bool fcGetBackCtlXP() { return false; }
-    public TColor fcGetBackColor() { return Color; }
-    public bool fcGetBorderCtlXP() { return false; }
-    public bool fcGetBorderCtl3D() { return false; }
-  }
-
   public class HintAndMouseTests
   {
     static int Rgb(TColor c) { return Borland.Vcl.Graphics.Unit.ColorToRGB(c) & 0xFFFFFF; }
@@ -149,12 +135,13 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D6: a face controller saved to a file and loaded into another gives a control its state's colour while the mouse is over it.
+    // D6: a face controller saved to a file and loaded into another gives an edit its state's
+    // colour while the mouse is over it, and its own colour otherwise.
     [Fact]
     public void FaceControllerSavedAndLoadedKeepsItsStateLooks()
     {
       var form = NewForm();
-      var panel = new TFaceTestControl(form) { Parent = form, Color = TColor.clSilver };
+      var edit = new TLMDEdit(form) { Parent = form, Left = 20, Top = 20, Color = TColor.clSilver };
       var fc = new TLMDFaceController(form);
       int i = fc.AddSettingObject(TLMDCFCSettingObjectKind.cfcColor);
       ((TLMDColorObject)fc.Settings.get_Objects(i)).Color = TColor.clRed;
@@ -162,17 +149,18 @@ namespace ZALNETOR.Vcl.Tests
       hot.setKind(new byte[] { 0, 0, 0, 0, 2, 0, 0 });          // any state with the mouse above
       hot.AddSetting(fc.Settings[i], fc.Settings.get_Objects(i));
       string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "face-controller-test.fc");
-      Assert.Equal(TColor.clSilver, fc.GetBackColor(panel));
       fc.SaveToFile(file);
 
       var loaded = new TLMDFaceController(form);
       loaded.LoadFromFile(file);
       System.IO.File.Delete(file);
-      Assert.Equal(TColor.clSilver, loaded.GetBackColor(panel));
-      panel.Above = true;
-      Assert.Equal(TColor.clRed, loaded.GetBackColor(panel));
-      panel.Above = false;
-      Assert.Equal(TColor.clSilver, loaded.GetBackColor(panel));
+      edit.FaceController = loaded;
+      form.Show();
+      Assert.Equal(Rgb(TColor.clSilver), Pixel(form, 60, 30));
+      edit.Perform(Borland.Vcl.Controls.Unit.CM_MOUSEENTER, 0, 0);
+      Assert.Equal(Rgb(TColor.clRed), Pixel(form, 60, 30));
+      edit.Perform(Borland.Vcl.Controls.Unit.CM_MOUSELEAVE, 0, 0);
+      Assert.Equal(Rgb(TColor.clSilver), Pixel(form, 60, 30));
       form.Free();
     }
   

@@ -40,9 +40,14 @@ namespace ZALNETOR.Vcl.Tests
     /// <summary>True when some pixel of the control's area on the form has colour c.</summary>
     static bool Shows(TCustomForm form, TControl c, TColor color)
     {
+      return Shows(form, c.Left, c.Top, c.Left + c.Width, c.Top + c.Height, color);
+    }
+
+    static bool Shows(TCustomForm form, int x0, int y0, int x1, int y1, TColor color)
+    {
       TBitmap b = form.GetFormImage();
-      for (int x = c.Left; x < c.Left + c.Width; x++)
-        for (int y = c.Top; y < c.Top + c.Height; y++)
+      for (int x = x0; x < x1; x++)
+        for (int y = y0; y < y1; y++)
           if (b.Canvas.get_Pixels(x, y) == color) return true;
       return false;
     }
@@ -118,6 +123,43 @@ namespace ZALNETOR.Vcl.Tests
       Assert.False(Shows(form, label, TColor.clNavy));
       label.Twinkle = false;
       Assert.True(Shows(form, label, TColor.clNavy));
+    }
+
+    // C1 label: a caption turned by its FX angle stands upright, sized to fit and drawn down the
+    // whole height of the label.
+    [Fact]
+    public void LabelTurnsItsCaptionByTheAngle()
+    {
+      var form = NewForm();
+      var label = new TLMDLabel(form) { Parent = form, Left = 30, Top = 20, Caption = "Upright text" };
+      label.Font.Name = "Arial";
+      label.Font.Color = TColor.clNavy;
+      label.FontFX.Angle = TLMDAngle.ag90;
+      Assert.True(label.Height > 2 * label.Width);
+      Assert.True(Shows(form, label.Left, label.Top + label.Height * 3 / 4, label.Left + label.Width, label.Top + label.Height, TColor.clNavy));
+    }
+
+    // C1 label: a raised outline is lit at the top left, a lowered one at the bottom right: the
+    // ring's left side shows the light colour, then the shadow colour.
+    [Fact]
+    public void LabelOutlinesRaisedAndLoweredAreLitOnOppositeSides()
+    {
+      var form = NewForm();
+      var left = new System.Collections.Generic.List<int>();
+      foreach (var style in new[] { TLMDThreeDStyle.tdOutlineRaised, TLMDThreeDStyle.tdOutlineLowered })
+      {
+        var label = new TLMDLabel(form) { Parent = form, Left = 30, Top = 20, Caption = "I" };
+        label.Font.Size = 28;
+        label.FontFX.Style = style;
+        label.FontFX.LightColor = TColor.clRed;
+        label.FontFX.ShadowColor = TColor.clBlue;
+        var canvas = form.GetFormImage().Canvas;
+        int x = label.Left, y = label.Top + label.Height / 2;
+        while (canvas.get_Pixels(x, y) == canvas.get_Pixels(label.Left, y)) x++;
+        left.Add((int)canvas.get_Pixels(x, y));
+        label.Free();
+      }
+      Assert.Equal(new[] { 0x0000FF, 0xFF0000 }, left);
     }
 
     // C1 information label: it shows the live value of the system fact chosen (here the

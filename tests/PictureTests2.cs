@@ -45,6 +45,26 @@ namespace ZALNETOR.Vcl.Tests
         Borland.Vcl.Forms.Unit.Application.ProcessMessages();
     }
 
+    // C6: a bitmap image leaves out the transparent colour its TransparentStyle names.
+    [Fact]
+    public void BitmapImageLeavesOutItsTransparentColour()
+    {
+      var form = NewForm();
+      var image = new TLMDNImage(form);
+      image.Parent = form;
+      image.SetBounds(20, 20, 40, 40);
+      var picture = Filled(40, 40, TColor.clLime);
+      picture.Canvas.Brush.Color = TColor.clRed;
+      picture.Canvas.FillRect(Borland.Vcl.Types.Unit.Rect(10, 10, 30, 30));
+      image.Bitmap = picture;
+      image.TransparentStyle.Mode = TLMDTransparentMode.tpTransparentColor;
+      image.TransparentStyle.Color = TColor.clLime;
+      form.Show();
+      var shot = form.GetFormImage();
+      Assert.Equal((TColor)0xFFFFFF, Pixel(shot, 25, 25));
+      Assert.Equal((TColor)0x0000FF, Pixel(shot, 40, 40));
+    }
+
     // C8: an analog clock in alarm mode with the alarm enabled fires OnAlarm on the first timer
     // tick once the alarm time has passed, and paints its dial face.
     [Fact]

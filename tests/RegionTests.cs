@@ -105,6 +105,27 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(0x00FF00, Pixel(form, 50, 40));
     }
 
+    // C6: a gradient from a corner grows in rectangles from it: along the far sides the colour
+    // is the last one; a diagonal one keeps changing along them.
+    [Fact]
+    public void FillGradientFromACornerGrowsInRectangles()
+    {
+      var form = NewForm();
+      var fill = new TLMDFill(form);
+      fill.Parent = form;
+      fill.SetBounds(20, 20, 60, 60);
+      fill.FillObject.Style = TLMDFillStyle.sfGradient;
+      fill.FillObject.Gradient.Color = TColor.clBlack;
+      fill.FillObject.Gradient.EndColor = TColor.clRed;
+      fill.FillObject.Gradient.Style = TLMDGradientStyle.gstTopLeft;
+      form.Show();
+      Assert.Equal(0, Pixel(form, 20, 20));
+      Assert.Equal(Pixel(form, 79, 79), Pixel(form, 79, 21));
+      Assert.Equal(Pixel(form, 79, 79), Pixel(form, 21, 79));
+      fill.FillObject.Gradient.Style = TLMDGradientStyle.gstTopLeftDiagonal;
+      Assert.NotEqual(Pixel(form, 79, 79), Pixel(form, 79, 21));
+    }
+
     static bool InWindowRegion(TCustomForm form, int x, int y)
     {
       uint rgn = Win.CreateRectRgn(0, 0, 1, 1);

@@ -117,8 +117,8 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 		#region Methods
 
 		/// <summary>
-		/// An empty, editable text with the caret at 1, an I-beam cursor, the window colour and a
-		/// sunken frame; the caret, the 3D font settings and the undo and redo stacks (last edit
+		/// An empty, editable text with the caret at 1, an I-beam cursor, the window colour, a
+		/// sunken frame and the size of a one-line edit (121 x 21); the caret, the 3D font settings and the undo and redo stacks (last edit
 		/// first) are made here. Words end at blanks, line breaks and punctuation.
 		/// </summary>
 		public TLMDBaseEdit(Component AOwner) : base(AOwner)
@@ -152,6 +152,10 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 			FUndoBuffer.OnDestroyItem += DoDestroyBufferEntry;
 			FRedoBuffer = new ZALNETOR.Vcl.ZALNETORDynLIFOBuffer.TLMDDynLIFOBuffer();
 			FRedoBuffer.OnDestroyItem += DoDestroyBufferEntry;
+			// The size is set in an update, so that no layout runs before the descendants' parts exist.
+			BeginUpdate();
+			SetBounds(0, 0, 121, 21);
+			EndUpdate(false);
 		}
 
 		protected internal abstract int CalcMouseCol(int XPos);

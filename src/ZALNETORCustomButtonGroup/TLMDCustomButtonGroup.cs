@@ -718,6 +718,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButtonGroup {
             FFont3D = new TLMD3DCaption();
             FFont3D.set_OnChange(GetIMLGlyphChange);
             FTransparentColor = Borland.Vcl.Graphics.Unit.clOlive;
+            FGlyphSize = 13;
             FFocusStyle = TLMDGlyphTextFocusStyle.fcText;
             FFocusColor = Borland.Vcl.Graphics.Unit.clGray;
             FUseFocusColor = false;

@@ -16,6 +16,7 @@ using ZALNETOR.Vcl.ZALNETORBitmapEffectObject;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using ZALNETOR.Vcl.ZALNETORFaceController;
 using ZALNETOR.Vcl.intfZALNETORBackGround;
+using ZALNETOR.Vcl.intfZALNETORFaceController;
 using ZALNETOR.Vcl.intfZALNETORThemes;
 
 namespace ZALNETOR.Vcl.ZALNETORCustomControl
@@ -24,10 +25,11 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 	/// The windowed base of the library's panels, edits and button clones: the windowed
 	/// counterpart of TLMDControl and TLMDBaseControl. It turns component messages into mouse
 	/// enter, mouse exit and theme change hooks, keeps the flat look (mouse above, entered),
-	/// counts nested BeginUpdate calls, links an image list and a face controller, owns the BackFX
-	/// bitmap effect and shares its background with transparent children through ILMDBackground.
+	/// counts nested BeginUpdate calls, links an image list and a face controller (telling it its
+	/// state through ILMDFaceController), owns the BackFX bitmap effect and shares its background
+	/// with transparent children through ILMDBackground.
 	/// </summary>
-	public class TLMDCustomControl : TCustomControl, ILMDBackground, ILMDThemes
+	public class TLMDCustomControl : TCustomControl, ILMDBackground, ILMDThemes, ILMDFaceController
 	{
 		/// <summary>
 		/// Class reference of TLMDCustomControl.
@@ -799,6 +801,18 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 			return ControlCount;
 		}
 		#endregion ILMDBackground
+
+		#region ILMDFaceController
+		// The control's state as its face controller reads it.
+		bool ILMDFaceController.fcGetFocused() { return Focused(); }
+		bool ILMDFaceController.fcGetMouseAbove() { return FMouseAbove; }
+		bool ILMDFaceController.fcGetTransparent() { return FTransparent; }
+		bool ILMDFaceController.fcGetEnabled() { return Enabled; }
+		bool ILMDFaceController.fcGetBackCtlXP() { return UseXP(); }
+		TColor ILMDFaceController.fcGetBackColor() { return Color; }
+		bool ILMDFaceController.fcGetBorderCtlXP() { return UseXP(); }
+		bool ILMDFaceController.fcGetBorderCtl3D() { return Ctl3D; }
+		#endregion ILMDFaceController
 
 		#region Properties
 		protected internal String About

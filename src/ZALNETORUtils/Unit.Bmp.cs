@@ -8,8 +8,8 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
   /// <summary>
   /// The bitmap drawing helpers. Their flags: 8 centred at its own size, 16 stretched to the
   /// rectangle (with 512 and 1024 as well: keeping its aspect ratio, 512 alone: scaled to the
-  /// rectangle's width, 1024 alone: to its height), 32 tiled, 64 transparent (pixels of the
-  /// transparent colour are left out); with none of 8, 16 and 32 the bitmap is drawn at its own
+  /// rectangle's width, 1024 alone: to its height), 32 tiled, 64 or 128 transparent (pixels of
+  /// the transparent colour are left out); with none of 8, 16 and 32 the bitmap is drawn at its own
   /// size at the top left. Other bits (1, 0x1000) do not change the drawing. The bitmap never
   /// reaches outside the rectangle.
   /// </summary>
@@ -19,6 +19,7 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
     private const int BMP_STRETCH = 16;
     private const int BMP_TILE = 32;
     private const int BMP_TRANSPARENT = 64;
+    private const int BMP_TRANSCOLOR = 128;
     private const int BMP_KEEP_WIDTH = 512;
     private const int BMP_KEEP_HEIGHT = 1024;
 
@@ -47,7 +48,7 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
         return none;
       int w = aBitmap.Width, h = aBitmap.Height;
       int rw = aRect.Right - aRect.Left, rh = aRect.Bottom - aRect.Top;
-      bool transparent = (Flags & BMP_TRANSPARENT) != 0;
+      bool transparent = (Flags & (BMP_TRANSPARENT | BMP_TRANSCOLOR)) != 0;
       if ((Flags & BMP_TILE) != 0)
       {
         int x0 = aRect.Left - (OrgX % w);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using Borland.Vcl.Controls;
@@ -298,11 +299,22 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
       }
     }
 
-    private static void TextAt(TCanvas aCanvas, string aText, TRect aRect, int dx, int dy, uint Flags, TColor Color)
+    /// <summary>
+    /// Draws aText dx, dy away from aRect: with DrawText, or, given a Rotated font, written
+    /// along it from aRect's top left.
+    /// </summary>
+    private static void TextAt(TCanvas aCanvas, string aText, TRect aRect, int dx, int dy, uint Flags, TColor Color, uint Rotated = 0)
     {
       TRect r = new TRect(aRect.Left + dx, aRect.Top + dy, aRect.Right + dx, aRect.Bottom + dy);
       aCanvas.Font.Color = Color;
-      Borland.Vcl.Windows.Unit.DrawText(aCanvas.Handle, aText, -1, ref r, Flags);
+      if (Rotated == 0)
+      {
+        Borland.Vcl.Windows.Unit.DrawText(aCanvas.Handle, aText, -1, ref r, Flags);
+        return;
+      }
+      uint dc = aCanvas.Handle, old = Borland.Vcl.Windows.Unit.SelectObject(dc, Rotated);
+      Borland.Vcl.Windows.Unit.ExtTextOut(dc, r.Left, r.Top, 0, IntPtr.Zero, aText, -1, null);
+      Borland.Vcl.Windows.Unit.SelectObject(dc, old);
     }
 
     /// <summary>
@@ -324,6 +336,8 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
         case TLMDThreeDStyle.tdPColorRaised:
           return new TRect(l, l, s, s);
         case TLMDThreeDStyle.tdOutline:
+        case TLMDThreeDStyle.tdOutlineRaised:
+        case TLMDThreeDStyle.tdOutlineLowered:
           return new TRect(1, 1, 1, 1);
         default:
           {
@@ -338,18 +352,33 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
     /// Draws aText into aRect with the DrawText Flags and the 3D effect of Effects: sunken and
     /// raised texts get a light and a shadow copy on opposite sides, shadow styles a copy
     /// ShadowDepth pixels away in the orientation's direction (extruded ones every pixel of the
-    /// way), outlined texts a ring in the shadow colour. A disabled text (dtDisabled) is drawn
+    /// way), outlined texts a ring in the shadow colour (raised and lowered ones in the light
+    /// and the shadow colour on opposite sides). A disabled text (dtDisabled) is drawn
     /// embossed in the system highlight and shadow colours. dtCalculate only measures: aRect is
-    /// not drawn into. Returns the rectangle the text takes, effect included.
+    /// not drawn into. The text of an FX caption with an Angle is one line turned that many
+    /// degrees counter-clockwise, placed by its bounding box. Returns the rectangle the text
+    /// takes, effect included.
     /// </summary>
     public static TRect ZALNETORDrawTextExt(TCanvas aCanvas, string aText, ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption Effects, TRect aRect, int Flags, TLMDDrawTextStyles Styles, IntPtr Reserved)
     {
       uint f = (uint)Flags;
+      int angle = Effects is ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption fx ? (ushort)fx.Angle % 360 : 0;
+      if (angle != 0)
+        f |= DT_SINGLELINE;
       TRect m = EffectMargins(Effects);
       TRect inner = new TRect(aRect.Left + m.Left, aRect.Top + m.Top, aRect.Right - m.Right, aRect.Bottom - m.Bottom);
       TRect calc = inner;
       Borland.Vcl.Windows.Unit.DrawText(aCanvas.Handle, aText ?? "", -1, ref calc, f | DT_CALCRECT);
       int tw = RectWidth(calc), th = RectHeight(calc);
+      // Turned text: the corners of its line box, from its top left (ox, oy), span the bounding box.
+      double rad = angle * Math.PI / 180, cs = Math.Cos(rad), sn = Math.Sin(rad);
+      double[] xs = { 0, tw * cs, th * sn, tw * cs + th * sn }, ys = { 0, -tw * sn, th * cs, th * cs - tw * sn };
+      int ox = -(int)Math.Round(xs.Min()), oy = -(int)Math.Round(ys.Min());
+      if (angle != 0)
+      {
+        tw = (int)Math.Round(xs.Max()) + ox;
+        th = (int)Math.Round(ys.Max()) + oy;
+      }
       // The text block placed inside the rectangle as the alignment flags say.
       int x = inner.Left, y = inner.Top;
       if ((f & DT_HALIGN) == DT_CENTER) x = inner.Left + (RectWidth(inner) - tw) / 2;
@@ -368,13 +397,25 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
       TColor textColor = aCanvas.Font.Color;
       TBrushStyle keep = aCanvas.Brush.Style;
       aCanvas.Brush.Style = TBrushStyle.bsClear;
+      uint rot = 0;
+      if (angle != 0)
+      {
+        // A font of the canvas' face turned by the angle; the text is written from its top left.
+        Borland.Vcl.Windows.tagLOGFONT lf;
+        Borland.Vcl.Windows.Unit.GetObject(aCanvas.Font.Handle, System.Runtime.InteropServices.Marshal.SizeOf(typeof(Borland.Vcl.Windows.tagLOGFONT)), out lf);
+        lf.lfEscapement = lf.lfOrientation = angle * 10;
+        rot = Borland.Vcl.Windows.Unit.CreateFontIndirect(ref lf);
+        tr = new TRect(x + ox, y + oy, x + ox, y + oy);
+        if ((f & DT_NOPREFIX) == 0)
+          aText = System.Text.RegularExpressions.Regex.Replace(aText, "&(.)", "$1");
+      }
       try
       {
         bool disabled = HasStyle(Styles, TLMDDrawTextStyle.dtDisabled) && !HasStyle(Styles, TLMDDrawTextStyle.dtEnabled);
         if (disabled && (Effects == null || Effects.DisabledStyle != TLMDDisabledStyle.dsNone))
         {
-          TextAt(aCanvas, aText, tr, 1, 1, df, TColor.clBtnHighlight);
-          TextAt(aCanvas, aText, tr, 0, 0, df, TColor.clBtnShadow);
+          TextAt(aCanvas, aText, tr, 1, 1, df, TColor.clBtnHighlight, rot);
+          TextAt(aCanvas, aText, tr, 0, 0, df, TColor.clBtnShadow, rot);
           return result;
         }
         if (Effects != null)
@@ -387,42 +428,54 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
             case TLMDThreeDStyle.tdPColorSunken:
             case TLMDThreeDStyle.tdSunkenShadow:
               if (Effects.Style == TLMDThreeDStyle.tdSunkenShadow && s > 0)
-                TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor);
-              if (l > 0) TextAt(aCanvas, aText, tr, l, l, df, Effects.LightColor);
-              TextAt(aCanvas, aText, tr, -1, -1, df, Effects.ShadowColor);
+                TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor, rot);
+              if (l > 0) TextAt(aCanvas, aText, tr, l, l, df, Effects.LightColor, rot);
+              TextAt(aCanvas, aText, tr, -1, -1, df, Effects.ShadowColor, rot);
               break;
             case TLMDThreeDStyle.tdRaised:
             case TLMDThreeDStyle.tdPColorRaised:
             case TLMDThreeDStyle.tdRaisedShadow:
               if (Effects.Style == TLMDThreeDStyle.tdRaisedShadow && s > 0)
-                TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor);
-              if (l > 0) TextAt(aCanvas, aText, tr, -l, -l, df, Effects.LightColor);
-              if (s > 0) TextAt(aCanvas, aText, tr, 1, 1, df, Effects.ShadowColor);
+                TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor, rot);
+              if (l > 0) TextAt(aCanvas, aText, tr, -l, -l, df, Effects.LightColor, rot);
+              if (s > 0) TextAt(aCanvas, aText, tr, 1, 1, df, Effects.ShadowColor, rot);
               break;
             case TLMDThreeDStyle.tdShadow:
-              if (s > 0) TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor);
+              if (s > 0) TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor, rot);
               break;
             case TLMDThreeDStyle.tdExtrude:
             case TLMDThreeDStyle.tdExtrudeEnh:
               for (int i = s; i > 0; i--)
-                TextAt(aCanvas, aText, tr, d.X * i, d.Y * i, df, Effects.ShadowColor);
+                TextAt(aCanvas, aText, tr, d.X * i, d.Y * i, df, Effects.ShadowColor, rot);
               if (Effects.Style == TLMDThreeDStyle.tdExtrudeEnh && l > 0)
-                TextAt(aCanvas, aText, tr, -d.X, -d.Y, df, Effects.LightColor);
+                TextAt(aCanvas, aText, tr, -d.X, -d.Y, df, Effects.LightColor, rot);
               break;
             case TLMDThreeDStyle.tdOutline:
               for (int dx = -1; dx <= 1; dx++)
                 for (int dy = -1; dy <= 1; dy++)
                   if (dx != 0 || dy != 0)
-                    TextAt(aCanvas, aText, tr, dx, dy, df, Effects.ShadowColor);
+                    TextAt(aCanvas, aText, tr, dx, dy, df, Effects.ShadowColor, rot);
+              break;
+            case TLMDThreeDStyle.tdOutlineRaised:
+            case TLMDThreeDStyle.tdOutlineLowered:
+              // The ring lit at the top left and shaded at the bottom right (raised), or the
+              // other way round (lowered).
+              bool raised = Effects.Style == TLMDThreeDStyle.tdOutlineRaised;
+              for (int dx = -1; dx <= 1; dx++)
+                for (int dy = -1; dy <= 1; dy++)
+                  if ((dx != 0 || dy != 0) && dx * dy >= 0)
+                    TextAt(aCanvas, aText, tr, dx, dy, df, (dx + dy < 0) == raised ? Effects.LightColor : Effects.ShadowColor, rot);
               break;
           }
         }
-        TextAt(aCanvas, aText, tr, 0, 0, df, textColor);
+        TextAt(aCanvas, aText, tr, 0, 0, df, textColor, rot);
       }
       finally
       {
         aCanvas.Font.Color = textColor;
         aCanvas.Brush.Style = keep;
+        if (rot != 0)
+          Borland.Vcl.Windows.Unit.DeleteObject(rot);
       }
       return result;
     }
@@ -453,8 +506,9 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
     /// nothing, so the caller can paint it. The layout places the block of glyph and text in
     /// aDest (Alignment, OffsetX and OffsetY), the text beside, above or below the glyph
     /// (AlignText2Glyph) Spacing pixels apart. A button layout with Arrow draws a drop-down
-    /// arrow at the right of the rectangle. Accel shows the underline of '&amp;' accelerators.
-    /// Returns where the text, the glyph and both went.
+    /// arrow beside the text or the glyph (ArrowPosition). Accel shows the underline of '&amp;'
+    /// accelerators. Returns where the text, the glyph and both went; dtCalculate writes where
+    /// both go into srcRect.
     /// </summary>
     public static TLMDWhereRect ZALNETORDrawTextAndGlyphExt(TCanvas aCanvas, string aCaption, ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption Effects, TRect aDest, TCanvas srcCanvas, ref TRect srcRect, TCanvas aMaskCanvas, TColor TransColor, ZALNETOR.Vcl.ZALNETORGlyphTextLayout.TLMDGlyphTextLayout aLayout, bool MultiLine, bool Accel, bool Transparent, TLMDDrawTextStyles ExtFlags, int flags)
     {
@@ -466,18 +520,7 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
       int offY = aLayout != null ? aLayout.OffsetY : 0;
       bool calc = HasStyle(ExtFlags, TLMDDrawTextStyle.dtCalculate);
 
-      // A drop-down arrow takes its room at the right first.
-      ZALNETOR.Vcl.ZALNETORButtonLayout.TLMDButtonLayout bl = aLayout as ZALNETOR.Vcl.ZALNETORButtonLayout.TLMDButtonLayout;
-      TRect area = aDest;
-      if (bl != null && bl.Arrow)
-      {
-        int aw = 2 * (int)bl.ArrowSize + 1;
-        TRect arrow = new TRect(area.Right - aw - Math.Max(0, bl.ArrowIndent) - 2, area.Top, area.Right - Math.Max(0, bl.ArrowIndent) - 2, area.Bottom);
-        if (!calc)
-          DrawArrow(aCanvas, arrow, (int)bl.ArrowSize, bl.ArrowColor);
-        area.Right = arrow.Left;
-      }
-      area = new TRect(area.Left + offX, area.Top + offY, area.Right - offX, area.Bottom - offY);
+      TRect area = new TRect(aDest.Left + offX, aDest.Top + offY, aDest.Right - offX, aDest.Bottom - offY);
 
       int gw = 0, gh = 0;
       if (srcCanvas != null || HasStyle(ExtFlags, TLMDDrawTextStyle.dtGhostGlyph))
@@ -485,6 +528,14 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
         gw = Math.Max(0, RectWidth(srcRect));
         gh = Math.Max(0, RectHeight(srcRect));
       }
+      // A drop-down arrow goes beside the text or the glyph (the text when there is none), on
+      // the side ArrowPosition names, ArrowIndent away: it widens that part of the layout.
+      ZALNETOR.Vcl.ZALNETORButtonLayout.TLMDButtonLayout bl = aLayout as ZALNETOR.Vcl.ZALNETORButtonLayout.TLMDButtonLayout;
+      int aw = bl != null && bl.Arrow ? 2 * (int)bl.ArrowSize - 1 + Math.Max(0, bl.ArrowIndent) : 0;
+      bool byGlyph = aw > 0 && gw > 0 && (bl.ArrowPosition == TLMDArrowPosition.apRightGlyph || bl.ArrowPosition == TLMDArrowPosition.apLeftGlyph);
+      bool arrowLeft = aw > 0 && (bl.ArrowPosition == TLMDArrowPosition.apLeftText || bl.ArrowPosition == TLMDArrowPosition.apLeftGlyph);
+      if (byGlyph)
+        gw += aw;
       bool horizontal = arrange == TLMDTextArrange.taLeft || arrange == TLMDTextArrange.taLeftTop || arrange == TLMDTextArrange.taRight || arrange == TLMDTextArrange.taRightTop;
       bool hasText = !string.IsNullOrEmpty(aCaption);
       int gap = (gw > 0 && hasText) ? spacing : 0;
@@ -496,7 +547,7 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
       TRect tsize = new TRect(0, 0, 0, 0);
       if (hasText)
         tsize = ZALNETORDrawTextExt(aCanvas, aCaption, Effects, textRoom, (int)tf, TLMDDrawTextStyles.dtCalculate, IntPtr.Zero);
-      int tw = RectWidth(tsize), th = RectHeight(tsize);
+      int tw = RectWidth(tsize) + (aw > 0 && !byGlyph ? aw : 0), th = RectHeight(tsize);
 
       int bw = horizontal ? gw + gap + tw : Math.Max(gw, tw);
       int bh = horizontal ? Math.Max(gh, th) : gh + gap + th;
@@ -537,13 +588,28 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
         Offset(ref text, (bw - tw) / 2, 0);
       }
 
-      result.GlyphRect = glyph;
-      result.TextRect = text;
       result.CompleteRect = new TRect(Math.Min(glyph.Left, text.Left), Math.Min(glyph.Top, text.Top), Math.Max(glyph.Right, text.Right), Math.Max(glyph.Bottom, text.Bottom));
       if (gw == 0) result.CompleteRect = text;
-      if (!hasText) result.CompleteRect = glyph;
+      if (!hasText && gw > 0) result.CompleteRect = glyph;
+      TRect arrow = new TRect(0, 0, 0, 0);
+      if (aw > 0)
+      {
+        TRect part = byGlyph ? glyph : text;
+        int indent = Math.Max(0, bl.ArrowIndent);
+        arrow = arrowLeft ? new TRect(part.Left, part.Top, part.Left + aw - indent, part.Bottom) : new TRect(part.Right - aw + indent, part.Top, part.Right, part.Bottom);
+        if (arrowLeft) part.Left += aw; else part.Right -= aw;
+        if (byGlyph) glyph = part; else text = part;
+      }
+      result.GlyphRect = glyph;
+      result.TextRect = text;
       if (calc)
+      {
+        srcRect = result.CompleteRect;
         return result;
+      }
+
+      if (aw > 0)
+        DrawArrow(aCanvas, arrow, (int)bl.ArrowSize, bl.ArrowColor);
 
       if (gw > 0 && gh > 0 && srcCanvas != null && !HasStyle(ExtFlags, TLMDDrawTextStyle.dtGhostGlyph))
         DrawGlyphPart(aCanvas, glyph, srcCanvas, srcRect, TransColor, HasStyle(ExtFlags, TLMDDrawTextStyle.dtDisabled) && !HasStyle(ExtFlags, TLMDDrawTextStyle.dtEnabled));
@@ -739,8 +805,8 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
 
     /// <summary>
     /// Fills aRect with the colours of aList (RGB integers) in bands, in the direction of the
-    /// style: left to right, top to bottom, from the outside to the centre (square, elliptic) or
-    /// from a corner or diagonally.
+    /// style: left to right, top to bottom, from the outside to the centre (square, elliptic),
+    /// in rectangles from a corner, or diagonally.
     /// </summary>
     public static void ZALNETORGradientPaintExt(TCanvas aCanvas, TRect aRect, TLMDGradientStyle aStyle, TList aList, uint Palette, ushort Flags, ushort Reserved)
     {
@@ -787,16 +853,32 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
               }
             }
             break;
+          case TLMDGradientStyle.gstTopLeft:
+          case TLMDGradientStyle.gstTopRight:
+          case TLMDGradientStyle.gstBottomLeft:
+          case TLMDGradientStyle.gstBottomRight:
+            {
+              // Corner styles: rectangles growing from the corner, the first colour at the corner.
+              bool right = aStyle == TLMDGradientStyle.gstTopRight || aStyle == TLMDGradientStyle.gstBottomRight;
+              bool bottom = aStyle == TLMDGradientStyle.gstBottomLeft || aStyle == TLMDGradientStyle.gstBottomRight;
+              for (int i = n - 1; i >= 0; i--)
+              {
+                int bw = w * (i + 1) / n, bh = h * (i + 1) / n;
+                int x0 = right ? aRect.Right - bw : aRect.Left, y0 = bottom ? aRect.Bottom - bh : aRect.Top;
+                aCanvas.Brush.Color = (TColor)(int)aList.get_Items(i);
+                aCanvas.FillRect(new TRect(x0, y0, x0 + bw, y0 + bh));
+              }
+              break;
+            }
           default:
             {
-              // Corner and diagonal styles: bands of equal distance from the starting corner.
-              bool fromRight = aStyle == TLMDGradientStyle.gstTopRight || aStyle == TLMDGradientStyle.gstBottomRight || aStyle == TLMDGradientStyle.gstTopRightDiagonal;
-              bool fromBottom = aStyle == TLMDGradientStyle.gstBottomLeft || aStyle == TLMDGradientStyle.gstBottomRight;
+              // Diagonal styles: bands of equal distance from the starting corner.
+              bool fromRight = aStyle == TLMDGradientStyle.gstTopRightDiagonal;
               int len = w + h;
               for (int y = 0; y < h; y++)
                 for (int i = 0; i < n; i++)
                 {
-                  int s = len * i / n - (fromBottom ? h - 1 - y : y), e = len * (i + 1) / n - (fromBottom ? h - 1 - y : y);
+                  int s = len * i / n - y, e = len * (i + 1) / n - y;
                   s = Math.Max(0, s); e = Math.Min(w, e);
                   if (e <= s) continue;
                   aCanvas.Brush.Color = (TColor)(int)aList.get_Items(i);

@@ -33,9 +33,8 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
     }
 
     /// <summary>
-    /// The rectangle aText takes in aFont with its effect, placed inside aRect as aAlignment
-    /// says. A text turned by 90 or 270 degrees (an FX caption's Angle) takes its width and
-    /// height swapped.
+    /// The rectangle aText takes in aFont with its effect (turned by an FX caption's Angle),
+    /// placed inside aRect as aAlignment says.
     /// </summary>
     public static TRect ZALNETORAlignTextRect(TLMDAlignment aAlignment, string aText, ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption Effects, TRect aRect, TFont aFont, bool MultiLine, bool Accel, int Flags)
     {
@@ -47,10 +46,6 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
         TRect m = new TRect(0, 0, RectWidth(aRect), RectHeight(aRect));
         ZALNETORDrawTextCalcExt(b.Canvas, aText, Effects, ref m, aFont, MultiLine, Accel, 0, Flags);
         int w = RectWidth(m), h = RectHeight(m);
-        if (Effects is ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption fx && ((int)fx.Angle == 90 || (int)fx.Angle == 270))
-        {
-          int t = w; w = h; h = t;
-        }
         int col = (int)aAlignment % 3, row = (int)aAlignment / 3;
         int x = aRect.Left, y = aRect.Top;
         if (col == 1) x = aRect.Left + (RectWidth(aRect) - w) / 2;
