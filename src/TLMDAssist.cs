@@ -439,6 +439,18 @@ namespace ZALNETOR.Vcl
         AssignBtnCaptions();
       }
 
+      /// <summary>
+      /// With ShowLine, an etched line runs across the top of the button strip, just below the
+      /// pages (FCRect), LineMargin pixels in from the left and right edges.
+      /// </summary>
+      internal protected override void Paint()
+      {
+        if (!FShowLine)
+          return;
+        Borland.Vcl.Types.TRect rect = Borland.Vcl.Types.Unit.Rect(FLineMargin, FCRect.Bottom + 1, ClientWidth - FLineMargin, FCRect.Bottom + 3);
+        Borland.Vcl.Windows.Unit.DrawEdge(Canvas.Handle, ref rect, (uint) Borland.Vcl.Windows.Unit.EDGE_ETCHED, (uint) Borland.Vcl.Windows.Unit.BF_TOP);
+      }
+
       internal protected override void CreateParams(ref TCreateParams Params)
       {
         base.CreateParams(ref Params);

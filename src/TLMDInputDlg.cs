@@ -242,10 +242,9 @@ namespace ZALNETOR.Vcl
 
       public bool InputQuery([In] String ACaption, [In] String APrompt, ref String Value)
       {
-        // The incoming Value is ignored: the edit always starts empty. On cancel, Value is
-        // overwritten with an empty string.
-        bool result = ShowDialog(ACaption, APrompt, "", null);
-        Value = FReturnValue;
+        // The edit starts with Value, and Value changes only when the user presses OK.
+        bool result = ShowDialog(ACaption, APrompt, Value, null);
+        if (result) Value = FReturnValue;
         return result;
       }
 

@@ -56,6 +56,29 @@ namespace ZALNETOR.Vcl.Tests
       dlg.Free();
     }
 
+    // B6: with doShowFiles the dialog lists the files of the folder the user is in.
+    [Fact]
+    public void BrowseDialogListsTheFilesOfTheFolder()
+    {
+      System.IO.File.WriteAllText(System.IO.Path.Combine(root, "a.txt"), "");
+      System.IO.File.WriteAllText(System.IO.Path.Combine(root, "beta", "b.txt"), "");
+      var dlg = new TLMDBrowseDlg(null) { SelectedFolder = root, Options = TLMDBrowseDlgOptions.doShowFiles };
+      string[] before = null, after = null;
+      Func<TListBox, string[]> items = lb => Enumerable.Range(0, lb.Items.Count).Select(i => lb.Items[i]).ToArray();
+      DialogTests.Answer(f =>
+      {
+        var files = All<TListBox>(f).Single();
+        before = items(files);
+        Open(All<TDirectoryListBox>(f).Single(), "beta");
+        after = items(files);
+        f.ModalResult = TModalResult.mrCancel;
+      });
+      Assert.False(dlg.Execute());
+      Assert.Equal(new[] { "a.txt" }, before);
+      Assert.Equal(new[] { "b.txt" }, after);
+      dlg.Free();
+    }
+
     // The typed path of doAllowEdit: one that is no folder goes to OnEditValidate, whose Cancel
     // keeps the dialog open; an existing one is returned as it was typed.
     [Fact]

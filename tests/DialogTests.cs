@@ -4,6 +4,7 @@ using System.Linq;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Forms;
+using Borland.Vcl.Graphics;
 using Borland.Vcl.Messages;
 using Xunit;
 using ZALNETOR.Vcl.ZALNETORButton;
@@ -16,6 +17,8 @@ using ZALNETOR.Vcl.ZALNETORSimpleLabel;
 using ZALNETOR.Vcl.ZALNETORWindowListDlg;
 using ZALNETOR.Vcl.ZALNETORBase;
 using ZALNETOR.Vcl.ZALNETORMsg;
+using ZALNETOR.Vcl.ZALNETORImageList;
+using ZALNETOR.Vcl.ZALNETORInputDlg;
 using FormsUnit = Borland.Vcl.Forms.Unit;
 using MsgUnit = Borland.Vcl.Messages.Unit;
 
@@ -69,6 +72,19 @@ namespace ZALNETOR.Vcl.Tests
       ushort result = ZALNETOR.Vcl.ZALNETORMsg.Unit.ZALNETORMessageDlg("Save changes?", TMsgDlgType.mtConfirmation, TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo | TMsgDlgButtons.mbCancel, 0);
       Assert.Equal(new[] { "&Yes", "&No", "Cancel" }, captions);
       Assert.Equal((ushort)TModalResult.mrNo, result);
+      owner.Free();
+    }
+
+    // B2: MessageDlgPos puts the box's top left corner at X, Y.
+    [Fact]
+    public void MessageDlgPosPlacesTheBoxAtTheGivenPoint()
+    {
+      var owner = TCustomForm.CreateNew(null);
+      new TLMDMessageBoxDlg(owner);
+      int[] at = null;
+      Answer(f => { at = new[] { f.Left, f.Top }; Click(Button(f, "OK")); });
+      ZALNETOR.Vcl.ZALNETORMsg.Unit.ZALNETORMessageDlgPos("Saved", TMsgDlgType.mtInformation, TMsgDlgButtons.mbOK, 0, 40, 30);
+      Assert.Equal(new[] { 40, 30 }, at);
       owner.Free();
     }
 
@@ -161,6 +177,24 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Same(pages[3], wiz.ActivePage);              // Back is off once completed
       form.Free();
     }
+
+    // B7: while ShowLine is on, the wizard draws an etched line between its pages and its
+    // buttons, LineMargin in from either side.
+    [Fact]
+    public void WizardDrawsTheLineAboveItsButtons()
+    {
+      var form = TCustomForm.CreateNew(null);
+      form.SetBounds(0, 0, 400, 300);
+      var wiz = new TLMDAssist(form) { Parent = form, LineMargin = 10 };
+      form.Show();
+      int y = wiz.ClientHeight - 48;                      // the button strip is 25 + 2 * 12 high
+      Func<int, int, int> pixel = (x, dy) => Borland.Vcl.Graphics.Unit.ColorToRGB(form.GetFormImage().Canvas.get_Pixels(x, y + dy)) & 0xFFFFFF;
+      int shadow = Borland.Vcl.Graphics.Unit.ColorToRGB(TColor.clBtnShadow), face = Borland.Vcl.Graphics.Unit.ColorToRGB(TColor.clBtnFace);
+      Assert.Equal(new[] { shadow, 0xFFFFFF, face }, new[] { pixel(200, 0), pixel(200, 1), pixel(5, 0) });
+      wiz.ShowLine = false;
+      Assert.Equal(face, pixel(200, 0));
+      form.Free();
+    }
  
     // B3: the about box shows the name, version, description and copyright it is given, under
     // the default caption, and closes with OK.
@@ -213,6 +247,28 @@ namespace ZALNETOR.Vcl.Tests
       about.Execute();
       Assert.Equal(1, visibleButtons);
       about.Free(); parent.Free();
+    }
+
+    // D1 through B8: a dialog's background (TLMDBack) tiles the image ImageIndex chooses from
+    // the dialog's image list.
+    [Fact]
+    public void DialogBackgroundTilesTheChosenImage()
+    {
+      var images = new TLMDImageList(null);
+      var entry = images[images.Add(null)];
+      entry.Width = 8; entry.Height = 8;
+      var strip = new TBitmap { Width = 16, Height = 8 };
+      strip.Canvas.Brush.Color = TColor.clRed;
+      strip.Canvas.FillRect(new Borland.Vcl.Types.TRect(0, 0, 8, 8));
+      strip.Canvas.Brush.Color = TColor.clBlue;
+      strip.Canvas.FillRect(new Borland.Vcl.Types.TRect(8, 0, 16, 8));
+      entry.AddMasked(strip, TColor.clFuchsia);
+      var dlg = new TLMDInputDlg(null) { ImageList = images, ImageIndex = 1 };
+      TColor corner = TColor.clNone;
+      Answer(f => { corner = f.GetFormImage().Canvas.get_Pixels(2, 2); f.ModalResult = TModalResult.mrCancel; });
+      dlg.Execute();
+      Assert.Equal(TColor.clBlue, corner);
+      dlg.Free(); images.Free();
     }
  
     static TForm NewForm(string caption, bool show)

@@ -64,7 +64,7 @@ namespace ZALNETOR.Vcl.ZALNETORBack
                 if (!Buffered)
                 {
                     TLMDCustomImageList img = this.ImageList;
-                    img.ClipDraw(canvas, lform.ClientRect, lFlags, 0, TColor.clBlack, this.ListIndex, img.Index);
+                    img.ClipDraw(canvas, lform.ClientRect, lFlags, 0, TColor.clBlack, this.ListIndex, this.ImageIndex);
                 }
                 else
                 {
@@ -76,7 +76,7 @@ namespace ZALNETOR.Vcl.ZALNETORBack
                         FBack.Width = lform.ClientRect.Right - lform.ClientRect.Left;
                         FBack.Height = lform.ClientRect.Bottom - lform.ClientRect.Top;
                         TLMDCustomImageList img = this.ImageList;
-                        img.ClipDraw(FBack.Canvas, lform.ClientRect, lFlags, 0, TColor.clBlack, this.ListIndex, img.Index);
+                        img.ClipDraw(FBack.Canvas, lform.ClientRect, lFlags, 0, TColor.clBlack, this.ListIndex, this.ImageIndex);
                     }
                     // The cached bitmap is drawn at the origin, so it covers the client area only
                     // as far as its stored size.

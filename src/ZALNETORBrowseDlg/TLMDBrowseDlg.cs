@@ -15,9 +15,10 @@ using ZALNETOR.Vcl.ZALNETORFormStyler;
 namespace ZALNETOR.Vcl.ZALNETORBrowseDlg {
 /// <summary>
 /// Lets the user pick a folder, starting at SelectedFolder or else at StartFolder. Options
-/// add a status text above the tree (doStatusText), the current path under it (doShowPath) and
-/// an edit box for typing a path (doAllowEdit); a typed path that is no folder goes to
-/// OnEditValidate, whose Cancel keeps the dialog open. OnSelectionChange hears every new folder.
+/// add a status text above the tree (doStatusText), the files of the current folder under it
+/// (doShowFiles), the current path (doShowPath) and an edit box for typing a path
+/// (doAllowEdit); a typed path that is no folder goes to OnEditValidate, whose Cancel keeps the
+/// dialog open. OnSelectionChange hears every new folder.
 /// </summary>
 public partial class TLMDBrowseDlg : TLMDBaseDialog {
   internal TLMDBrowseDlgOptions FOptions;
@@ -27,6 +28,7 @@ public partial class TLMDBrowseDlg : TLMDBaseDialog {
   internal TLMDBrowseDlgSelectionChangeEvent FOnSelectionChange;
   internal TLMDBrowseDlgEditValidateEvent FOnEditValidate;
   internal TDirectoryListBox dirlistbox;
+  internal TListBox filelistbox;
   internal TEdit pathedit;
   internal TLabel pathlabel;
   internal TForm dlgform;
@@ -89,6 +91,13 @@ public partial class TLMDBrowseDlg : TLMDBaseDialog {
       pathedit.Text = s;
     if ( pathlabel != null )
       pathlabel.Caption = s;
+    if ( filelistbox != null ) {
+      String[] files = System.IO.Directory.GetFiles(s);
+      Array.Sort(files, StringComparer.Ordinal);
+      filelistbox.Items.Clear();
+      foreach ( String f in files )
+        filelistbox.Items.Add(System.IO.Path.GetFileName(f));
+      }
     if ( FOnSelectionChange != null )
       FOnSelectionChange( this, ( UInt32 )dlgform.Handle, s, IntPtr.Zero );
     }
@@ -146,6 +155,15 @@ public partial class TLMDBrowseDlg : TLMDBaseDialog {
       dirlistbox.ItemHeight = 17;
       dirlistbox.TabOrder = ( TTabOrder )0;
       top += 233;
+      if ( ( FOptions & TLMDBrowseDlgOptions.doShowFiles ) != 0 ) {
+        filelistbox = new TListBox(vf);
+        filelistbox.Parent = vf;
+        filelistbox.Left = 6;
+        filelistbox.Top = top;
+        filelistbox.Width = 290;
+        filelistbox.Height = 108;
+        top += 112;
+        }
       if ( ( FOptions & TLMDBrowseDlgOptions.doShowPath ) != 0 ) {
         pathlabel = new TLabel(vf);
         pathlabel.Parent = vf;
@@ -222,6 +240,7 @@ public partial class TLMDBrowseDlg : TLMDBaseDialog {
       vf.Free();
       dlgform = null;
       dirlistbox = null;
+      filelistbox = null;
       pathedit = null;
       pathlabel = null;
       }

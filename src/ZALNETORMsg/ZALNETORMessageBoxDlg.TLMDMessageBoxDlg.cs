@@ -563,6 +563,10 @@ namespace ZALNETOR.Vcl.ZALNETORMsg {
 					Dr.Top += FTop;
 				}
 				ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORPositionWindow(fDlgForm.Handle, Dr, FPosition, true);
+				// X and Y of MessageDlgPos place the box's top left corner; -1 keeps the placement
+				// above.
+				if (X >= 0) fDlgForm.Left = X;
+				if (Y >= 0) fDlgForm.Top = Y;
 				// The form styler stays disabled while the form is built and sized. Caption
 				// filling is switched on only after positioning.
 				xs.Enabled = FFillCaption;
