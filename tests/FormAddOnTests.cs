@@ -15,6 +15,7 @@ using ZALNETOR.Vcl.ZALNETORSysMenu;
 using ZALNETOR.Vcl.ZALNETORFormFill;
 using ZALNETOR.Vcl.ZALNETORFormShadow;
 using ZALNETOR.Vcl.ZALNETORFormA;
+using ZALNETOR.Vcl.ZALNETORFormDisplay;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORTrayIcon;
 using Borland.Vcl.Menus;
@@ -203,7 +204,8 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(Rgb(TColor.clWhite), Pixel(form, 2, 50));
       form.Free();
     }
-  
+
+ 
 
     // D1: the form shadow puts two strips of its depth right of and below the form and follows the form when it moves.
     [Fact]
@@ -226,6 +228,55 @@ namespace ZALNETOR.Vcl.Tests
       form.Shadow.Enabled = false;
       for (int i = 0; i < form.ComponentCount; i++)
         Assert.IsNotType<TForm>(form.get_Components(i));     // the strips are gone
+      form.Free();
+    }
+
+    // D1: a strip shows the shadow's colour whenever it is drawn; hiding the form makes the
+    // strips invisible.
+    [Fact]
+    public void FormShadowStripsPaintTheShadowAndHideWithTheForm()
+    {
+      var form = new TFillTestForm();
+      form.Show();
+      form.Shadow.Enabled = true;
+      TForm right = null;
+      for (int i = 0; i < form.ComponentCount; i++)
+        if (form.get_Components(i) is TForm f && f.Height > f.Width) right = f;
+      Assert.Equal(Rgb(TColor.clBlack), Pixel(right, 2, 20));
+      form.Hide();
+      Assert.Equal(0, right.AlphaBlendValue);
+      form.Free();
+    }
+
+    // D1: the form display shows a form inside itself at its Position, refuses a new form when
+    // OnChange says so, hides the form it gives up (with SaveResources, without its window) and
+    // keeps an fdpClient form at its own size.
+    [Fact]
+    public void FormDisplayShowsAFormAtItsPosition()
+    {
+      var form = NewForm();
+      var display = new TLMDFormDisplay(form) { Parent = form, Left = 20, Top = 20, Width = 200, Height = 100, Position = TLMDFormDisplayPosition.fdpCenter, SaveResources = true };
+      var first = TCustomForm.CreateNew(null);
+      first.Color = TColor.clRed;
+      first.SetBounds(0, 0, 50, 40);
+      display.Form = first;
+      Assert.Equal(new[] { 75, 30 }, new[] { first.Left, first.Top });
+      Assert.Equal(Rgb(TColor.clRed), Pixel(form, 20 + 100, 20 + 50));
+
+      bool refuse = true;
+      display.OnChange = (object s, TCustomForm f, ref bool cancel) => cancel = refuse;
+      var second = TCustomForm.CreateNew(null);
+      second.Color = TColor.clLime;
+      display.Form = second;
+      Assert.Same(first, display.Form);
+      refuse = false;
+      display.Position = TLMDFormDisplayPosition.fdpClient;
+      display.Form = second;
+      Assert.False(first.Visible || first.HandleAllocated());
+      Assert.Equal(Rgb(TColor.clLime), Pixel(form, 25, 25));
+      display.Width = 300;
+      Assert.Equal(300, second.Width);
+      second.Free(); first.Free();
       form.Free();
     }
   

@@ -73,7 +73,11 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
 				FShadowFormBottom.BorderStyle = TFormBorderStyle.bsNone;
 				FShadowFormBottom.AlphaBlend = true;
 
-				// The strips are shown while still opaque, then positioned, then switched to the
+				// Each strip paints its shadow whenever it is painted.
+				FShadowFormRight.OnPaint = new TNotifyEvent( ShadowPaint );
+				FShadowFormBottom.OnPaint = new TNotifyEvent( ShadowPaint );
+
+				// The strips are shown while still invisible, then positioned, then switched to the
 				// shadow alpha and painted, and the owner is repainted last.
 				HideShadow();
 				FShadowFormBottom.Show();
@@ -126,14 +130,19 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
 			}
 		}
 
+		internal void ShadowPaint( Object Sender )
+		{
+			DrawShadowPattern( Sender as TForm );
+		}
+
 		internal void HideShadow()
 		{
 			if ( FShadowFormRight != null && FShadowFormBottom != null )
 			{
-				// Hiding sets the strips fully opaque rather than invisible; ShowShadow then
-				// lowers them to FShadowAlpha and repaints the pattern.
-				FShadowFormRight.AlphaBlendValue = 255;
-				FShadowFormBottom.AlphaBlendValue = 255;
+				// Hiding makes the strips fully transparent; ShowShadow then raises them to
+				// FShadowAlpha and repaints the pattern.
+				FShadowFormRight.AlphaBlendValue = 0;
+				FShadowFormBottom.AlphaBlendValue = 0;
 			}
 		}
 
