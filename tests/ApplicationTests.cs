@@ -5,6 +5,7 @@ using System.Threading;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
 using Xunit;
+using ZALNETOR.Vcl.ZALNETORApplicationCtrl;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORTimer;
 using Application = Borland.Vcl.Forms.Unit;
@@ -69,6 +70,23 @@ namespace ZALNETOR.Vcl.Tests
       pool.Remove(fast);
       Assert.Equal(1, pool.Count);
       pool.Free();
+    }
+
+    // A13: the application control hands its help file to the application, and SystemOptions
+    // gives the screen's hint and icon fonts the system's, leaving the menu font alone.
+    [Fact]
+    public void ApplicationControlSetsTheHelpFileAndTheSystemFonts()
+    {
+      var form = Borland.Vcl.Forms.TCustomForm.CreateNew(null);
+      var ctrl = new TLMDApplicationCtrl(form) { HelpFile = "/tmp/notes.hlp" };
+      Assert.Equal("/tmp/notes.hlp", Application.Application.HelpFile);
+      var screen = Application.Screen;
+      screen.HintFont.Name = screen.IconFont.Name = screen.MenuFont.Name = "Arial";
+      ctrl.SystemOptions = TLMDSystemOptions.soSetHintFont | TLMDSystemOptions.soSetIconFont;
+      Assert.Equal(new[] { "MS Sans Serif", "MS Sans Serif", "Arial" }, new[] { screen.HintFont.Name, screen.IconFont.Name, screen.MenuFont.Name });
+      screen.MenuFont.Name = "MS Sans Serif";
+      ctrl.HelpFile = "";
+      form.Free();
     }
   }
 }

@@ -122,5 +122,16 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(stack.isEmpty());
       Assert.Null(stack.ExtractTop());
     }
+
+    // A2: Top of an empty stack gives null and leaves the stack empty.
+    [Fact]
+    public void TopOfAnEmptyStackLeavesItEmpty()
+    {
+      var stack = new TLMDStack { MaxEntries = 2 };
+      Assert.Null(stack.Top());
+      stack.Push("a"); stack.Push("b"); stack.Push("c");
+      Assert.Equal(2, stack.Count);
+      Assert.Equal("b", stack.Top());
+    }
   }
 }

@@ -80,6 +80,25 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
+    // Two lists in one menu, one after File > Open, one in the Recent submenu: each list
+    // rebuilds only its own entries.
+    [Fact]
+    public void TwoListsInOneMenuKeepEachOthersEntries()
+    {
+      var form = TCustomForm.CreateNew(null);
+      var file = new TMenuItem(form) { Caption = "&File" };
+      var open = new TMenuItem(form) { Caption = "&Open" };
+      var recent = new TMenuItem(form) { Caption = "Recent" };
+      new TMainMenu(form).Items.Add(file); file.Add(open); file.Add(recent);
+      var files = new TLMDMRUList(form) { MenuItem = open };
+      files.Add("/a/one.txt");
+      var folders = new TLMDMRUList(form) { Options = 0, Style = TLMDMRUListStyle.msCreateSubMenu, MenuItem = recent };
+      folders.Add("/b");
+      Assert.Equal(new[] { "/b" }, Captions(recent));
+      Assert.Equal(new[] { "&Open", "-", "&1 /a/one.txt", "-", "Recent" }, Captions(file));
+      form.Free();
+    }
+
     // A3: a TLMDCustomIniComponent descendant restores its settings when its owner form is created
     // and saves them when the form is destroyed.
     [Fact]
@@ -107,6 +126,30 @@ namespace ZALNETOR.Vcl.Tests
         Environment.CurrentDirectory = cwd;
         Directory.Delete(dir, true);
       }
+    }
+
+    // A3: a list left at IniUse = ioUseGlobal keeps its files through the application's ini
+    // control; with ioUseDefault, through the one ini control of its form.
+    [Fact]
+    public void MruListSavesThroughTheApplicationsOrTheFormsIniControl()
+    {
+      var form = TCustomForm.CreateNew(null);
+      var saved = new TLMDMRUList(form) { Section = "MruGlobalTest" };
+      saved.Add("global.txt");
+      saved.WriteData();
+      var read = new TLMDMRUList(form) { Section = "MruGlobalTest" };
+      read.ReadData();
+      ZALNETOR.Vcl.ZALNETORClass.Unit.ZALNETORApplication.Ini.EraseSection("MruGlobalTest");
+      Assert.Equal("global.txt", read.Items[0]);
+
+      string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ini");
+      var mru = new TLMDMRUList(form) { IniUse = TLMDIniUse.ioUseDefault, Section = "Recent" };
+      new TLMDIniCtrl(form) { Target = TLMDIniTarget.itIniFile, IniPrefix = ZALNETOR.Vcl.ZALNETORProcs.TLMDPathPrefix.ppFixed, IniFile = file };
+      mru.Add("default.txt");
+      mru.WriteData();
+      Assert.Contains("default.txt", File.ReadAllText(file));
+      File.Delete(file);
+      form.Free();
     }
   }
 }

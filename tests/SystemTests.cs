@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using Borland.Delphi.System;
@@ -144,6 +145,34 @@ namespace ZALNETOR.Vcl.Tests
       TLMDCPUInfoObject cpu = info.CPUInfo;
       Assert.Equal(new[] { field("model name"), field("vendor_id"), field("stepping") }, new[] { cpu.Name, cpu.Manufacturer, cpu.Stepping });
       Assert.InRange(cpu.LoadPercentage, 0, 100);
+      info.Free();
+    }
+
+    // A8: the time, keyboard, memory, uptime, processor type and break key kinds are answered
+    // too, from this machine.
+    [Fact]
+    public void SysInfoAnswersTheTimeKeyboardMemoryAndUptime()
+    {
+      var info = new TLMDSysInfo(null);
+      var list = new TStringList();
+      info.GetInfoList(list);
+      for (int i = 0; i < list.Count; i++)
+        Assert.NotEqual("=", list[i]);
+      Func<TLMDInfoType, long> number = kind => long.Parse(info.GetInfoString(kind));
+      string before = DateTime.Now.ToLongTimeString();
+      string time = info.GetInfoString(TLMDInfoType.itCurrentTime);
+      long seconds = number(TLMDInfoType.itSecondsTime), uptime = number(TLMDInfoType.itUptime);
+      Assert.Contains(time, new[] { before, DateTime.Now.ToLongTimeString() });
+      Assert.InRange(seconds, (long)DateTime.Now.TimeOfDay.TotalSeconds - 2, (long)DateTime.Now.TimeOfDay.TotalSeconds);
+      double up = double.Parse(File.ReadAllText("/proc/uptime").Split(' ')[0], CultureInfo.InvariantCulture) * 1000;
+      Assert.InRange(uptime, up - 2000, up + 2000);
+      Assert.Equal(CultureInfo.CurrentCulture.KeyboardLayoutId & 0xFFFF, number(TLMDInfoType.itKeyboardLayout));
+      Assert.InRange(number(TLMDInfoType.itMemoryLoad), 0, 100);
+      long total = (long)MemTotal(), inUse = number(TLMDInfoType.itMemoryStatus), free = number(TLMDInfoType.itAvailableMemory);
+      Assert.InRange(inUse + free, total - (1 << 24), total + (1 << 24));
+      Assert.InRange(number(TLMDInfoType.itPersistedFileSystem1), free - (1 << 24), long.MaxValue);
+      Assert.Equal(RuntimeInformation.OSArchitecture == Architecture.X64 ? "8664" : "586", info.GetInfoString(TLMDInfoType.itProcessorType));
+      Assert.Equal("Off", info.GetInfoString(TLMDInfoType.itBreakKey));
       info.Free();
     }
 

@@ -298,7 +298,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
                     // An empty submenu stays enabled with a disabled placeholder entry, so the
                     // user sees it is empty instead of seeing a greyed-out parent.
                     newMenu.Enabled = true;
-                    TLMDMRUItem MyMenu = new TLMDMRUItem(newMenu);
+                    TLMDMRUItem MyMenu = new TLMDMRUItem(this);
                     newMenu.Insert(xPos, MyMenu);
                     MyMenu.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srNone");
                     MyMenu.Enabled = false;
@@ -340,7 +340,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
           {
             // The button always gets a menu; an empty list shows a disabled placeholder.
             newMenu.Enabled = true;
-            TLMDMRUItem MyMenu = new TLMDMRUItem(newMenu);
+            TLMDMRUItem MyMenu = new TLMDMRUItem(this);
             newMenu.Insert(xPos, MyMenu);
             MyMenu.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srNone");
             MyMenu.Enabled = false;
@@ -358,11 +358,11 @@ namespace ZALNETOR.Vcl.LMDMRUList
     }
 
     // Private Methods *********************************************************
-    private static void AddMenuSep([In] ref TMenuItem aMenu, [In] ref int aPos)
+    private void AddMenuSep([In] ref TMenuItem aMenu, [In] ref int aPos)
     {
       // Separators are created as TLMDMRUItem so ClearMenu recognises and removes them together
       // with the entries.
-      TLMDMRUItem MyMenu = new TLMDMRUItem(aMenu);
+      TLMDMRUItem MyMenu = new TLMDMRUItem(this);
       MyMenu.Caption = "-";
       aMenu.Insert(aPos, MyMenu);
       aPos++;
@@ -374,7 +374,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
 
       for(int i = 0; i < Self.FItems.Count; i++)
       {
-        TLMDMRUItem MyMenu = new TLMDMRUItem(aMenu);
+        TLMDMRUItem MyMenu = new TLMDMRUItem(Self);
 
         // Below 13 characters, even a shortened path would not fit, so only the file name is
         // shown; 255 means no length limit.
@@ -456,9 +456,9 @@ namespace ZALNETOR.Vcl.LMDMRUList
 
       if(aValue && (Self.FOptions & TLMDMRUListOptions.moSubClearOption) != 0)
       {
-        AddMenuSep(ref aMenu, ref aPos);
+        Self.AddMenuSep(ref aMenu, ref aPos);
 
-        TLMDMRUItem ClearItem = new TLMDMRUItem(aMenu);
+        TLMDMRUItem ClearItem = new TLMDMRUItem(Self);
         ClearItem.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_CLEARLIST");
         ClearItem.OnClick += Self.HandleMenuClick;
         // 65535 marks the clear-list entry and can never clash with an index, since MaxEntries is
@@ -648,11 +648,11 @@ namespace ZALNETOR.Vcl.LMDMRUList
         else
           RootMenu = FMenuItem;
 
-        // Only generated TLMDMRUItem entries are removed; the user's own items are kept. Walking
-        // backward keeps indexes valid.
+        // Only the entries this list generated (TLMDMRUItem it owns) are removed; the user's own
+        // items and another list's entries are kept. Walking backward keeps indexes valid.
         for(int i = RootMenu.Count - 1; i >= 0; i--)
         {
-          if(RootMenu[i] is TLMDMRUItem)
+          if(RootMenu[i] is TLMDMRUItem && RootMenu[i].Owner == this)
           {
             TMenuItem aItem = RootMenu[i];
             RootMenu.Delete(i);
@@ -711,6 +711,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
       switch(IniUse)
       {
         case TLMDIniUse.ioUseLink:
+        case TLMDIniUse.ioUseDefault:
           if (IniLink != null)
             RestoreStateLink(IniLink);
           break;
@@ -726,6 +727,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
       switch(IniUse)
       {
         case TLMDIniUse.ioUseLink:
+        case TLMDIniUse.ioUseDefault:
           if (IniLink != null)
             SaveStateLink(IniLink);
           break;

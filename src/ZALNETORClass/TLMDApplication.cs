@@ -66,10 +66,14 @@ namespace ZALNETOR.Vcl.ZALNETORClass
       set { FMsgBox = value; }
     }
 
-    /// <summary>The ini control that application-wide settings go through.</summary>
+    /// <summary>
+    ///  The ini control that application-wide settings go through (the components left at
+    ///  IniUse = ioUseGlobal): one with its defaults (the registry under GetDefaultRegPath),
+    ///  made when first asked for, unless the program sets its own.
+    /// </summary>
     public TLMDIniCtrl Ini
     {
-      get { return FIni; }
+      get { return FIni ?? (FIni = new TLMDIniCtrl(this)); }
       set { FIni = value; }
     }
 

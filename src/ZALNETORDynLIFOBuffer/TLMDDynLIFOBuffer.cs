@@ -45,10 +45,13 @@ namespace ZALNETOR.Vcl
         return (MaxEntries != -1) && (Count >= MaxEntries);
       }
 
-      /// <summary>Lays an item on top; a full buffer drops it.</summary>
+      /// <summary>
+      ///  Lays an item on top; a full buffer drops it. A null item is dropped too: Get gives null
+      ///  for an empty buffer, so Get then Put leaves the buffer as it was (TLMDStack.Top).
+      /// </summary>
       public override void Put(object item)
       {
-        if (isFull())
+        if (isFull() || item == null)
           return;
         TLMDBiDynNode node = new TLMDBiDynNode();
         node.item = item;

@@ -1198,6 +1198,63 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
                     result = global::Borland.Vcl.SysUtils.Unit.FormatDateTime(DateTimeFormat, global::Borland.Vcl.SysUtils.Unit.Now());
                     break;
 
+                case TLMDInfoType.itCurrentTime:
+                    result = global::Borland.Vcl.SysUtils.Unit.TimeToStr(global::Borland.Vcl.SysUtils.Unit.Now());
+                    break;
+
+                case TLMDInfoType.itSecondsTime:
+                    // The seconds since midnight, for example 3725 at 01:02:05.
+                    ushort hour = 0, min = 0, sec = 0, msec = 0;
+                    global::Borland.Vcl.SysUtils.Unit.DecodeTime(global::Borland.Vcl.SysUtils.Unit.Now(), ref hour, ref min, ref sec, ref msec);
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr((long)((uint)(hour * 3600 + min * 60 + sec) / cFactor));
+                    break;
+
+                case TLMDInfoType.itKeyboardLayout:
+                    // The language id in the low word of the layout handle, for example 1033 for US
+                    // English.
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr((long)((global::Borland.Vcl.Windows.Unit.GetKeyboardLayout(0) & 0xFFFF) / cFactor));
+                    break;
+
+                case TLMDInfoType.itAvailableMemory:
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr(LMDSIMemFree() / cFactor);
+                    break;
+
+                case TLMDInfoType.itPersistedFileSystem1:
+                    // The memory kept on the file system: what the page file can still take.
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr(LMDSIMemPageFree() / cFactor);
+                    break;
+
+                case TLMDInfoType.itMemoryLoad:
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr((long)(LMDSIMemLoaded() / cFactor));
+                    break;
+
+                case TLMDInfoType.itMemoryStatus:
+                    // The physical memory in use: the total less what is available.
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr((LMDSIMemTotal() - LMDSIMemFree()) / cFactor);
+                    break;
+
+                case TLMDInfoType.itUptime:
+                    // Milliseconds since the system started; a divisor of 1000 gives seconds.
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr((long)(global::Borland.Vcl.Windows.Unit.GetTickCount() / cFactor));
+                    break;
+
+                case TLMDInfoType.itProcessorType:
+                    // The type code that itProcessor32 names, for example 586 or 8664.
+                    global::Borland.Vcl.Windows._SYSTEM_INFO sysInfo;
+                    global::Borland.Vcl.Windows.Unit.GetSystemInfo(out sysInfo);
+                    result = global::Borland.Vcl.SysUtils.Unit.IntToStr((long)sysInfo.dwProcessorType);
+                    break;
+
+                case TLMDInfoType.itBreakKey:
+                    // The toggle state of the Pause/Break key, as for the lock keys above.
+                    if ((byte)global::Borland.Vcl.Windows.Unit.GetKeyState(19) == 1) {
+                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
+                    } else {
+                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
+                    }
+
+                    break;
+
                 case TLMDInfoType.itProgCompany:
                     result = LMDSIVersionInfo(TLMDVersionInfoType.viCompany);
                     break;

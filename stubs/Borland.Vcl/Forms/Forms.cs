@@ -575,6 +575,8 @@ namespace Borland.Vcl.Forms
     public TNotifyEvent OnActiveControlChange;
     public TCursor Cursor;
     public readonly TStringList Fonts = new TStringList();
+    /// <summary>The fonts of hints, icon titles and menus.</summary>
+    public readonly TFont HintFont = new TFont(), IconFont = new TFont(), MenuFont = new TFont();
 
     public TScreen() : base(null)
     {

@@ -104,8 +104,8 @@ namespace Borland.Vcl.Windows
     public const int DEFAULT_QUALITY = 0, DRAFT_QUALITY = 1, PROOF_QUALITY = 2, NONANTIALIASED_QUALITY = 3,
       ANTIALIASED_QUALITY = 4, CLEARTYPE_QUALITY = 5;
 
-    /// <summary>SystemParametersInfo action: read the NONCLIENTMETRICS.</summary>
-    public const uint SPI_GETNONCLIENTMETRICS = 41;
+    /// <summary>SystemParametersInfo actions: read the icon title LOGFONT, the NONCLIENTMETRICS.</summary>
+    public const uint SPI_GETICONTITLELOGFONT = 31, SPI_GETNONCLIENTMETRICS = 41;
 
     /// <summary>The device context of a handle; null when the handle is not one.</summary>
     internal static DeviceContext DCOf(uint hDC)
@@ -610,6 +610,14 @@ namespace Borland.Vcl.Windows
       pvParam.lfMenuFont = normal;
       pvParam.lfStatusFont = normal;
       pvParam.lfMessageFont = normal;
+      return true;
+    }
+
+    /// <summary>SPI_GETICONTITLELOGFONT (31): the font of icon titles, MS Sans Serif 8 point. Other actions fail.</summary>
+    public static BOOL SystemParametersInfo(uint uiAction, uint uiParam, ref tagLOGFONT pvParam, uint fWinIni)
+    {
+      if (uiAction != SPI_GETICONTITLELOGFONT) return false;
+      pvParam = new tagLOGFONT { lfHeight = -11, lfWeight = FW_NORMAL, lfCharSet = 1, lfFaceName = "MS Sans Serif" };
       return true;
     }
   }

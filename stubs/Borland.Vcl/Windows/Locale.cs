@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl.Windows: the locale and time-zone functions of the Windows API
-// (GetThreadLocale, GetLocaleInfo, GetTimeZoneInformation) and their record. Locale items come
-// from .NET's culture data (CultureInfo.CurrentCulture for the thread's locale), the time zone
-// from TimeZoneInfo.Local.
+// (GetThreadLocale, GetKeyboardLayout, GetLocaleInfo, GetTimeZoneInformation) and their record.
+// Locale items come from .NET's culture data (CultureInfo.CurrentCulture for the thread's locale),
+// the time zone from TimeZoneInfo.Local.
 using System;
 using System.Globalization;
 using System.Text;
@@ -14,6 +14,13 @@ namespace Borland.Vcl.Windows
     public static uint GetThreadLocale()
     {
       return (uint)CultureInfo.CurrentCulture.LCID;
+    }
+
+    /// <summary>The keyboard layout handle: the culture's layout id in both words.</summary>
+    public static uint GetKeyboardLayout(uint idThread)
+    {
+      uint id = (uint)CultureInfo.CurrentCulture.KeyboardLayoutId & 0xFFFF;
+      return id | id << 16;
     }
 
     /// <summary>
