@@ -1,5 +1,5 @@
 // Stand-in for Borland.Vcl.ComCtrls: the page control with its tab sheets (a click on a tab shows its page; the active page is the
-// one shown), the date-time picker (a date and time value) and the animation control (an AVI file
+// one shown), the date-time picker (a date and time value, drawn as text) and the animation control (an AVI file
 // with no player here: it has no frames).
 using System;
 using System.Collections.Generic;
@@ -332,6 +332,22 @@ namespace Borland.Vcl.ComCtrls
     }
 
     protected internal virtual void Change() { OnChange?.Invoke(this); }
+
+    /// <summary>Draws the date (dtkDate) or the time (dtkTime) in a sunken box.</summary>
+    protected override void PaintWindow([Borland.Vcl.Windows.HDC] uint DC)
+    {
+      var c = new TCanvas();
+      c.Handle = DC;
+      try
+      {
+        c.Brush.Color = Color;
+        c.FillRect(ClientRect);
+        c.Font = Font;
+        c.TextOut(3, 3, Kind == TDateTimeKind.dtkDate ? Borland.Vcl.SysUtils.Unit.DateToStr(Date) : Borland.Vcl.SysUtils.Unit.TimeToStr(Time));
+        Borland.Vcl.StdCtrls.Unit.Frame3D(c, ClientRect, true);
+      }
+      finally { c.Handle = 0; }
+    }
   }
 
   /// <summary>An animation of an AVI clip. There is no AVI player here: a clip opens with no frames.</summary>
