@@ -10,6 +10,7 @@ using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORImageList;
 using ZALNETOR.Vcl.LMDLImage;
 using ZALNETOR.Vcl.LMDNImage;
+using ZALNETOR.Vcl.ZALNETORShadowFill;
 using ZALNETOR.Vcl.ZALNETORTipDlg;
 
 namespace ZALNETOR.Vcl.Tests
@@ -129,6 +130,22 @@ namespace ZALNETOR.Vcl.Tests
       form.Show();
       Assert.Equal(new[] { 10, 12 }, new[] { image.Width, image.Height });
       Assert.Equal((TColor)0xFF0000, Pixel(form.GetFormImage(), 15, 15));
+    }
+
+    // C6: the shadow fill paints a traced shadow (every other pixel) in its shadow colour, or a
+    // solid one for sfFullShadow.
+    [Fact]
+    public void ShadowFillPaintsItsStyle()
+    {
+      var form = NewForm();
+      var fill = new TLMDShadowFill(form) { Parent = form, Left = 20, Top = 30, Width = 100, Height = 60, ShadowColor = TColor.clNavy };
+      form.Show();
+      var shot = form.GetFormImage();
+      Assert.Equal(new[] { (TColor)0x800000, (TColor)0xFFFFFF }, new[] { Pixel(shot, 40, 50), Pixel(shot, 41, 50) });
+      fill.Style = TLMDShadowFillStyle.sfFullShadow;
+      shot = form.GetFormImage();
+      Assert.Equal(new[] { (TColor)0x800000, (TColor)0x800000 }, new[] { Pixel(shot, 40, 50), Pixel(shot, 41, 50) });
+      Assert.Equal((TColor)0xFFFFFF, Pixel(shot, 125, 50));
     }
 
     // B4: the tip dialog shows the first tip asked for, then the next one in order, and keeps
