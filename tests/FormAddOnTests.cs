@@ -15,6 +15,7 @@ using ZALNETOR.Vcl.ZALNETORSysMenu;
 using ZALNETOR.Vcl.ZALNETORFormFill;
 using ZALNETOR.Vcl.ZALNETORFormShadow;
 using ZALNETOR.Vcl.ZALNETORFormA;
+using ZALNETOR.Vcl.ZALNETORFormTabControl;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORTrayIcon;
 using Borland.Vcl.Menus;
@@ -246,6 +247,32 @@ namespace ZALNETOR.Vcl.Tests
       form.Settings.Enabled = false;
       form.SetBounds(form.Left, form.Top, 100, 900);
       Assert.Equal(new[] { 100, 900 }, new[] { form.Width, form.Height });
+      form.Free();
+    }
+
+    // D1: the form tab control shows each form put on it under a tab with the form's caption; a
+    // click on a tab shows that form.
+    [Fact]
+    public void FormTabControlShowsTheFormOfTheClickedTab()
+    {
+      var form = NewForm();
+      var tabs = new TLMDFormTabControl(form) { Parent = form };
+      tabs.SetBounds(20, 20, 250, 170);
+      var customers = TCustomForm.CreateNew(null);
+      customers.Caption = "Customers";
+      customers.Color = TColor.clRed;
+      var orders = TCustomForm.CreateNew(null);
+      orders.Caption = "Orders";
+      orders.Color = TColor.clBlue;
+      tabs.AddForm(customers);
+      tabs.AddForm(orders);
+      Assert.Same(orders, tabs.ActiveForm);
+      Assert.Equal(Rgb(TColor.clBlue), Pixel(form, 100, 100));
+      tabs.Perform(Msg.WM_LBUTTONDOWN, 1, 10 << 16 | 20);    // on the first tab
+      tabs.Perform(Msg.WM_LBUTTONUP, 0, 10 << 16 | 20);
+      Assert.Same(customers, tabs.ActiveForm);
+      Assert.Equal(Rgb(TColor.clRed), Pixel(form, 100, 100));
+      Assert.Equal("Customers", tabs.get_Pages(0).Caption);
       form.Free();
     }
   }
