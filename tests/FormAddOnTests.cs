@@ -16,6 +16,7 @@ using ZALNETOR.Vcl.ZALNETORFormFill;
 using ZALNETOR.Vcl.ZALNETORFormShadow;
 using ZALNETOR.Vcl.ZALNETORFormA;
 using ZALNETOR.Vcl.ZALNETORFormTabControl;
+using ZALNETOR.Vcl.ZALNETORGlobalHotkey;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORTrayIcon;
 using Borland.Vcl.Menus;
@@ -123,6 +124,26 @@ namespace ZALNETOR.Vcl.Tests
 
       drop.Enabled = false;     // no longer takes files
       Assert.False(Shell.DropFiles(panel.Handle, new TPoint(1, 1), "/tmp/c"));
+      form.Free();
+    }
+
+    // D3: the global hot key, once active, is registered with the system for its own window
+    // (Ctrl+Alt+K here) and fires OnHotKey when the system sends WM_HOTKEY; inactive, it is
+    // given back.
+    [Fact]
+    public void GlobalHotKeyFiresOnWmHotKey()
+    {
+      var form = NewForm();
+      var key = new TLMDGlobalHotKey(form) { HotKey = 0x4000 | 0x8000 | 'K' };
+      int fired = 0;
+      key.OnHotKey = s => fired++;
+      key.Active = true;
+      var registered = Win.HotKeys.Find(h => h.Key == 'K');
+      Assert.Equal(1u | 2u, registered.Modifiers);        // MOD_ALT | MOD_CONTROL
+      Win.SendMessage(registered.Wnd, Msg.WM_HOTKEY, registered.ID, 0);
+      Assert.Equal(1, fired);
+      key.Active = false;
+      Assert.DoesNotContain(Win.HotKeys, h => h.Wnd == registered.Wnd);
       form.Free();
     }
   
