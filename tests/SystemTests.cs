@@ -19,15 +19,24 @@ using ZALNETOR.Vcl.ZALNETORDateFormat;
 using ZALNETOR.Vcl.ZALNETORDateL;
 using ZALNETOR.Vcl.ZALNETORDateTime;
 using ZALNETOR.Vcl.ZALNETOROneInstance;
+using ZALNETOR.Vcl.ZALNETORStarter;
 using ZALNETOR.Vcl.ZALNETORStopWatch;
 using ZALNETOR.Vcl.ZALNETORSysIn;
 using ZALNETOR.Vcl.ZALNETORSysInfo;
 using Forms = Borland.Vcl.Forms.Unit;
 using SysIn = ZALNETOR.Vcl.ZALNETORSysIn.Unit;
 using SysUtils = Borland.Vcl.SysUtils.Unit;
+using Shell = Borland.Vcl.ShellAPI.Unit;
 
 namespace ZALNETOR.Vcl.Tests
 {
+  /// <summary>A form whose view (TStarterTestForm.dfm) holds a starter that opens a folder at load.</summary>
+  public class TStarterTestForm : TForm
+  {
+    public TLMDStarter Starter;
+    public TStarterTestForm() : base(null) { }
+  }
+
   public class SystemTests
   {
     // A6: the section's time in seconds with Digits decimals on the linked control; once stopped,
@@ -207,6 +216,20 @@ namespace ZALNETOR.Vcl.Tests
       value.Year = 1896;
       value.Minute = 30;
       Assert.Equal(new[] { 1896, 2, 29, now.Hour, 30, now.Second }, parts());
+    }
+
+    // Shell: the starter hands its command to the shell with its verb, by Execute and, with
+    // AutoStart, as soon as its form is loaded.
+    [Fact]
+    public void StarterStartsItsCommandByExecuteAndAtLoad()
+    {
+      var starter = new TLMDStarter(null) { Command = "https://example.org", Operation = TLMDStarterOperation.smPrint };
+      Assert.True(starter.Execute());
+      Assert.Equal(new[] { "https://example.org", "print" }, new[] { Shell.LastShellExecute, Shell.LastShellOperation });
+      starter.Free();
+      var form = new TStarterTestForm();
+      Assert.Equal(new[] { "/tmp", "explore" }, new[] { Shell.LastShellExecute, Shell.LastShellOperation });
+      form.Free();
     }
 
     static byte[] ShortString(string s) => Encoding.ASCII.GetBytes(((char)s.Length + s).PadRight(41, '\0'));
