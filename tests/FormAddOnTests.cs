@@ -16,6 +16,8 @@ using ZALNETOR.Vcl.ZALNETORFormFill;
 using ZALNETOR.Vcl.ZALNETORFormShadow;
 using ZALNETOR.Vcl.ZALNETORFormA;
 using ZALNETOR.Vcl.ZALNETORFormDisplay;
+using ZALNETOR.Vcl.ZALNETORFormTabControl;
+using ZALNETOR.Vcl.ZALNETORGlobalHotkey;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORTrayIcon;
 using Borland.Vcl.Menus;
@@ -123,6 +125,26 @@ namespace ZALNETOR.Vcl.Tests
 
       drop.Enabled = false;     // no longer takes files
       Assert.False(Shell.DropFiles(panel.Handle, new TPoint(1, 1), "/tmp/c"));
+      form.Free();
+    }
+
+    // D3: the global hot key, once active, is registered with the system for its own window
+    // (Ctrl+Alt+K here) and fires OnHotKey when the system sends WM_HOTKEY; inactive, it is
+    // given back.
+    [Fact]
+    public void GlobalHotKeyFiresOnWmHotKey()
+    {
+      var form = NewForm();
+      var key = new TLMDGlobalHotKey(form) { HotKey = 0x4000 | 0x8000 | 'K' };
+      int fired = 0;
+      key.OnHotKey = s => fired++;
+      key.Active = true;
+      var registered = Win.HotKeys.Find(h => h.Key == 'K');
+      Assert.Equal(1u | 2u, registered.Modifiers);        // MOD_ALT | MOD_CONTROL
+      Win.SendMessage(registered.Wnd, Msg.WM_HOTKEY, registered.ID, 0);
+      Assert.Equal(1, fired);
+      key.Active = false;
+      Assert.DoesNotContain(Win.HotKeys, h => h.Wnd == registered.Wnd);
       form.Free();
     }
   
@@ -299,6 +321,32 @@ namespace ZALNETOR.Vcl.Tests
       form.Settings.Enabled = false;
       form.SetBounds(form.Left, form.Top, 100, 900);
       Assert.Equal(new[] { 100, 900 }, new[] { form.Width, form.Height });
+      form.Free();
+    }
+
+    // D1: the form tab control shows each form put on it under a tab with the form's caption; a
+    // click on a tab shows that form.
+    [Fact]
+    public void FormTabControlShowsTheFormOfTheClickedTab()
+    {
+      var form = NewForm();
+      var tabs = new TLMDFormTabControl(form) { Parent = form };
+      tabs.SetBounds(20, 20, 250, 170);
+      var customers = TCustomForm.CreateNew(null);
+      customers.Caption = "Customers";
+      customers.Color = TColor.clRed;
+      var orders = TCustomForm.CreateNew(null);
+      orders.Caption = "Orders";
+      orders.Color = TColor.clBlue;
+      tabs.AddForm(customers);
+      tabs.AddForm(orders);
+      Assert.Same(orders, tabs.ActiveForm);
+      Assert.Equal(Rgb(TColor.clBlue), Pixel(form, 100, 100));
+      tabs.Perform(Msg.WM_LBUTTONDOWN, 1, 10 << 16 | 20);    // on the first tab
+      tabs.Perform(Msg.WM_LBUTTONUP, 0, 10 << 16 | 20);
+      Assert.Same(customers, tabs.ActiveForm);
+      Assert.Equal(Rgb(TColor.clRed), Pixel(form, 100, 100));
+      Assert.Equal("Customers", tabs.get_Pages(0).Caption);
       form.Free();
     }
   }
