@@ -14,7 +14,6 @@ namespace ZALNETOR.Vcl.pZALNETORAviEditorDlg
    using Borland.Vcl.Consts;
    using Borland.Vcl.Controls;
    using Borland.Vcl.Dialogs;
-   using Borland.Vcl.Dlgs;
    using Borland.Vcl.ExtCtrls;
    using Borland.Vcl.ExtDlgs;
    using Borland.Vcl.Forms;
@@ -48,6 +47,8 @@ namespace ZALNETOR.Vcl.pZALNETORAviEditorDlg
       public ZALNETOR.Vcl.ZALNETORButton.TLMDButton ZALNETORButton1;
       public ZALNETOR.Vcl.ZALNETORButton.TLMDButton ZALNETORButton2;
       public ZALNETOR.Vcl.ZALNETORDrawEdge.TLMDDrawEdge ZALNETORDrawEdge1;
+      public ZALNETOR.Vcl.ZALNETORFormStyler.TLMDFormStyler fs;
+      internal ZALNETOR.Vcl.ZALNETORImageList.TLMDImageListItem FItem;
 
       public void aviLoadClick(object Sender)
       {

@@ -1,15 +1,11 @@
 namespace ZALNETOR.Vcl.pZALNETORBitmapPropertiesEditorDlg
 {
-using ZALNETOR.Vcl.ZALNETORMessages;
 using Borland.Vcl.Graphics;
-using ZALNETOR.Vcl.ZALNETORGraphUtils;
 using Borland.Vcl.Dialogs;
-using ZALNETOR.Vcl.ZALNETORCustomSpinEdit;
 using System;
 using Borland.Vcl.ExtDlgs;
 using System.ComponentModel;
 using Borland.Vcl.Classes;
-using ZALNETOR.Vcl.ZALNETORCustomFileDialog;
 using Borland.Vcl.Types;
 using Borland.Vcl.Controls;
 using Borland.Vcl.StdCtrls;
@@ -18,7 +14,6 @@ using ZALNETOR.Vcl.ZALNETORButton;
 using ZALNETOR.Vcl.ZALNETORCustomControl;
 using Borland.Vcl.Forms;
 using ZALNETOR.Vcl.ZALNETORCustomComponent;
-using ZALNETOR.Vcl.ZALNETORCustomDialog;
 using ZALNETOR.Vcl.ZALNETORCustomLabel;
 using ZALNETOR.Vcl.ZALNETORSimpleLabel;
 using System.Runtime.InteropServices;

@@ -165,6 +165,12 @@ namespace Borland.Vcl.TypInfo
       return (Delegate)Prop(GetPropInfo(Instance.GetType(), PropName)).GetValue(Instance, null);
     }
 
+    /// <summary>The name of the enum value of that ordinal; "" when the type has none.</summary>
+    public static string GetEnumName(Type TypeInfo, int Value)
+    {
+      return Enum.GetName(TypeInfo, Enum.ToObject(TypeInfo, Value)) ?? "";
+    }
+
     /// <summary>The ordinal of the enum value of that name; -1 when there is none.</summary>
     public static int GetEnumValue(Type TypeInfo, string Name)
     {
