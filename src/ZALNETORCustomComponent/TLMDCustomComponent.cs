@@ -49,6 +49,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomComponent
       return TObjectHelper.ClassName(AClass);
     }
 
+    /// <summary>The type information of the class a class reference refers to.</summary>
+    public static System.Type ClassInfo(Borland.Delphi.System.TClass AClass)
+    {
+      return AClass.InstanceType();
+    }
+
     [TLMDAboutVar]
     public string About
     {

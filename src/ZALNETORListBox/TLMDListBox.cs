@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
+using Borland.Vcl.ComCtrls;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Types;
 using Borland.Vcl.Windows;
@@ -43,6 +44,7 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 		}
 
 		internal TLMDLBGridLines FGridLines;
+		internal THeaderControl FHeader;
 		internal TLMDLBCompareItemEvent FOnCompareItem;
 		internal TLMDLBGetLineSettingsEvent FOnGetLineSettings;
 
@@ -68,7 +70,10 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 				FOnGetLineSettings(this, Index, State, ref bColor, Canvas.Font);
 				Canvas.Brush.Color = bColor;
 			}
-			base.DrawItem(Index, Rect, State);
+			if (OnDrawItem == null && FHeader.Sections.Count > 0)
+				DrawParts(Index, Rect);
+			else
+				base.DrawItem(Index, Rect, State);
 			if (FGridLines == TLMDLBGridLines.glNone)
 				return;
 			Canvas.Pen.Color = TColor.clBtnFace;
@@ -84,6 +89,64 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 				Canvas.MoveTo(Rect.Right - 1, Rect.Top);
 				Canvas.LineTo(Rect.Right - 1, Rect.Bottom);
 			}
+		}
+
+		/// <summary>
+		/// Draws the parts of an item (separated by ';') each in the column of its header section,
+		/// from the left; parts past the last section are not drawn.
+		/// </summary>
+		internal void DrawParts(int Index, TRect Rect)
+		{
+			Canvas.FillRect(Rect);
+			if (Index < 0 || Index >= Items.Count)
+				return;
+			string[] parts = Items[Index].Split(';');
+			TRect r = Rect;
+			for (int i = 0; i < parts.Length && i < FHeader.Sections.Count; i++)
+			{
+				r.Right = r.Left + FHeader.Sections[i].Width;
+				TRect textRect = r;
+				Borland.Vcl.Windows.Unit.InflateRect(ref textRect, -2, 0);
+				ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawTextExt(Canvas, parts[i], FFont3D, textRect, GetTextFlags(), (ZALNETOR.Vcl.ZALNETORGraph.TLMDDrawTextStyles)(1 << (Enabled ? 1 : 0)), IntPtr.Zero);
+				r.Left = r.Right;
+			}
+		}
+
+		/// <summary>
+		/// Sets the canvas for drawing an item in State and fills Rect: a selected item in the
+		/// highlight colours, another in BackColor (-1: the list's colour) and the list's font.
+		/// </summary>
+		public void PrepareDrawItem(TRect Rect, TOwnerDrawState State, int BackColor = -1)
+		{
+			Canvas.Font = Font;
+			if ((State & TOwnerDrawState.odSelected) != 0)
+			{
+				Canvas.Brush.Color = TColor.clHighlight;
+				Canvas.Font.Color = TColor.clHighlightText;
+			}
+			else
+				Canvas.Brush.Color = BackColor == -1 ? Color : (TColor)BackColor;
+			Canvas.FillRect(Rect);
+		}
+
+		/// <summary>Adds an item made of Parts, separated by ';' (one per header section); returns its index.</summary>
+		public int AddLine(params string[] Parts)
+		{
+			return Items.Add(string.Join(";", Parts));
+		}
+
+		/// <summary>The header whose sections are the columns of the items' parts.</summary>
+		[Browsable(false)]
+		public THeaderControl Header
+		{
+			get { return FHeader; }
+		}
+
+		/// <summary>The header's sections: a title and a width for each column.</summary>
+		public THeaderSections HeaderSections
+		{
+			get { return FHeader.Sections; }
+			set { FHeader.Sections = value; }
 		}
 
 		/// <summary>
@@ -138,6 +201,7 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 		public TLMDListBox(Component AOwner) : base(AOwner)
 		{
 			FGridLines = TLMDLBGridLines.glNone;
+			FHeader = new THeaderControl(this);
 		}
 
 		[Browsable(true)]

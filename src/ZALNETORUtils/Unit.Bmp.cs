@@ -23,6 +23,17 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
     private const int BMP_KEEP_HEIGHT = 1024;
 
     /// <summary>
+    /// Adds to aList each number of equal parts that a strip aWidth pixels wide divides into, from
+    /// 1 up (for 48: 1, 2, 3, 4, 6, 8, 12, 16, 24, 48).
+    /// </summary>
+    public static void ZALNETORGetDivider(Borland.Vcl.Classes.TStrings aList, int aWidth)
+    {
+      for (int i = 1; i <= aWidth; i++)
+        if (aWidth % i == 0)
+          aList.Add(i.ToString());
+    }
+
+    /// <summary>
     /// Draws aBitmap into aRect of Canvas as Flags say; returns where the bitmap went (aRect when
     /// tiled, clipped to aRect otherwise). An empty bitmap or rectangle draws nothing.
     /// </summary>

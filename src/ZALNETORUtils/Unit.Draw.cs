@@ -334,6 +334,12 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
       }
     }
 
+    /// <summary>As ZALNETORDrawTextExt, for an enabled text.</summary>
+    public static TRect ZALNETORDrawText(TCanvas aCanvas, string aText, ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption Effects, TRect aRect, int Flags)
+    {
+      return ZALNETORDrawTextExt(aCanvas, aText, Effects, aRect, Flags, (TLMDDrawTextStyles)(1 << (int)TLMDDrawTextStyle.dtEnabled), IntPtr.Zero);
+    }
+
     /// <summary>
     /// Draws aText into aRect with the DrawText Flags and the 3D effect of Effects: sunken and
     /// raised texts get a light and a shadow copy on opposite sides, shadow styles a copy

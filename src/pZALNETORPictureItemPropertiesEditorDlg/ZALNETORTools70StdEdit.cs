@@ -441,6 +441,9 @@ public enum TLMDButtonState : byte {
   bsDropDownOpen = 6, 
   bsDisabledDown = 7, 
   bsDefaultEd = 8, 
+  // The end of the states the button face editor lists (bsUp to bsDisabledDown); the default
+  // face follows the up face.
+  bsNoImage = 8, 
   bsCheckedMouseOver = 9, 
   bsCheckedMouseOverDown = 10, 
 }
