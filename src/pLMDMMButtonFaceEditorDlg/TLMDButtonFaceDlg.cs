@@ -22,23 +22,16 @@ using Borland.Vcl.Menus;
 using Borland.Vcl.Types;
 using ZALNETOR.Vcl;
 using ZALNETOR.Vcl.ZALNETORButtonBase;
-using ZALNETOR.Vcl.ZALNETORCommon;
 using ZALNETOR.Vcl.ZALNETORCustomImageList;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORCustomContainer;
-using ZALNETOR.Vcl.ZALNETORClasses;
-using ZALNETOR.Vcl.ZALNETORCustomMultilineEdit;
 using ZALNETOR.Vcl.ZALNETORUtils;
 using ZALNETOR.Vcl.pZALNETORDsgnCPGet;
-using ZALNETOR.Vcl.ZALNETORCone;
-using ZALNETOR.Vcl.ZALNETORPictureShadow;
 using ZALNETOR.Vcl.ZALNETORButton;
 using ZALNETOR.Vcl.ZALNETORListBox;
 using ZALNETOR.Vcl.ZALNETORSimpleLabel;
-using ZALNETOR.Vcl.ZALNETOREngine;
 using ZALNETOR.Vcl.ZALNETORCustomButtonGroup;
-using ZALNETOR.Vcl.ZALNETORCustomResizer;
 using static Borland.Vcl.TypInfo.Unit;
 using static ZALNETOR.Vcl.ZALNETORUtils.Unit;
 using static ZALNETOR.Vcl.ZALNETORButtonBase.Unit;
@@ -60,6 +53,7 @@ namespace ZALNETOR.Vcl.pLMDMMButtonFaceEditorDlg
     public TLMDButton ZALNETORButton1;
     public TLMDButtonFaceIndex[] FTempIndices;
     public TLMDButtonFaceIndex[] FIndices;
+    public TLMDCustomImageList FImageList;
 
     public void FormActivate(object Sender)
     {

@@ -24,7 +24,6 @@ namespace ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg {
     using ZALNETOR.Vcl.ZALNETORCustomImageList;
     using ZALNETOR.Vcl.ZALNETORGraph;
     using ZALNETOR.Vcl.ZALNETORListBox;
-    using ZALNETOR.Vcl.ZALNETORMruCombo;
     using ZALNETOR.Vcl.ZALNETORSimplePanel;
     using ZALNETOR.Vcl.ZALNETORSpeedButton;
     using ZALNETOR.Vcl.ZALNETORUtils;
@@ -95,7 +94,10 @@ namespace ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg {
         public TMenuItem mnuMulti;
         public TMenuItem Saveasbitmap1;
         public TSavePictureDialog SavePictureDialog;
+        public ZALNETOR.Vcl.ZALNETORIniCtrl.TLMDIniCtrl ini;
+        public ZALNETOR.Vcl.LMDMRUList.TLMDMRUList mru;
         internal string FDefaultExt;
+        internal ZALNETOR.Vcl.ZALNETORBitmapList.TLMDBitmapList FImageList;
 
         static TLMDBitmapListEditorDlg() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg.Unit).TypeHandle); }
 
@@ -310,7 +312,7 @@ namespace ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg {
                                                 // The list is cleared only after the confirmation
                                                 // dialog. The result value 7 returns before anything
                                                 // has changed.
-                                                if (Borland.Vcl.Dialogs.Unit.MessageDlg(ZALNETOR.Vcl.pZALNETORPeCst.Unit.IDS_DELETELIST, Borland.Vcl.Dialogs.TMsgDlgType.mtConfirmation, ((Borland.Vcl.Dialogs.TMsgDlgButtons)(3)), (System.Int32)(0)) == 7)
+                                                if (Borland.Vcl.Dialogs.Unit.MessageDlg(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.pZALNETORPeCst.Unit), ZALNETOR.Vcl.pZALNETORPeCst.Unit.IDS_DELETELIST), Borland.Vcl.Dialogs.TMsgDlgType.mtConfirmation, ((Borland.Vcl.Dialogs.TMsgDlgButtons)(3)), (System.Int32)(0)) == 7)
                                                     return;
                                                 this.FImageList.Clear();
                                                 // With -1, SetLabels rebuilds the now empty rows and

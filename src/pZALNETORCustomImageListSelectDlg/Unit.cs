@@ -2,7 +2,6 @@ namespace ZALNETOR.Vcl.pZALNETORCustomImageListSelectDlg {
     using System.Runtime.CompilerServices;
     using Borland.Delphi;
     using Borland.Delphi.System;
-    using Borland.Vcl.Annotations;
     using Borland.Vcl;
     using Borland.Vcl.Windows;
     using Borland.Vcl.Classes;
@@ -19,7 +18,6 @@ namespace ZALNETOR.Vcl.pZALNETORCustomImageListSelectDlg {
     using Borland.Vcl.Forms;
     using Borland.Vcl.Dialogs;
     using Borland.Vcl.Design.DesignIntf;
-    using Borland.Vcl.Design.IDEIntf;
     using Borland.Vcl.Clipbrd;
     using Borland.Vcl.FileCtrl;
     using Borland.Vcl.Menus;

@@ -16,7 +16,6 @@ namespace ZALNETOR.Vcl.pZALNETORImageListEditorDlg
 	using Borland.Vcl.ComCtrls;
 	using Borland.Vcl.Grids;
 	using Borland.Vcl.Menus;
-	using Borland.Vcl.GraphUtil;
 	using Borland.Vcl.ExtCtrls;
 	using Borland.Vcl.Dialogs;
 	using Borland.Vcl.ExtDlgs;
@@ -35,9 +34,6 @@ namespace ZALNETOR.Vcl.pZALNETORImageListEditorDlg
 	using ZALNETOR.Vcl.ZALNETORImageList;
 	using ZALNETORDsgnCPGet = ZALNETOR.Vcl.pZALNETORDsgnCPGet.Unit;
 	using ZALNETORUtils = ZALNETOR.Vcl.ZALNETORUtils.Unit;
-	using ZALNETOR.Vcl.ZALNETORContainerStdStrs;
-	using ZALNETOR.Vcl.ZALNETORCustomContainerLanguage;
-	using ZALNETORLng = ZALNETOR.Vcl.ZALNETORContainerLng.Unit;
 	using LMDCPGet = ZALNETOR.Vcl.LMDCPGet.Unit;
 	using SysUtils = Borland.Vcl.SysUtils.Unit;
 	using Dialogs = Borland.Vcl.Dialogs.Unit;
@@ -141,8 +137,12 @@ namespace ZALNETOR.Vcl.pZALNETORImageListEditorDlg
 		public Borland.Vcl.Menus.TMenuItem Down4;
 		public Borland.Vcl.Menus.TMenuItem SeparatorAfterMoveDownSecond;
 		public Borland.Vcl.StdCtrls.TLabel Label1;
+		public ZALNETOR.Vcl.ZALNETORIniCtrl.TLMDIniCtrl ini;
+		public ZALNETOR.Vcl.LMDMRUList.TLMDMRUList mru;
 		internal string FDefaultExt;
 		internal int FOldIndex;
+		internal ZALNETORImageList.TLMDImageListItem FImageList;
+		internal ZALNETORImageList.TLMDImageList FMain;
 		
 		static TLMDImageListEditorDlg()
 		{

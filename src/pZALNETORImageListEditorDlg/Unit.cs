@@ -2,7 +2,6 @@ namespace ZALNETOR.Vcl.pZALNETORImageListEditorDlg {
     using System.Runtime.CompilerServices;
     using Borland.Delphi;
     using Borland.Delphi.System;
-    using Borland.Vcl.Annotations;
     using Borland.Vcl;
     using Borland.Vcl.Windows;
     using Borland.Vcl.Classes;
