@@ -59,6 +59,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormStyler
         [CLSCompliant(false)] 
         public partial class FormStylerFactory : TLMDWndProcComponent.WndProcComponentFactory
         {
+            public static new FormStylerFactory Instance;
             public FormStylerFactory() : base() { FInstanceTypeHandle = typeof(TLMDFormStyler).TypeHandle; FClassParent = TLMDWndProcComponent.WndProcComponentFactory.Instance; }
             static FormStylerFactory() { Instance = new TLMDFormStyler.FormStylerFactory();  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFormStyler).TypeHandle); }
             public override Object CreateInstance(Component AOwner) { return new TLMDFormStyler(AOwner); }

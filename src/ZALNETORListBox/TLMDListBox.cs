@@ -45,6 +45,8 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 
 		internal TLMDLBGridLines FGridLines;
 		internal THeaderControl FHeader;
+		internal ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel FBevel;
+		internal bool FVirtualAutoWidth;
 		internal TLMDLBCompareItemEvent FOnCompareItem;
 		internal TLMDLBGetLineSettingsEvent FOnGetLineSettings;
 
@@ -149,6 +151,28 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 			set { FHeader.Sections = value; }
 		}
 
+		/// <summary>The font of the header's section titles.</summary>
+		public TFont HeaderFont
+		{
+			get { return FHeader.Font; }
+			set { FHeader.Font.Assign(value); }
+		}
+
+		/// <summary>Whether the sections' widths follow the items' parts.</summary>
+		[Browsable(false)]
+		public bool VirtualAutoWidth
+		{
+			get { return FVirtualAutoWidth; }
+			set { FVirtualAutoWidth = value; }
+		}
+
+		/// <summary>The bevel of the list box.</summary>
+		public ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel Bevel
+		{
+			get { return FBevel; }
+			set { FBevel.Assign(value); }
+		}
+
 		/// <summary>
 		/// Orders the items by OnCompareItem (a negative result puts s1 first), or by their text
 		/// ignoring case when it is not assigned. Items that compare equal keep their order, and
@@ -202,6 +226,7 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 		{
 			FGridLines = TLMDLBGridLines.glNone;
 			FHeader = new THeaderControl(this);
+			FBevel = new ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel();
 		}
 
 		[Browsable(true)]

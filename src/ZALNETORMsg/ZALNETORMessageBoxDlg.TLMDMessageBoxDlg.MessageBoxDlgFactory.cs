@@ -4,6 +4,7 @@ namespace ZALNETOR.Vcl.ZALNETORMsg {
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
 		public partial class MessageBoxDlgFactory : ZALNETOR.Vcl.ZALNETORContainerComponent.TLMDContainerComponent.ContainerComponentFactory {
+			public static new MessageBoxDlgFactory Instance;
 			public MessageBoxDlgFactory() {
 				FInstanceTypeHandle = typeof(TLMDMessageBoxDlg).TypeHandle;
 				FClassParent = ZALNETOR.Vcl.ZALNETORContainerComponent.TLMDContainerComponent.ContainerComponentFactory.Instance;

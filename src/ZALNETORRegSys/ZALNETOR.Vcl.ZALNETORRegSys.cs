@@ -125,7 +125,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegSys
             Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(ZALNETOR.Vcl.ZALNETORHint.TLMDHint.HintFactory.Instance, (Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass)ZALNETOR.Vcl.pLMDCE.TLMDHintComponentEditor.HintComponentEditorFactory.Instance);
             // The editor is attached to the custom shape hint base class, not to TLMDShapeHint, so
             // it applies to that class and the classes derived from it.
-            Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShapeHint.CustomShapeHintFactory.Instance, (Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass)ZALNETOR.Vcl.pLMDCE.TLMDShapeHintComponentEditor.ShapeHintComponentEditorFactory.Instance);
+            Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShapeHint.CustomShapeHintFactory.instance, (Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass)ZALNETOR.Vcl.pLMDCE.TLMDShapeHintComponentEditor.ShapeHintComponentEditorFactory.Instance);
         }
 
         public static void InitializeRegSys()

@@ -74,7 +74,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     int last = dlg.SectionList.Header.Sections.Count - 1;
                     for ( int i = 0 ; i <= last ; i ++ )
                     {
-                        listBox.Header[i] = dlg.SectionList.Header.Sections.get_Items ( i ) .Width;
+                        listBox.Header.Sections.get_Items ( i ) .Width = dlg.SectionList.Header.Sections.get_Items ( i ) .Width;
                     }
                 }
             }
