@@ -1,8 +1,10 @@
-// Stand-in for Borland.Vcl.FileCtrl's TDirectoryListBox and TDriveComboBox over System.IO. The
-// folder list shows the current folder's path, one item per level from the root down, then its
-// subfolders; a double click opens the folder of the selected item. The drive combo lists the
-// machine's drives (roots) and Drive is the first character of the chosen root; a linked list
-// follows it. A label set as DirLabel shows the current folder.
+// Stand-in for Borland.Vcl.FileCtrl's TDirectoryListBox, TFileListBox and TDriveComboBox over
+// System.IO. The folder list shows the current folder's path, one item per level from the root
+// down, then its subfolders; a double click opens the folder of the selected item. The file list
+// shows the names of the files of its folder that match its mask; setting its folder makes that
+// the current directory, so its bare names open as they are. The drive combo lists the machine's
+// drives (roots) and Drive is the first character of the chosen root; a linked list follows it.
+// A label set as DirLabel shows the current folder; a file list set as FileList follows it.
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -17,6 +19,7 @@ namespace Borland.Vcl.FileCtrl
     string FDirectory = "";
     int FLevels;                    // items 0..FLevels-1 are the path, the rest its subfolders
     TLabel FDirLabel;
+    TFileListBox FFileList;
 
     public TDirectoryListBox(Component AOwner) : base(AOwner)
     {
@@ -43,6 +46,7 @@ namespace Borland.Vcl.FileCtrl
             Items.Add(sub);
         ItemIndex = FLevels - 1;
         if (FDirLabel != null) FDirLabel.Caption = FDirectory;
+        if (FFileList != null) FFileList.Directory = FDirectory;
         Change();
       }
     }
@@ -65,6 +69,12 @@ namespace Borland.Vcl.FileCtrl
       set { FDirLabel = value; if (value != null) value.Caption = FDirectory; }
     }
 
+    public TFileListBox FileList
+    {
+      get { return FFileList; }
+      set { FFileList = value; if (value != null) value.Directory = FDirectory; }
+    }
+
     /// <summary>The full path of item Index: a level of the current path, or a subfolder.</summary>
     public string GetItemPath(int Index)
     {
@@ -84,6 +94,57 @@ namespace Borland.Vcl.FileCtrl
     {
       if (ItemIndex >= 0) Directory = GetItemPath(ItemIndex);
       base.DblClick();
+    }
+  }
+
+  public class TFileListBox : TCustomListBox
+  {
+    string FDirectory = "", FMask = "*.*";
+
+    public TFileListBox(Component AOwner) : base(AOwner)
+    {
+      FDirectory = System.IO.Directory.GetCurrentDirectory();
+    }
+
+    /// <summary>The folder shown; setting it makes it the current directory and reads its files.</summary>
+    public string Directory
+    {
+      get { return FDirectory; }
+      set
+      {
+        FDirectory = Path.GetFullPath(string.IsNullOrEmpty(value) ? System.IO.Directory.GetCurrentDirectory() : value);
+        if (System.IO.Directory.Exists(FDirectory)) System.IO.Directory.SetCurrentDirectory(FDirectory);
+        Update();
+      }
+    }
+
+    /// <summary>The file names shown: one or more patterns separated by ';' (such as "*.wav").</summary>
+    public string Mask
+    {
+      get { return FMask; }
+      set { FMask = string.IsNullOrEmpty(value) ? "*.*" : value; Update(); }
+    }
+
+    /// <summary>Reads the folder's file names again, sorted; nothing is selected.</summary>
+    public override void Update()
+    {
+      Items.Clear();
+      if (System.IO.Directory.Exists(FDirectory))
+        foreach (string name in FMask.Split(';').SelectMany(m => System.IO.Directory.GetFiles(FDirectory, m.Trim()))
+                   .Select(Path.GetFileName).Distinct().OrderBy(n => n, StringComparer.OrdinalIgnoreCase))
+          Items.Add(name);
+      Change();
+    }
+
+    public TNotifyEvent OnChange { get; set; }
+
+    protected internal virtual void Change() { OnChange?.Invoke(this); }
+
+    /// <summary>A file chosen with the mouse or the keys: OnClick, then OnChange.</summary>
+    protected internal override void Click()
+    {
+      base.Click();
+      Change();
     }
   }
 

@@ -1,9 +1,10 @@
 // Stand-in for Borland.Vcl.Forms: scrolling controls and the scroll box, forms, the application object
 // with its message queue and timers, and the screen. A form class whose view (<Class>.dfm) is embedded
 // in its assembly is built from it by its constructor (the CreateNew constructor, with the Dummy and
-// CreateFlags parameters, reads none); ShowModal delivers queued messages until ModalResult is set,
-// and returns mrCancel when nothing is left to deliver (nobody answered the dialog). Showing a form
-// makes it the active form and gives the focus to its active control.
+// CreateFlags parameters, reads none); ShowModal delivers queued messages until ModalResult is set
+// and the form closes (OnCloseQuery, OnClose), and returns mrCancel when nothing is left to deliver
+// (nobody answered the dialog). Showing a form makes it the active form and gives the focus to its
+// active control.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -489,12 +490,23 @@ namespace Borland.Vcl.Forms
       Show();
       try
       {
-        while (FModalResult == 0)
+        while (true)
+        {
+          if (FModalResult != 0)
+          {
+            // An answer closes the form as Close does: OnCloseQuery may refuse, OnClose is told.
+            TCloseAction action = TCloseAction.caNone;
+            if (CloseQuery()) { action = TCloseAction.caHide; DoClose(ref action); }
+            if (action == TCloseAction.caFree) Release();
+            if (action != TCloseAction.caNone) break;
+            FModalResult = 0;
+          }
           if (!Unit.Application.HandleMessage())
           {
             FModalResult = (int)TModalResult.mrCancel;
             break;
           }
+        }
       }
       finally
       {

@@ -25,6 +25,7 @@ namespace Borland.Vcl.MMSystem
 
   public partial class Unit
   {
+    public const uint SND_ASYNC = 0x0001, SND_NODEFAULT = 0x0002;
     const uint SND_MEMORY = 0x0004;
 
     /// <summary>The last sndPlaySound call; null before the first.</summary>
@@ -70,6 +71,14 @@ namespace Borland.Vcl.MMSystem
       }
       LastSoundCall = call;
       return call.Result;
+    }
+
+    /// <summary>Plays the WAV file of that name (or stops the sound for null), as above.</summary>
+    public static LongBool sndPlaySound(string lpszSoundName, uint uFlags)
+    {
+      IntPtr p = lpszSoundName == null ? IntPtr.Zero : Marshal.StringToHGlobalAnsi(lpszSoundName);
+      try { return sndPlaySound(p, uFlags & ~SND_MEMORY); }
+      finally { if (p != IntPtr.Zero) Marshal.FreeHGlobal(p); }
     }
 
     /// <summary>The number of wave output devices: the stand-in's one.</summary>

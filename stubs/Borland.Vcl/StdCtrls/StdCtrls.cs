@@ -75,6 +75,13 @@ namespace Borland.Vcl.StdCtrls
     protected override void Changed() { base.Changed(); if (FUpdateCount == 0) FChanged?.Invoke(); }
   }
 
+  /// <summary>A memo's lines: a line past either end reads as empty, as the edit control answers.</summary>
+  internal class TMemoStrings : TControlStrings
+  {
+    internal TMemoStrings(Action Changed) : base(Changed) { }
+    public override string get_Strings(int Index) { return Index >= 0 && Index < Count ? base.get_Strings(Index) : ""; }
+  }
+
   /// <summary>A label: text drawn on its parent, sized to the text while AutoSize is on.</summary>
   public class TCustomLabel : TGraphicControl
   {
@@ -562,6 +569,7 @@ namespace Borland.Vcl.StdCtrls
       FUndo = t;
       int start = FSelStart + S.Length;
       FSelLength = 0;
+      FSelStart = start;   // the caret is past the new text when the change is told
       Text = n;
       FSelStart = Math.Min(start, Text.Length);
     }
@@ -615,7 +623,7 @@ namespace Borland.Vcl.StdCtrls
 
     public override void CMEnter(ref TWMNoParams Message)
     {
-      if (FAutoSelect && (ControlState & TControlState.csLButtonDown) == 0) SelectAll();
+      if (FAutoSelect && !(this is TCustomMemo) && (ControlState & TControlState.csLButtonDown) == 0) SelectAll();   // a memo keeps its caret
       base.CMEnter(ref Message);
     }
 
@@ -676,7 +684,7 @@ namespace Borland.Vcl.StdCtrls
 
     public TCustomMemo(Component AOwner) : base(AOwner)
     {
-      FLines = new TControlStrings(LinesChanged);
+      FLines = new TMemoStrings(LinesChanged);
       SetBounds(0, 0, 185, 89);
       AutoSize = false;
       ControlStyle &= ~TControlStyle.csFixedHeight;
@@ -739,6 +747,24 @@ namespace Borland.Vcl.StdCtrls
         int line = before.Split('\n').Length - 1;
         return new TPoint(before.Length - before.LastIndexOf('\n') - 1, line);
       }
+    }
+
+    /// <summary>EM_LINEFROMCHAR: the line (from 0) holding character index WParam, the caret's for -1.</summary>
+    [MessageMethod(M.EM_LINEFROMCHAR)]
+    public virtual void EMLineFromChar(ref TMessage Message)
+    {
+      int at = Message.WParam < 0 ? SelStart : Math.Min(Message.WParam, Text.Length);
+      Message.Result = Text.Substring(0, at).Split('\n').Length - 1;
+    }
+
+    /// <summary>EM_LINEINDEX: the character index where line WParam starts (the caret's line for -1); -1 past the last.</summary>
+    [MessageMethod(M.EM_LINEINDEX)]
+    public virtual void EMLineIndex(ref TMessage Message)
+    {
+      string t = Text;
+      int line = Message.WParam < 0 ? t.Substring(0, SelStart).Split('\n').Length - 1 : Message.WParam, at = 0;
+      for (int i = 0; i < line && at >= 0; i++) at = t.IndexOf('\n', at) is int n && n >= 0 ? n + 1 : -1;
+      Message.Result = at;
     }
 
     /// <summary>A memo keeps Enter (when WantReturns) and Tab (when WantTabs) for itself.</summary>
@@ -842,6 +868,13 @@ namespace Borland.Vcl.StdCtrls
       if (FMultiSelect) { FSelected[Index] = Value; Invalidate(); }
       else if (Value) ItemIndex = Index;
       else if (Index == FItemIndex) ItemIndex = -1;
+    }
+
+    /// <summary>Selected[Index]: whether item Index is selected.</summary>
+    public bool this[int Index]
+    {
+      get { return get_Selected(Index); }
+      set { set_Selected(Index, value); }
     }
 
     public int SelCount
