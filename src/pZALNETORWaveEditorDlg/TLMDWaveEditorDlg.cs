@@ -21,6 +21,7 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
   using MMSystemUnit = Borland.Vcl.MMSystem.Unit;
   using RTLConstsUnit = Borland.Vcl.RTLConsts.Unit;
   using ConstsUnit = Borland.Vcl.Consts.Unit;
+  using SystemUnit = Borland.Delphi.System.Unit;
 
   /// <summary>TLMDWaveEditorDlg</summary>
   /// <remarks>
@@ -30,6 +31,7 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
   public partial class TLMDWaveEditorDlg : TForm
   {
     internal bool FShow;
+    internal TLMDWave FWave;
 
     public TButton Load;
     public TButton Save;
@@ -53,6 +55,7 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
     public TCheckBox Lock;
     public TButton OkButton;
     public TButton Button2;
+    public ZALNETOR.Vcl.ZALNETORFormStyler.TLMDFormStyler fs;
     // not "programmer accessable" variables
     internal string FLockPath;
 
@@ -67,29 +70,29 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
       FShow = false;
 
       // Pfad
-      Label5.Caption           = ZALNETORConstUnit.IDS_PATH;
+      Label5.Caption           = SystemUnit.LoadResString(typeof(ZALNETORConstUnit), ZALNETORConstUnit.IDS_PATH);
       // Pfade
-      Label4.Caption           = PeCst.IDS_PATHS;
+      Label4.Caption           = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_PATHS);
       // Hinzufügen
-      add.Caption              = PeCst.IDS_ADD;
+      add.Caption              = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_ADD);
       // Entfernen
-      remove.Caption           = PeCst.IDS_REMOVE;
+      remove.Caption           = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_REMOVE);
       // Liste löschen
-      clearlist.Caption        = PeCst.IDS_CLEARLIST;
+      clearlist.Caption        = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_CLEARLIST);
       // Load
-      Load.Caption             = PeCst.IDS_LOAD;
+      Load.Caption             = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_LOAD);
       // Save
-      Save.Caption             = PeCst.IDS_SAVE;
+      Save.Caption             = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_SAVE);
       // Clear
-      Clear.Caption            = PeCst.IDS_CLEAR;
+      Clear.Caption            = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_CLEAR);
       // Play
-      Play.Caption             = PeCst.IDS_PLAY;
+      Play.Caption             = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_PLAY);
       // Aktuelle Welle
-      Label1.Caption           = PeCst.IDS_ACTUALWAVE;
+      Label1.Caption           = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_ACTUALWAVE);
       // Dialog
-      SaveDialog.Title = PeCst.IDS_SAVEFILEAS;
-      SaveDialog.Filter = PeCst.IDS_WAVEFILTER;
-      Caption = PeCst.IDS_WAVECAPTION;
+      SaveDialog.Title = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_SAVEFILEAS);
+      SaveDialog.Filter = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_WAVEFILTER);
+      Caption = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_WAVECAPTION);
       fs.ForceNCPaint();
     }
 
@@ -189,7 +192,7 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
       if (!(Sender == (object)remove))
       {
         // Liste löschen
-        if (DialogsUnit.MessageDlg(PeCst.IDS_DELETELIST, TMsgDlgType.mtConfirmation,
+        if (DialogsUnit.MessageDlg(SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_DELETELIST), TMsgDlgType.mtConfirmation,
                                    (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbYes) | (1 << (int)TMsgDlgBtn.mbNo)), 0) == ControlsUnit.mrYes)
           PathComboBox.Clear();
       }
@@ -228,9 +231,9 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
         try
         {
           // load Lock-Preferences
-          if (RegIni.ReadBool(Unit.REG_WavePaths, "Lock", false))
+          if (RegIni.ReadBool(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "Lock", false))
           {
-            FLockPath = RegIni.ReadString(Unit.REG_WavePaths, "LockPath", "");
+            FLockPath = RegIni.ReadString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "LockPath", "");
             // When Lock is stored as true, the dialog opens in the saved LockPath instead of the
             // default directory.
             dirbox.Directory = FLockPath;
@@ -238,7 +241,7 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
           }
           // Favourite paths are stored as Path0, Path1, ..., matching what FormClose writes. Empty
           // or missing values are skipped.
-          RegIni.ReadSectionValues(Unit.REG_WavePaths, StringList);
+          RegIni.ReadSectionValues(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), StringList);
           if (StringList.Count > 0)
             for (int x = 0; x <= StringList.Count - 1; x++)
               if (!string.IsNullOrEmpty(StringList.get_Values("Path" + SysUtilsUnit.IntToStr(x))))
@@ -262,18 +265,18 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
       {
         // The section is erased first so that paths removed during this session do not linger. For
         // example, 3 stored paths followed by 2 current ones would otherwise leave a stale Path2.
-        RegIni.EraseSection(Unit.REG_WavePaths);
+        RegIni.EraseSection(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths));
         for (int x = 0; x < PathComboBox.Items.Count; x++)
-          RegIni.WriteString(Unit.REG_WavePaths, "Path" + SysUtilsUnit.IntToStr(x), PathComboBox.Items[x]);
-        RegIni.WriteBool(Unit.REG_WavePaths, "Lock", Lock.State == TCheckBoxState.cbChecked);
+          RegIni.WriteString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "Path" + SysUtilsUnit.IntToStr(x), PathComboBox.Items[x]);
+        RegIni.WriteBool(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "Lock", Lock.State == TCheckBoxState.cbChecked);
         if (Lock.State == TCheckBoxState.cbChecked)
         {
           // With Lock checked, the directory shown at close becomes the new locked path.
           if (FLockPath != dirbox.Directory) FLockPath = dirbox.Directory;
-          RegIni.WriteString(Unit.REG_WavePaths, "LockPath", FLockPath);
+          RegIni.WriteString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "LockPath", FLockPath);
         }
         else
-          RegIni.WriteString(Unit.REG_WavePaths, "", FLockPath);
+          RegIni.WriteString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "", FLockPath);
       }
       finally
       {
@@ -300,7 +303,7 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
 
       if (FWave.Empty)
       {
-        format.Caption      = PeCst.IDS_NOWAVESELECTED;
+        format.Caption      = SystemUnit.LoadResString(typeof(PeCst), PeCst.IDS_NOWAVESELECTED);
         samplerate.Caption  = "---";
         size.Caption        = "---";
         bits.Caption        = "---";
