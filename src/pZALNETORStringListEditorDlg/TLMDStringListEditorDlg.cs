@@ -82,6 +82,8 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 		public Borland.Vcl.Menus.TMenuItem UnCheckAll;
 		public Borland.Vcl.Menus.TMenuItem SeparatorItem7;
 		public Borland.Vcl.Menus.TMenuItem mnuMulti;
+		public ZALNETOR.Vcl.LMDMRUList.TLMDMRUList mru;
+		public ZALNETOR.Vcl.ZALNETORIniCtrl.TLMDIniCtrl ini;
 		// ---- 
 		
 		public void FormCreate(System.Object Sender)
@@ -183,7 +185,7 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 						// The entry is created only after OK; cancelling leaves the collection
 						// untouched.
 						oldpos = this.FStringList.Add(null);
-						this.FStringList[oldpos].Items = prop.Editor.Lines;
+						this.FStringList[oldpos].set_Items(prop.Editor.Lines);
 						this.FStringList[oldpos].@Ident = (ushort)prop.ValueSpinEdit.AsInteger();
 						this.FStringList[oldpos].Description = prop.desc.Text;
 						this.FStringList[oldpos].Compressed = prop.compress.Checked;
@@ -232,7 +234,7 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 			else if((Object.Equals(Sender,Clear1))||(Object.Equals(Sender,clear))||(Object.Equals(Sender,ClearAll1)))
 			{
 				// Anything other than an explicit No goes on to clear the collection.
-				if(Borland.Vcl.Dialogs.Unit.MessageDlg(ZALNETOR.Vcl.pZALNETORPeCst.Unit.IDS_DELETELIST,TMsgDlgType.mtConfirmation,TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo,0) == (int)Borland.Vcl.Controls.TModalResult.mrNo)
+				if(Borland.Vcl.Dialogs.Unit.MessageDlg(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.pZALNETORPeCst.Unit), ZALNETOR.Vcl.pZALNETORPeCst.Unit.IDS_DELETELIST),TMsgDlgType.mtConfirmation,TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo,0) == (int)Borland.Vcl.Controls.TModalResult.mrNo)
 				{
 					return;
 				}
@@ -271,13 +273,13 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 					newe.ValueSpinEdit.Value = FStringList[ItemList.ItemIndex].@Ident;
 					newe.desc.Text = FStringList[ItemList.ItemIndex].Description;
 					newe.compress.Checked = FStringList[ItemList.ItemIndex].Compressed;
-					newe.Editor.Lines.Assign(FStringList[ItemList.ItemIndex].Items);
+					newe.Editor.Lines.Assign(FStringList[ItemList.ItemIndex].get_Items());
 					newe.SetLabels();
 					// Changes are written back only on OK, and all to the entry at ItemIndex,
 					// which the modal dialog keeps from changing.
 					if(newe.ShowModal() == 1)
 					{
-						this.FStringList[ItemList.ItemIndex].Items.Assign((System.MarshalByRefObject)newe.Editor.Lines);
+						this.FStringList[ItemList.ItemIndex].get_Items().Assign((System.MarshalByRefObject)newe.Editor.Lines);
 						this.FStringList[ItemList.ItemIndex].@Ident = (ushort)newe.ValueSpinEdit.AsInteger();
 						this.FStringList[ItemList.ItemIndex].Description = newe.desc.Text;
 						this.FStringList[ItemList.ItemIndex].Compressed = newe.compress.Checked;
@@ -500,6 +502,7 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 		}
 		
 		internal String FDefaultExt;
+		internal TLMDStringList FStringList;
 		
 		/// <summary>
 		/// Row text is index;line count;id;compressed(1/0);description. For example, entry 2 with 5
@@ -509,7 +512,7 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 		{	
 			TLMDStringListItem item;
 			item = FStringList[aValue];
-			return Borland.Vcl.SysUtils.Unit.IntToStr(aValue) + ";" + Borland.Vcl.SysUtils.Unit.IntToStr(item.Items.Count) + ";" + Borland.Vcl.SysUtils.Unit.IntToStr(item.@Ident) + ";" + Borland.Vcl.SysUtils.Unit.IntToStr(item.Compressed ? 1 : 0) + ";" + item.Description;
+			return Borland.Vcl.SysUtils.Unit.IntToStr(aValue) + ";" + Borland.Vcl.SysUtils.Unit.IntToStr(item.get_Items().Count) + ";" + Borland.Vcl.SysUtils.Unit.IntToStr(item.@Ident) + ";" + Borland.Vcl.SysUtils.Unit.IntToStr(item.Compressed ? 1 : 0) + ";" + item.Description;
 		}
 		
 		

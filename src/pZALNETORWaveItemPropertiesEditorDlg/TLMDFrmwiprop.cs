@@ -36,6 +36,7 @@ public partial class TLMDFrmwiprop : TForm
     public TEdit desc;
     public TLMDSimpleLabel ZALNETORSimpleLabel2;
     public TCheckBox compress;
+    public ZALNETOR.Vcl.ZALNETORWaveComp.TLMDWaveComp c;
 
     public TLMDFrmwiprop(Component AOwner) : base(AOwner)
       {
@@ -91,7 +92,7 @@ public partial class TLMDFrmwiprop : TForm
 				      this.Channels.Caption = "Stereo";
 				      break;
 			      default:
-				      this.format.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof (Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+				      this.Channels.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof (Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
 				      break;
 		      }
 		      // Rate, size and bit depth are shown with units, for example "44100 Hz", "2048

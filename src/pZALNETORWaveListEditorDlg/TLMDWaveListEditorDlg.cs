@@ -86,7 +86,10 @@ public partial class TLMDWaveListEditorDlg : TForm
     public TMenuItem Separator7;
     public TMenuItem mnuMulti;
     public TLMDSpeedButton play;
+    public ZALNETOR.Vcl.LMDMRUList.TLMDMRUList mru;
+    public ZALNETOR.Vcl.ZALNETORIniCtrl.TLMDIniCtrl ini;
     internal string FDefaultExt;
+    internal TLMDWaveList FWaveList;
 
     public TLMDWaveListEditorDlg(Component AOwner) : base(AOwner)
       {
