@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.pZALNETORMaskEditorDlg
 
         static TLMDfrmMaskEditDlg()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORButton.Unit).TypeHandle);
         }
 
         public TLMDfrmMaskEditDlg(Component AOwner) : 

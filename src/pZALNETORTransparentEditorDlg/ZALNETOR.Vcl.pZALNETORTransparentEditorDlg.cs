@@ -21,6 +21,7 @@ namespace ZALNETOR.Vcl.pZALNETORTransparentEditorDlg
 		public ZALNETORDockSpeedButton.TLMDDockSpeedButton EditColorButton;
 		public TButton OkButton;
 		public TButton Button1;
+		public ZALNETORStringList.TLMDStringList strl;
 		/// <summary>
 		/// False until the form is first activated, so combo changes during setup do not call
 		/// SetLabels.
@@ -72,7 +73,7 @@ namespace ZALNETOR.Vcl.pZALNETORTransparentEditorDlg
 			
 			ColorCombo.SelectedColor = t.Color;
 			TransparentModeCombo.ItemIndex = ((byte) t.Mode);
-			CaptionLabel.Caption = strl[0].Items.get_Strings((int)(byte)t.Mode);
+			CaptionLabel.Caption = strl[0].get_Items().get_Strings((int)(byte)t.Mode);
 		}
 		
 		

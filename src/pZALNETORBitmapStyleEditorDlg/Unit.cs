@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+
+namespace ZALNETOR.Vcl.pZALNETORBitmapStyleEditorDlg
+{
+/// <summary>
+/// Start-up of the bitmap style editor dialog unit: the units it uses are initialized first.
+/// </summary>
+public class Unit
+{
+	static Unit()
+	{
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Forms.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Controls.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.StdCtrls.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.ExtCtrls.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORGraph.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.LMDNImage.Unit).TypeHandle);
+	}
+}
+}
