@@ -11,7 +11,6 @@ using Borland.Vcl.ComCtrls;
 using Borland.Vcl.ExtCtrls;
 using Borland.Vcl.Forms;
 using Borland.Vcl.ImgList;
-using Borland.Vcl.Masks;
 using Borland.Vcl.StdCtrls;
 using Borland.Vcl.ToolWin;
 using ZALNETOR.Vcl.ZALNETORBevel;
@@ -398,7 +397,7 @@ public class TLMDBevelEditorDlg : TForm
   }
   static TLMDBevelEditorDlg()
   {
-    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORBevel.Unit).TypeHandle);
   }
   public TLMDBevelEditorDlg(Component AOwner) : base (AOwner)
   {

@@ -11,7 +11,6 @@ using Borland.Vcl.ComCtrls;
 using Borland.Vcl.ExtCtrls;
 using Borland.Vcl.Forms;
 using Borland.Vcl.ImgList;
-using Borland.Vcl.Masks;
 using Borland.Vcl.StdCtrls;
 using Borland.Vcl.ToolWin;
 using ZALNETOR.Vcl.ZALNETORButton;
@@ -228,7 +227,7 @@ public class TLMDButtonLayoutEditorDlg : TForm
   /// </summary>
   static TLMDButtonLayoutEditorDlg()
   {
-    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORButtonLayout.Unit).TypeHandle);
   }
   public TLMDButtonLayoutEditorDlg(Component AOwner) : base (AOwner)
   {

@@ -26,7 +26,7 @@ namespace ZALNETOR.Vcl.pZALNETORFilterPropertyEditorDlg
 
         static TLMDFilterPropsDlg()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Dialogs.Unit).TypeHandle);
         }
 
         public TLMDFilterPropsDlg(Component AOwner) : 

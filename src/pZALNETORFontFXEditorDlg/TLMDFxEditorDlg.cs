@@ -46,6 +46,7 @@ namespace ZALNETOR.Vcl.pZALNETORFontFXEditorDlg
         public TLMDButton ok;
         public TLMDButton Button1;
         public TLMDButton reset;
+        public ZALNETOR.Vcl.ZALNETORFormStyler.TLMDFormStyler fs;
         /// <summary>
         /// FShow stays false until the form is first activated. Until then, changes do not copy
         /// values back into the editors.

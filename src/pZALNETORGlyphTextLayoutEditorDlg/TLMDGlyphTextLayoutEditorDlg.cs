@@ -53,7 +53,7 @@ namespace ZALNETOR.Vcl.pZALNETORGlyphTextLayoutEditorDlg
         /// </summary>
         static TLMDGlyphTextLayoutEditorDlg()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORButtonLayout.Unit).TypeHandle);
         }
 
         public TLMDGlyphTextLayoutEditorDlg(Component AOwner) : 
@@ -85,11 +85,11 @@ namespace ZALNETOR.Vcl.pZALNETORGlyphTextLayoutEditorDlg
             TLMDButtonLayout btl;
             btl = this.test.ButtonLayout;
             if (object.Equals(Sender, this.spc))
-                btl.Spacing = (int)Math.Round(this.spc.Value);
+                btl.Spacing = (int)Math.Round((double)this.spc.Value);
             else if (object.Equals(Sender, this.capX))
-                btl.OffsetX = (int)Math.Round(this.capX.Value);
+                btl.OffsetX = (int)Math.Round((double)this.capX.Value);
             else if (object.Equals(Sender, this.capY))
-                btl.OffsetY = (int)Math.Round(this.capY.Value);
+                btl.OffsetY = (int)Math.Round((double)this.capY.Value);
             // This re-reads every control from the layout, but only once the form has been
             // activated.
             if (this.FShow)

@@ -481,7 +481,7 @@ namespace Borland.Vcl.Forms
 
     /// <summary>
     ///  Shows the form modally: delivers queued messages until ModalResult is set;
-    ///  mrCancel when nothing is left to deliver.
+    ///  mrCancel when nothing is left to deliver; then OnClose.
     /// </summary>
     public virtual int ShowModal()
     {
@@ -495,6 +495,8 @@ namespace Borland.Vcl.Forms
             FModalResult = (int)TModalResult.mrCancel;
             break;
           }
+        TCloseAction action = TCloseAction.caHide;   // as the framework's CloseModal: the form hears it closes
+        DoClose(ref action);
       }
       finally
       {
