@@ -15,6 +15,27 @@ namespace ZALNETOR.Vcl.ZALNETORFormDisplay
 	/// </summary>
 	public class TLMDFormDisplay : TLMDCustomParentPanel
 	{
+		public class jf : Borland.Delphi.System.ComponentClass
+		{
+			public static jf aim;
+
+			public jf()
+			{
+				FInstanceTypeHandle = typeof(TLMDFormDisplay).TypeHandle;
+			}
+
+			static jf()
+			{
+				aim = new jf();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFormDisplay).TypeHandle);
+			}
+
+			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			{
+				return new TLMDFormDisplay(AOwner);
+			}
+		}
+
 		internal TCustomForm FForm;
 		internal TLMDFormDisplayPosition FPosition;
 		internal bool FSaveResources;
