@@ -15,6 +15,9 @@ using ZALNETOR.Vcl.ZALNETORSysMenu;
 using ZALNETOR.Vcl.ZALNETORFormFill;
 using ZALNETOR.Vcl.ZALNETORFormShadow;
 using ZALNETOR.Vcl.ZALNETORFormA;
+using ZALNETOR.Vcl.ZALNETORFormDisplay;
+using ZALNETOR.Vcl.ZALNETORFormTabControl;
+using ZALNETOR.Vcl.ZALNETORGlobalHotkey;
 using ZALNETOR.Vcl.ZALNETORGraph;
 using ZALNETOR.Vcl.ZALNETORTrayIcon;
 using Borland.Vcl.Menus;
@@ -124,6 +127,26 @@ namespace ZALNETOR.Vcl.Tests
       Assert.False(Shell.DropFiles(panel.Handle, new TPoint(1, 1), "/tmp/c"));
       form.Free();
     }
+
+    // D3: the global hot key, once active, is registered with the system for its own window
+    // (Ctrl+Alt+K here) and fires OnHotKey when the system sends WM_HOTKEY; inactive, it is
+    // given back.
+    [Fact]
+    public void GlobalHotKeyFiresOnWmHotKey()
+    {
+      var form = NewForm();
+      var key = new TLMDGlobalHotKey(form) { HotKey = 0x4000 | 0x8000 | 'K' };
+      int fired = 0;
+      key.OnHotKey = s => fired++;
+      key.Active = true;
+      var registered = Win.HotKeys.Find(h => h.Key == 'K');
+      Assert.Equal(1u | 2u, registered.Modifiers);        // MOD_ALT | MOD_CONTROL
+      Win.SendMessage(registered.Wnd, Msg.WM_HOTKEY, registered.ID, 0);
+      Assert.Equal(1, fired);
+      key.Active = false;
+      Assert.DoesNotContain(Win.HotKeys, h => h.Wnd == registered.Wnd);
+      form.Free();
+    }
   
 
     // D2: the items join the form's system menu, a click on one reaches OnClick, the entries left out of ShowEntries go.
@@ -205,7 +228,8 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(Rgb(TColor.clWhite), Pixel(form, 2, 50));
       form.Free();
     }
-  
+
+ 
 
     // D1: the form shadow puts two strips of its depth right of and below the form and follows the form when it moves.
     [Fact]
@@ -230,6 +254,55 @@ namespace ZALNETOR.Vcl.Tests
         Assert.IsNotType<TForm>(form.get_Components(i));     // the strips are gone
       form.Free();
     }
+
+    // D1: a strip shows the shadow's colour whenever it is drawn; hiding the form makes the
+    // strips invisible.
+    [Fact]
+    public void FormShadowStripsPaintTheShadowAndHideWithTheForm()
+    {
+      var form = new TFillTestForm();
+      form.Show();
+      form.Shadow.Enabled = true;
+      TForm right = null;
+      for (int i = 0; i < form.ComponentCount; i++)
+        if (form.get_Components(i) is TForm f && f.Height > f.Width) right = f;
+      Assert.Equal(Rgb(TColor.clBlack), Pixel(right, 2, 20));
+      form.Hide();
+      Assert.Equal(0, right.AlphaBlendValue);
+      form.Free();
+    }
+
+    // D1: the form display shows a form inside itself at its Position, refuses a new form when
+    // OnChange says so, hides the form it gives up (with SaveResources, without its window) and
+    // keeps an fdpClient form at its own size.
+    [Fact]
+    public void FormDisplayShowsAFormAtItsPosition()
+    {
+      var form = NewForm();
+      var display = new TLMDFormDisplay(form) { Parent = form, Left = 20, Top = 20, Width = 200, Height = 100, Position = TLMDFormDisplayPosition.fdpCenter, SaveResources = true };
+      var first = TCustomForm.CreateNew(null);
+      first.Color = TColor.clRed;
+      first.SetBounds(0, 0, 50, 40);
+      display.Form = first;
+      Assert.Equal(new[] { 75, 30 }, new[] { first.Left, first.Top });
+      Assert.Equal(Rgb(TColor.clRed), Pixel(form, 20 + 100, 20 + 50));
+
+      bool refuse = true;
+      display.OnChange = (object s, TCustomForm f, ref bool cancel) => cancel = refuse;
+      var second = TCustomForm.CreateNew(null);
+      second.Color = TColor.clLime;
+      display.Form = second;
+      Assert.Same(first, display.Form);
+      refuse = false;
+      display.Position = TLMDFormDisplayPosition.fdpClient;
+      display.Form = second;
+      Assert.False(first.Visible || first.HandleAllocated());
+      Assert.Equal(Rgb(TColor.clLime), Pixel(form, 25, 25));
+      display.Width = 300;
+      Assert.Equal(300, second.Width);
+      second.Free(); first.Free();
+      form.Free();
+    }
   
   
     // D1: the form settings component lets the form take dropped files and keeps its size within the tracking limits.
@@ -248,6 +321,32 @@ namespace ZALNETOR.Vcl.Tests
       form.Settings.Enabled = false;
       form.SetBounds(form.Left, form.Top, 100, 900);
       Assert.Equal(new[] { 100, 900 }, new[] { form.Width, form.Height });
+      form.Free();
+    }
+
+    // D1: the form tab control shows each form put on it under a tab with the form's caption; a
+    // click on a tab shows that form.
+    [Fact]
+    public void FormTabControlShowsTheFormOfTheClickedTab()
+    {
+      var form = NewForm();
+      var tabs = new TLMDFormTabControl(form) { Parent = form };
+      tabs.SetBounds(20, 20, 250, 170);
+      var customers = TCustomForm.CreateNew(null);
+      customers.Caption = "Customers";
+      customers.Color = TColor.clRed;
+      var orders = TCustomForm.CreateNew(null);
+      orders.Caption = "Orders";
+      orders.Color = TColor.clBlue;
+      tabs.AddForm(customers);
+      tabs.AddForm(orders);
+      Assert.Same(orders, tabs.ActiveForm);
+      Assert.Equal(Rgb(TColor.clBlue), Pixel(form, 100, 100));
+      tabs.Perform(Msg.WM_LBUTTONDOWN, 1, 10 << 16 | 20);    // on the first tab
+      tabs.Perform(Msg.WM_LBUTTONUP, 0, 10 << 16 | 20);
+      Assert.Same(customers, tabs.ActiveForm);
+      Assert.Equal(Rgb(TColor.clRed), Pixel(form, 100, 100));
+      Assert.Equal("Customers", tabs.get_Pages(0).Caption);
       form.Free();
     }
   }

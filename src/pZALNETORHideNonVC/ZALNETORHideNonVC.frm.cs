@@ -51,6 +51,8 @@ namespace ZALNETOR.Vcl.pZALNETORHideNonVC
 		public ZALNETORButton.TLMDButton btshowall;
 		public ZALNETORButton.TLMDButton btHideAll;
 		public ZALNETORButton.TLMDButton btDelete;
+		public ZALNETORFormStyler.TLMDFormStyler fs;
+		internal ZALNETORHideNonVC.TLMDHideNonVC FComponent;
 		internal bool FDummy;
 		internal IDesignerSelections FSelectList;
 		internal bool fOwnSelection;
@@ -487,7 +489,7 @@ namespace ZALNETOR.Vcl.pZALNETORHideNonVC
 		public override void DesignerClosed([In] IDesigner Designer, bool AGoingDormant)
 		{
 			// The window frees itself when the form owning its tracked component closes.
-			if (FComponent != null && object.Equals(((IDesigner60)Designer).GetRoot(), TComponentHelper.get_Owner(FComponent))) Free();
+			if (FComponent != null && object.Equals(((IDesigner60)Designer).GetRoot(), TComponentHelper.get_Owner(FComponent))) this.Free();
 		}
 
 		public override void SelectionChanged([In] IDesigner ADesigner, [In] IDesignerSelections ASelection)
