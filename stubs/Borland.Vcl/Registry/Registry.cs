@@ -296,9 +296,6 @@ namespace Borland.Vcl.Registry
 
     public string FileName { get { return FFileName; } }
 
-    /// <summary>Frees it, closing its keys.</summary>
-    public void Free() { Dispose(); }
-
     /// <summary>The section's key: the current key for an empty name, else its subkey (created when asked).</summary>
     RegistryKey SectionKey(string Section, bool Create, out bool MustClose)
     {
