@@ -44,6 +44,9 @@ namespace ZALNETOR.Vcl.Tests
     public TLMDFormFill Fill;
     public TLMDFormShadow Shadow;
     public TLMDForm Settings;
+    public Borland.Vcl.StdCtrls.TButton Ok;
+    public ZALNETOR.Vcl.ZALNETORFormStyler.TLMDFormStyler Styler;
+    public ZALNETOR.Vcl.ZALNETORMousePositioner.TLMDMousePositioner Positioner;
     public TFillTestForm() : base(null) { }
   }
 
@@ -232,6 +235,23 @@ namespace ZALNETOR.Vcl.Tests
     }
   
   
+    // D1, D4: a form that is shown gets the messages Windows sends, so the add-ons of its form file
+    // that hook them start: the styler paints its caption bar, the positioner puts the pointer on
+    // the default button.
+    [Fact]
+    public void ShowingTheFormStartsItsStylerAndPositioner()
+    {
+      var form = new TFillTestForm();
+      Win.SetCursorPos(0, 0);
+      form.Show();
+      TPoint pt, ok = form.Ok.ClientOrigin;
+      Win.GetCursorPos(out pt);
+      Assert.Equal(new TPoint(ok.X + 30, ok.Y + 12), pt);
+      var frame = new TCanvas { Handle = Win.GetWindowDC(form.Handle) };
+      Assert.Equal(TColor.clBlack, frame.get_Pixels(4, 8));      // where the caption's gradient starts
+      form.Free();
+    }
+
     // D1: the form settings component lets the form take dropped files and keeps its size within the tracking limits.
     [Fact]
     public void FormSettingsTakeFilesAndLimitTheSize()

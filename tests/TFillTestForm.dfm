@@ -18,4 +18,17 @@ object FillTestForm: TFillTestForm
   object Settings: TLMDForm
     AcceptFiles = True
   end
+  object Ok: TButton
+    Left = 200
+    Top = 120
+    Width = 60
+    Height = 24
+    Default = True
+  end
+  object Styler: TLMDFormStyler
+    Options = [fsAdjustRect, fsUseDefaultFont, fsUseFormCaption]
+  end
+  object Positioner: TLMDMousePositioner
+    AutoActive = True
+  end
 end

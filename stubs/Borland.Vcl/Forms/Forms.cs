@@ -3,7 +3,8 @@
 // in its assembly is built from it by its constructor (the CreateNew constructor, with the Dummy and
 // CreateFlags parameters, reads none); ShowModal delivers queued messages until ModalResult is set,
 // and returns mrCancel when nothing is left to deliver (nobody answered the dialog). Showing a form
-// makes it the active form and gives the focus to its active control.
+// makes it the active form and gives the focus to its active control; showing, hiding and
+// activating send what Windows sends (WM_SHOWWINDOW, WM_NCACTIVATE, WM_ACTIVATE, WM_NCPAINT).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -460,15 +461,35 @@ namespace Borland.Vcl.Forms
     {
       Visible = true;
       UpdateControlState();
-      OnShow?.Invoke(this);
       Unit.Screen.SetActiveForm(this);
     }
 
     public new void Hide()
     {
       Visible = false;
-      OnHide?.Invoke(this);
-      if (Unit.Screen.ActiveCustomForm == this) Unit.Screen.SetActiveForm(null);
+    }
+
+    /// <summary>
+    ///  Shows or hides a top-level form as ShowWindow does. Shown, it gets WM_SHOWWINDOW and OnShow,
+    ///  becomes the active form (WM_NCACTIVATE, WM_ACTIVATE) and gets WM_NCPAINT for its frame;
+    ///  hidden, it gets WM_SHOWWINDOW and OnHide and stops being the active form.
+    /// </summary>
+    protected internal override void SetVisible(bool Value)
+    {
+      if (Visible == Value) return;
+      base.SetVisible(Value);
+      if (Parent != null || (ComponentState & (TComponentState.csLoading | TComponentState.csReading | TComponentState.csDestroying)) != 0) return;
+      if (Value)
+      {
+        OnShow?.Invoke(this);
+        Unit.Screen.SetActiveForm(this);
+        Perform(Borland.Vcl.Messages.Unit.WM_NCPAINT, 1, 0);
+      }
+      else
+      {
+        OnHide?.Invoke(this);
+        if (Unit.Screen.ActiveCustomForm == this) Unit.Screen.SetActiveForm(null);
+      }
     }
 
     public override void SetFocus()
@@ -499,7 +520,6 @@ namespace Borland.Vcl.Forms
       finally
       {
         Visible = false;
-        OnHide?.Invoke(this);
         Unit.Screen.SetActiveForm(null);
       }
       return FModalResult;
@@ -535,6 +555,10 @@ namespace Borland.Vcl.Forms
 
     [MessageMethod(Borland.Vcl.Messages.Unit.WM_CLOSE)]
     public virtual void WMClose(ref TWMNoParams Message) { Close(); }
+
+    /// <summary>The form becomes active or inactive as WM_ACTIVATE says.</summary>
+    [MessageMethod(Borland.Vcl.Messages.Unit.WM_ACTIVATE)]
+    public virtual void WMActivate(ref TWMActivate Message) { SetActive(Message.Active != 0); }
 
     /// <summary>The form as a picture of its client area (PaintTo on a new bitmap).</summary>
     public TBitmap GetFormImage()
@@ -606,14 +630,34 @@ namespace Borland.Vcl.Forms
       if (FActiveForm == f) SetActiveForm(null);
     }
 
+    /// <summary>
+    ///  Makes f the active form. As Windows does, the form that loses the activation gets
+    ///  WM_NCACTIVATE and WM_ACTIVATE (WA_INACTIVE), and the one that takes it the same with WA_ACTIVE.
+    /// </summary>
     internal void SetActiveForm(TCustomForm f)
     {
       if (FActiveForm == f) return;
       TCustomForm old = FActiveForm;
       FActiveForm = f;
-      old?.SetActive(false);
-      f?.SetActive(true);
+      int oldWnd = old != null && old.HandleAllocated() ? (int)old.Handle : 0;
+      int newWnd = f != null && f.HandleAllocated() ? (int)f.Handle : 0;
+      if (old != null)
+      {
+        if (oldWnd != 0) SendActivation(old, 0, newWnd);
+        else old.SetActive(false);
+      }
+      if (f != null)
+      {
+        if (newWnd != 0) SendActivation(f, 1, oldWnd);
+        else f.SetActive(true);
+      }
       OnActiveFormChange?.Invoke(this);
+    }
+
+    static void SendActivation(TCustomForm f, int Active, int OtherWnd)
+    {
+      f.Perform(Borland.Vcl.Messages.Unit.WM_NCACTIVATE, Active, 0);
+      f.Perform(Borland.Vcl.Messages.Unit.WM_ACTIVATE, Active, OtherWnd);
     }
   }
 
