@@ -68,6 +68,23 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
+    // C2: a button made the default while its form is shown is clicked by Enter in another control.
+    [Fact]
+    public void DefaultButtonSetLaterTakesEnter()
+    {
+      var form = NewForm();
+      var button = Put(new TLMDButton(form) { Caption = "OK" }, form, 100, 40);
+      var edit = Put(new Borland.Vcl.StdCtrls.TEdit(form), form, 10, 10);
+      form.Show();
+      edit.SetFocus();
+      int clicks = 0;
+      button.OnClick += s => clicks++;
+      button.Default = true;
+      edit.Perform(WM_KEYDOWN, 13, 0);
+      Assert.Equal(1, clicks);
+      form.Free();
+    }
+
     // C2: speed buttons of one group: a click presses one and releases the others; without
     // AllowAllUp the pressed one stays down when clicked again, with it it comes up.
     [Fact]

@@ -261,7 +261,13 @@ namespace Borland.Vcl.StdCtrls
     public bool Default
     {
       get { return FDefault; }
-      set { if (FDefault != value) { FDefault = value; if (HandleAllocated()) SetButtonStyle(value); } }
+      set
+      {
+        if (FDefault == value) return;
+        FDefault = value;
+        // Enter clicks the default button from now on, whatever SetButtonStyle's look does.
+        if (HandleAllocated()) { FActive = value; SetButtonStyle(value); }
+      }
     }
 
     public bool Cancel { get { return FCancel; } set { FCancel = value; } }
@@ -290,8 +296,6 @@ namespace Borland.Vcl.StdCtrls
     /// <summary>Makes the button look like the default button (or not).</summary>
     protected internal virtual void SetButtonStyle(bool ADefault)
     {
-      if (ADefault == FActive) return;
-      FActive = ADefault;
       Invalidate();
     }
 
