@@ -34,12 +34,10 @@ namespace Borland.Vcl.Design.DesignWindows
       base.Destroy();
     }
 
-    [MessageMethod(Borland.Vcl.Messages.Unit.WM_ACTIVATE)]
-    void WMActivate(ref TWMActivate Message)
+    public override void WMActivate(ref TWMActivate Message)
     {
+      base.WMActivate(ref Message);
       if (Message.Active != 0) Activated();
-      TMessage m = Message.OriginalMessage;
-      DefaultHandler(ref m);
     }
 
     /// <summary>Called when the window becomes active.</summary>
