@@ -65,6 +65,8 @@ namespace ZALNETOR.Vcl.pZALNETORBmpRegionEditorDlg
 		internal int StartP;
 		internal int POfAll;
 		public bool createAllBorders;
+		/// <summary>The mask built from the picture: region data and border bitmaps (made in FormCreate).</summary>
+		public TLMDRegionMask RgnMask;
 
 		public TLMDfrmRegionFromBMPdlg(System.ComponentModel.Component AOwner) : base(AOwner)
 		{

@@ -1066,7 +1066,10 @@ namespace Borland.Vcl.StdCtrls
       Invalidate();
     }
 
-    /// <summary>Setting the text picks the item with that text (or none) and tells Change.</summary>
+    /// <summary>
+    ///  Setting the text picks the item with that text (or none). As on Windows, text or an item
+    ///  set by the program tells no Change: only the user's picks do (CBN_SELCHANGE).
+    /// </summary>
     public override void SetText([TCaption] string Value)
     {
       Value = Value ?? "";
@@ -1074,12 +1077,6 @@ namespace Borland.Vcl.StdCtrls
       int i = FItems.IndexOf(Value);
       FItemIndex = i;
       base.SetText(Value);
-    }
-
-    public override void CMTextChanged(ref TMessage Message)
-    {
-      base.CMTextChanged(ref Message);
-      Change();
     }
 
     protected internal virtual void Change() { OnChange?.Invoke(this); }
