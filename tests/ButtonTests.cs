@@ -323,8 +323,8 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C2: the 3D effect button shows the face of its state through the face's mask, and keeps
-    // its faces in the form file.
+    // C2: the 3D effect button shows the face of its state through the face's mask, reports a
+    // click once, and keeps its faces in the form file.
     [Fact]
     public void EffectButtonShowsItsMaskedFacesAndKeepsThem()
     {
@@ -340,11 +340,14 @@ namespace ZALNETOR.Vcl.Tests
       var copy = (TLMD3DEffectButton)stream.ReadComponent(new TLMD3DEffectButton(form));
       Put(copy, form, 10, 10);
       form.Show();
+      int clicks = 0;
+      copy.OnClick += s => clicks++;
       Assert.Equal(TColor.clRed, PixelAt(form, 30, 20));
       Assert.NotEqual(TColor.clRed, PixelAt(form, 10, 10));
       Mouse(copy, WM_LBUTTONDOWN);
       Assert.Equal(TColor.clBlue, PixelAt(form, 30, 20));
       Mouse(copy, WM_LBUTTONUP);
+      Assert.Equal(1, clicks);
       copy.Enabled = false;                  // no disabled face: the up face shows
       Assert.Equal(TColor.clRed, PixelAt(form, 30, 20));
       form.Free();

@@ -161,7 +161,8 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: a spin button reports a press on its upper half as a top click and on its lower half as a bottom click.
+    // C5: a spin button reports a press on its upper half as a top click and on its lower half
+    // as a bottom click, each press once, whichever half was pressed before.
     [Fact]
     public void SpinButtonReportsTheHalfThatWasPressed()
     {
@@ -177,7 +178,41 @@ namespace ZALNETOR.Vcl.Tests
       spin.Perform(Msg.WM_MOUSEMOVE, 0, (27 << 16) | 14);     // the mouse moves down to the lower half
       spin.Perform(Msg.WM_LBUTTONDOWN, 1, (27 << 16) | 14);
       spin.Perform(Msg.WM_LBUTTONUP, 0, (27 << 16) | 14);
-      Assert.Equal("TB", clicked);
+      spin.Perform(Msg.WM_MOUSEMOVE, 0, (3 << 16) | 3);       // and back up
+      spin.Perform(Msg.WM_LBUTTONDOWN, 1, (3 << 16) | 3);
+      spin.Perform(Msg.WM_LBUTTONUP, 0, (3 << 16) | 3);
+      spin.Perform(Msg.WM_LBUTTONDOWN, 1, (3 << 16) | 3);
+      spin.Perform(Msg.WM_LBUTTONUP, 0, (3 << 16) | 3);
+      Assert.Equal("TBTT", clicked);
+      form.Free();
+    }
+
+    // C5: a spin button of a left and a right button shows both, each with its arrow, and
+    // reports a press on each half.
+    [Fact]
+    public void SpinButtonShowsAndReportsItsLeftAndRightHalves()
+    {
+      var form = NewForm();
+      var spin = new TLMDSpinButton(form) { Parent = form, Left = 40, Top = 20, Width = 40, Height = 20 };
+      spin.SpinButtons = TLMDSpinButtons.sbLeft | TLMDSpinButtons.sbRight;
+      string clicked = "";
+      spin.OnLeftClick += s => clicked += "L";
+      spin.OnRightClick += s => clicked += "R";
+      var image = form.GetFormImage();
+      foreach (int x in new[] { 45, 65 })                     // an arrow in the middle of each half
+      {
+        bool arrow = false;
+        for (int dx = 0; dx < 12; dx++)
+          for (int y = 25; y < 35; y++)
+            arrow |= image.Canvas.get_Pixels(x + dx, y) == TColor.clBlack;
+        Assert.True(arrow);
+      }
+      foreach (int x in new[] { 5, 35 })
+      {
+        spin.Perform(Msg.WM_LBUTTONDOWN, 1, (10 << 16) | x);
+        spin.Perform(Msg.WM_LBUTTONUP, 0, (10 << 16) | x);
+      }
+      Assert.Equal("LR", clicked);
       form.Free();
     }
   }

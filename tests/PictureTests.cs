@@ -39,6 +39,46 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal((TColor)0x0000FF, Pixel(image, 60, 40));
       Assert.Equal((TColor)0xFFFFFF, Pixel(image, 12, 12));
     }
+
+    // C7: a shape control filled with a gradient shows it inside its shape on a white form, in
+    // the control's white colour as in any other.
+    [Fact]
+    public void ShapeControlShowsItsGradientFillWhenWhite()
+    {
+      var form = NewForm();
+      var shape = new TLMDShapeControl(form);
+      shape.Parent = form;
+      shape.SetBounds(20, 20, 110, 70);
+      shape.Shape = TLMDShapeType.stEllipse;
+      shape.Mode = ZALNETOR.Vcl.ZALNETORBaseShape.TLMDShapeControlMode.scmShapeFill;
+      shape.ShapeFill.Style = ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle.sfGradient;
+      shape.ShapeFill.Gradient.Color = TColor.clBlue;
+      shape.ShapeFill.Gradient.EndColor = TColor.clRed;
+      shape.Color = TColor.clWhite;
+      form.Show();
+      var image = form.GetFormImage();
+      int top = (int)Pixel(image, 75, 30), bottom = (int)Pixel(image, 75, 78);
+      Assert.True((top & 0xFF0000) >= 0x800000 && (top & 0xFF00) == 0, top.ToString("X6"));     // bluish near the top,
+      Assert.True((bottom & 0xFF) >= 0x80 && (bottom & 0xFF00) == 0, bottom.ToString("X6"));  // reddish near the bottom
+    }
+
+    // C7: a repeated shape by count tiles that many columns and rows over its client area.
+    [Fact]
+    public void RepeatedShapeTilesItsCount()
+    {
+      var form = NewForm();
+      var shapes = new ZALNETOR.Vcl.ZALNETORRepeatedShape.TLMDRepeatedShape(form);
+      shapes.Parent = form;
+      shapes.SetBounds(20, 20, 160, 80);
+      shapes.HorCount = 4;
+      shapes.VerCount = 2;
+      shapes.Brush.Color = TColor.clRed;
+      form.Show();
+      var image = form.GetFormImage();
+      Assert.Equal((TColor)0x0000FF, Pixel(image, 38, 38));      // the first tile
+      Assert.Equal((TColor)0x0000FF, Pixel(image, 158, 78));     // the last one, fourth column, second row
+    }
+
     static int FirstDarkColumn(TBitmap image, int left, int top, int width, int height)
     {
       for (int x = left; x < left + width; x++)

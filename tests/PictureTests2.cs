@@ -66,24 +66,39 @@ namespace ZALNETOR.Vcl.Tests
     }
 
     // C8: an analog clock in alarm mode with the alarm enabled fires OnAlarm on the first timer
-    // tick once the alarm time has passed, and paints its dial face.
+    // tick once the alarm time has passed, and paints its dial face; with RepeatAlarm 1 it rings
+    // once more on the next tick and ends.
     [Fact]
     public void ClockFiresItsAlarm()
     {
       var form = NewForm();
       var clock = new TLMDClock(form);
       clock.Parent = form;
-      clock.SetBounds(0, 0, 120, 120);
+      clock.SetBounds(20, 20, 120, 120);
       clock.Options = TLMDClockOptions.coShowAnalog | TLMDClockOptions.co24Hour | TLMDClockOptions.coEnableAlarm;
       clock.Alarmtime = Borland.Vcl.SysUtils.Unit.Now() - 1.0 / 86400;
       clock.Mode = TLMDClockMode.cmAlarm;
+      clock.RepeatAlarm = 1;
       int alarms = 0;
       clock.OnAlarm += s => alarms++;
       form.Show();
       Wait(() => alarms > 0, 3);
       Assert.Equal(1, alarms);
       var image = form.GetFormImage();
-      Assert.NotEqual((TColor)0xFFFFFF, Pixel(image, 60, 60));
+      Assert.NotEqual((TColor)0xFFFFFF, Pixel(image, 80, 80));
+      Wait(() => clock.Mode == TLMDClockMode.cmNormal, 3);
+      Assert.Equal(TLMDClockMode.cmNormal, clock.Mode);
+      Assert.Equal(2, alarms);
+    }
+
+    // C8: a clock asked to show neither its analog nor its digital display refuses, saying why.
+    [Fact]
+    public void ClockMustShowAnalogOrDigital()
+    {
+      var clock = new TLMDClock(NewForm());
+      var e = Assert.ThrowsAny<Exception>(() => clock.Options = TLMDClockOptions.co24Hour);
+      Assert.Equal("The clock must show the analog or the digital display.", e.Message);
+      Assert.Equal(TLMDClockOptions.coShowAnalog | TLMDClockOptions.co24Hour, clock.Options);
     }
 
     // C8: a countdown started for one second ends on the following tick and reports it.

@@ -153,7 +153,7 @@ internal void SetClockOptions(TLMDClockOptions aSet)
     {
         // At least one of the digital or analog displays must remain on. Clearing both raises an
         // exception and leaves the options unchanged.
-        if (((((uint)(aSet) & (uint)TLMDClockOptions.coShowDigital) == 0) && (((uint)(aSet) & (uint)TLMDClockOptions.coShowAnalog) == 0))) throw new Exception(ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_MUSTSHOWONE);
+        if (((((uint)(aSet) & (uint)TLMDClockOptions.coShowDigital) == 0) && (((uint)(aSet) & (uint)TLMDClockOptions.coShowAnalog) == 0))) throw new Exception(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_MUSTSHOWONE));
         // Turning the analog face off moves the digital readout to the top-left corner instead of
         // the automatic position, which was laid out relative to the dial.
         if ((((uint)(FOptions) & (uint)TLMDClockOptions.coShowAnalog) != 0) && (((uint)(aSet) & (uint)TLMDClockOptions.coShowAnalog) == 0))
@@ -728,8 +728,7 @@ protected internal override void Loaded()
     {
         Paint();
     }
-    // The alarm repeat count is reset after loading, because RepeatAlarm may have been set from
-    // the stream without updating the counter.
+    // The alarm repeat count starts from RepeatAlarm after loading.
     FRepCount = FRepeat;
     if (Transparent) First = true;
 }
@@ -1171,7 +1170,7 @@ public TLMDClockOptions Options { get
 public ushort RepeatAlarm { get
 {
     return FRepeat;
-} set {FRepeat = value;} }
+} set {FRepeat = value; FRepCount = value;} }
 [Browsable(true)]
 public TLMDClockHand SecondHand { get
 {

@@ -39,6 +39,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustom3DButton
 
 		public TLMDCustom3DButton(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
+			// The base button raises Click on the release itself, as the speed button does.
+			ControlStyle = ControlStyle & ~Borland.Vcl.Controls.TControlStyle.csClickEvents;
 			FButtonFace = new TLMDButtonFace();
 			FQuickDraw = true;
 			FPics = new TBitmap[3];

@@ -417,9 +417,15 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
 
                     break;
                 case TLMDMaskType.meMask: {
-                        // Clears the emInert flag in the global edit mode before the mask is
-                        // checked.
-                        ZALNETORClass.Unit.ZALNETORApplication.EditMode = ZALNETORClass.Unit.ZALNETORApplication.EditMode & ~ZALNETORClass.TLMDEditModes.emInert;
+                        // Clears the emInsert flag in the global edit mode before the mask is
+                        // checked: a mask is typed over.
+                        ZALNETORClass.Unit.ZALNETORApplication.EditMode = ZALNETORClass.Unit.ZALNETORApplication.EditMode & ~ZALNETORClass.TLMDEditModes.emInsert;
+                        // A key typed on a literal goes to the next input position.
+                        if (CurrentChar <= StrLength(literalChars()) && isLiteral(CurrentChar)) {
+                            CurrentChar = NextEditChar();
+                            SelStart = CurrentChar;
+                        }
+
                         if (CharAllowedAt(SelStart, key)) {
                             CallInheritedWMChar(ref Msg, this, ref d2);
                         }
@@ -597,9 +603,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             bool result;
             int at, i;
             result = false;
-            at = 1;
-            i = 1;
-            while (charPos >= i) {
+            at = 0;
+            i = 0;
+            while (charPos > i) {
                 i = i + 1;
                 at = at + 1;
                 if (FMask[at - 1] == '!') at = at + 1;

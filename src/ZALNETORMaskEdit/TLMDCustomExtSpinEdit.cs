@@ -72,6 +72,13 @@ namespace ZALNETOR.Vcl.ZALNETORCustomExtSpinEdit
 			}
 		}
 
+		/// <summary>Leaving the edit brings a typed value within MinValue..MaxValue.</summary>
+		protected internal override void DoExit()
+		{
+			Step(0);
+			base.DoExit();
+		}
+
 		/// <summary>The spin button takes its width off the right of the text area.</summary>
 		protected internal override void ModifyPaintRect()
 		{

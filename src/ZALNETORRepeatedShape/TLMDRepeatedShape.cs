@@ -236,8 +236,8 @@ namespace ZALNETOR.Vcl.ZALNETORRepeatedShape
 					{
 						if (FSetPerCount)
 						{
-							// This drawing area excludes two tiles in each direction.
-							ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORBmpDraw(this.@Canvas, Borland.Vcl.Types.Unit.Rect(0, 0, (columnCount - 2) * FShapeWidth, (rowCount - 2) * FShapeHeight), shapeBitmap, 96, Color);
+							// The drawing area holds the counted tiles, each with its gap.
+							ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORBmpDraw(this.@Canvas, Borland.Vcl.Types.Unit.Rect(0, 0, columnCount * (FShapeWidth + FHorOffset), rowCount * (FShapeHeight + FVerOffset)), shapeBitmap, 96, Color);
 						}
 						else ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORBmpDraw(this.@Canvas, ClientRect, shapeBitmap, 96, Color);
 					}

@@ -433,6 +433,9 @@ namespace ZALNETOR.Vcl.ZALNETORShape {
             // TransCol is turned into a plain RGB value once, because it fills the mask bitmap and
             // is passed as the transparent colour to the masked draw.
             TransCol = (TColor)Borland.Vcl.Graphics.Unit.ColorToRGB(TransCol);
+            // The mask's shape is drawn white, so its background must be another colour.
+            if (TransCol == (TColor)16777215)
+                TransCol = (TColor)0;
             SDBmp = new TBitmap();
             // These rules match ZALNETORShapeCalc, so the inset arithmetic below lines up with the
             // stored points.

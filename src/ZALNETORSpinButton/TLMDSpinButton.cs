@@ -169,6 +169,13 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 					Vertices[2] = Borland.Vcl.Types.Unit.Point(base.Width, 0);
 					FDnRgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(Vertices, 3, 1);
 				}
+			// Left and right together split the control into halves, the left one taking the odd
+			// column.
+			if (12 == (byte)FSpinButtons)
+			{
+				FLeftRgn = Borland.Vcl.Windows.Unit.CreateRectRgn(0, 0, base.Width/2 + base.Width % 2, base.Height);
+				FRightRgn = Borland.Vcl.Windows.Unit.CreateRectRgn(base.Width/2 + base.Width % 2, 0, base.Width, base.Height);
+			}
 			// Regions are moved into parent coordinates, so hit tests must add Left and Top to the
 			// mouse point, as checkRgn does.
 			if (FUpRgn != 0)
@@ -305,19 +312,22 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 				      ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawStdFrame(Bmp.Canvas, ref DrawRect, TLMDBorderStyle.lsLowered, 0);
 				    s = DrawRect.Bottom - DrawRect.Top;
 				    pw = DrawRect.Right - DrawRect.Left;
-				    if (FSpinButtons == TLMDSpinButtons.sbUp)
+				    // Each button's cell shows its own arrow, but for skewed up and down halves,
+				    // drawn below.
+				    bool own = !(FSpinButtons == (TLMDSpinButtons.sbUp | TLMDSpinButtons.sbDown) && FSkew);
+				    if (own && btn == TLMDSingleSpinButton.sbUp)
 				    {
 				      ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawTriangle(Bmp.Canvas, DrawRect.Left + (int)Math.Round(pw / 2.0 - 2), DrawRect.Top + (int)Math.Round(s / 2.0 - 2), 3, TLMDSpinButton.ColorFromStateAlt(this, ref state), false, !(state.PartState == TLMDButtonPartState.bpsDisabled));
 				    }
-				    if (FSpinButtons == TLMDSpinButtons.sbDown)
+				    if (own && btn == TLMDSingleSpinButton.sbDown)
 				    {
 				      ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawTriangle(Bmp.Canvas, DrawRect.Left + (int)Math.Round(pw / 2.0 - 3), DrawRect.Top + (int)Math.Round(s / 2.0 - 2), 3, TLMDSpinButton.ColorFromStateAlt(this, ref state), true, !(state.PartState == TLMDButtonPartState.bpsDisabled));
 				    }
-				    if (FSpinButtons == TLMDSpinButtons.sbLeft)
+				    if (own && btn == TLMDSingleSpinButton.sbLeft)
 				    {
 				      TLMDSpinButton.DrawLeftTriangle(ref state, this, Bmp.Canvas, DrawRect.Left + (int)Math.Round(pw / 2.0 - 2), DrawRect.Top + (int)Math.Round(s / 2.0 - 1), 2);
 				    }
-				    if (FSpinButtons == TLMDSpinButtons.sbRight)
+				    if (own && btn == TLMDSingleSpinButton.sbRight)
 				    {
 				      TLMDSpinButton.DrawRightTriangle(ref state, this, Bmp.Canvas, DrawRect.Left + (int)Math.Round(pw / 2.0), DrawRect.Top + (int)Math.Round(s / 2.0 - 1), 2);
 				    }
@@ -624,13 +634,13 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 			{
 				// A click fires only on the mouse-down that moves a button into the pressed state;
 				// later repeats come from the timer.
-				if ((checkRgn(FUpRgn, ref FUpBtnState, A.X, A.Y, Shift)) && (FOnTopClick != null))
+				if ((checkRgn(FUpRgn, ref FUpBtnState, A.X, A.Y, Shift)) && FUpBtnState == TLMDButtonPartState.bpsPressed && (FOnTopClick != null))
 					FOnTopClick(this);
-				if ((checkRgn(FDnRgn, ref FDnBtnState, A.X, A.Y, Shift)) && (FOnBottomClick != null))
+				if ((checkRgn(FDnRgn, ref FDnBtnState, A.X, A.Y, Shift)) && FDnBtnState == TLMDButtonPartState.bpsPressed && (FOnBottomClick != null))
 					FOnBottomClick(this);
-				if ((checkRgn(FLeftRgn, ref FLBtnState, A.X, A.Y, Shift)) && (FOnLeftClick != null))
+				if ((checkRgn(FLeftRgn, ref FLBtnState, A.X, A.Y, Shift)) && FLBtnState == TLMDButtonPartState.bpsPressed && (FOnLeftClick != null))
 					FOnLeftClick(this);
-				if ((checkRgn(FRightRgn, ref FRBtnState, A.X, A.Y, Shift)) && (FOnRightClick != null))
+				if ((checkRgn(FRightRgn, ref FRBtnState, A.X, A.Y, Shift)) && FRBtnState == TLMDButtonPartState.bpsPressed && (FOnRightClick != null))
 					FOnRightClick(this);
 				// The first repeat waits the interval plus 200 ms; TimerExpired then resets the
 				// timer to the plain interval, so holding a button gives one longer pause before
@@ -648,25 +658,15 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 		{
 			base.MouseMove(Shift, X, Y);
 			bool Refr = false;
-			// Every region is still checked after one reports a change only when Refr is false;
-			// once Refr is true the later checkRgn calls are skipped by short-circuiting, so their
-			// states are not updated in this pass.
-			if (Refr || checkRgn(FUpRgn, ref FUpBtnState, X, Y, Shift))
+			// Every region's state is brought up to date; a change in any of them repaints.
+			if (checkRgn(FUpRgn, ref FUpBtnState, X, Y, Shift))
 				Refr = true;
-			else
-				Refr = false;
-			if (Refr || checkRgn(FDnRgn, ref FDnBtnState, X, Y, Shift))
+			if (checkRgn(FDnRgn, ref FDnBtnState, X, Y, Shift))
 				Refr = true;
-			else
-				Refr = false;
-			if (Refr || checkRgn(FLeftRgn, ref FLBtnState, X, Y, Shift))
+			if (checkRgn(FLeftRgn, ref FLBtnState, X, Y, Shift))
 				Refr = true;
-			else
-				Refr = false;
-			if (Refr || checkRgn(FRightRgn, ref FRBtnState, X, Y, Shift))
+			if (checkRgn(FRightRgn, ref FRBtnState, X, Y, Shift))
 				Refr = true;
-			else
-				Refr = false;
 			if (Refr)
 				Paint();
 		}
@@ -677,6 +677,9 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 		protected internal override void MouseUp(Borland.Vcl.Controls.TMouseButton Button, Borland.Vcl.Classes.TShiftState Shift, int X, int Y)
 		{
 			base.MouseUp(Button, Shift, X, Y);
+			// The released button comes up (hot under the mouse), as the move that follows the
+			// release shows, so the next click presses it again.
+			MouseMove(Shift, X, Y);
 			// The repeat timer is removed only when a drag ends inside the client area.
 			if (FDragging)
 			{

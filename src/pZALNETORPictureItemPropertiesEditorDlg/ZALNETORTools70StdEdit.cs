@@ -678,7 +678,6 @@ public enum TLMDEditModes : byte {
   emCaps = 16, 
   emNum = 32, 
   emScroll = 64, 
-  emInert = 128, 
 }
 }
 
