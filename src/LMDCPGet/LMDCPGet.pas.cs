@@ -636,8 +636,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 EditorForm.btest.Visible = false;
                 EditorForm.btnbrush.Visible = false;
                 EditorForm.info.Visible = true;
-                EditorForm.test.FillObject.Assign(aShapeFill as ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject
-                  );
+                EditorForm.test.FillObject.Assign(aShapeFill);
                 EditorForm.SetLabels();
                 if (EditorForm.ShowModal() == 1)
                 {

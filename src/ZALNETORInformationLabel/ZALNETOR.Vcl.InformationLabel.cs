@@ -823,7 +823,7 @@ public class TLMDFrmDateTimePropertyEditor : TForm
     /// <summary>
     /// The incoming value is placed in Edit1 and does not become the form caption.
     /// </summary>
-    public override void SetText([TCaption] String aValue) =>
+    public new void SetText([TCaption] String aValue) =>
         Edit1.Text = aValue;
 }
 

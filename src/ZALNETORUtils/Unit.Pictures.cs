@@ -39,6 +39,27 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
       aBitmap.Canvas.FillRect(new TRect(0, 0, aBitmap.Width, aBitmap.Height));
     }
 
+    /// <summary>
+    /// Makes the mask and the masked face of the picture in aRect of srcCanvas: aMask black where
+    /// the picture shows and white where it has TransColor, aBitmap the picture with black there.
+    /// </summary>
+    public static void ZALNETORBmpCreateMasksExt(TCanvas srcCanvas, TRect aRect, TBitmap aMask, TBitmap aBitmap, TColor TransColor)
+    {
+      int w = Math.Max(0, aRect.Right - aRect.Left), h = Math.Max(0, aRect.Bottom - aRect.Top);
+      aMask.Width = w;
+      aMask.Height = h;
+      aBitmap.Width = w;
+      aBitmap.Height = h;
+      TColor trans = (TColor)Borland.Vcl.Graphics.Unit.ColorToRGB(TransColor);
+      for (int y = 0; y < h; y++)
+        for (int x = 0; x < w; x++)
+        {
+          TColor c = srcCanvas.get_Pixels(aRect.Left + x, aRect.Top + y);
+          aMask.Canvas.set_Pixels(x, y, c == trans ? TColor.clWhite : TColor.clBlack);
+          aBitmap.Canvas.set_Pixels(x, y, c == trans ? TColor.clBlack : c);
+        }
+    }
+
     /// <summary>Makes aBitmap a copy of the screen's pixels in aRect (screen coordinates).</summary>
     public static void ZALNETORBmpFromDesktop(TBitmap aBitmap, TRect aRect)
     {

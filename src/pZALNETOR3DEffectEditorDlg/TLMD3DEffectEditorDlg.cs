@@ -32,6 +32,7 @@ namespace ZALNETOR.Vcl.pZALNETOR3DEffectEditorDlg
         public ZALNETOR.Vcl.ZALNETORButton.TLMDButton ZALNETORButton4;
         public ZALNETOR.Vcl.ZALNETORButton.TLMDButton btngetpic;
         public ZALNETOR.Vcl.ZALNETORButton.TLMDButton btngetcap;
+        public ZALNETOR.Vcl.ZALNETORFormStyler.TLMDFormStyler ZALNETORFormStyler;
 
         internal bool FShow;
         public Borland.Vcl.Graphics.TColor FColB;
@@ -45,7 +46,8 @@ namespace ZALNETOR.Vcl.pZALNETOR3DEffectEditorDlg
         public Borland.Vcl.Graphics.TBitmap FDown;
         public Borland.Vcl.Graphics.TBitmap disabledBitmap;
 
-        public int FDialogKind;
+        public ZALNETOR.Vcl.ZALNETORCustom3DButton.TLMD3DEffectButtonKind FDialogKind;
+        internal ZALNETOR.Vcl.ZALNETORCaption.TLMDCaption FCaption;
 
         internal const int ColorNone = 0x1FFFFFFF;
 

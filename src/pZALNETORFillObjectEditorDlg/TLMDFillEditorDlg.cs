@@ -56,6 +56,8 @@ public class TLMDFillEditorDlg : Borland.Vcl.Forms.TForm
 
 	public ZALNETOR.Vcl.ZALNETORButton.TLMDButton btnGradient;
 
+	public ZALNETOR.Vcl.ZALNETORFormStyler.TLMDFormStyler fs;
+
 	internal bool FShow;
 
 	public void resetClick(object Sender)

@@ -80,13 +80,6 @@ object FxEditorDlg: TLMDFxEditorDlg
         MaxValue = 360
         OnChange = edchange
       end
-      object Label6: TLabel
-        Left = 156
-        Top = 48
-        Width = 60
-        Height = 13
-        Caption = 'degrees'
-      end
       object Label7: TLabel
         Left = 8
         Top = 80

@@ -826,6 +826,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustom3DButton {
 [Borland.Delphi.System.TUnsignedSubrange(0u, 5u, typeof(byte))]
 public enum TLMD3DButtonBevelWidth : byte {
   MinValue = 0, 
+  bwAdjusted = 2, 
   MaxValue = 5, 
 }
 }
