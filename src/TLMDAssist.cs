@@ -44,6 +44,27 @@ namespace ZALNETOR.Vcl
     /// </summary>
     public class TLMDAssist : TCustomControl
     {
+      public class nv : Borland.Delphi.System.ComponentClass
+      {
+          public static nv amv;
+
+          public nv()
+          {
+              FInstanceTypeHandle = typeof(TLMDAssist).TypeHandle;
+          }
+
+          static nv()
+          {
+              amv = new nv();
+              System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDAssist).TypeHandle);
+          }
+
+          public override object CreateInstance(System.ComponentModel.Component AOwner)
+          {
+              return new TLMDAssist(AOwner);
+          }
+      }
+
       /// <summary>
       /// Bit masks tested against ComponentState; csAcceptsControls is tested against ControlStyle.
       /// </summary>
@@ -437,6 +458,18 @@ namespace ZALNETOR.Vcl
           }
         }
         AssignBtnCaptions();
+      }
+
+      /// <summary>
+      /// With ShowLine, an etched line runs across the top of the button strip, just below the
+      /// pages (FCRect), LineMargin pixels in from the left and right edges.
+      /// </summary>
+      internal protected override void Paint()
+      {
+        if (!FShowLine)
+          return;
+        Borland.Vcl.Types.TRect rect = Borland.Vcl.Types.Unit.Rect(FLineMargin, FCRect.Bottom + 1, ClientWidth - FLineMargin, FCRect.Bottom + 3);
+        Borland.Vcl.Windows.Unit.DrawEdge(Canvas.Handle, ref rect, (uint) Borland.Vcl.Windows.Unit.EDGE_ETCHED, (uint) Borland.Vcl.Windows.Unit.BF_TOP);
       }
 
       internal protected override void CreateParams(ref TCreateParams Params)

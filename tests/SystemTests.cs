@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using Borland.Delphi.System;
@@ -19,15 +20,24 @@ using ZALNETOR.Vcl.ZALNETORDateFormat;
 using ZALNETOR.Vcl.ZALNETORDateL;
 using ZALNETOR.Vcl.ZALNETORDateTime;
 using ZALNETOR.Vcl.ZALNETOROneInstance;
+using ZALNETOR.Vcl.ZALNETORStarter;
 using ZALNETOR.Vcl.ZALNETORStopWatch;
 using ZALNETOR.Vcl.ZALNETORSysIn;
 using ZALNETOR.Vcl.ZALNETORSysInfo;
 using Forms = Borland.Vcl.Forms.Unit;
 using SysIn = ZALNETOR.Vcl.ZALNETORSysIn.Unit;
 using SysUtils = Borland.Vcl.SysUtils.Unit;
+using Shell = Borland.Vcl.ShellAPI.Unit;
 
 namespace ZALNETOR.Vcl.Tests
 {
+  /// <summary>A form whose view (TStarterTestForm.dfm) holds a starter that opens a folder at load.</summary>
+  public class TStarterTestForm : TForm
+  {
+    public TLMDStarter Starter;
+    public TStarterTestForm() : base(null) { }
+  }
+
   public class SystemTests
   {
     // A6: the section's time in seconds with Digits decimals on the linked control; once stopped,
@@ -147,6 +157,34 @@ namespace ZALNETOR.Vcl.Tests
       info.Free();
     }
 
+    // A8: the time, keyboard, memory, uptime, processor type and break key kinds are answered
+    // too, from this machine.
+    [Fact]
+    public void SysInfoAnswersTheTimeKeyboardMemoryAndUptime()
+    {
+      var info = new TLMDSysInfo(null);
+      var list = new TStringList();
+      info.GetInfoList(list);
+      for (int i = 0; i < list.Count; i++)
+        Assert.NotEqual("=", list[i]);
+      Func<TLMDInfoType, long> number = kind => long.Parse(info.GetInfoString(kind));
+      string before = DateTime.Now.ToLongTimeString();
+      string time = info.GetInfoString(TLMDInfoType.itCurrentTime);
+      long seconds = number(TLMDInfoType.itSecondsTime), uptime = number(TLMDInfoType.itUptime);
+      Assert.Contains(time, new[] { before, DateTime.Now.ToLongTimeString() });
+      Assert.InRange(seconds, (long)DateTime.Now.TimeOfDay.TotalSeconds - 2, (long)DateTime.Now.TimeOfDay.TotalSeconds);
+      double up = double.Parse(File.ReadAllText("/proc/uptime").Split(' ')[0], CultureInfo.InvariantCulture) * 1000;
+      Assert.InRange(uptime, up - 2000, up + 2000);
+      Assert.Equal(CultureInfo.CurrentCulture.KeyboardLayoutId & 0xFFFF, number(TLMDInfoType.itKeyboardLayout));
+      Assert.InRange(number(TLMDInfoType.itMemoryLoad), 0, 100);
+      long total = (long)MemTotal(), inUse = number(TLMDInfoType.itMemoryStatus), free = number(TLMDInfoType.itAvailableMemory);
+      Assert.InRange(inUse + free, total - (1 << 24), total + (1 << 24));
+      Assert.InRange(number(TLMDInfoType.itPersistedFileSystem1), free - (1 << 24), long.MaxValue);
+      Assert.Equal(RuntimeInformation.OSArchitecture == Architecture.X64 ? "8664" : "586", info.GetInfoString(TLMDInfoType.itProcessorType));
+      Assert.Equal("Off", info.GetInfoString(TLMDInfoType.itBreakKey));
+      info.Free();
+    }
+
     // A9: with the locale's defaults an amount reads as .NET writes it for that locale, and back.
     [Theory]
     [InlineData("de-DE")]
@@ -207,6 +245,20 @@ namespace ZALNETOR.Vcl.Tests
       value.Year = 1896;
       value.Minute = 30;
       Assert.Equal(new[] { 1896, 2, 29, now.Hour, 30, now.Second }, parts());
+    }
+
+    // Shell: the starter hands its command to the shell with its verb, by Execute and, with
+    // AutoStart, as soon as its form is loaded.
+    [Fact]
+    public void StarterStartsItsCommandByExecuteAndAtLoad()
+    {
+      var starter = new TLMDStarter(null) { Command = "https://example.org", Operation = TLMDStarterOperation.smPrint };
+      Assert.True(starter.Execute());
+      Assert.Equal(new[] { "https://example.org", "print" }, new[] { Shell.LastShellExecute, Shell.LastShellOperation });
+      starter.Free();
+      var form = new TStarterTestForm();
+      Assert.Equal(new[] { "/tmp", "explore" }, new[] { Shell.LastShellExecute, Shell.LastShellOperation });
+      form.Free();
     }
 
     static byte[] ShortString(string s) => Encoding.ASCII.GetBytes(((char)s.Length + s).PadRight(41, '\0'));

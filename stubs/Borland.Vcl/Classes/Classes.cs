@@ -87,20 +87,13 @@ namespace Borland.Vcl.Classes
     protected internal virtual void DefineProperties(TFiler Filer) { }
 
     protected internal virtual MarshalByRefObject GetOwner() { return null; }
-
-    /// <summary>Destroys the object (TObject.Free): disposes it when it is disposable.</summary>
-    public void Free()
-    {
-      if (this is IDisposable d)
-        d.Dispose();
-    }
   }
 
   /// <summary>
   ///  A component: owner and owned components, name, state, free notifications, Loaded.
   ///  It is a System.ComponentModel.Component, as in Delphi for .NET.
   /// </summary>
-  public class TComponent : Component, IDisposable
+  public class TComponent : Component, IDisposable, __nf5c2e5201f92e8f1eee2e061
   {
     internal TComponent FOwner;
     internal List<Component> FComponents;
@@ -251,14 +244,11 @@ namespace Borland.Vcl.Classes
 
     public virtual void GetChildren(TGetChildProc Proc, Component Root) { }
 
+    /// <summary>Whether the component is placed in a parent (a control in its parent control); none here.</summary>
+    public virtual bool HasParent() { return false; }
+
     /// <summary>The owner of the children a form file reads for this component; null for the root.</summary>
     protected internal virtual Component GetChildOwner() { return null; }
-
-    /// <summary>Destroys the component (TObject.Free): Dispose.</summary>
-    public void Free()
-    {
-      ((IDisposable)this).Dispose();
-    }
 
     /// <summary>Destroys the component: Destroy, then the .NET disposal.</summary>
     public new virtual void Dispose()
@@ -301,6 +291,12 @@ namespace Borland.Vcl.Classes
     public TDataModule(Component AOwner) : base(AOwner) { }
   }
 
+  /// <summary>TComponent's HasParent, as the compiler reaches it through TComponentHelper on any Component.</summary>
+  public interface __nf5c2e5201f92e8f1eee2e061
+  {
+    bool HasParent();
+  }
+
   /// <summary>TComponent's members, as Delphi for .NET reaches them on any Component.</summary>
   public static class TComponentHelper
   {
@@ -341,9 +337,6 @@ namespace Borland.Vcl.Classes
     public int Add(object Item) { FList.Add(Item); return FList.Count - 1; }
     public void Insert(int Index, object Item) { FList.Insert(Index, Item); }
     public void Delete(int Index) { FList.RemoveAt(Index); }
-
-    /// <summary>Frees the list (TObject.Free); the items are not freed. Nothing to give back here.</summary>
-    public void Free() { }
 
     /// <summary>Moves the item at CurIndex to NewIndex.</summary>
     public void Move(int CurIndex, int NewIndex)

@@ -1,9 +1,10 @@
 // Stand-in for Borland.Vcl.Forms: scrolling controls and the scroll box, forms, the application object
 // with its message queue and timers, and the screen. A form class whose view (<Class>.dfm) is embedded
 // in its assembly is built from it by its constructor (the CreateNew constructor, with the Dummy and
-// CreateFlags parameters, reads none); ShowModal delivers queued messages until ModalResult is set,
-// and returns mrCancel when nothing is left to deliver (nobody answered the dialog). Showing a form
-// makes it the active form and gives the focus to its active control.
+// CreateFlags parameters, reads none); ShowModal delivers queued messages until ModalResult is set
+// and the form closes (OnCloseQuery, OnClose), and returns mrCancel when nothing is left to deliver
+// (nobody answered the dialog). Showing a form makes it the active form and gives the focus to its
+// active control.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -490,7 +491,7 @@ namespace Borland.Vcl.Forms
 
     /// <summary>
     ///  Shows the form modally: delivers queued messages until ModalResult is set;
-    ///  mrCancel when nothing is left to deliver; then OnClose.
+    ///  mrCancel when nothing is left to deliver.
     /// </summary>
     public virtual int ShowModal()
     {
@@ -498,14 +499,23 @@ namespace Borland.Vcl.Forms
       Show();
       try
       {
-        while (FModalResult == 0)
+        while (true)
+        {
+          if (FModalResult != 0)
+          {
+            // An answer closes the form as Close does: OnCloseQuery may refuse, OnClose is told.
+            TCloseAction action = TCloseAction.caNone;
+            if (CloseQuery()) { action = TCloseAction.caHide; DoClose(ref action); }
+            if (action == TCloseAction.caFree) Release();
+            if (action != TCloseAction.caNone) break;
+            FModalResult = 0;
+          }
           if (!Unit.Application.HandleMessage())
           {
             FModalResult = (int)TModalResult.mrCancel;
             break;
           }
-        TCloseAction action = TCloseAction.caHide;   // as the framework's CloseModal: the form hears it closes
-        DoClose(ref action);
+        }
       }
       finally
       {
@@ -586,6 +596,8 @@ namespace Borland.Vcl.Forms
     public TNotifyEvent OnActiveControlChange;
     public TCursor Cursor;
     public readonly TStringList Fonts = new TStringList();
+    /// <summary>The fonts of hints, icon titles and menus.</summary>
+    public readonly TFont HintFont = new TFont(), IconFont = new TFont(), MenuFont = new TFont();
 
     public TScreen() : base(null)
     {
