@@ -681,7 +681,6 @@ public enum TLMDEditModes : byte {
   emCaps = 16, 
   emNum = 32, 
   emScroll = 64, 
-  emInert = 128, 
 }
 }
 
@@ -829,6 +828,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustom3DButton {
 [Borland.Delphi.System.TUnsignedSubrange(0u, 5u, typeof(byte))]
 public enum TLMD3DButtonBevelWidth : byte {
   MinValue = 0, 
+  bwAdjusted = 2, 
   MaxValue = 5, 
 }
 }

@@ -268,7 +268,13 @@ namespace Borland.Vcl.StdCtrls
     public bool Default
     {
       get { return FDefault; }
-      set { if (FDefault != value) { FDefault = value; if (HandleAllocated()) SetButtonStyle(value); } }
+      set
+      {
+        if (FDefault == value) return;
+        FDefault = value;
+        // Enter clicks the default button from now on, whatever SetButtonStyle's look does.
+        if (HandleAllocated()) { FActive = value; SetButtonStyle(value); }
+      }
     }
 
     public bool Cancel { get { return FCancel; } set { FCancel = value; } }
@@ -297,8 +303,6 @@ namespace Borland.Vcl.StdCtrls
     /// <summary>Makes the button look like the default button (or not).</summary>
     protected internal virtual void SetButtonStyle(bool ADefault)
     {
-      if (ADefault == FActive) return;
-      FActive = ADefault;
       Invalidate();
     }
 
@@ -1112,7 +1116,10 @@ namespace Borland.Vcl.StdCtrls
       Invalidate();
     }
 
-    /// <summary>Setting the text picks the item with that text (or none) and tells Change.</summary>
+    /// <summary>
+    ///  Setting the text picks the item with that text (or none). As on Windows, text or an item
+    ///  set by the program tells no Change: only the user's picks do (CBN_SELCHANGE).
+    /// </summary>
     public override void SetText([TCaption] string Value)
     {
       Value = Value ?? "";
@@ -1120,12 +1127,6 @@ namespace Borland.Vcl.StdCtrls
       int i = FItems.IndexOf(Value);
       FItemIndex = i;
       base.SetText(Value);
-    }
-
-    public override void CMTextChanged(ref TMessage Message)
-    {
-      base.CMTextChanged(ref Message);
-      Change();
     }
 
     protected internal virtual void Change() { OnChange?.Invoke(this); }
