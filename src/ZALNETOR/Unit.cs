@@ -192,7 +192,7 @@ namespace ZALNETOR
 					Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.ZALNETORCaption.TLMDCaption), null, "", ZALNETOR.Vcl.pZALNETORPe.TLMDCaptionProperty.TLMDCaptionPropertyClass.Instance);
 					// Limited to the string property HelpFile on the application control and its
 					// descendants.
-					Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), ZALNETOR.Vcl.ZALNETORApplicationCtrl.TLMDApplicationCtrl.TLMDApplicationCtrlFactory.Instance, "HelpFile", ZALNETOR.Vcl.pZALNETORPe.TLMDHelpFileNameProperty.TLMDHelpFileNamePropertyClass.Instance);
+					Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), ZALNETOR.Vcl.ZALNETORApplicationCtrl.TLMDApplicationCtrl.ApplicationCtrlFactory.Instance, "HelpFile", ZALNETOR.Vcl.pZALNETORPe.TLMDHelpFileNameProperty.TLMDHelpFileNamePropertyClass.Instance);
 					Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.ZALNETORDateTime.TLMDDateTime), null, "", ZALNETOR.Vcl.pZALNETORPe.TLMDDateTimeProperty.TLMDDateTimePropertyClass.Instance);
 					Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonFace), null, "", ZALNETOR.Vcl.pZALNETORPe.TLMDButtonFaceProperty.TLMDButtonFacePropertyClass.Instance);
 					Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel), null, "", ZALNETOR.Vcl.pZALNETORPe.TLMDSimpleBevelProperty.TLMDSimpleBevelPropertyClass.Instance);

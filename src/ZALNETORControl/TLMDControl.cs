@@ -24,6 +24,28 @@ namespace ZALNETOR.Vcl.ZALNETORControl
 	/// </summary>
 	public class TLMDControl : TGraphicControl, ILMDBackground, ILMDThemes
 	{
+	/// <summary>Class reference of TLMDControl.</summary>
+	public class TLMDControlFactory : Borland.Delphi.System.ComponentClass
+	{
+		public static TLMDControlFactory Instance;
+
+		public TLMDControlFactory()
+		{
+			FInstanceTypeHandle = typeof(TLMDControl).TypeHandle;
+		}
+
+		static TLMDControlFactory()
+		{
+			Instance = new TLMDControlFactory();
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDControl).TypeHandle);
+		}
+
+		public override object CreateInstance(System.ComponentModel.Component AOwner)
+		{
+			return new TLMDControl(AOwner);
+		}
+	}
+
 		#region Consts
 		private const int CM_MOUSEENTER = 45075;
 		private const int CM_MOUSELEAVE = 45076;

@@ -10,6 +10,28 @@ using ZALNETOR.Vcl.ZALNETORBase;
 namespace ZALNETOR.Vcl.ZALNETORCustomComboBox {
     public class TLMDCustomComboBox : TCustomComboBox 
 	{
+	/// <summary>Class reference of TLMDCustomComboBox.</summary>
+	public class CustomComboBoxFactoryBase : Borland.Delphi.System.ComponentClass
+	{
+		public static CustomComboBoxFactoryBase Instance;
+
+		public CustomComboBoxFactoryBase()
+		{
+			FInstanceTypeHandle = typeof(TLMDCustomComboBox).TypeHandle;
+		}
+
+		static CustomComboBoxFactoryBase()
+		{
+			Instance = new CustomComboBoxFactoryBase();
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomComboBox).TypeHandle);
+		}
+
+		public override object CreateInstance(System.ComponentModel.Component AOwner)
+		{
+			return new TLMDCustomComboBox(AOwner);
+		}
+	}
+
 		internal String FAbout;
 
 		internal ZALNETOR.Vcl.ZALNETORClass.TLMDTimer FTimerId;

@@ -14,6 +14,28 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
     ///  TLMDCustomMaskEdit
     /// </summary>
     public partial class TLMDCustomMaskEdit : ZALNETOR.Vcl.ZALNETORCustomEdit.TLMDCustomEdit {
+        /// <summary>Class reference of TLMDCustomMaskEdit.</summary>
+        public class CustomMaskEditFactoryBase : Borland.Delphi.System.ComponentClass
+        {
+            public static CustomMaskEditFactoryBase Instance;
+
+            public CustomMaskEditFactoryBase()
+            {
+                FInstanceTypeHandle = typeof(TLMDCustomMaskEdit).TypeHandle;
+            }
+
+            static CustomMaskEditFactoryBase()
+            {
+                Instance = new CustomMaskEditFactoryBase();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomMaskEdit).TypeHandle);
+            }
+
+            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            {
+                return new TLMDCustomMaskEdit(AOwner);
+            }
+        }
+
         private const int WM_SETFOCUS = 0x0007;
         private const int WM_KILLFOCUS = 0x0008;
         private const int WM_CHAR = 0x0102;

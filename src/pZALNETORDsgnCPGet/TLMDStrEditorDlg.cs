@@ -9,10 +9,6 @@ using Borland.Vcl.StdCtrls;
 using Borland.Vcl.ExtCtrls;
 using Borland.Studio.ToolsAPI;
 using Borland.Vcl.Design.DesignEditors;
-using Borland.Vcl.Design.Designer;
-using Borland.Vcl.Design.PackageCooker;
-using Borland.Vcl.Design.SFConverter;
-using ZALNETOR.Vcl.ZALNETORTexts;
 
 namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet {
 	/// <summary>

@@ -576,4 +576,14 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
         {
         }
     }
+
+    /// <summary>
+    /// What the button face launcher hands to PrepareButtonFaceIndices: the component edited and
+    /// the dialog that edits its faces.
+    /// </summary>
+    internal struct ButtonFaceState
+    {
+        public System.ComponentModel.Component aComponent;
+        public pLMDMMButtonFaceEditorDlg.TLMDButtonFaceDlg ZALNETORButtonFaceDlg;
+    }
 }

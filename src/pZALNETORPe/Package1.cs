@@ -15,9 +15,7 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    using Borland.Vcl.Windows;
    using Borland.Studio.ToolsAPI;
    using Borland.Vcl.Design;
-   using Borland.Vcl.Design.DsnConst;
    using Borland.Vcl.Design.VCLEditors;
-   using Borland.Vcl.Design.IPropertyInspector;
    using Borland.Vcl.Design.DesignIntf;
    using Borland.Vcl.Design.DesignEditors;
 
@@ -31,6 +29,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDShapeFillProperty : TClassProperty, ICustomPropertyDrawing
    {
+      public class TLMDShapeFillPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDShapeFillPropertyClass Instance;
+
+         public TLMDShapeFillPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDShapeFillProperty).TypeHandle;
+         }
+
+         static TLMDShapeFillPropertyClass()
+         {
+            Instance = new TLMDShapeFillPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          ZALNETOR.Vcl.ZALNETORShapeFill.TLMDShapeFill vZALNETORShapeFill;
@@ -95,6 +108,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDSimpleBevelProperty : TClassProperty
    {
+      public class TLMDSimpleBevelPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDSimpleBevelPropertyClass Instance;
+
+         public TLMDSimpleBevelPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDSimpleBevelProperty).TypeHandle;
+         }
+
+         static TLMDSimpleBevelPropertyClass()
+         {
+            Instance = new TLMDSimpleBevelPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel vZALNETORSimpleBevel;
@@ -131,6 +159,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDSmallBarProperty : TClassProperty
    {
+      public class TLMDSmallBarPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDSmallBarPropertyClass Instance;
+
+         public TLMDSmallBarPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDSmallBarProperty).TypeHandle;
+         }
+
+         static TLMDSmallBarPropertyClass()
+         {
+            Instance = new TLMDSmallBarPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          ZALNETOR.Vcl.ZALNETORSmallBar.TLMDSmallBar vZALNETORSmallBar;
@@ -166,6 +209,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDTeethProperty : TClassProperty
    {
+      public class TLMDTeethPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDTeethPropertyClass Instance;
+
+         public TLMDTeethPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDTeethProperty).TypeHandle;
+         }
+
+         static TLMDTeethPropertyClass()
+         {
+            Instance = new TLMDTeethPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          ZALNETOR.Vcl.ZALNETORTeeth.TLMDTeeth vZALNETORTeeth;
@@ -201,6 +259,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDTransparentProperty : TClassProperty
    {
+      public class TLMDTransparentPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDTransparentPropertyClass Instance;
+
+         public TLMDTransparentPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDTransparentProperty).TypeHandle;
+         }
+
+         static TLMDTransparentPropertyClass()
+         {
+            Instance = new TLMDTransparentPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          ZALNETOR.Vcl.ZALNETORTransparent.TLMDTransparent vZALNETORTransparent;
@@ -237,6 +310,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDWaveProperty : TPropertyEditor
    {
+      public class TLMDWavePropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDWavePropertyClass Instance;
+
+         public TLMDWavePropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDWaveProperty).TypeHandle;
+         }
+
+         static TLMDWavePropertyClass()
+         {
+            Instance = new TLMDWavePropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          TLMDWaveEditorDlg vWaveEditorDlg;
@@ -289,6 +377,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 
    public class TLMDDateTimeProperty : TClassProperty
    {
+      public class TLMDDateTimePropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDDateTimePropertyClass Instance;
+
+         public TLMDDateTimePropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDDateTimeProperty).TypeHandle;
+         }
+
+         static TLMDDateTimePropertyClass()
+         {
+            Instance = new TLMDDateTimePropertyClass();
+         }
+      }
+
       /// <summary>
       /// Date-time editor; edits a copy and writes it back only when the dialog is accepted.
       /// </summary>
@@ -388,6 +491,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDMemoLinesProperty : TClassProperty
    {
+      public class TLMDMemoLinesPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDMemoLinesPropertyClass Instance;
+
+         public TLMDMemoLinesPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDMemoLinesProperty).TypeHandle;
+         }
+
+         static TLMDMemoLinesPropertyClass()
+         {
+            Instance = new TLMDMemoLinesPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          using (Borland.Vcl.Classes.TStringList vStringList = new Borland.Vcl.Classes.TStringList())
@@ -417,6 +535,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDMaskProperty : TStringProperty
    {
+      public class TLMDMaskPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDMaskPropertyClass Instance;
+
+         public TLMDMaskPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDMaskProperty).TypeHandle;
+         }
+
+         static TLMDMaskPropertyClass()
+         {
+            Instance = new TLMDMaskPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          string vMask;
@@ -449,6 +582,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDPointListProperty : TClassProperty
    {
+      public class TLMDPointListPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDPointListPropertyClass Instance;
+
+         public TLMDPointListPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDPointListProperty).TypeHandle;
+         }
+
+         static TLMDPointListPropertyClass()
+         {
+            Instance = new TLMDPointListPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          ZALNETOR.Vcl.ZALNETORPointList.TLMDPointList vPointList;
@@ -476,6 +624,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDStringListProperty : TClassProperty
    {
+      public class TLMDStringListPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDStringListPropertyClass Instance;
+
+         public TLMDStringListPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDStringListProperty).TypeHandle;
+         }
+
+         static TLMDStringListPropertyClass()
+         {
+            Instance = new TLMDStringListPropertyClass();
+         }
+      }
+
       public override void Edit()
       {
          Borland.Vcl.Classes.TStringList vStringList;
@@ -524,6 +687,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDSpecialEdition : TClassProperty
    {
+      public class TLMDSpecialEditionClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDSpecialEditionClass Instance;
+
+         public TLMDSpecialEditionClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDSpecialEdition).TypeHandle;
+         }
+
+         static TLMDSpecialEditionClass()
+         {
+            Instance = new TLMDSpecialEditionClass();
+         }
+      }
+
       public override void Edit()
       {
          using (ZALNETOR.Vcl.pZALNETORToolsSE.TfrmLMDTOOLSSE vsecDlg = new ZALNETOR.Vcl.pZALNETORToolsSE.TfrmLMDTOOLSSE(Borland.Vcl.Forms.Unit.Application))
@@ -558,6 +736,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 
    public class TLMDHintProperty : TStringProperty
    {
+      public class TLMDHintPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDHintPropertyClass Instance;
+
+         public TLMDHintPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDHintProperty).TypeHandle;
+         }
+
+         static TLMDHintPropertyClass()
+         {
+            Instance = new TLMDHintPropertyClass();
+         }
+      }
+
       /// <summary>
       /// Revertable lets the inspector restore the inherited value.
       /// </summary>
@@ -639,6 +832,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 
    public class TLMDStringProperty : Borland.Vcl.Design.DesignEditors.TStringProperty
    {
+      public class TLMDStringPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDStringPropertyClass Instance;
+
+         public TLMDStringPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDStringProperty).TypeHandle;
+         }
+
+         static TLMDStringPropertyClass()
+         {
+            Instance = new TLMDStringPropertyClass();
+         }
+      }
+
       /// <summary>
       /// Caption-style string editor opened in a dialog with no length limit.
       /// </summary>
@@ -652,7 +860,7 @@ namespace ZALNETOR.Vcl.pZALNETORPe
       public override void Edit()
       {
          // Int32.MaxValue is passed as the length limit, so any length is accepted.
-         SetStrValue(Unit.LMDCPGetCaption(GetStrValue(), Int32.MaxValue));
+         SetStrValue(ZALNETOR.Vcl.pZALNETORDsgnCPGet.Unit.LMDCPGetCaption(GetStrValue(), Int32.MaxValue));
       }
 
       public TLMDStringProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) { }
@@ -667,6 +875,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
    /// </summary>
    public class TLMDStdCaptionProperty : TLMDStringProperty
    {
+      public class TLMDStdCaptionPropertyClass : Borland.Delphi.System.TClass
+      {
+         public static TLMDStdCaptionPropertyClass Instance;
+
+         public TLMDStdCaptionPropertyClass()
+         {
+            FInstanceTypeHandle = typeof(TLMDStdCaptionProperty).TypeHandle;
+         }
+
+         static TLMDStdCaptionPropertyClass()
+         {
+            Instance = new TLMDStdCaptionPropertyClass();
+         }
+      }
+
       public override TPropertyAttributes GetAttributes()
       {
          return TPropertyAttributes.paDialog |

@@ -29,7 +29,6 @@ using ZALNETOR.Vcl.ZALNETORGlyphTextLayout;
 using ZALNETOR.Vcl.ZALNETORCustom3DButton;
 using ZALNETOR.Vcl.ZALNETORAssist;
 using ZALNETOR.Vcl.ZALNETORBevel;
-using ZALNETOR.Vcl.ZALNETOREngine;
 using ZALNETOR.Vcl.pZALNETORAboutDlg;
 using ZALNETOR.Vcl.pZALNETORDsgnCPGet;
 using ZALNETOR.Vcl.pZALNETORPeCst;
@@ -86,6 +85,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
   /// </summary>
   public class TLMDAboutVarProperty : TStringProperty
   {
+    public class TLMDAboutVarPropertyClass : Borland.Delphi.System.TClass
+    {
+      public static TLMDAboutVarPropertyClass Instance;
+
+      public TLMDAboutVarPropertyClass()
+      {
+        FInstanceTypeHandle = typeof(TLMDAboutVarProperty).TypeHandle;
+      }
+
+      static TLMDAboutVarPropertyClass()
+      {
+        Instance = new TLMDAboutVarPropertyClass();
+      }
+    }
+
     /// <summary>
     /// paReadOnly keeps the value from being typed in; the about box is reached only through the
     /// dialog button.
@@ -128,6 +142,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
   /// </summary>
   public class TLMDHelpFileNameProperty : TStringProperty
   {
+    public class TLMDHelpFileNamePropertyClass : Borland.Delphi.System.TClass
+    {
+      public static TLMDHelpFileNamePropertyClass Instance;
+
+      public TLMDHelpFileNamePropertyClass()
+      {
+        FInstanceTypeHandle = typeof(TLMDHelpFileNameProperty).TypeHandle;
+      }
+
+      static TLMDHelpFileNamePropertyClass()
+      {
+        Instance = new TLMDHelpFileNamePropertyClass();
+      }
+    }
+
     public override TPropertyAttributes GetAttributes() => Borland.Vcl.Design.DesignIntf.TPropertyAttributes.paDialog;
 
     public override void Edit()
@@ -165,6 +194,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
   /// </summary>
   public class TLMD3DProperty : TClassProperty,ICustomPropertyDrawing
   {
+    public class TLMD3DPropertyClass : Borland.Delphi.System.TClass
+    {
+      public static TLMD3DPropertyClass Instance;
+
+      public TLMD3DPropertyClass()
+      {
+        FInstanceTypeHandle = typeof(TLMD3DProperty).TypeHandle;
+      }
+
+      static TLMD3DPropertyClass()
+      {
+        Instance = new TLMD3DPropertyClass();
+      }
+    }
+
     public override void Edit()
     {
       TLMD3DCaption Dlg;
@@ -217,6 +261,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
   /// </summary>
   public class TLMDTextAndGlyphProperty : TClassProperty
   {
+    public class TLMDTextAndGlyphPropertyClass : Borland.Delphi.System.TClass
+    {
+      public static TLMDTextAndGlyphPropertyClass Instance;
+
+      public TLMDTextAndGlyphPropertyClass()
+      {
+        FInstanceTypeHandle = typeof(TLMDTextAndGlyphProperty).TypeHandle;
+      }
+
+      static TLMDTextAndGlyphPropertyClass()
+      {
+        Instance = new TLMDTextAndGlyphPropertyClass();
+      }
+    }
+
     public override void Edit()
     {
       TLMDGlyphTextLayout Dlg;
@@ -249,6 +308,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
   /// </summary>
   public class TLMDDateTimeFormatProperty : TStringProperty
   {
+    public class TLMDDateTimeFormatPropertyClass : Borland.Delphi.System.TClass
+    {
+      public static TLMDDateTimeFormatPropertyClass Instance;
+
+      public TLMDDateTimeFormatPropertyClass()
+      {
+        FInstanceTypeHandle = typeof(TLMDDateTimeFormatProperty).TypeHandle;
+      }
+
+      static TLMDDateTimeFormatPropertyClass()
+      {
+        Instance = new TLMDDateTimeFormatPropertyClass();
+      }
+    }
+
 
     public override TPropertyAttributes GetAttributes() => Borland.Vcl.Design.DesignIntf.TPropertyAttributes.paDialog;
  
@@ -286,7 +360,7 @@ namespace ZALNETOR.Vcl.pZALNETORPe
       // TLMDAssist, so Count would then throw.
       cmAss = (GetComponent(0) as TLMDAssist);
       for (i = 0; i <= cmAss.Count - 1; i++)
-        Proc(cmAss.Page[i].Name);
+        Proc(cmAss.get_Page(i).Name);
     }
 
     public TLMDAssistPageProperty([In] IDesigner ADesigner, int APropCount)
@@ -301,6 +375,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
   /// </summary>
   public class TLMDBevelProperty : TClassProperty, ICustomPropertyDrawing
   {
+    public class TLMDBevelPropertyClass : Borland.Delphi.System.TClass
+    {
+      public static TLMDBevelPropertyClass Instance;
+
+      public TLMDBevelPropertyClass()
+      {
+        FInstanceTypeHandle = typeof(TLMDBevelProperty).TypeHandle;
+      }
+
+      static TLMDBevelPropertyClass()
+      {
+        Instance = new TLMDBevelPropertyClass();
+      }
+    }
+
     public override void Edit()
     {
       TLMDBevel Dlg;
@@ -363,6 +452,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 
   public class TLMDButtonFaceProperty : TClassProperty
   {
+    public class TLMDButtonFacePropertyClass : Borland.Delphi.System.TClass
+    {
+      public static TLMDButtonFacePropertyClass Instance;
+
+      public TLMDButtonFacePropertyClass()
+      {
+        FInstanceTypeHandle = typeof(TLMDButtonFaceProperty).TypeHandle;
+      }
+
+      static TLMDButtonFacePropertyClass()
+      {
+        Instance = new TLMDButtonFacePropertyClass();
+      }
+    }
+
     public override void Edit()
     {
       Component aComponent;

@@ -81,6 +81,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDButtonLayoutProperty : Borland.Vcl.Design.DesignEditors.TClassProperty
 	{
+		public class TLMDButtonLayoutPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDButtonLayoutPropertyClass Instance;
+
+			public TLMDButtonLayoutPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDButtonLayoutProperty).TypeHandle;
+			}
+
+			static TLMDButtonLayoutPropertyClass()
+			{
+				Instance = new TLMDButtonLayoutPropertyClass();
+			}
+		}
+
 		public TLMDButtonLayoutProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -118,6 +133,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDCaptionProperty : Borland.Vcl.Design.DesignEditors.TClassProperty
 	{
+		public class TLMDCaptionPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDCaptionPropertyClass Instance;
+
+			public TLMDCaptionPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDCaptionProperty).TypeHandle;
+			}
+
+			static TLMDCaptionPropertyClass()
+			{
+				Instance = new TLMDCaptionPropertyClass();
+			}
+		}
+
 		public TLMDCaptionProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -154,6 +184,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDCustomImageListProperty : Borland.Vcl.Design.DesignEditors.TComponentProperty
 	{
+		public class TLMDCustomImageListPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDCustomImageListPropertyClass Instance;
+
+			public TLMDCustomImageListPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDCustomImageListProperty).TypeHandle;
+			}
+
+			static TLMDCustomImageListPropertyClass()
+			{
+				Instance = new TLMDCustomImageListPropertyClass();
+			}
+		}
+
 		public TLMDCustomImageListProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -165,9 +210,9 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		public override string GetValue()
 		{
 			if (object.Equals(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList, GetObjValue() as ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList))
-				return ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML;
+				return Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML);
 			else if (object.Equals(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList, GetObjValue() as ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList))
-				return ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML;
+				return Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
 			else
 				return base.GetValue();
 		}
@@ -177,8 +222,8 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		/// </summary>
 		public override void GetValues(Borland.Vcl.Classes.TGetStrProc Proc)
 		{
-			Proc(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML);
-			Proc(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
+			Proc(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML));
+			Proc(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML));
 			base.GetValues(Proc);
 		}
 		
@@ -188,9 +233,9 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		/// </summary>
 		public override void SetValue(string Value)
 		{
-			if (Value == ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML)
+			if (Value == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML))
 				SetObjValue(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList);
-			else if (Value == ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML)
+			else if (Value == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML))
 				SetObjValue(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList);
 			else
 				base.SetValue(Value);
@@ -205,6 +250,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDImageListProperty : Borland.Vcl.Design.DesignEditors.TComponentProperty
 	{
+		public class TLMDImageListPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDImageListPropertyClass Instance;
+
+			public TLMDImageListPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDImageListProperty).TypeHandle;
+			}
+
+			static TLMDImageListPropertyClass()
+			{
+				Instance = new TLMDImageListPropertyClass();
+			}
+		}
+
 		public TLMDImageListProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -215,20 +275,20 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		public override string GetValue()
 		{
 			if (object.Equals(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList, GetObjValue() as ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList))
-				return ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML;
+				return Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
 			else
 				return base.GetValue();
 		}
 		
 		public override void GetValues(Borland.Vcl.Classes.TGetStrProc Proc)
 		{
-			Proc(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
+			Proc(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML));
 			base.GetValues(Proc);
 		}
 		
 		public override void SetValue(string Value)
 		{
-			if (Value == ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML)
+			if (Value == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML))
 				SetObjValue(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList);
 			else
 				base.SetValue(Value);
@@ -244,6 +304,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDFillObjectProperty : Borland.Vcl.Design.DesignEditors.TClassProperty, Borland.Vcl.Design.VCLEditors.ICustomPropertyDrawing
 	{
+		public class TLMDFillObjectPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDFillObjectPropertyClass Instance;
+
+			public TLMDFillObjectPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDFillObjectProperty).TypeHandle;
+			}
+
+			static TLMDFillObjectPropertyClass()
+			{
+				Instance = new TLMDFillObjectPropertyClass();
+			}
+		}
+
 		public TLMDFillObjectProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -343,6 +418,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDFxProperty : Borland.Vcl.Design.DesignEditors.TClassProperty, Borland.Vcl.Design.VCLEditors.ICustomPropertyDrawing
 	{
+		public class TLMDFxPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDFxPropertyClass Instance;
+
+			public TLMDFxPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDFxProperty).TypeHandle;
+			}
+
+			static TLMDFxPropertyClass()
+			{
+				Instance = new TLMDFxPropertyClass();
+			}
+		}
+
 		public TLMDFxProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -395,6 +485,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDGradientProperty : Borland.Vcl.Design.DesignEditors.TClassProperty, Borland.Vcl.Design.VCLEditors.ICustomPropertyDrawing
 	{
+		public class TLMDGradientPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDGradientPropertyClass Instance;
+
+			public TLMDGradientPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDGradientProperty).TypeHandle;
+			}
+
+			static TLMDGradientPropertyClass()
+			{
+				Instance = new TLMDGradientPropertyClass();
+			}
+		}
+
 		public TLMDGradientProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -472,6 +577,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDLEDProperty : Borland.Vcl.Design.DesignEditors.TClassProperty
 	{
+		public class pk : Borland.Delphi.System.TClass
+		{
+			public static pk aoi;
+
+			public pk()
+			{
+				FInstanceTypeHandle = typeof(TLMDLEDProperty).TypeHandle;
+			}
+
+			static pk()
+			{
+				aoi = new pk();
+			}
+		}
+
 		public TLMDLEDProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -522,6 +642,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDShadowProperty : Borland.Vcl.Design.DesignEditors.TClassProperty, Borland.Vcl.Design.VCLEditors.ICustomPropertyDrawing
 	{
+		public class TLMDShadowPropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDShadowPropertyClass Instance;
+
+			public TLMDShadowPropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDShadowProperty).TypeHandle;
+			}
+
+			static TLMDShadowPropertyClass()
+			{
+				Instance = new TLMDShadowPropertyClass();
+			}
+		}
+
 		public TLMDShadowProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}
@@ -573,6 +708,21 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDShapeProperty : Borland.Vcl.Design.DesignEditors.TEnumProperty
 	{
+		public class TLMDShapePropertyClass : Borland.Delphi.System.TClass
+		{
+			public static TLMDShapePropertyClass Instance;
+
+			public TLMDShapePropertyClass()
+			{
+				FInstanceTypeHandle = typeof(TLMDShapeProperty).TypeHandle;
+			}
+
+			static TLMDShapePropertyClass()
+			{
+				Instance = new TLMDShapePropertyClass();
+			}
+		}
+
 		public TLMDShapeProperty(Borland.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
 		{
 		}

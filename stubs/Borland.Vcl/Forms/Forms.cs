@@ -834,7 +834,10 @@ namespace Borland.Vcl.Forms
       Type t = Form.GetType();
       Assembly a = t.Assembly;
       string wanted = t.Name + ".dfm";
-      foreach (string res in a.GetManifestResourceNames())
+      // Of two forms of one short name, each reads the view in its namespace's folder first.
+      string[] names = a.GetManifestResourceNames();
+      Array.Sort(names, (x, y) => (x != t.FullName + ".dfm").CompareTo(y != t.FullName + ".dfm"));
+      foreach (string res in names)
         if (res == wanted || res.EndsWith("." + wanted, StringComparison.Ordinal))
         {
           using (var r = new StreamReader(a.GetManifestResourceStream(res)))
