@@ -258,20 +258,23 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D1: a strip shows the shadow's colour whenever it is drawn; hiding the form makes the
-    // strips invisible.
+    // D1: a shadow enabled before its form is shown gets its strips when the form shows; a strip
+    // shows the shadow's colour whenever it is drawn; hiding the form makes the strips
+    // invisible, showing it again brings them back.
     [Fact]
     public void FormShadowStripsPaintTheShadowAndHideWithTheForm()
     {
       var form = new TFillTestForm();
-      form.Show();
       form.Shadow.Enabled = true;
+      form.Show();
       TForm right = null;
       for (int i = 0; i < form.ComponentCount; i++)
         if (form.get_Components(i) is TForm f && f.Height > f.Width) right = f;
       Assert.Equal(Rgb(TColor.clBlack), Pixel(right, 2, 20));
       form.Hide();
       Assert.Equal(0, right.AlphaBlendValue);
+      form.Show();
+      Assert.Equal(200, right.AlphaBlendValue);
       form.Free();
     }
 

@@ -199,6 +199,13 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
 
 		internal void ShowShadow()
 		{
+			// A shadow that started before its form was shown has no strips yet: they are made
+			// when the form is shown and active.
+			if ( FShadowFormRight == null && !IsNoShadow() )
+			{
+				CreateShadow();
+				return;
+			}
 			if ( FShadowFormRight != null && FShadowFormBottom != null )
 			{
 				FShadowFormRight.AlphaBlendValue = FShadowAlpha;
