@@ -163,7 +163,8 @@ namespace ZALNETOR.Vcl.Tests
     }
 
     // C1 information label: it shows the live value of the system fact chosen (here the
-    // current folder, and the date in DateTimeFormat) and sizes itself to it.
+    // current folder, the date in DateTimeFormat, the user after the standard caption and a
+    // tab) and sizes itself to it.
     [Fact]
     public void InformationLabelShowsSystemValue()
     {
@@ -183,6 +184,13 @@ namespace ZALNETOR.Vcl.Tests
       info.DateTimeFormat = "yyyy yyyy";
       same.Caption = DateTime.Now.Year + " " + DateTime.Now.Year;
       Assert.Equal(same.Width, info.Width);
+
+      // With its standard caption and a tab, it is sized to the expanded tab: the value after
+      // it shows at its right end.
+      info.UseStandardCaption = true;
+      info.InsertTabs = 1;
+      info.Info = TLMDInfoType.itUser;
+      Assert.True(Shows(form, info.Left + info.Width * 3 / 4, info.Top, info.Left + info.Width, info.Top + info.Height, TColor.clBlack));
     }
 
     // C1 dock label: it sits left of its control, follows it when it moves, focuses it when

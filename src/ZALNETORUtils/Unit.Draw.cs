@@ -24,6 +24,7 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
     private const uint DT_BOTTOM = 0x0008;
     private const uint DT_WORDBREAK = 0x0010;
     private const uint DT_SINGLELINE = 0x0020;
+    private const uint DT_EXPANDTABS = 0x0040;
     private const uint DT_CALCRECT = 0x0400;
     private const uint DT_NOPREFIX = 0x0800;
     private const uint DT_HALIGN = DT_CENTER | DT_RIGHT;
@@ -488,13 +489,14 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
 
     /// <summary>
     /// Measures aText in aFont with its effect: aRect keeps its top left and gets the size of
-    /// the text plus twice Extend (a bevel around it). Multi-line text wraps at aRect's width.
+    /// the text plus twice Extend (a bevel around it). Multi-line text wraps at aRect's width;
+    /// tabs are expanded, as the labels draw them.
     /// </summary>
     public static void ZALNETORDrawTextCalcExt(TCanvas aCanvas, string aText, ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption Effects, ref TRect aRect, TFont aFont, bool MultiLine, bool Accel, int Extend, int Flags)
     {
       if (aFont != null)
         aCanvas.Font.Assign(aFont);
-      uint f = (uint)Flags | (MultiLine ? DT_WORDBREAK : DT_SINGLELINE);
+      uint f = (uint)Flags | DT_EXPANDTABS | (MultiLine ? DT_WORDBREAK : DT_SINGLELINE);
       if (!Accel)
         f |= DT_NOPREFIX;
       TRect r = new TRect(aRect.Left + Extend, aRect.Top + Extend, aRect.Right - Extend, aRect.Bottom - Extend);
