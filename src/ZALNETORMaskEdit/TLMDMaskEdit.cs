@@ -36,6 +36,9 @@ namespace ZALNETOR.Vcl.ZALNETORMaskEdit
 		}
 
 		[Browsable(true)]
+		public new string Mask { get { return base.Mask; } set { base.Mask = value; } }
+
+		[Browsable(true)]
 		public new int Decimals { get { return base.Decimals; } set { base.Decimals = value; } }
 
 		[Browsable(true)]

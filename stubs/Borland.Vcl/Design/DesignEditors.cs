@@ -4,6 +4,7 @@
 // IDE gets the editor registered for a component or a property.
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using Borland.Delphi.System;
 using Borland.Vcl.Classes;
@@ -34,9 +35,12 @@ namespace Borland.Vcl.Design.DesignEditors
       var p = (PropertyInfo)TypInfo.Unit.GetPropInfo(Component.GetType(), PropName);
       if (p == null) return null;
       Type t = p.PropertyType;
-      // A caption is a string the code marks as TCaption.
-      bool caption = Attribute.IsDefined(p, typeof(TCaptionAttribute)) || p.GetMethod.ReturnParameter.IsDefined(typeof(TCaptionAttribute), false);
-      Type editor = DesignIntf.Unit.FindPropertyEditor(caption ? typeof(TCaption) : t, Component.GetType(), p.Name)?.InstanceType()
+      // A string the code marks as one of its string types is of that type: TCaption, or an attribute class
+      // registered as a property type (the library's own, such as TLMDAboutVar).
+      Type marked = p.GetCustomAttributes(true).Concat(p.GetMethod.ReturnParameter.GetCustomAttributes(false))
+        .Select(a => a is TCaptionAttribute ? typeof(TCaption) : a.GetType())
+        .FirstOrDefault(a => a == typeof(TCaption) || DesignIntf.Unit.FindPropertyEditor(a, Component.GetType(), p.Name) != null);
+      Type editor = DesignIntf.Unit.FindPropertyEditor(marked ?? t, Component.GetType(), p.Name)?.InstanceType()
         ?? (t.IsEnum ? typeof(TEnumProperty) : t == typeof(string) ? typeof(TStringProperty) : typeof(Component).IsAssignableFrom(t) ? typeof(TComponentProperty)
           : t.IsClass ? typeof(TClassProperty) : typeof(TPropertyEditor));
       var result = (TPropertyEditor)Activator.CreateInstance(editor, Designer, 1);

@@ -166,8 +166,9 @@ namespace Borland.Vcl.Design.DesignIntf
     paDialog = 1 << 2,
     paMultiSelect = 1 << 3,
     paAutoUpdate = 1 << 4,
-    paReadOnly = 1 << 5,
-    paRevertable = 1 << 6
+    // Bit 5 is the sorted value list's, which the code does not use; its numbers (14, 141) count on it.
+    paReadOnly = 1 << 6,
+    paRevertable = 1 << 7
   }
 
   public enum TEditAction { eaDelete, eaSelectAll }
