@@ -77,6 +77,23 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
+    // C2: a button made the default while its form is shown is clicked by Enter in another control.
+    [Fact]
+    public void DefaultButtonSetLaterTakesEnter()
+    {
+      var form = NewForm();
+      var button = Put(new TLMDButton(form) { Caption = "OK" }, form, 100, 40);
+      var edit = Put(new Borland.Vcl.StdCtrls.TEdit(form), form, 10, 10);
+      form.Show();
+      edit.SetFocus();
+      int clicks = 0;
+      button.OnClick += s => clicks++;
+      button.Default = true;
+      edit.Perform(WM_KEYDOWN, 13, 0);
+      Assert.Equal(1, clicks);
+      form.Free();
+    }
+
     // C2: speed buttons of one group: a click presses one and releases the others; without
     // AllowAllUp the pressed one stays down when clicked again, with it it comes up.
     [Fact]
@@ -323,8 +340,8 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C2: the 3D effect button shows the face of its state through the face's mask, and keeps
-    // its faces in the form file.
+    // C2: the 3D effect button shows the face of its state through the face's mask, reports a
+    // click once, and keeps its faces in the form file.
     [Fact]
     public void EffectButtonShowsItsMaskedFacesAndKeepsThem()
     {
@@ -340,11 +357,14 @@ namespace ZALNETOR.Vcl.Tests
       var copy = (TLMD3DEffectButton)stream.ReadComponent(new TLMD3DEffectButton(form));
       Put(copy, form, 10, 10);
       form.Show();
+      int clicks = 0;
+      copy.OnClick += s => clicks++;
       Assert.Equal(TColor.clRed, PixelAt(form, 30, 20));
       Assert.NotEqual(TColor.clRed, PixelAt(form, 10, 10));
       Mouse(copy, WM_LBUTTONDOWN);
       Assert.Equal(TColor.clBlue, PixelAt(form, 30, 20));
       Mouse(copy, WM_LBUTTONUP);
+      Assert.Equal(1, clicks);
       copy.Enabled = false;                  // no disabled face: the up face shows
       Assert.Equal(TColor.clRed, PixelAt(form, 30, 20));
       form.Free();

@@ -47,6 +47,9 @@ namespace ZALNETOR.Vcl.Tests
     public TLMDFormFill Fill;
     public TLMDFormShadow Shadow;
     public TLMDForm Settings;
+    public Borland.Vcl.StdCtrls.TButton Ok;
+    public ZALNETOR.Vcl.ZALNETORFormStyler.TLMDFormStyler Styler;
+    public ZALNETOR.Vcl.ZALNETORMousePositioner.TLMDMousePositioner Positioner;
     public TFillTestForm() : base(null) { }
   }
 
@@ -255,20 +258,23 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D1: a strip shows the shadow's colour whenever it is drawn; hiding the form makes the
-    // strips invisible.
+    // D1: a shadow enabled before its form is shown gets its strips when the form shows; a strip
+    // shows the shadow's colour whenever it is drawn; hiding the form makes the strips
+    // invisible, showing it again brings them back.
     [Fact]
     public void FormShadowStripsPaintTheShadowAndHideWithTheForm()
     {
       var form = new TFillTestForm();
-      form.Show();
       form.Shadow.Enabled = true;
+      form.Show();
       TForm right = null;
       for (int i = 0; i < form.ComponentCount; i++)
         if (form.get_Components(i) is TForm f && f.Height > f.Width) right = f;
       Assert.Equal(Rgb(TColor.clBlack), Pixel(right, 2, 20));
       form.Hide();
       Assert.Equal(0, right.AlphaBlendValue);
+      form.Show();
+      Assert.Equal(200, right.AlphaBlendValue);
       form.Free();
     }
 
@@ -305,6 +311,23 @@ namespace ZALNETOR.Vcl.Tests
     }
   
   
+    // D1, D4: a form that is shown gets the messages Windows sends, so the add-ons of its form file
+    // that hook them start: the styler paints its caption bar, the positioner puts the pointer on
+    // the default button.
+    [Fact]
+    public void ShowingTheFormStartsItsStylerAndPositioner()
+    {
+      var form = new TFillTestForm();
+      Win.SetCursorPos(0, 0);
+      form.Show();
+      TPoint pt, ok = form.Ok.ClientOrigin;
+      Win.GetCursorPos(out pt);
+      Assert.Equal(new TPoint(ok.X + 30, ok.Y + 12), pt);
+      var frame = new TCanvas { Handle = Win.GetWindowDC(form.Handle) };
+      Assert.Equal(TColor.clBlack, frame.get_Pixels(4, 8));      // where the caption's gradient starts
+      form.Free();
+    }
+
     // D1: the form settings component lets the form take dropped files and keeps its size within the tracking limits.
     [Fact]
     public void FormSettingsTakeFilesAndLimitTheSize()
