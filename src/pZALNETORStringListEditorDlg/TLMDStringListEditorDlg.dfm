@@ -167,6 +167,28 @@ object LMDStringListEditorDlg: TLMDStringListEditorDlg
     Width = 420
     Height = 312
     Align = alClient
+    HeaderSections = <
+      item
+        Text = 'No.'
+        Width = 30
+      end
+      item
+        Text = 'Lines'
+        Width = 44
+      end
+      item
+        Text = 'Ident'
+        Width = 44
+      end
+      item
+        Text = 'Comp.'
+        Width = 44
+      end
+      item
+        Text = 'Description'
+        Width = 250
+      end
+    >
     PopupMenu = pop
     OnClick = lbClick
     OnDblClick = lbDblClick

@@ -175,6 +175,28 @@ object LMDWaveListEditorDlg: TLMDWaveListEditorDlg
     Width = 420
     Height = 312
     Align = alClient
+    HeaderSections = <
+      item
+        Text = 'No.'
+        Width = 30
+      end
+      item
+        Text = 'Size'
+        Width = 60
+      end
+      item
+        Text = 'Ident'
+        Width = 44
+      end
+      item
+        Text = 'Comp.'
+        Width = 44
+      end
+      item
+        Text = 'Description'
+        Width = 234
+      end
+    >
     PopupMenu = pop
     OnClick = lbClick
     OnDblClick = lbDblClick
