@@ -8,6 +8,7 @@ using Borland.Vcl.Graphics;
 using ZALNETOR.Vcl.ZALNETORButton;
 using ZALNETOR.Vcl.ZALNETORClass;
 using ZALNETOR.Vcl.ZALNETORIniCtrl;
+using ZALNETOR.Vcl.ZALNETORLabel;
 using ZALNETOR.Vcl.ZALNETORList;
 using ZALNETOR.Vcl.ZALNETORMsg;
 using ZALNETOR.Vcl.ZALNETORProcs;
@@ -81,6 +82,33 @@ namespace ZALNETOR.Vcl.Example
       ushort answer = ZALNETOR.Vcl.ZALNETORMsg.Unit.ZALNETORMessageDlg("Save changes?", TMsgDlgType.mtConfirmation, TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo, 0);
       Console.WriteLine("dialog: answered " + (answer == 6 ? "Yes" : answer.ToString()));
       form.Free();
+      Borland.Vcl.Forms.Unit.Screen.OnActiveFormChange = null;
+
+      // The IDE's part: it loads the design-time units, calling each registration unit's Register().
+      ZALNETOR.Vcl.ZALNETORRegStd.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegExt.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegSys.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegMM.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegListControls.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegEditControls.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegContainer.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegDialogs.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegForm.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegShell.Unit.Register();
+      ZALNETOR.Vcl.ZALNETORRegPropertyEditors.Unit.Register();
+      foreach (string page in Borland.Vcl.Classes.Unit.GetPalettePages())
+        Console.WriteLine("palette: " + page + ", " + Borland.Vcl.Classes.Unit.GetPaletteClasses(page).Length + " components");
+      // A label dropped on a designed form, and its component editor's verbs (its context menu).
+      var designed = TCustomForm.CreateNew(null);
+      designed.Name = "Form1";
+      var designer = new Borland.Vcl.Design.DesignIntf.TFormDesigner(designed);
+      var label = new TLMDLabel(designed) { Parent = designed, Name = "Label1", Caption = "Label1" };
+      var editor = Borland.Vcl.Design.DesignEditors.Unit.GetComponentEditor(label, designer);
+      Console.Write("verbs of " + editor.GetType().Name + ":");
+      for (int i = 0; i < editor.GetVerbCount(); i++)
+        Console.Write(" [" + editor.GetVerb(i) + "]");
+      Console.WriteLine();
+      designed.Free();
       return 0;
     }
   }
