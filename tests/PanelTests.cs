@@ -187,6 +187,22 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
+    // C5: a form is painted when it is shown, so a spin button on it takes the first click.
+    [Fact]
+    public void SpinButtonTakesTheFirstClickOnAShownForm()
+    {
+      var form = TCustomForm.CreateNew(null);
+      var spin = new TLMDSpinButton(form) { Parent = form, Left = 10, Top = 10, Width = 17, Height = 30 };
+      spin.SpinButtons = TLMDSpinButtons.sbUp | TLMDSpinButtons.sbDown;
+      string clicked = "";
+      spin.OnBottomClick += s => clicked += "B";
+      form.Show();
+      spin.Perform(Msg.WM_LBUTTONDOWN, 1, (27 << 16) | 14);
+      spin.Perform(Msg.WM_LBUTTONUP, 0, (27 << 16) | 14);
+      Assert.Equal("B", clicked);
+      form.Free();
+    }
+
     // C5: a spin button of a left and a right button shows both, each with its arrow, and
     // reports a press on each half.
     [Fact]

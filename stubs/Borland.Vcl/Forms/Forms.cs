@@ -5,7 +5,7 @@
 // and the form closes (OnCloseQuery, OnClose), and returns mrCancel when nothing is left to deliver
 // (nobody answered the dialog). Showing a form makes it the active form and gives the focus to its
 // active control; showing, hiding and activating send what Windows sends (WM_SHOWWINDOW,
-// WM_NCACTIVATE, WM_ACTIVATE, WM_NCPAINT).
+// WM_NCACTIVATE, WM_ACTIVATE, WM_NCPAINT), and a form that is shown is painted with its controls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -481,8 +481,9 @@ namespace Borland.Vcl.Forms
 
     /// <summary>
     ///  Shows or hides a top-level form as ShowWindow does. Shown, it gets WM_SHOWWINDOW and OnShow,
-    ///  becomes the active form (WM_NCACTIVATE, WM_ACTIVATE) and gets WM_NCPAINT for its frame;
-    ///  hidden, it gets WM_SHOWWINDOW and OnHide and stops being the active form.
+    ///  becomes the active form (WM_NCACTIVATE, WM_ACTIVATE), gets WM_NCPAINT for its frame and is
+    ///  painted with its controls; hidden, it gets WM_SHOWWINDOW and OnHide and stops being the
+    ///  active form.
     /// </summary>
     protected internal override void SetVisible(bool Value)
     {
@@ -494,6 +495,7 @@ namespace Borland.Vcl.Forms
         OnShow?.Invoke(this);
         Unit.Screen.SetActiveForm(this);
         Perform(Borland.Vcl.Messages.Unit.WM_NCPAINT, 1, 0);
+        PaintTo(SurfaceContext.Handle, 0, 0);
       }
       else
       {
