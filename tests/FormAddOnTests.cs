@@ -259,8 +259,8 @@ namespace ZALNETOR.Vcl.Tests
     }
 
     // D1: a shadow enabled before its form is shown gets its strips when the form shows; a strip
-    // shows the shadow's colour whenever it is drawn; hiding the form makes the strips
-    // invisible, showing it again brings them back.
+    // shows the shadow's colour whenever it is drawn; hiding or minimising the form makes the
+    // strips invisible, showing or restoring it brings them back.
     [Fact]
     public void FormShadowStripsPaintTheShadowAndHideWithTheForm()
     {
@@ -274,6 +274,10 @@ namespace ZALNETOR.Vcl.Tests
       form.Hide();
       Assert.Equal(0, right.AlphaBlendValue);
       form.Show();
+      Assert.Equal(200, right.AlphaBlendValue);
+      form.WindowState = TWindowState.wsMinimized;
+      Assert.Equal(0, right.AlphaBlendValue);
+      form.WindowState = TWindowState.wsNormal;
       Assert.Equal(200, right.AlphaBlendValue);
       form.Free();
     }

@@ -325,10 +325,19 @@ namespace Borland.Vcl.Forms
       if (info.ptMaxTrackSize.Y > 0 && (MaxHeight <= 0 || info.ptMaxTrackSize.Y < MaxHeight)) MaxHeight = info.ptMaxTrackSize.Y;
     }
 
+    /// <summary>
+    ///  Minimised, maximised or normal: a window that exists is told with WM_SIZE (SIZE_MINIMIZED,
+    ///  SIZE_MAXIMIZED or SIZE_RESTORED, the same order), as Windows tells it.
+    /// </summary>
     public TWindowState WindowState
     {
       get { return FWindowState; }
-      set { FWindowState = value; }
+      set
+      {
+        if (FWindowState == value) return;
+        FWindowState = value;
+        if (HandleAllocated()) Perform(Borland.Vcl.Messages.Unit.WM_SIZE, (int)value, (Height << 16) | (Width & 0xFFFF));
+      }
     }
 
     public bool KeyPreview { get { return FKeyPreview; } set { FKeyPreview = value; } }
