@@ -210,5 +210,27 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new[] { "second", "first" }, seen);
       Assert.False(dlg.ShowAtStart);
     }
+
+    // B4: a tip longer than the tip area's width is broken into lines inside it.
+    [Fact]
+    public void TipDialogBreaksALongTipIntoLines()
+    {
+      var dlg = new TLMDTipDlg(null);
+      dlg.Tips.Add("A tip that is much too long for one line of the tip area, so it goes on below");
+      bool below = false;
+      DialogTests.Answer(f =>
+      {
+        var tip = DialogTests.All<TLabel>(f).First(l => l.Top == 49);
+        int x0 = 0, y0 = 0;
+        for (Borland.Vcl.Controls.TControl c = tip; c != f; c = c.Parent) { x0 += c.Left; y0 += c.Top; }
+        var shot = f.GetFormImage();
+        for (int y = y0 + 24; y < y0 + 60; y++)                // under the first line
+          for (int x = x0; x < x0 + tip.Width; x++)
+            below |= Pixel(shot, x, y) == 0;
+        f.ModalResult = Borland.Vcl.Controls.TModalResult.mrCancel;
+      });
+      dlg.Execute();
+      Assert.True(below);
+    }
   }
 }

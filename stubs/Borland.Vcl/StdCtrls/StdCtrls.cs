@@ -158,6 +158,13 @@ namespace Borland.Vcl.StdCtrls
         return;
       }
       if (!Enabled) c.Font.Color = TColor.clGrayText;
+      if (FWordWrap)
+      {
+        // Broken into lines at word ends within Rect: DT_WORDBREAK | DT_NOPREFIX and the alignment.
+        c.Brush.Style = TBrushStyle.bsClear;
+        Borland.Vcl.Windows.Unit.DrawText(c.Handle, t, -1, ref Rect, 0x10 | 0x800 | (FAlignment == TAlignment.taRightJustify ? 2 : FAlignment == TAlignment.taCenter ? 1 : 0));
+        return;
+      }
       int x = Rect.Left, tw = c.TextWidth(t), th = c.TextHeight("Wg");
       if (FAlignment == TAlignment.taRightJustify) x = Rect.Right - tw;
       else if (FAlignment == TAlignment.taCenter) x = Rect.Left + (Rect.Right - Rect.Left - tw) / 2;
