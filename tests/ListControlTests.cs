@@ -166,6 +166,7 @@ namespace ZALNETOR.Vcl.Tests
       TListBox list = combo.ListBox;
       Assert.True(combo.DroppedDown && list.Visible);
       Assert.Equal(new[] { 0, 21, 150, 3 * combo.Canvas.TextHeight("Wq") + 4 }, new[] { list.Left, list.Top, list.Width, list.Height });
+      Assert.InRange(list.ItemRect(2).Bottom, 0, list.ClientHeight);   // its rows, as high as the text, all fit
       Assert.Equal(2, list.ItemIndex);
       list.Perform(WM_LBUTTONDOWN, 1, (list.ItemRect(1).Top + 2) << 16 | 10);
       Assert.Equal(new object[] { "Green", 1, false, 1 }, new object[] { combo.Text, combo.ItemIndex, list.Visible, changes });

@@ -902,9 +902,10 @@ namespace Borland.Vcl.StdCtrls
     public int Columns { get { return FColumns; } set { FColumns = value; } }
     public int TopIndex { get { return FTopIndex; } set { FTopIndex = Math.Max(0, Math.Min(value, Math.Max(0, FItems.Count - 1))); Invalidate(); } }
 
+    /// <summary>The height of a row: of a standard list box the height of its font's text (as the system gives it), else the one set.</summary>
     public int ItemHeight
     {
-      get { return FItemHeight; }
+      get { if (FStyle != TListBoxStyle.lbStandard) return FItemHeight; FCanvas.Font = Font; return FCanvas.TextHeight("Wg"); }
       set { if (value > 0 && FItemHeight != value) { FItemHeight = value; Invalidate(); } }
     }
 
@@ -936,12 +937,12 @@ namespace Borland.Vcl.StdCtrls
     {
       int y = 0;
       for (int i = FTopIndex; i < Index && i < FItems.Count; i++) y += HeightOf(i);
-      return new TRect(0, y, ClientWidth, y + (Index < FItems.Count ? HeightOf(Index) : FItemHeight));
+      return new TRect(0, y, ClientWidth, y + (Index < FItems.Count ? HeightOf(Index) : ItemHeight));
     }
 
     int HeightOf(int Index)
     {
-      int h = FItemHeight;
+      int h = ItemHeight;
       if (FStyle == TListBoxStyle.lbOwnerDrawVariable) MeasureItem(Index, ref h);
       return h;
     }
