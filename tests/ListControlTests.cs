@@ -146,13 +146,14 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C11: the list combo's button drops its list under the edit with the current item marked; a
-    // click on a row, or the arrow keys, make the item the text; Return takes the row reached
-    // in the open list.
+    // C11: the list combo's button drops its list under the edit, seen over the form, with the
+    // current item marked; a click on a row, or the arrow keys, make the item the text; Return
+    // takes the row reached in the open list.
     [Fact]
     public void ListComboPicksItemsFromItsDropDownList()
     {
       var form = NewForm();
+      form.SetBounds(120, 90, 400, 300);
       var combo = new TLMDCustomListComboBox(form) { Parent = form };
       combo.SetBounds(40, 30, 150, 21);
       foreach (var s in new[] { "Red", "Green", "Blue" }) combo.ListBox.Items.Add(s);
@@ -165,9 +166,11 @@ namespace ZALNETOR.Vcl.Tests
       button.Perform(WM_LBUTTONUP, 0, 5 << 16 | 5);
       TListBox list = combo.ListBox;
       Assert.True(combo.DroppedDown && list.Visible);
-      Assert.Equal(new[] { 0, 21, 150, 3 * combo.Canvas.TextHeight("Wq") + 4 }, new[] { list.Left, list.Top, list.Width, list.Height });
+      // A popup window on the screen under the edit, so the combo does not clip it.
+      Assert.Equal(new[] { 120 + 40, 90 + 30 + 21, 150, 3 * combo.Canvas.TextHeight("Wq") + 4 }, new[] { list.Left, list.Top, list.Width, list.Height });
       Assert.InRange(list.ItemRect(2).Bottom, 0, list.ClientHeight);   // its rows, as high as the text, all fit
       Assert.Equal(2, list.ItemIndex);
+      Assert.Equal(Rgb(TColor.clHighlight), Pixel(form.GetFormImage().Canvas, 40 + 140, 51 + list.ItemRect(2).Top + 2));  // seen on the form
       list.Perform(WM_LBUTTONDOWN, 1, (list.ItemRect(1).Top + 2) << 16 | 10);
       Assert.Equal(new object[] { "Green", 1, false, 1 }, new object[] { combo.Text, combo.ItemIndex, list.Visible, changes });
       Key(combo, 40);                                      // down, closed: the next item at once

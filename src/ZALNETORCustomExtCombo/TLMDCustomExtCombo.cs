@@ -5,13 +5,15 @@ using Borland.Vcl.Classes;
 using Borland.Vcl.Controls;
 using Borland.Vcl.Messages;
 using Borland.Vcl.Types;
+using Win = Borland.Vcl.Windows.Unit;
 using ZALNETOR.Vcl.ZALNETORCustomMaskEdit;
 
 namespace ZALNETOR.Vcl.ZALNETORCustomExtCombo
 {
 	/// <summary>
 	/// An edit with a drop-down button (its first built-in button) that drops a control down
-	/// under the edit: a descendant makes the control (CreateControl), sets it up once
+	/// under the edit, as a popup window over the form (its parent stays the combo): a
+	/// descendant makes the control (CreateControl), sets it up once
 	/// (ModifyControl), sizes it before each drop (ReModifyControl) and shows the current value in
 	/// it (DisplayControl). The button, F4 or Alt+Up/Down open and close it; Return or a choice
 	/// in the control closes it accepting (Accept), Escape, a click on the edit or leaving the
@@ -91,7 +93,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomExtCombo
 			ModifyControl();
 		}
 
-		/// <summary>Drops the control down under the edit, unless OnAllowDrop refuses.</summary>
+		/// <summary>
+		/// Drops the control down under the edit, unless OnAllowDrop refuses: its window becomes a
+		/// popup window, so the combo's bounds do not clip it, placed on the screen under the edit.
+		/// </summary>
 		public void DropDown()
 		{
 			TWinControl control = GetControl();
@@ -104,7 +109,11 @@ namespace ZALNETOR.Vcl.ZALNETORCustomExtCombo
 				return;
 			BeforeDropDown();
 			ReModifyControl();
-			control.SetBounds(0, Height, control.Width, control.Height);
+			uint wnd = control.Handle;
+			TPoint p = Parent.ClientToScreen(new TPoint(Left, Top + Height));
+			Win.SetWindowLong(wnd, Win.GWL_STYLE,
+				(Win.GetWindowLong(wnd, Win.GWL_STYLE) & ~(int)Win.WS_CHILD) | unchecked((int)Win.WS_POPUP));
+			Win.SetWindowPos(wnd, Win.HWND_TOP, p.X, p.Y, control.Width, control.Height, Win.SWP_NOACTIVATE);
 			FDroppedDown = true;
 			control.Visible = true;
 			DisplayControl();

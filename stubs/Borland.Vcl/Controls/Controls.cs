@@ -6,7 +6,9 @@
 // moving the mouse from one control to another sends CM_MOUSELEAVE and CM_MOUSEENTER. Each control
 // that paints has its own picture (an off-screen bitmap of its size): Invalidate and Repaint paint
 // it at once, and TWinControl.PaintTo draws a control and its children onto any canvas. As on
-// Windows, a graphic control paints on its parent's device context, moved by its Left/Top.
+// Windows, a graphic control paints on its parent's device context, moved by its Left/Top. A window
+// given the popup style (WS_POPUP, by SetWindowLong) sits at its screen position, not clipped by its
+// parent: PaintTo draws it over the picture at that place.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1596,7 +1598,11 @@ namespace Borland.Vcl.Controls
       }
       HandleNeeded();
       ControlState |= TControlState.csPaintCopy;
-      try { PaintTree(target.Bitmap, ox, oy, clip); }
+      try
+      {
+        PaintTree(target.Bitmap, ox, oy, clip);
+        PaintPopups(this, target.Bitmap, ox, oy, clip);
+      }
       finally { ControlState &= ~TControlState.csPaintCopy; }
     }
 
@@ -1639,11 +1645,31 @@ namespace Borland.Vcl.Controls
       }
       foreach (TControl c in FControls.ToArray())
       {
-        if (!(c is TWinControl w) || !c.Visible || c.Width <= 0 || c.Height <= 0) continue;
+        if (!(c is TWinControl w) || w.IsPopup || !c.Visible || c.Width <= 0 || c.Height <= 0) continue;
         w.HandleNeeded();
         w.ControlState |= TControlState.csPaintCopy;
         try { w.PaintTree(Bitmap, X + c.Left, Y + c.Top, client); }
         finally { w.ControlState &= ~TControlState.csPaintCopy; }
+      }
+    }
+
+    /// <summary>
+    ///  Paints the shown popup windows among Root's children at any depth over the picture of this
+    ///  control (drawn at (X, Y)): each at its screen position, clipped by the picture only.
+    /// </summary>
+    void PaintPopups(TWinControl Root, TBitmap Bitmap, int X, int Y, TRect Clip)
+    {
+      TPoint o = ClientOrigin;
+      foreach (TControl c in Root.FControls.ToArray())
+      {
+        if (!(c is TWinControl w) || !c.Visible) continue;
+        if (w.IsPopup && c.Width > 0 && c.Height > 0)
+        {
+          w.ControlState |= TControlState.csPaintCopy;
+          try { w.PaintTree(Bitmap, X + c.Left - o.X, Y + c.Top - o.Y, Clip); }
+          finally { w.ControlState &= ~TControlState.csPaintCopy; }
+        }
+        PaintPopups(w, Bitmap, X, Y, Clip);
       }
     }
 
@@ -1687,8 +1713,20 @@ namespace Borland.Vcl.Controls
       if (FHandle == 0) FHandle = (uint)Borland.Vcl.Windows.Unit.AllocateHandle(this);
     }
 
-    /// <summary>The creation parameters the window was made with (CreateParams' result).</summary>
-    internal TCreateParams WindowCreateParams { get { return FCreateParams; } }
+    /// <summary>The creation parameters the window was made with (CreateParams' result); SetWindowLong changes its style.</summary>
+    internal TCreateParams WindowCreateParams { get { return FCreateParams; } set { FCreateParams = value; } }
+
+    /// <summary>
+    ///  Whether the window has the popup style (WS_POPUP, given by SetWindowLong): as on Windows, it
+    ///  sits at its screen position (Left and Top are screen coordinates) and its parent does not
+    ///  clip it.
+    /// </summary>
+    internal bool IsPopup { get { return (FCreateParams.Style & 0x80000000) != 0; } }
+
+    protected internal override TPoint GetClientOrigin()
+    {
+      return IsPopup ? new TPoint(Left, Top) : base.GetClientOrigin();
+    }
 
     protected internal virtual void CreateParams(ref TCreateParams Params)
     {

@@ -99,26 +99,27 @@ namespace Borland.Vcl.Windows
 
     /// <summary>
     ///  A window's style (-16): a form is an overlapped window with caption, system menu, sizing
-    ///  frame and minimize/maximize boxes, other controls are child windows; WS_VISIBLE when
-    ///  shown. The extended style (-20) is 0. An unknown handle gives 0.
+    ///  frame and minimize/maximize boxes, other controls are child windows, or popup windows once
+    ///  given WS_POPUP; WS_VISIBLE when shown. The extended style (-20) is 0. An unknown handle
+    ///  gives 0.
     /// </summary>
     public static int GetWindowLong(uint hWnd, int nIndex)
     {
       if (nIndex == -4) return GetWindowLong((int)hWnd, nIndex);
       TWinControl c = FindControl((int)hWnd);
       if (c == null || nIndex != -16) return 0;
-      int style = c is Borland.Vcl.Forms.TCustomForm ? 0x00CF0000 : 0x40000000;
+      int style = c is Borland.Vcl.Forms.TCustomForm ? 0x00CF0000 : c.IsPopup ? unchecked((int)0x80000000) : 0x40000000;
       return c.Showing ? style | 0x10000000 : style;
     }
 
-    /// <summary>A window's bounds in screen coordinates (its position added up through its parents).</summary>
+    /// <summary>A window's bounds in screen coordinates (its position added up through its parents, up to a popup window's).</summary>
     public static bool GetWindowRect(uint hWnd, out TRect lpRect)
     {
       lpRect = default(TRect);
       TWinControl c = FindControl((int)hWnd);
       if (c == null) return false;
       int x = 0, y = 0;
-      for (TControl p = c; p != null; p = p.Parent)
+      for (TControl p = c; p != null; p = p is TWinControl w && w.IsPopup ? null : p.Parent)
       {
         x += p.Left;
         y += p.Top;

@@ -1,7 +1,8 @@
 // Stand-in for Borland.Vcl.Windows: the window functions of the Windows API the library calls
 // beyond those of Handles.cs, Display.cs and WindowManager.cs: walking and moving windows
 // (GetWindow, GetClassName, SetWindowPos, IsZoomed, InvalidateRect), window procedures
-// (GetWindowLong / SetWindowLong with GWL_WNDPROC, CallWindowProc, the TFNWndProc type), focus and
+// (GetWindowLong / SetWindowLong with GWL_WNDPROC, CallWindowProc, the TFNWndProc type), the window
+// style (GWL_STYLE: WS_POPUP makes a popup window, placed in screen coordinates), focus and
 // capture (SetFocus, GetCapture), the message queue (PeekMessage, RegisterWindowMessage), the caret,
 // the mouse cursor, icons (LoadIcon, DestroyIcon), libraries (LoadLibrary, FreeLibrary), HiWord,
 // SmallPointToPoint, and the window, key, scroll and hit-test constants. Windows are the controls
@@ -59,7 +60,8 @@ namespace Borland.Vcl.Windows
     // GetWindow relations.
     public const int GW_HWNDFIRST = 0, GW_HWNDLAST = 1, GW_HWNDNEXT = 2, GW_HWNDPREV = 3, GW_OWNER = 4, GW_CHILD = 5;
 
-    // SetWindowPos flags.
+    // SetWindowPos places and flags.
+    public const int HWND_TOP = 0;
     public const int SWP_NOSIZE = 0x1, SWP_NOMOVE = 0x2, SWP_NOZORDER = 0x4, SWP_NOREDRAW = 0x8,
       SWP_NOACTIVATE = 0x10, SWP_FRAMECHANGED = 0x20, SWP_SHOWWINDOW = 0x40, SWP_HIDEWINDOW = 0x80;
 
@@ -194,8 +196,9 @@ namespace Borland.Vcl.Windows
     }
 
     /// <summary>
-    ///  Moves (unless SWP_NOMOVE) and sizes (unless SWP_NOSIZE) the window within its parent, and
-    ///  shows or hides it (SWP_SHOWWINDOW, SWP_HIDEWINDOW). The Z order is not kept here.
+    ///  Moves (unless SWP_NOMOVE) and sizes (unless SWP_NOSIZE) the window within its parent (on
+    ///  the screen for a popup window), and shows or hides it (SWP_SHOWWINDOW, SWP_HIDEWINDOW). The
+    ///  Z order is not kept here.
     /// </summary>
     public static BOOL SetWindowPos(uint hWnd, int hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags)
     {
@@ -351,10 +354,22 @@ namespace Borland.Vcl.Windows
       return old;
     }
 
-    /// <summary>GWL_WNDPROC: puts back the procedure of that number (from GetWindowLong or SetWindowLong); returns the number of the previous one.</summary>
+    /// <summary>
+    ///  GWL_WNDPROC: puts back the procedure of that number (from GetWindowLong or SetWindowLong);
+    ///  GWL_STYLE: takes the window's child or popup style from the value (WS_POPUP makes it a
+    ///  popup window), the bits that GetWindowLong tells apart. Returns the previous value.
+    /// </summary>
     public static int SetWindowLong(int hWnd, int nIndex, int dwNewLong)
     {
       TWinControl c = FindControl(hWnd);
+      if (c != null && nIndex == GWL_STYLE)
+      {
+        int oldStyle = GetWindowLong(hWnd, nIndex);
+        TCreateParams p = c.WindowCreateParams;
+        p.Style = (p.Style & ~(WS_POPUP | WS_CHILD)) | (unchecked((uint)dwNewLong) & (WS_POPUP | WS_CHILD));
+        c.WindowCreateParams = p;
+        return oldStyle;
+      }
       if (c == null || nIndex != GWL_WNDPROC) return 0;
       Delegate proc = ProcOfNumber(dwNewLong);
       if (proc == null) return 0;
