@@ -29,7 +29,11 @@ object ToolsAbout: TLMDToolsAbout
       object DescriptionLabel: TLMDSimpleLabel
         Left = 12
         Top = 72
+        Width = 296
+        Height = 64
+        AutoSize = False
         Caption = 'Property editors and editor dialogs for the controls'
+        MultiLine = True
       end
     end
     object TabSheet3: TTabSheet
