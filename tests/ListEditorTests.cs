@@ -62,6 +62,37 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(2, list[0].Ident);
     }
 
+    // The bitmap list editor's item dialog shows the chosen entry; the ident and description
+    // changed there come back to the entry on OK.
+    [Fact]
+    public void BitmapItemDialogWritesBackTheEntry()
+    {
+      var list = new TLMDBitmapList(null);
+      var item = list[list.Add(null)];
+      item.Bitmap = Square(TColor.clRed, 8);
+      item.Ident = 1;
+      string shown = null;
+      Answer(f =>
+      {
+        var d = (TLMDBitmapListEditorDlg)f;
+        Row(d.ListBox, 0);
+        Click(d.btnProp);
+        Click(d.ZALNETORButton1);
+      }, f =>
+      {
+        var d = (ZALNETOR.Vcl.pZALNETORBitmapItemPropertiesEditorDlg.BitmapItemPropertiesForm)f;
+        shown = d.SpinEdit.AsInteger() + " " + d.dimLabel.Caption;
+        d.SpinEdit.Value = 7;
+        d.desc.Text = "red";
+        Click(d.Button1);
+      });
+      Assert.True(D.LMDCPGetBitmapList(list));
+      Assert.Equal("1 (8x8)", shown);
+      Assert.Equal(7, list[0].Ident);
+      Assert.Equal("red", list[0].Description);
+      Assert.Equal(8, list[0].Bitmap.Width);
+    }
+
     // The image list editor shows a list's images once the list is chosen; an image removed
     // there is gone from that list on OK; Cancel leaves the lists.
     [Fact]
@@ -87,6 +118,39 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(D.LMDCPGetImageList(images));
       Assert.Equal(1, images[0].Count);
       Assert.Equal(2, images[1].Count);
+    }
+
+    // The image list editor's properties dialog shows the chosen list's settings; the width and
+    // description changed there come back to that list on OK.
+    [Fact]
+    public void ImageListPropertiesDialogWritesBackTheListsSettings()
+    {
+      var images = new TLMDImageList(null);
+      foreach (int size in new[] { 8, 16 })
+      {
+        var entry = images[images.Add(null)];
+        entry.Width = size; entry.Height = size;
+      }
+      int shown = 0;
+      Answer(f =>
+      {
+        var d = (TLMDImageListEditorDlg)f;
+        Row(d.lbm, 1);
+        Click(d.btnProp);
+        Click(d.ZALNETORButton1);
+      }, f =>
+      {
+        var d = (ZALNETOR.Vcl.pZALNETORBitmapPropertiesEditorDlg.TLMDFrmprop)f;
+        shown = d.WidthSpinEdit.AsInteger();
+        d.WidthSpinEdit.Value = 24;
+        d.desc.Text = "large";
+        Click(d.Button1);
+      });
+      Assert.True(D.LMDCPGetImageList(images));
+      Assert.Equal(16, shown);
+      Assert.Equal(24, images[1].Width);
+      Assert.Equal("large", images[1].Description);
+      Assert.Equal(8, images[0].Width);
     }
 
     // The image selection lists the global lists and the designed form's image lists (not its
@@ -142,6 +206,34 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new[] { "second", "first" }, new[] { list[0].Description, list[1].Description });
     }
 
+    // The string list editor's item dialog shows the chosen entry's lines; the description and
+    // lines changed there come back to the entry on OK.
+    [Fact]
+    public void StringListItemDialogWritesBackTheEntry()
+    {
+      var list = new TLMDStringList(null);
+      ListsTests.Named(list, "first", "a");
+      string shown = null;
+      Answer(f =>
+      {
+        var d = (TLMDStringListEditorDlg)f;
+        Row(d.ItemList, 0);
+        Click(d.btnProp);
+        Click(d.ZALNETORButton1);
+      }, f =>
+      {
+        var d = (ZALNETOR.Vcl.pZALNETORStringListItemPropertiesEditorDlg.TLMDfrmsiprop)f;
+        shown = d.desc.Text + "/" + d.Editor.Lines.Text.Trim();
+        d.desc.Text = "renamed";
+        d.Editor.Lines.Add("b");
+        Click(d.Button1);
+      });
+      Assert.True(D.LMDCPGetStringList(list));
+      Assert.Equal("first/a", shown);
+      Assert.Equal("renamed", list[0].Description);
+      Assert.Equal(new[] { "a", "b" }, ListsTests.Lines(list[0].get_Items()));
+    }
+
     // The wave list editor lists the waves; the one removed there is gone on OK.
     [Fact]
     public void WaveListEditorRemovesTheChosenWave()
@@ -168,6 +260,42 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(D.LMDCPGetWaveList(list));
       Assert.Equal(1, list.Count);
       Assert.Equal("ding", list[0].Description);
+      Assert.False(list[0].Wave.Empty);
+    }
+
+    // The wave list editor's item dialog shows the chosen entry; the ident and description
+    // changed there come back to the entry on OK, its wave kept.
+    [Fact]
+    public void WaveItemDialogWritesBackTheEntry()
+    {
+      var list = new TLMDWaveList(null);
+      var item = list[list.Add(null)];
+      item.Description = "ding";
+      string file = System.IO.Path.GetTempFileName();
+      System.IO.File.WriteAllBytes(file, WaveTests.MakeWav(1, 8000, 80));
+      var wave = new TLMDWave();
+      wave.LoadFromFile(file);
+      item.Wave = wave;
+      System.IO.File.Delete(file);
+      string shown = null;
+      Answer(f =>
+      {
+        var d = (TLMDWaveListEditorDlg)f;
+        Row(d.ListBox, 0);
+        Click(d.btnProp);
+        Click(d.ZALNETORButton1);
+      }, f =>
+      {
+        var d = (ZALNETOR.Vcl.pZALNETORWaveItemPropertiesEditorDlg.TLMDFrmwiprop)f;
+        shown = d.desc.Text + " " + d.samplerate.Caption;
+        d.desc.Text = "dong";
+        d.IdentSpinEdit.Value = 5;
+        Click(d.Button1);
+      });
+      Assert.True(D.LMDCPGetWaveList(list));
+      Assert.StartsWith("ding 8000", shown);
+      Assert.Equal("dong", list[0].Description);
+      Assert.Equal(5, list[0].Ident);
       Assert.False(list[0].Wave.Empty);
     }
   }

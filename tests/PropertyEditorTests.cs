@@ -269,9 +269,23 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TPropertyAttributes.paDialog | TPropertyAttributes.paReadOnly, about.GetAttributes());
       Assert.Equal("(About)", about.GetValue());
       string description = null;
-      Answer(f => { var d = (ZALNETOR.Vcl.pZALNETORAboutDlg.TLMDToolsAbout)f; description = d.DescriptionLabel.Caption; Click(d.OkButton); });
-      about.Edit();
-      Assert.Contains("Component: TLMDMemo", description);
+      Answer(f =>
+      {
+        var d = (ZALNETOR.Vcl.pZALNETORAboutDlg.TLMDToolsAbout)f;
+        description = d.DescriptionLabel.Caption;
+        d.AboutPages.ActivePage = d.TabSheet3;
+        DialogTests.Click(d.editorset.get_Controls(1));
+        Click(d.OkButton);
+      });
+      const string key = "SOFTWARE\\ZALNETOR Innovative\\ZALNETOR-Tools 2003";
+      try
+      {
+        about.Edit();
+        Assert.Contains("Component: TLMDMemo", description);
+        // The editor options ticked on the settings page are saved for the next start: the hint editor's bit is off.
+        Assert.Equal(13, new Borland.Vcl.Registry.TRegIniFile(key).ReadInteger("Shared", "EditorOptionsSE", 0));
+      }
+      finally { new Borland.Vcl.Registry.TRegIniFile(key).WriteInteger("Shared", "EditorOptionsSE", 15); }
 
       var backFx = memo.BackFX;
       TCustomForm shown = null;
@@ -382,6 +396,40 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDShapeType.stStar, shape.Shape);
       editor.SetValue("stRectangle");
       Assert.Equal(TLMDShapeType.stRectangle, shape.Shape);
+    }
+
+    // E3: the LED property (registered by ZALNETORRegExt) opens the LED editor on a copy of the label's LED, shown in the
+    // label's colour; a preset and thickness chosen there come back on OK, and Cancel leaves it.
+    [Fact]
+    public void LedEditorWritesTheEditedLedBack()
+    {
+      TheIDE.Load();
+      var designer = Designed(out var form);
+      var label = On(new ZALNETOR.Vcl.LMDLEDLabel.TLMDLEDLabel(form) { Color = TColor.clNavy }, form, "LEDLabel1");
+      var editor = Editor(label, "LED", designer);
+      Assert.IsType<ZALNETOR.Vcl.pZALNETORPe.TLMDLEDProperty>(editor);
+      var shown = TColor.clNone;
+      Answer(f =>
+      {
+        var d = (ZALNETOR.Vcl.pLMDLEDEditorDlg.TLMDLEDEditorDlg)f;
+        shown = d.test.Color;
+        d.pred.ItemIndex = (int)TLMDLightColor.lcRed;
+        d.pred.Perform(Borland.Vcl.Controls.Unit.CN_COMMAND, Borland.Vcl.Messages.Unit.CBN_SELCHANGE << 16, 0);
+        d.ThicknessEdit.Value = 4;
+        Click(d.OkButton);
+      });
+      editor.Edit();
+      TColor active = 0, inactive = 0;
+      ZALNETOR.Vcl.ZALNETORGraph.Unit.ZALNETORGetLightColors(TLMDLightColor.lcRed, ref active, ref inactive);
+      Assert.Equal(TColor.clNavy, shown);
+      Assert.Equal(active, label.LED.ActiveColor);
+      Assert.Equal(4, (int)label.LED.Thickness);
+      Assert.Equal(1, designer.ModifiedCount);
+
+      Answer(f => { var d = (ZALNETOR.Vcl.pLMDLEDEditorDlg.TLMDLEDEditorDlg)f; d.ThicknessEdit.Value = 9; Click(d.Button1); });
+      editor.Edit();
+      Assert.Equal(4, (int)label.LED.Thickness);
+      Assert.Equal(1, designer.ModifiedCount);
     }
 
     // E3: the fill's editor draws the property's name, and its value as a swatch of the fill
