@@ -345,7 +345,7 @@ namespace ZALNETOR.Vcl.Tests
     // The list box's Items verb finds no open IDE module for Form1.ListBox1.Items and opens the
     // library's strings editor, whose lines come back on OK. Resize Sections is offered once the
     // list has two sections: the section dialog lists each section with its width, and the
-    // widths set there come back on OK.
+    // widths dragged there on its header come back on OK.
     [Fact]
     public void ListBoxEditorEditsItemsAndSectionsInTheLibrarysDialogs()
     {
@@ -362,14 +362,17 @@ namespace ZALNETOR.Vcl.Tests
       string lines = null;
       Answer(f =>
       {
-        var sections = (ZALNETORListBox.TLMDListBox)f.GetType().GetField("SectionList").GetValue(f);
+        var header = ((ZALNETORListBox.TLMDListBox)f.GetType().GetField("SectionList").GetValue(f)).Header;
         lines = ((ZALNETORListBox.TLMDListBox)f.GetType().GetField("LineList").GetValue(f)).Items.Text;
-        sections.HeaderSections[0].Width = 80;
+        // The first section's right edge dragged from 50 to 80.
+        foreach (var (msg, x) in new[] { (WM_LBUTTONDOWN, 50), (WM_MOUSEMOVE, 80), (WM_LBUTTONUP, 80) })
+          header.Perform(msg, 1, x | (5 << 16));
         Close(f, TModalResult.mrOk);
       });
       Assert.True(Run(list, "Resize Sections..."));
       Assert.StartsWith("Name;50", lines);
       Assert.Equal(80, list.HeaderSections[0].Width);
+      Assert.Equal(50, list.HeaderSections[1].Width);
     }
 
     // E2, the package units (.bpl): the image list box, image combo, list box and check box

@@ -137,7 +137,7 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 			return Items.Add(string.Join(";", Parts));
 		}
 
-		/// <summary>The header whose sections are the columns of the items' parts.</summary>
+		/// <summary>The header whose sections are the columns of the items' parts; shown at the top of the list while it has sections.</summary>
 		[Browsable(false)]
 		public THeaderControl Header
 		{
@@ -226,6 +226,9 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 		{
 			FGridLines = TLMDLBGridLines.glNone;
 			FHeader = new THeaderControl(this);
+			// The header sits at the top of the list, over the columns it titles.
+			FHeader.Parent = this;
+			FHeader.Align = Borland.Vcl.Controls.TAlign.alTop;
 			FBevel = new ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel();
 		}
 

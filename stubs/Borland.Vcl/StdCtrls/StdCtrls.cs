@@ -924,10 +924,22 @@ namespace Borland.Vcl.StdCtrls
         if (get_Selected(i)) FItems.Delete(i);
     }
 
+    /// <summary>The top of the items: below the children aligned to the list's top (a header).</summary>
+    int ItemsTop()
+    {
+      int y = 0;
+      for (int i = 0; i < ControlCount; i++)
+      {
+        TControl c = get_Controls(i);
+        if (c.Visible && c.Align == TAlign.alTop) y = Math.Max(y, c.Top + c.Height);
+      }
+      return y;
+    }
+
     /// <summary>The rectangle of item Index in client coordinates.</summary>
     public TRect ItemRect(int Index)
     {
-      int y = 0;
+      int y = ItemsTop();
       for (int i = FTopIndex; i < Index && i < FItems.Count; i++) y += HeightOf(i);
       return new TRect(0, y, ClientWidth, y + (Index < FItems.Count ? HeightOf(Index) : FItemHeight));
     }
@@ -942,7 +954,7 @@ namespace Borland.Vcl.StdCtrls
     /// <summary>The item at a client point; -1 (or the count, when Existing is false) past the last.</summary>
     public int ItemAtPos(TPoint Pos, bool Existing)
     {
-      int y = 0;
+      int y = ItemsTop();
       for (int i = FTopIndex; i < FItems.Count; i++)
       {
         int h = HeightOf(i);
@@ -1025,7 +1037,7 @@ namespace Borland.Vcl.StdCtrls
         TRect client = ClientRect;
         FCanvas.Brush.Color = Color;
         FCanvas.FillRect(client);
-        int y = 0;
+        int y = ItemsTop();
         for (int i = FTopIndex; i < FItems.Count && y < client.Bottom; i++)
         {
           int h = HeightOf(i);
