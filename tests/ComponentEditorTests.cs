@@ -9,6 +9,7 @@ using Borland.Vcl.StdCtrls;
 using Xunit;
 using ZALNETOR.Vcl.ZALNETORAssist;
 using ZALNETOR.Vcl.ZALNETORGraph;
+using DesignIntfUnit = Borland.Vcl.Design.DesignIntf.Unit;
 using FormsUnit = Borland.Vcl.Forms.Unit;
 using static Borland.Vcl.Messages.Unit;
 
@@ -373,6 +374,28 @@ namespace ZALNETOR.Vcl.Tests
       Assert.StartsWith("Name;50", lines);
       Assert.Equal(80, list.HeaderSections[0].Width);
       Assert.Equal(50, list.HeaderSections[1].Width);
+    }
+
+    // The IDE's own editor of a collection property, which the double-click opens; it notes the property it edits.
+    class CollectionProperty : Borland.Vcl.Design.DesignEditors.TClassProperty
+    {
+      internal static readonly List<string> Edited = new List<string>();
+      public CollectionProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) { }
+      public override void Edit() { Edited.Add(GetName()); }
+      internal class Class : Borland.Delphi.System.TClass { internal static readonly Class Instance = new Class(); Class() { FInstanceTypeHandle = typeof(CollectionProperty).TypeHandle; } }
+    }
+
+    // E2: a double-click (Edit) on the list box and on the edit goes, through the default editor's
+    // offer of each property, to the collection each one chooses: the header sections, the buttons.
+    [Fact]
+    public void DoubleClickEditsTheCollectionTheEditorChooses()
+    {
+      DesignIntfUnit.RegisterPropertyEditor(typeof(Borland.Vcl.ComCtrls.THeaderSections), null, "", CollectionProperty.Class.Instance);
+      DesignIntfUnit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.ZALNETORCustomEdit.TLMDCustomEdit).GetProperty("CustomButtons").PropertyType, null, "", CollectionProperty.Class.Instance);
+      CollectionProperty.Edited.Clear();
+      EditorOf(Drop(new ZALNETORListBox.TLMDListBox(Form), "ListBox1")).Edit();
+      EditorOf(Drop(new ZALNETOREdit.TLMDEdit(Form), "Edit1")).Edit();
+      Assert.Equal(new[] { "HeaderSections", "CustomButtons" }, CollectionProperty.Edited);
     }
 
     // E2, the package units (.bpl): the image list box, image combo, list box and check box
