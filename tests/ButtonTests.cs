@@ -188,7 +188,8 @@ namespace ZALNETOR.Vcl.Tests
     }
 
     // C3: the radio group makes a button for each item; a click chooses it and reports its
-    // index, ItemIndex set in code checks the button without a report.
+    // index, ItemIndex set in code checks the button without a report; a read-only group keeps
+    // its choice when clicked.
     [Fact]
     public void RadioGroupReportsTheChosenItem()
     {
@@ -209,6 +210,11 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(1, group.ItemIndex);
       Assert.Equal(new[] { 1 }, changes);
       group.ItemIndex = 2;
+      Assert.Equal(new[] { false, true }, new[] { green.Checked, ((TLMDRadioButton)group.Buttons[2]).Checked });
+      Assert.Single(changes);
+      group.ReadOnly = true;                 // read-only: a click changes nothing
+      ClickOn(green);
+      Assert.Equal(2, group.ItemIndex);
       Assert.Equal(new[] { false, true }, new[] { green.Checked, ((TLMDRadioButton)group.Buttons[2]).Checked });
       Assert.Single(changes);
       group.Items.Delete(2);                 // the chosen item goes: the index stays in the list

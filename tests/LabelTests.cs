@@ -162,6 +162,34 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new[] { 0x0000FF, 0xFF0000 }, left);
     }
 
+    // D8 3D text: the PColor styles draw with the offsets of the shadowed styles, not as plain
+    // sunken or raised text.
+    [Fact]
+    public void LabelPColorStylesDrawLikeTheShadowedStyles()
+    {
+      var form = NewForm();
+      var pictures = new System.Collections.Generic.Dictionary<TLMDThreeDStyle, string>();
+      foreach (var style in new[] { TLMDThreeDStyle.tdSunken, TLMDThreeDStyle.tdSunkenShadow, TLMDThreeDStyle.tdPColorSunken,
+                                    TLMDThreeDStyle.tdRaised, TLMDThreeDStyle.tdRaisedShadow, TLMDThreeDStyle.tdPColorRaised })
+      {
+        var label = new TLMDLabel(form) { Parent = form, Left = 30, Top = 20, AutoSize = false, Width = 120, Height = 50, Caption = "Ab" };
+        label.Font.Size = 20;
+        label.FontFX.Style = style;
+        label.FontFX.ShadowDepth = 4;
+        var canvas = form.GetFormImage().Canvas;
+        var text = new System.Text.StringBuilder();
+        for (int y = label.Top; y < label.Top + label.Height; y++)
+          for (int x = label.Left; x < label.Left + label.Width; x++)
+            text.Append((int)canvas.get_Pixels(x, y)).Append(',');
+        pictures[style] = text.ToString();
+        label.Free();
+      }
+      Assert.Equal(pictures[TLMDThreeDStyle.tdSunkenShadow], pictures[TLMDThreeDStyle.tdPColorSunken]);
+      Assert.NotEqual(pictures[TLMDThreeDStyle.tdSunken], pictures[TLMDThreeDStyle.tdPColorSunken]);
+      Assert.Equal(pictures[TLMDThreeDStyle.tdRaisedShadow], pictures[TLMDThreeDStyle.tdPColorRaised]);
+      Assert.NotEqual(pictures[TLMDThreeDStyle.tdRaised], pictures[TLMDThreeDStyle.tdPColorRaised]);
+    }
+
     // C1 information label: it shows the live value of the system fact chosen (here the
     // current folder, the date in DateTimeFormat, the user after the standard caption and a
     // tab) and sizes itself to it.

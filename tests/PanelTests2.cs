@@ -27,6 +27,29 @@ namespace ZALNETOR.Vcl.Tests
       return form;
     }
 
+    // C4, C2: a transparent panel shows what its parent draws beneath it (what the form paints)
+    // under its own bevel; a transparent group box and check box show the form's colour, also
+    // after it changes, the group box under its caption too.
+    [Fact]
+    public void TransparentControlsShowWhatTheirParentDrawsBeneath()
+    {
+      var form = NewForm();
+      form.OnPaint += sender => { form.Canvas.Brush.Color = TColor.clNavy; form.Canvas.FillRect(new Borland.Vcl.Types.TRect(0, 0, 100, 300)); };
+      var panel = new TLMDSimplePanel(form) { Parent = form, Left = 50, Top = 20, Width = 100, Height = 60, Color = TColor.clLime, Transparent = true };
+      panel.Bevel.Mode = TLMDBevelMode.bmCustom;
+      panel.Bevel.StyleOuter = TLMDBevelStyle.bvRaised;
+      panel.Bevel.ShadowColor = TColor.clMaroon;
+      Assert.Equal(new[] { Rgb(TColor.clNavy), Rgb(TColor.clWhite), Rgb(TColor.clMaroon) }, new[] { Pixel(form, 70, 50), Pixel(form, 130, 50), Pixel(form, 100, 79) });
+      var box = new ZALNETOR.Vcl.ZALNETORGroupBox.TLMDGroupBox(form) { Parent = form, Left = 240, Top = 20, Width = 140, Height = 100, Caption = "Options", Color = TColor.clLime, Transparent = true };
+      var check = new ZALNETOR.Vcl.ZALNETORCheckBox.TLMDCheckBox(form) { Parent = form, Left = 240, Top = 150, Width = 120, Caption = "Check", Color = TColor.clLime, Transparent = true };
+      form.Color = TColor.clYellow;
+      Assert.Equal(0, Count(form, 0, 0, 400, 200, TColor.clLime));
+      Assert.Equal(Rgb(TColor.clYellow), Pixel(form, 130, 50));
+      Assert.True(Count(form, 240, 20, 380, 120, TColor.clYellow) > 140 * 100 / 2);
+      Assert.True(Count(form, 240, 150, 360, 150 + check.Height, TColor.clYellow) > 120 * check.Height / 2);
+      form.Free();
+    }
+
     static int Pixel(TCustomForm form, int x, int y)
     {
       var b = form.GetFormImage();

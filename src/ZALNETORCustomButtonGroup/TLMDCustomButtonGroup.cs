@@ -193,8 +193,11 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButtonGroup {
                 // really changes.
                 result = FResult;
                 // A radio group stores the position of the clicked button, for example 2 for the
-                // third button. A sender not in the list gives -1.
+                // third button. A sender not in the list gives -1. A button left unchecked by its
+                // click (a read-only group) does not move the selection.
                 if ((this) is TLMDCustomRadioGroup) {
+                    if (state.Sender is TLMDButtonControl && !((TLMDButtonControl)state.Sender).Checked)
+                        return;
                     FResult = FButtons.IndexOf(state.Sender);
                 } else {
                     FResult = 0;

@@ -148,6 +148,17 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 				Invalidate();
 		}
 
+		/// <summary>
+		/// A transparent control leaves what lies beneath it; an opaque one is erased with its color.
+		/// </summary>
+		public override void WMEraseBkgnd(ref TWMEraseBkgnd Message)
+		{
+			if (FTransparent)
+				Message.Result = 1;
+			else
+				base.WMEraseBkgnd(ref Message);
+		}
+
 		[MessageMethod(WM_SETFOCUS)]
 		public virtual void WMSETFOCUS(ref TWMSetFocus Message)
 		{
@@ -460,13 +471,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 
 		/// <summary>
 		/// Paints aRect with what lies behind the control: the parent's background when
-		/// transparent and one is offered, else the control's color.
+		/// transparent and one is offered, what the parent drew beneath it when transparent
+		/// without one, else the control's color.
 		/// </summary>
 		protected internal void RepBack(TRect aRect)
 		{
 			if (FTransparent && BackBitmapCheck())
 				BackDrawArea(Canvas, aRect, new TPoint(aRect.Left, aRect.Top), 0);
-			else
+			else if (!FTransparent)
 			{
 				Canvas.Brush.Style = TBrushStyle.bsSolid;
 				Canvas.Brush.Color = Color;
@@ -487,13 +499,13 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 
 		/// <summary>
 		/// Fills the client area with the control's color, or with the background behind it
-		/// when transparent.
+		/// when transparent (the parent's back bitmap, or what the parent drew beneath it).
 		/// </summary>
 		protected internal virtual void FillControl()
 		{
 			if (FTransparent && BackBitmapCheck())
 				BackDrawArea(Canvas, ClientRect, new TPoint(0, 0), 0);
-			else
+			else if (!FTransparent)
 			{
 				TCanvas vC = Canvas;
 				vC.Brush.Style = TBrushStyle.bsSolid;

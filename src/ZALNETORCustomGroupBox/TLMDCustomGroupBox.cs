@@ -356,10 +356,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGroupBox
                                 r2.Top = r2.Top - 2; break; 
                         };
                         // The area under the caption is restored in this order: the optimized
-                        // back-drawing, then the themed parent background when the theme supports
-                        // transparency, then a solid fill in Color.
+                        // back-drawing, then the parent background when the theme supports
+                        // transparency or the box is transparent, then a solid fill in Color.
                         if (!CheckOptimized() || !BackDrawArea(Canvas, r2, Point(0, 0), 0))
-                            if (UseXPTheme && XPSupportsTransparency()) DrawThemeParentBackground(Handle, Canvas.Handle, r2); else
+                            if (UseXPTheme && XPSupportsTransparency() || Transparent) DrawThemeParentBackground(Handle, Canvas.Handle, r2); else
                             {
                                 Canvas.Brush.Style = TBrushStyle.bsSolid;
                                 Canvas.Brush.Color = Color;

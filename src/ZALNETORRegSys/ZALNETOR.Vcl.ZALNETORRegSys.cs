@@ -111,7 +111,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegSys
             addr[6] = ZALNETOR.Vcl.ZALNETORHint.TLMDHint.HintFactory.Instance;
             addr[7] = ZALNETOR.Vcl.ZALNETORShapeHint.TLMDShapeHint.ShapeHintFactory.Instance;
             addr[8] = ZALNETOR.Vcl.ZALNETORMessageHint.TLMDMessageHint.MessageHintFactory.Instance;
-            addr[9] = ZALNETOR.Vcl.LMDFMDrop.TLMDFMDrop.FMDropFactory.Instance;
+            addr[9] = ZALNETOR.Vcl.LMDFMDrop.TLMDFMDrop.FMDropFactory.ahz;
             addr[10] = ZALNETOR.Vcl.ZALNETORTrayIcon.TLMDTrayIcon.TrayIconClassFactory.Instance;
             addr[11] = ZALNETOR.Vcl.ZALNETORGlobalHotkey.TLMDGlobalHotKey.GlobalHotKeyFactory.Instance;
             addr[12] = ZALNETOR.Vcl.ZALNETORHideNonVC.TLMDHideNonVC.HideNonVCFactory.Instance;

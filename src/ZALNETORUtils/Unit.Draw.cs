@@ -333,8 +333,6 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
           return new TRect(0, 0, 0, 0);
         case TLMDThreeDStyle.tdSunken:
         case TLMDThreeDStyle.tdRaised:
-        case TLMDThreeDStyle.tdPColorSunken:
-        case TLMDThreeDStyle.tdPColorRaised:
           return new TRect(l, l, s, s);
         case TLMDThreeDStyle.tdOutline:
         case TLMDThreeDStyle.tdOutlineRaised:
@@ -434,7 +432,7 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
             case TLMDThreeDStyle.tdSunken:
             case TLMDThreeDStyle.tdPColorSunken:
             case TLMDThreeDStyle.tdSunkenShadow:
-              if (Effects.Style == TLMDThreeDStyle.tdSunkenShadow && s > 0)
+              if (Effects.Style != TLMDThreeDStyle.tdSunken && s > 0)
                 TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor, rot);
               if (l > 0) TextAt(aCanvas, aText, tr, l, l, df, Effects.LightColor, rot);
               TextAt(aCanvas, aText, tr, -1, -1, df, Effects.ShadowColor, rot);
@@ -442,7 +440,7 @@ namespace ZALNETOR.Vcl.ZALNETORUtils
             case TLMDThreeDStyle.tdRaised:
             case TLMDThreeDStyle.tdPColorRaised:
             case TLMDThreeDStyle.tdRaisedShadow:
-              if (Effects.Style == TLMDThreeDStyle.tdRaisedShadow && s > 0)
+              if (Effects.Style != TLMDThreeDStyle.tdRaised && s > 0)
                 TextAt(aCanvas, aText, tr, d.X * s, d.Y * s, df, Effects.ShadowColor, rot);
               if (l > 0) TextAt(aCanvas, aText, tr, -l, -l, df, Effects.LightColor, rot);
               if (s > 0) TextAt(aCanvas, aText, tr, 1, 1, df, Effects.ShadowColor, rot);

@@ -8,7 +8,8 @@
 // it at once, and TWinControl.PaintTo draws a control and its children onto any canvas. As on
 // Windows, a graphic control paints on its parent's device context, moved by its Left/Top. A window
 // given the popup style (WS_POPUP, by SetWindowLong) sits at its screen position, not clipped by its
-// parent: PaintTo draws it over the picture at that place.
+// parent: PaintTo draws it over the picture at that place. A child window without csOpaque is
+// painted over what its parent draws beneath it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1569,6 +1570,11 @@ namespace Borland.Vcl.Controls
 
     internal override void PaintOn(uint DC)
     {
+      // A child window without csOpaque shows its parent through: what the parent draws beneath
+      // it comes first (PaintTo has drawn the parent beneath already).
+      DeviceContext dc = GdiObjects.Find(DC) as DeviceContext;
+      if ((ControlStyle & TControlStyle.csOpaque) == 0 && (ControlState & TControlState.csPaintCopy) == 0 && !IsPopup && dc != null)
+        PaintParentBeneath(dc, new TRect(0, 0, Width, Height));
       var erase = new TMessage(M.WM_ERASEBKGND, (int)DC, (int)DC);
       WindowProc(ref erase);
       Perform(M.WM_PAINT, (int)DC, 0);
@@ -1577,6 +1583,18 @@ namespace Borland.Vcl.Controls
     public override void Repaint()
     {
       if (CanPaintNow()) PaintOn(SurfaceContext.Handle);
+    }
+
+    /// <summary>Draws on DC, within Area (the control's device coordinates), what the parent draws beneath the control.</summary>
+    internal void PaintParentBeneath(DeviceContext DC, TRect Area)
+    {
+      if (FParent == null) return;
+      TRect v = new TRect(Area.Left + Left, Area.Top + Top, Area.Right + Left, Area.Bottom + Top);
+      if (DC.VisibleRect.HasValue)
+        v = Intersect(v, new TRect(DC.VisibleRect.Value.Left + Left, DC.VisibleRect.Value.Top + Top, DC.VisibleRect.Value.Right + Left, DC.VisibleRect.Value.Bottom + Top));
+      var beneath = new DeviceContext(DC.Bitmap) { OriginX = DC.OriginX - Left, OriginY = DC.OriginY - Top, VisibleRect = v };
+      try { FParent.PaintOn(beneath.Handle); }
+      finally { beneath.Release(); }
     }
 
     /// <summary>

@@ -174,20 +174,15 @@ namespace Borland.Vcl.UxTheme
       return 0;
     }
 
-    /// <summary>Paints the background of the window's parent (its Color) over prc on the device context. S_OK.</summary>
+    /// <summary>Paints what the window's parent draws beneath it over prc on the device context. S_OK.</summary>
     public static int DrawThemeParentBackground([Borland.Vcl.Windows.HWND] uint hwnd, [Borland.Vcl.Windows.HDC] uint hdc, TRect prc)
     {
       lock (Calls)
         Calls.Add("DrawThemeParentBackground (" + prc.Left + "," + prc.Top + "," + prc.Right + "," + prc.Bottom + ")");
       DeviceContext dc = DC(hdc);
       Borland.Vcl.Controls.TWinControl control = Borland.Vcl.Controls.Unit.FindControl(hwnd);
-      Borland.Vcl.Controls.TWinControl parent = control == null ? null : control.Parent;
-      if (dc != null && parent != null)
-      {
-        var b = new TBrush();
-        b.Color = parent.Color;
-        dc.FillRect(prc, b);
-      }
+      if (dc != null && control != null)
+        control.PaintParentBeneath(dc, new TRect(prc.Left + dc.OffsetX, prc.Top + dc.OffsetY, prc.Right + dc.OffsetX, prc.Bottom + dc.OffsetY));
       return 0;
     }
   }
