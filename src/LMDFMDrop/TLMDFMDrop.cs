@@ -130,6 +130,8 @@ namespace ZALNETOR.Vcl.LMDFMDrop
             if ((Message.Msg == WM_DROPFILES) && (FOnDragDrop != null))
                  HandleMessage(ref Message);
             base.WndProc(ref Message);
+            if (Message.Msg == WM_DROPFILES)
+                DragFinish(Message.WParam);
         }
         public TLMDFMDrop(Component AOwner)
             : base(AOwner)

@@ -1,5 +1,5 @@
 // Stand-in for Borland.Vcl.ShellAPI's file drag and drop (DragAcceptFiles, DragQueryFile,
-// DragQueryPoint). There is no shell here to drag files from, so DropFiles plays its part: it
+// DragQueryPoint, DragFinish). There is no shell here to drag files from, so DropFiles plays its part: it
 // hands a list of file names at a point to a window that accepts files, as the WM_DROPFILES
 // message with a drop handle in WParam, which the DragQuery functions then read.
 using System.Collections.Generic;
@@ -65,6 +65,13 @@ namespace Borland.Vcl.ShellAPI
         if (!FDrops.TryGetValue(hDrop, out d)) { lppt = default(TPoint); return false; }
       lppt = d.Key;
       return true;
+    }
+
+    /// <summary>Releases the drop: its files and point can no longer be queried.</summary>
+    public static void DragFinish(int hDrop)
+    {
+      lock (FAcceptingFiles)
+        FDrops.Remove(hDrop);
     }
   }
 }
