@@ -220,7 +220,7 @@ namespace ZALNETOR.Vcl.LMDMRUList
         ClearMenu();
 
         //Standard-Menü
-        if(FMenuItem != null)
+        if(FMenuItem != null && (FItems.Count > 0 || (FMenuItem.Count == 0 && FStyle > TLMDMRUListStyle.msBeforeItem)))
         {
           // An item without children is treated as an anchor, and the entries go into its parent
           // menu; an item with children gets the entries appended at its end.
@@ -291,7 +291,10 @@ namespace ZALNETOR.Vcl.LMDMRUList
                 // Only the submenu style gets the clear-list entry, since the last argument is
                 // true here.
                 if (FItems.Count > 0)
+                {
+                  newMenu.Enabled = true;
                   AddListEntries(ref newMenu, ref xPos, this, true);
+                }
                 else
                   if((FOptions & TLMDMRUListOptions.moSubIfEmpty) != 0)
                   {
