@@ -559,6 +559,8 @@ public partial class TLMDScrollBar : TLMDCustomBevelPanel
                             t = (int)System.Math.Round(t * ((m - m1) / (FTrackLength - FThumbLength)));
                         else
                             t = 1;
+                        if (t == 0)
+                            Y = FMousePos.Y;
                         if (Y < FMousePos.Y)
                             Position = FPosition - t;
                         else
@@ -574,6 +576,8 @@ public partial class TLMDScrollBar : TLMDCustomBevelPanel
                             t = (int)System.Math.Round(t * ((m - m1) / (FTrackLength - FThumbLength)));
                         else
                             t = 1;
+                        if (t == 0)
+                            X = FMousePos.X;
                         if (X < FMousePos.X)
                             Position = FPosition - t;
                         else
@@ -585,8 +589,8 @@ public partial class TLMDScrollBar : TLMDCustomBevelPanel
             // bar's axis.
             if (FOnScroll is not null)
                 FOnScroll(this, TScrollCode.scTrack, ref FPosition);
-            // The anchor moves to the current point, so the next delta is relative and scaling
-            // errors do not add up over a single move.
+            // The anchor moves to the current point unless the move was too small to change the
+            // value, so the next delta is relative and scaling errors do not add up over a single move.
             FMousePos = Borland.Vcl.Types.Unit.Point(X, Y);
             if (FPosition == FMin)
                 ExecuteEvent(TScrollCode.scTop);
@@ -622,7 +626,7 @@ public partial class TLMDScrollBar : TLMDCustomBevelPanel
     {
         if (UseXP())
         {
-            if (Parent.HandleAllocated())
+            if ((Parent is not null) && Parent.HandleAllocated())
             {
                 FCheckerBitmap.Width = Width;
                 FCheckerBitmap.Height = Height;
