@@ -239,27 +239,27 @@ namespace ZALNETOR.Vcl.LMDXPStyles
 		public const byte HP_HEADERITEM = 1;
 		
 		/// <summary>
-		/// Header item states start with hot at 1 and normal at 2, unlike most other parts.
+		/// Header item states follow the usual order, with normal at 1 and hot at 2.
 		/// </summary>
-		public const byte HIS_HOT = 1;
+		public const byte HIS_HOT = 2;
 		
-		public const byte HIS_NORMAL = 2;
+		public const byte HIS_NORMAL = 1;
 		
 		public const byte HIS_PRESSED = 3;
 		
 		public const byte HP_HEADERITEMLEFT = 2;
 		
-		public const byte HILS_HOT = 1;
+		public const byte HILS_HOT = 2;
 		
-		public const byte HILS_NORMAL = 2;
+		public const byte HILS_NORMAL = 1;
 		
 		public const byte HILS_PRESSED = 3;
 		
 		public const byte HP_HEADERITEMRIGHT = 3;
 		
-		public const byte HIRS_HOT = 1;
+		public const byte HIRS_HOT = 2;
 		
-		public const byte HIRS_NORMAL = 2;
+		public const byte HIRS_NORMAL = 1;
 		
 		public const byte HIRS_PRESSED = 3;
 		
@@ -510,101 +510,101 @@ namespace ZALNETOR.Vcl.LMDXPStyles
 		public const byte TABP_TABITEM = 3;
 		
 		/// <summary>
-		/// Tab item states do not follow the button order either; hot is 3 and normal is 4.
+		/// Tab item states run normal, hot, selected, disabled, focused from 1 to 5.
 		/// </summary>
-		public const byte TIS_DISABLED = 1;
+		public const byte TIS_DISABLED = 4;
 		
-		public const byte TIS_FOCUSED = 2;
+		public const byte TIS_FOCUSED = 5;
 		
-		public const byte TIS_NORMAL = 4;
+		public const byte TIS_NORMAL = 1;
 		
-		public const byte TIS_HOT = 3;
+		public const byte TIS_HOT = 2;
 		
-		public const byte TIS_SELECTED = 5;
+		public const byte TIS_SELECTED = 3;
 		
 		public const byte TABP_TABITEMBOTHEDGE = 4;
 		
-		public const byte TIBES_DISABLED = 1;
+		public const byte TIBES_DISABLED = 4;
 		
-		public const byte TIBES_FOCUSED = 2;
+		public const byte TIBES_FOCUSED = 5;
 		
-		public const byte TIBES_NORMAL = 4;
+		public const byte TIBES_NORMAL = 1;
 		
-		public const byte TIBES_HOT = 3;
+		public const byte TIBES_HOT = 2;
 		
-		public const byte TIBES_SELECTED = 5;
+		public const byte TIBES_SELECTED = 3;
 		
 		public const byte TABP_TABITEMLEFTEDGE = 5;
 		
-		public const byte TILES_DISABLED = 1;
+		public const byte TILES_DISABLED = 4;
 		
-		public const byte TILES_FOCUSED = 2;
+		public const byte TILES_FOCUSED = 5;
 		
-		public const byte TILES_HOT = 3;
+		public const byte TILES_HOT = 2;
 		
-		public const byte TILES_NORMAL = 4;
+		public const byte TILES_NORMAL = 1;
 		
-		public const byte TILES_SELECTED = 5;
+		public const byte TILES_SELECTED = 3;
 		
 		public const byte TABP_TABITEMRIGHTEDGE = 6;
 		
-		public const byte TIRES_DISABLED = 1;
+		public const byte TIRES_DISABLED = 4;
 		
-		public const byte TIRES_FOCUSED = 2;
+		public const byte TIRES_FOCUSED = 5;
 		
-		public const byte TIRES_HOT = 3;
+		public const byte TIRES_HOT = 2;
 		
-		public const byte TIRES_NORMAL = 4;
+		public const byte TIRES_NORMAL = 1;
 		
-		public const byte TIRES_SELECTED = 5;
+		public const byte TIRES_SELECTED = 3;
 		
 		public const byte TABP_TOPTABITEM = 7;
 		
-		public const byte TTIS_DISABLED = 1;
+		public const byte TTIS_DISABLED = 4;
 		
-		public const byte TTIS_FOCUSED = 2;
+		public const byte TTIS_FOCUSED = 5;
 		
-		public const byte TTIS_HOT = 3;
+		public const byte TTIS_HOT = 2;
 		
-		public const byte TTIS_NORMAL = 4;
+		public const byte TTIS_NORMAL = 1;
 		
-		public const byte TTIS_SELECTED = 5;
+		public const byte TTIS_SELECTED = 3;
 		
 		public const byte TABP_TOPTABITEMBOTHEDGE = 8;
 		
-		public const byte TTIBES_DISABLED = 1;
+		public const byte TTIBES_DISABLED = 4;
 		
-		public const byte TTIBES_FOCUSED = 2;
+		public const byte TTIBES_FOCUSED = 5;
 		
-		public const byte TTIBES_HOT = 3;
+		public const byte TTIBES_HOT = 2;
 		
-		public const byte TTIBES_NORMAL = 4;
+		public const byte TTIBES_NORMAL = 1;
 		
-		public const byte TTIBES_SELECTED = 5;
+		public const byte TTIBES_SELECTED = 3;
 		
 		public const byte TABP_TOPTABITEMLEFTEDGE = 9;
 		
-		public const byte TTILES_DISABLED = 1;
+		public const byte TTILES_DISABLED = 4;
 		
-		public const byte TTILES_FOCUSED = 2;
+		public const byte TTILES_FOCUSED = 5;
 		
-		public const byte TTILES_HOT = 3;
+		public const byte TTILES_HOT = 2;
 		
-		public const byte TTILES_NORMAL = 4;
+		public const byte TTILES_NORMAL = 1;
 		
-		public const byte TTILES_SELECTED = 5;
+		public const byte TTILES_SELECTED = 3;
 		
 		public const byte TABP_TOPTABITEMRIGHTEDGE = 10;
 		
-		public const byte TTIRES_DISABLED = 1;
+		public const byte TTIRES_DISABLED = 4;
 		
-		public const byte TTIRES_FOCUSED = 2;
+		public const byte TTIRES_FOCUSED = 5;
 		
-		public const byte TTIRES_HOT = 3;
+		public const byte TTIRES_HOT = 2;
 		
-		public const byte TTIRES_NORMAL = 4;
+		public const byte TTIRES_NORMAL = 1;
 		
-		public const byte TTIRES_SELECTED = 5;
+		public const byte TTIRES_SELECTED = 3;
 		
 		public const byte TDP_GROUPCOUNT = 1;
 		
