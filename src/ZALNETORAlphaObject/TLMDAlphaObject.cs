@@ -157,8 +157,8 @@ namespace ZALNETOR.Vcl.ZALNETORAlphaObject
 
 
         /// <summary>
-        /// Fields are copied directly, so no change is raised. The image list is shared, and its
-        /// change link is not re-registered here.
+        /// Fields are copied directly. The image list is shared and set through SetImageList, which
+        /// moves the change link, refreshes the list bitmap and raises a change.
         /// </summary>
         public override void Assign(MarshalByRefObject Source)
         {
@@ -172,7 +172,7 @@ namespace ZALNETOR.Vcl.ZALNETORAlphaObject
                     FStrength = Src.Strength;
                     FImageIndex = Src.ImageIndex;
                     FListIndex = Src.ListIndex;
-                    FImageList = Src.ImageList;
+                    SetImageList(Src.ImageList);
                 }
                 else
                     base.Assign(Source);
