@@ -606,7 +606,7 @@ public class TLMDAniCtrl : ZALNETOR.Vcl.ZALNETORCustomLImage.TLMDCustomLImage
                             ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORBmpCreateFromRect(aBmp,  aRect.aRect,  Color);
                         TLMDCustomImageList ilist;
                         ilist = ImageList;
-                        ilist.ClipDraw(aBmp.Canvas, Borland.Vcl.Types.Unit.Rect(0x0, 0x0, aBmp.Width, aBmp.Height), flags, 0x0, ilist.TransparentColor(ListIndex, ilist.Index), ListIndex, ImageIndex);
+                        ilist.ClipDraw(aBmp.Canvas, Borland.Vcl.Types.Unit.Rect(0x0, 0x0, aBmp.Width, aBmp.Height), flags, 0x0, ilist.TransparentColor(ListIndex, ImageIndex), ListIndex, ImageIndex);
                         if(!QuickDraw)
                         {
                             Borland.Vcl.Windows.Unit.SelectPalette(Canvas.Handle, aBmp.Palette, true);
