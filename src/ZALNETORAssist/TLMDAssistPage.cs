@@ -79,10 +79,10 @@ internal void SetInclude(bool aValue) {
           Control.ActivePage=null;
         }
         else {
-          // When the active page is excluded, another page is made active at this page's index,
-          // clamped to the last valid index; with Count 5 and PageIndex 2 that is page 2, with
-          // Count 3 and PageIndex 4 it is page 2.
-          Control.ActivePage=Control.get_Page(ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new int[] {Control.Count-1,PageIndex}));
+          // When the active page is excluded, the page after it is made active, or the page
+          // before it when it is the last page; with Count 5 and PageIndex 2 that is page 3, with
+          // Count 3 and PageIndex 2 it is page 1.
+          Control.ActivePage=Control.get_Page(PageIndex<Control.Count-1 ? PageIndex+1 : PageIndex-1);
         }
       }
     }
