@@ -1025,8 +1025,11 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 				// Copies the text bytes into the caller's buffer, using the string length as the
 				// byte count.
 				byte[] textBytes = Borland.Delphi.System.Unit.BytesOf(FText);
-				Marshal.Copy(textBytes, 0, new IntPtr(Message.LParam), FText == null ? 0 : FText.Length);
-				Message.Result = (FText == null ? 0 : FText.Length);
+				int count = FText == null ? 0 : FText.Length;
+				int bufSize = (ushort)Marshal.ReadInt16(new IntPtr(Message.LParam));
+				if (count > bufSize) count = bufSize;
+				Marshal.Copy(textBytes, 0, new IntPtr(Message.LParam), count);
+				Message.Result = count;
 			}
 			else Message.Result = 0;
 		}
@@ -2082,6 +2085,8 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 						break;
 					case TLMDSearchStart.stCursor:
 						sPos = FCurrentChar;
+						if (direction == TLMDSearchDirection.sdDown && sPos > (Text == null ? 0 : Text.Length)) processed = true;
+						if (direction == TLMDSearchDirection.sdUp && sPos > (Text == null ? 0 : Text.Length)) sPos = Text.Length;
 						break;
 					default:
 						sPos = 0;
@@ -2144,7 +2149,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 								else processed = true;
 							break;
 						case TLMDSearchDirection.sdDown:
-							if (sPos == (Text == null ? 0 : Text.Length))
+							if (!stop && sPos > (Text == null ? 0 : Text.Length))
 								if (FAskForLoop && Borland.Vcl.Forms.Unit.Application.MessageBox(ZALNETOR.Vcl.ZALNETORUtils.Unit.int_Ref(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_SEARCHMSG2")), ZALNETOR.Vcl.ZALNETORUtils.Unit.int_Ref(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_SEARCH")), 4) == 6)
 								{
 									sPos = 1;
@@ -2307,8 +2312,9 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 			if (i > 1 && i <= len && IsInSet(FDelimiters, Text[i - 1]))
 				i--;
 			if (i <= len) while ((i > 1 && (!IsInSet(FDelimiters, Text[i - 1])))) i--;
+			if (i != 1) i++;
 			k = CurrentChar;
-			while ((k < len) && (!IsInSet(FDelimiters, Text[k - 1])))
+			while ((k <= len) && (!IsInSet(FDelimiters, Text[k - 1])))
 				k++;
 			return ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORCopy(Text, i, k - i);
 		}
@@ -2491,6 +2497,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 				SelStart = Redo.selstart;
 				SelLength = Redo.newlength;
 				SelText = ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORCopy(Redo.oldText, 1, Redo.sellength);
+				FRedoing = false;
 				CurrentChar = Redo.current;
 				FSelStart = Redo.selstart;
 				SelLength = Redo.sellength;
