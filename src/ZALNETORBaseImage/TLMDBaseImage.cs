@@ -107,6 +107,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseImage
         /// </summary>
         protected internal void AddStyleFlags(ref ushort Flags)
         {
+            ushort callerFlags = Flags;
             switch (FStyle)
             {
                 case TLMDBitmapStyle.sbNone:
@@ -134,10 +135,9 @@ namespace ZALNETOR.Vcl.ZALNETORBaseImage
                     break;
             }
 
-            // With no bevel the NOSTRETCHED bit is toggled, not cleared. sbCenter gives 9 and then
-            // 8, while sbStretch gives 16 and then 17.
+            // With no bevel the NOSTRETCHED bit added here is cleared; a bit the caller set is kept.
             if (BevelExt() == 0)
-                Flags ^= SBA_NOSTRETCHED;
+                Flags &= (ushort)(callerFlags | ~SBA_NOSTRETCHED);
         }
 
         [TLMDAboutVar()]
