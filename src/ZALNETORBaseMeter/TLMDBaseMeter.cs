@@ -496,6 +496,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseMeter {
 				if ((int)((byte)FPercentValue + (byte)aValue) < 100)
 					FPercentValue = (TLMDPercent)unchecked((byte)((byte)FPercentValue + (byte)aValue));
 				else FPercentValue = TLMDPercent.MaxValue;
+				Synchronize(true);
 				Draw();
 			}
 		}
@@ -510,6 +511,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseMeter {
 					FPercentValue = (TLMDPercent)unchecked((byte)((byte)FPercentValue - (byte)aValue));
 				else
 					FPercentValue = TLMDPercent.MinValue;
+				Synchronize(true);
 				Draw();
 			}
 		}
