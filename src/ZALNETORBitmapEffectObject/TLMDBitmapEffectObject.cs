@@ -124,10 +124,10 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapEffectObject
         // i function GetChange 
         protected internal override void GetChange(object Sender)
         {
-            base.GetChange(Sender);
-            // This runs after the base notification, so the cache is invalid once a draw for this
+            // This runs before the base notification, so the cache is invalid once a draw for this
             // change happens.
             this.DestroyBuffer();
+            base.GetChange(Sender);
         }
         
         // i member functions 
@@ -299,6 +299,8 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapEffectObject
                 // Later draws reuse it until the next change.
                 if (FBuffered && !FBufferValid)
                 {
+                    FBitmap.Width = target.Width;
+                    FBitmap.Height = target.Height;
                     FBitmap.Canvas.Draw(0, 0, target);
                     FBufferValid = true;
                 }
@@ -362,6 +364,8 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapEffectObject
                 }
                 if (FBuffered && !FBufferValid)
                 {
+                    FBitmap.Width = target.Width;
+                    FBitmap.Height = target.Height;
                     FBitmap.Canvas.Draw(0, 0, target);
                     FBufferValid = true;
                 }
