@@ -87,7 +87,7 @@ namespace ZALNETOR.Vcl.ZALNETORBoundLabel
 			base.CorrectBounds();
 			// After loading, the owner is told only once its window handle exists, because
 			// SendMessage needs a valid handle.
-			if (((csLoading | csReading) & (int)TComponentHelper.get_ComponentState(this)) != 0 && TComponentHelper.get_Owner(this) is TWinControl && (TComponentHelper.get_Owner(this) as TWinControl).HandleAllocated()) Borland.Vcl.Windows.Unit.SendMessage((TComponentHelper.get_Owner(this) as TWinControl).Handle, 0xB0D9, 0, 0);
+			if (((csLoading | csReading) & (int)TComponentHelper.get_ComponentState(this)) == 0 && TComponentHelper.get_Owner(this) is TWinControl && (TComponentHelper.get_Owner(this) as TWinControl).HandleAllocated()) Borland.Vcl.Windows.Unit.SendMessage((TComponentHelper.get_Owner(this) as TWinControl).Handle, 0xB0D9, 0, 0);
 		}
 
 
