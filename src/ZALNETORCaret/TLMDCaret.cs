@@ -205,7 +205,7 @@ namespace ZALNETOR.Vcl.ZALNETORCaret
 							FHBmp = new Borland.Vcl.Graphics.TBitmap();
 							FHBmp.Height = FHeight;
 							FHBmp.Width = FWidth;
-							ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORBmpDraw(FBitmap.Canvas, Borland.Vcl.Types.Unit.Rect(0, 0, FWidth, FHeight), FHBmp, 16, 0);
+							ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORBmpDraw(FHBmp.Canvas, Borland.Vcl.Types.Unit.Rect(0, 0, FWidth, FHeight), FBitmap, 16, 0);
 							Borland.Vcl.Windows.Unit.CreateCaret(FOwner.Handle, FHBmp.Handle, 0, 0);
 							break;
 					}
