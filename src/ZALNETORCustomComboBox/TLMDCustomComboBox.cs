@@ -69,7 +69,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomComboBox {
 						if ((!FMRUList) && (FMRUCount != 0)) for (; FMRUCount > 0; FMRUCount--) Items.Delete(0);
 						// The separator line and taller rows are drawn in DrawItem and
 						// MeasureItem, which run only for an owner-drawn style.
-						if (MRUList) Style = Borland.Vcl.StdCtrls.TComboBoxStyle.csOwnerDrawFixed;
+						if (MRUList) Style = Borland.Vcl.StdCtrls.TComboBoxStyle.csOwnerDrawVariable;
 					}
 					break;
 			}
@@ -600,7 +600,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomComboBox {
         public Borland.Vcl.Controls.TWinControl FocusControl 
 		{
 			get{return FFocusCtrl;}
-			set{FFocusCtrl = value;}
+			set{FFocusCtrl = value; if (value != null) value.FreeNotification(this);}
 		}
 
 		[System.ComponentModel.Browsable(false)]
