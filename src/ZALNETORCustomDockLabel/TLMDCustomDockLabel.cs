@@ -95,6 +95,11 @@ namespace ZALNETOR.Vcl.ZALNETORCustomDockLabel
                         DockControl();
                     }
                 }
+                else if (GetControl() != null)
+                {
+                    GetControl().FreeNotification(this);
+                    DockControl();
+                }
             }
         }
         internal void SetMargin(int aValue)
