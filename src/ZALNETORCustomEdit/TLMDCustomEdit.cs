@@ -92,13 +92,13 @@ namespace ZALNETOR.Vcl.ZALNETORCustomEdit
 
         /// <summary>
         /// Reads the stored "CustomButtonStyle" property into the button style field, and applies
-        /// the stored XP flag to the first button. This needs at least one button to exist.
+        /// the stored XP flag to the first button when at least one button exists.
         /// </summary>
         internal void ReadOldBtnStyle(TReader Reader)
         {
             bool t_OldValue = false;
             ZALNETOR.Vcl.ZALNETORButtonBase.Unit.ZALNETORButtonReadExtStyle(Reader, ref FCustomButtonStyle, ref t_OldValue);
-            if (t_OldValue != FCustomButtons[0].Btn.CtlXP)
+            if (FCustomButtons.Count > 0 && t_OldValue != FCustomButtons[0].Btn.CtlXP)
                 FCustomButtons[0].Btn.CtlXP = t_OldValue;
         }
 
