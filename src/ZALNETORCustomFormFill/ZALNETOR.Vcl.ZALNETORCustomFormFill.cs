@@ -203,7 +203,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomFormFill
 								if (FDefaultFill) 
 								{
 									TForm WndOwner_ = WndOwner;
-									WndOwner_.Brush.Color = WndOwner_.Color;
+									ZALNETORTemporalCanvas.Brush.Color = WndOwner_.Color;
 									ZALNETORTemporalCanvas.FillRect(WndOwner_.ClientRect);
 								}
 								FOnPaint(this, ZALNETORTemporalCanvas, Borland.Vcl.Types.Unit.Rect(0, 0, WndOwner.ClientWidth, WndOwner.ClientHeight));
