@@ -391,7 +391,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGroupBox
             // Bevel Windows mode is switched off so that Windows-mode framing is chosen only by
             // the branches below.
             Self.Bevel.SupportWindowsMode = false;
-            if (Self.UseXP() && Self.Bevel.Mode == TLMDBevelMode.bmWindows) DrawThemeBackground(Self.FXPTheme, Self.Canvas.Handle, BP_GROUPBOX, (Self.Enabled ? 1 : 0)+1, borderRect, System.IntPtr.Zero);
+            if (Self.UseXP() && Self.Bevel.Mode == TLMDBevelMode.bmWindows) DrawThemeBackground(Self.FXPTheme, Self.Canvas.Handle, BP_GROUPBOX, (Self.Enabled ? GBS_NORMAL : GBS_DISABLED), borderRect, System.IntPtr.Zero);
               else if (Self.Bevel.Mode != TLMDBevelMode.bmWindows) Self.Bevel.PaintBevel(Self.Canvas, borderRect, true);
               else ZALNETORDrawStdFrame(Self.Canvas, ref borderRect, TLMDBorderStyle.lsFrameInset, 0);
         }
