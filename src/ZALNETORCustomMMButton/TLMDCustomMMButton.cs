@@ -585,6 +585,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMMButton
             if (!Disposed_)
             {
                 FQuickDraw = false;
+                if(FButtonFaceImageList != null)
+                    FButtonFaceImageList.UnRegisterChanges(FButtonFaceChangeLink);
                 base.Destroy();
                 Disposed_ = true;
             }
