@@ -127,9 +127,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
           // Horner's rule from the last digit: each step divides by the base and adds the next
           // digit to the left. Example: base 2 fraction "11" gives 1, then 1/2 + 1 = 1.5, then
           // 0.75.
-          r = Borland.Delphi.System.Unit.Pos(s[s.Length - 1].ToString(), "123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ");
+          r = Borland.Delphi.System.Unit.Pos(Borland.Delphi.System.Unit.UpCase(s[s.Length - 1]).ToString(), "123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ");
           for(I = s.Length - 1; I >= 1; I = unchecked(I - 1)) {
-            r = CheckFinite(r * (1.0 / @base) + Borland.Delphi.System.Unit.Pos(s[I - 1].ToString(), "123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ"));
+            r = CheckFinite(r * (1.0 / @base) + Borland.Delphi.System.Unit.Pos(Borland.Delphi.System.Unit.UpCase(s[I - 1]).ToString(), "123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ"));
           };
           r = CheckFinite(r * (1.0 / @base));
           // With a negative integer part, the fraction moves the value further from zero.
@@ -233,11 +233,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
         // 1, giving "1,234,567".
         if (Borland.Delphi.System.Unit.Pos(Borland.Vcl.SysUtils.Unit.DecimalSeparator, result) == 0) Postfix = ((result?.Length ?? 0) + 1); else Postfix = Borland.Delphi.System.Unit.Pos(Borland.Vcl.SysUtils.Unit.DecimalSeparator, result);
         Postfix -= 3;
-        if (Postfix > 0) do {
+        if (Postfix > ((result[0] == '-') ? 2 : 1)) do {
           result = result.Insert(Postfix - 1, Borland.Vcl.SysUtils.Unit.ThousandSeparator);
           Postfix -= 3;
-          if (Postfix == 4 && result[0] == '-') Postfix--;
-        } while (Postfix > 0);
+        } while (Postfix > ((result[0] == '-') ? 2 : 1));
         break;
       case Borland.Vcl.SysUtils.TFloatFormat.ffFixed: 
         // Pads the fraction with zeros up to Digits places. Example: "3.5" with Digits 3 gets 3 -

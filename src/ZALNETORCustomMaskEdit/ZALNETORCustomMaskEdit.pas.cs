@@ -860,11 +860,11 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
                     Borland.Vcl.SysUtils.Unit.StrToFloat(FMask);
                 } catch (Exception) {
                     i = 1;
-                    while (DelphiSystem.Pos(FText[i - 1].ToString(), ZALNETORUtils.Unit.ZALNETORCopy("0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ", 1, (byte)FNumberBase)) != 0 && i < StrLength(Text)) {
+                    while (DelphiSystem.Pos(DelphiSystem.UpCase(FText[i - 1]).ToString(), ZALNETORUtils.Unit.ZALNETORCopy("0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ", 1, (byte)FNumberBase)) != 0 && i < StrLength(Text)) {
                         i = i + 1;
                     }
 
-                    if (DelphiSystem.Pos(FText[i - 1].ToString(), ZALNETORUtils.Unit.ZALNETORCopy("0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ", 1, (byte)FNumberBase)) == 0 && i < StrLength(Text)) InsertChar(ref FText, i - 1, FDecimalDelim);
+                    if (DelphiSystem.Pos(DelphiSystem.UpCase(FText[i - 1]).ToString(), ZALNETORUtils.Unit.ZALNETORCopy("0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ", 1, (byte)FNumberBase)) == 0 && i < StrLength(Text)) InsertChar(ref FText, i - 1, FDecimalDelim);
                 }
 
             }
