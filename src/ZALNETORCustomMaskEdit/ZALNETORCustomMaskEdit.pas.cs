@@ -220,9 +220,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
         }
 
         internal void SetSuffix(string aValue) {
-            string s = null;
+            string s = FText;
             // The old suffix is removed first, so only the bare text gets the new suffix. When
-            // there was no suffix, s stays null and only the new suffix remains.
+            // there was no suffix, the whole text is kept and the new suffix is appended.
             if (!string.IsNullOrEmpty(FSuffix)) s = GetPureText();
             FSuffix = aValue;
             Text = s + GetSuffix();
@@ -372,7 +372,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
                                         // otherwise the key alone is the month. dep_help is used
                                         // as a 1-based index, so '0' would index
                                         // ShortMonthNames[-1].
-                                        if (dep_help == 1) dep_help = Borland.Vcl.SysUtils.Unit.StrToInt(Borland.Vcl.SysUtils.Unit.IntToStr(dep_help) + key.ToString()); else dep_help = Borland.Vcl.SysUtils.Unit.StrToInt(key.ToString());
+                                        if (dep_help == 1 && key < '3') dep_help = Borland.Vcl.SysUtils.Unit.StrToInt(Borland.Vcl.SysUtils.Unit.IntToStr(dep_help) + key.ToString()); else dep_help = Borland.Vcl.SysUtils.Unit.StrToInt(key.ToString());
+                                        if (dep_help == 0) break;
                                         if (FDateSet.CurrentType(CurrentChar, FText) == DateTypeShortMonthName) {
                                             s = Borland.Vcl.SysUtils.Unit.ShortMonthNames[dep_help - 1];
                                         } else {
@@ -560,9 +561,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             result = -1;
             i = 1;
             j = 0;
-            // The loop stops at i < length, so a position whose code is the mask's last character
-            // keeps the code of the position before it.
-            while (i < StrLength(FMask) && j < at) {
+            // The loop runs through the mask's last character, so every position gets its own
+            // code.
+            while (i <= StrLength(FMask) && j < at) {
                 if (FMask[i - 1] == '!') i = i + 1;
                 switch (FMask[i - 1]) {
                     case '\\': {
@@ -726,14 +727,16 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
                     }
 
                     if (FMask[i - 1] == '\\') {
-                        i = i + 2;
+                        i = i + 1;
                         need = false;
+                        break;
                     }
                 }
 
                 // Reads FText, not the argument s, even though the loop length comes from s.
                 if (need && (!RealCharAllowedAt(j, FText[j - 1]))) result = j;
                 j = j + 1;
+                i = i + 1;
             }
 
             return result;
@@ -768,8 +771,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             if (StrLength(s) == StrLength(literalChars()) || StrLength(s) < StrLength(literalChars())) {
                 ok = true;
                 i = 1;
-                while (ok && i < StrLength(s)) {
-                    if (i < StrLength(literalChars()))
+                while (ok && i <= StrLength(s)) {
+                    if (i <= StrLength(literalChars()))
                         ok = CharAllowedAt(i, s[i - 1]);
                     else
                         ok = false;
@@ -842,9 +845,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
             base.WMSetFocus(ref Message);
             TDateTime d;
             if (FMaskType == TLMDMaskType.meDate && !string.IsNullOrEmpty(Text)) {
-                d = FDateSet.StrToDate(Text);
-                // While focused, the date is shown in its edit form, one segment per key stroke.
-                Text = FDateSet.GetDTEditString(d);
+                try {
+                    d = FDateSet.StrToDate(Text);
+                    // While focused, the date is shown in its edit form, one segment per key stroke.
+                    Text = FDateSet.GetDTEditString(d);
+                } catch (Exception) {
+                }
             }
 
         }
@@ -954,9 +960,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
 
                     case TLMDMaskType.meMask: {
                             s = FText;
-                            // Validates the current text, or the inserted text when the caret is
-                            // past position 0, against the mask.
-                            if (SelStart >= 1) s = aValue;
+                            // Validates the current text, or the inserted text at the place it goes
+                            // when the caret is past position 0, against the mask.
+                            if (SelStart >= 1) s = ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORCopy(literalChars(), 1, at - 1) + aValue;
                             if (!checkText(s)) aValue = "";
                         }
 
