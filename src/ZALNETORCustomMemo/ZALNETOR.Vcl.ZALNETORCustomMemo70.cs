@@ -426,6 +426,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 						DrawText(-1);
 						if ((FScrollBars == TLMDScrollBarKind.skAuto) && ((FHScroll) != (null)))
 							FHScroll.Visible = ! FWordWrap;
+						if ((FHScroll) != (null))
+							FHScroll.Enabled = (Alignment == TAlignment.taLeftJustify) && !FWordWrap;
 						SetCaret();
 					}
 				}
@@ -569,7 +571,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		{
 			int TextEnd = 0;
 			int p = 0;
-			if ((LineStarts[FRowsDrawnCount - 1 - 1] < Length(Text)) || (FRowsDrawnCount - 1 == (int)((FTextRect.Bottom - FTextRect.Top) / (double)(RowHeight(""))))) {
+			if ((FRowsDrawnCount > 1) && ((LineStarts[FRowsDrawnCount - 1 - 1] < Length(Text)) || (FRowsDrawnCount - 1 == (int)((FTextRect.Bottom - FTextRect.Top) / (double)(RowHeight("")))))) {
 				if (Rows < (FRowsDrawnCount - 1)) {
 					FFirstCharOut = LineStarts[Rows + 1 - 1];
 					RowFirst = FFirstRowOut + Rows;
@@ -1084,8 +1086,12 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 				int bb = CalcRowStart(Message.WParam + 1);
 				string s = ZALNETORCopy(FText, ba + 1, bb - ba - 1);
 				byte[] b = Borland.Delphi.System.Unit.BytesOf(s);
-				Marshal.Copy(b, 0, new IntPtr(Message.LParam), (b) != (null) ? (b).Length : 0);
-				Message.Result = Length(s);
+				int n = (b) != (null) ? (b).Length : 0;
+				int max = (ushort)Marshal.ReadInt16(new IntPtr(Message.LParam));
+				if (n > max)
+					n = max;
+				Marshal.Copy(b, 0, new IntPtr(Message.LParam), n);
+				Message.Result = Math.Min(Length(s), n);
 			}
 		}
 		
@@ -2763,9 +2769,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 			Self.FHScroll.Max = 0;
 			Self.FHScroll.Height = 16;
 			Self.FHScroll.CtlXP = Self.CtlXP;
-			// The horizontal bar starts disabled unless the text is left-aligned with word wrap.
+			// The horizontal bar starts disabled unless the text is left-aligned without word wrap.
 			// In auto mode it is also hidden.
-			if ((Self.Alignment != TAlignment.taLeftJustify) || !Self.FWordWrap) {
+			if ((Self.Alignment != TAlignment.taLeftJustify) || Self.FWordWrap) {
 				Self.FHScroll.Enabled = false;
 				if (Self.FScrollBars == TLMDScrollBarKind.skAuto)
 					Self.FHScroll.Visible = false;
