@@ -183,9 +183,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		public  int  Add([In] string S)
 		{
 			Insert( FOwnerMemo.Rows, S );
-			// This returns the row count after the insert, not the index of the new line. Adding
-			// to 3 rows returns 4, while the new line sits at index 3.
-			return this.FOwnerMemo.Rows;
+			// This returns the index of the new line, one less than the row count after the
+			// insert. Adding to 3 rows returns 3.
+			return this.FOwnerMemo.Rows - 1;
 		}
 
 		public  void AddStrings(TStrings aValue)
