@@ -384,15 +384,15 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 				if (get_Controls(i) is TWinControl)
 					if (VclTypes.IntersectRect(out R, get_Controls(i).BoundsRect, ClientRect))
 					{
-						if (!((TMyWinControl) get_Controls(i)).HandleAllocated())
+						if (!((TWinControl) get_Controls(i)).HandleAllocated())
 						{
-							((TMyWinControl) get_Controls(i)).HandleNeeded();
-							((TMyWinControl) get_Controls(i)).RecreateWnd();
+							((TWinControl) get_Controls(i)).HandleNeeded();
+							((TWinControl) get_Controls(i)).RecreateWnd();
 						}
 					}
 					else
-					if (((TMyWinControl) get_Controls(i)).HandleAllocated())
-						((TMyWinControl) get_Controls(i)).DestroyHandle();
+					if (((TWinControl) get_Controls(i)).HandleAllocated())
+						((TWinControl) get_Controls(i)).DestroyHandle();
 			}
 			if (SaveHorzPos != HorzScrollBar.Position)
 				HorzScrollBar.Position = SaveHorzPos;
