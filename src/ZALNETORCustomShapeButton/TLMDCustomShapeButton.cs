@@ -357,7 +357,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 			// image-list change is re-run here.
 			if (ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORIsCollectionImageList(FBtnFaceImageList) || ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORIsGlobalIdent(FBtnFaceImageList))
 			{
-				GetIMLChange(null);
+				GetIMLFaceChange(null);
 			}
 		}
 	
