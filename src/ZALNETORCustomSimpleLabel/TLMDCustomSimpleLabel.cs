@@ -72,7 +72,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSimpleLabel
 						FInActiveColor = aValue;
 						// While the label is a jump at rest it shows the inactive colour, so a new
 						// value is applied at once.
-						if (FUseAsJump) 
+						if (FJumpMode != TLMDJumpModes.jmNone) 
                         {
 							Font.Color = FInActiveColor;
 						}
@@ -107,7 +107,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSimpleLabel
 			if (aValue != FJumpUnderline)
             {
 				FJumpUnderline = aValue;
-				if (FUseAsJump) 
+				if (FJumpMode != TLMDJumpModes.jmNone) 
                 {
 					// This only adds the underline. Turning JumpUnderline off does not remove an
 					// underline that is already set.
@@ -229,9 +229,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSimpleLabel
 
 		protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
 		{
-			// The colour is restored only when FUseAsJump is true. With a jump mode set but
-			// FUseAsJump false, the active colour remains after release.
-			if (FUseAsJump && (Button == TMouseButton.mbLeft)) 
+			// The colour is restored only when a jump mode is set, matching MouseDown.
+			if (((FJumpMode == TLMDJumpModes.jmInternet) || (FJumpMode == TLMDJumpModes.jmApplication) || (FJumpMode == TLMDJumpModes.jmCustom)) && (Button == TMouseButton.mbLeft)) 
             {
 				Font.Color = FInActiveColor;
 			}
