@@ -39,7 +39,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSpeedButton
 				    if (FGlyphKind == TLMDGlyphKind.gkCustom)
 				        GetIMLChange(null);
 				    else
+				    {
+				        RequestDefaultGlyph();
 				        Invalidate();
+				    }
 			}
 		}
 
@@ -48,7 +51,6 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSpeedButton
 			if (aValue != FStyle)
 			{
 				FreeXPThemeHandles();
-				CreateXPThemeHandles();
 
 				// Relies on enum order: styles from ubsMys up to but not including ubsMac get
 				// Explorer glyphs.
@@ -82,6 +84,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomSpeedButton
 				// FStyle is assigned only here because the branch above must read the previous
 				// style.
 				FStyle = aValue;
+				CreateXPThemeHandles();
 				GetChange(null);
 			}
 		}
