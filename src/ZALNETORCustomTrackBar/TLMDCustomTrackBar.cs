@@ -122,9 +122,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                 i = FMin;
                 while (i <= FMax)
                 {
-                    // Tick offsets are measured from the top, so FMin's tick is drawn at the top
+                    // Tick offsets are measured from the top, so FMax's tick is drawn at the top
                     // of the vertical track.
-                    k = (int)Math.Round(mul * (i - FMin)) + FCRect.Top;
+                    k = (int)Math.Round(mul * (FMax - i)) + FCRect.Top;
                     // With no tick style, plain lines are drawn here. Otherwise each tick goes to
                     // DoDrawTick, which only draws when a handler is assigned.
                     if (FTickStyle == TLMDTickStyle.tsNone)
@@ -384,7 +384,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                     mul = (double)(trackAreaHeight - FThumbWidth) / (double)(FMax - FMin);
                     // Vertical values grow upward, so the thumb's pixel offset is mirrored against
                     // the range.
-                    v = (int)Math.Round(mul * (FMax - FPosition - FMin));
+                    v = (int)Math.Round(mul * (FMax - FPosition));
                     // FDirection is 2 when the click is above the thumb (page up) and 1 when it is
                     // below (page down). TimerExpired reads this to keep going the same way.
                     FDirection = (byte)((y < v ? 1 : 0) + 1);
@@ -791,10 +791,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                 else
                     if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
                 {
-                    // The new bitmap is created without an OnChange handler, so until CreateThumb
-                    // runs, changes to it do not reach GetChange.
+                    // The new bitmap gets the OnChange handler, so changes to it reach GetChange.
                     FThumb.Free();
                     FThumb = new TBitmap();
+                    FThumb.OnChange = GetChange;
                 }
                 Invalidate();
             }
@@ -895,7 +895,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                     if (FOrientation == TLMDOrientation.toVertical)
                     {
                         mul = (double)(trackAreaHeight - FThumbWidth) / (double)(FMax - FMin);
-                        v = (int)Math.Round(mul * (FMax - FPosition - FMin));
+                        v = (int)Math.Round(mul * (FMax - FPosition));
                         if (FMousePos.Y < v)
                         {
                             // Vertical: values grow upward, so paging up moves the thumb toward a
