@@ -341,6 +341,8 @@ namespace ZALNETOR.Vcl.pZALNETORPointListEditorDlg
         /// </summary>
         public void XValExit(object Sender)
         {
+            if (PointListBox.ItemIndex == -1)
+                return;
             FPointList.PutPoint(PointListBox.ItemIndex, Borland.Vcl.Types.Unit.Point(XVal.AsInteger(), FPointList[PointListBox.ItemIndex].Y));
             PointListBox.SetItemPart(PointListBox.ItemIndex, 0, Borland.Vcl.SysUtils.Unit.IntToStr(XVal.AsInteger()));
         }
@@ -350,6 +352,8 @@ namespace ZALNETOR.Vcl.pZALNETORPointListEditorDlg
         /// </summary>
         public void YValExit(object Sender)
         {
+            if (PointListBox.ItemIndex == -1)
+                return;
             FPointList.PutPoint(PointListBox.ItemIndex, Borland.Vcl.Types.Unit.Point(FPointList[PointListBox.ItemIndex].X, YVal.AsInteger()));
             PointListBox.SetItemPart(PointListBox.ItemIndex, 1, Borland.Vcl.SysUtils.Unit.IntToStr(YVal.AsInteger()));
         }
