@@ -193,16 +193,15 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 	}
 
 	/// <summary>
-	/// Converts to local time through the DOS date format, so precision is two seconds and the
-	/// years are limited to that format's range. A time that can't be converted gives 0.
+	/// Converts an already-local file time through the DOS date format, so precision is two seconds
+	/// and the years are limited to that format's range. A time that can't be converted gives 0.
 	/// </summary>
 	private static TDateTime FileTimeToDateTime(_FILETIME Time)
 	{
 		int Date;
 		ushort Time2;
 		ushort lpDosDate;
-		_FILETIME ResultFileTime;
-		Borland.Vcl.Windows.Unit.FileTimeToLocalFileTime(ref Time, out ResultFileTime);
+		_FILETIME ResultFileTime = Time;
 		Borland.Vcl.Windows.Unit.FileTimeToDosDateTime(ref ResultFileTime, out lpDosDate, out Time2);
 		Date = Borland.Vcl.Windows.Unit.MakeLong(Time2, lpDosDate);
 		try
@@ -493,7 +492,7 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 					{
 						// The find times are converted to local time in place.
 						// CompareFileTimeWithDate compares them with a date encoded as-is, and
-						// FileTimeToString later converts once more from this already-local value.
+						// FileTimeToString later reports this already-local value as is.
 						Borland.Vcl.Windows.Unit.FileTimeToLocalFileTime(ref Rec.FindData.ftCreationTime, out Rec.FindData.ftCreationTime);
 						// A zero bound counts as "not set" even when its LookForDates flag is on.
 						// Before bounds reject later times and after bounds reject earlier ones.
@@ -677,9 +676,13 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 	{
 		if (!Disposed_)
 		{
-			// Cancels first so that a running search stops before the date objects and the found
-			// list it reads are freed.
+			// Cancels first and waits for a running search to end before the date objects and the
+			// found list it reads are freed.
 			Cancel();
+			while (!FIsSearchTerminated)
+			{
+				Borland.Vcl.Forms.Unit.Application.ProcessMessages();
+			}
 			FOutStringList = null;
 			FModifiedMax.Free();
 			FModifiedMin.Free();
@@ -701,6 +704,7 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 			return;
 		}
 		FFound.Clear();
+		FCancelling = false;
 		if (FThreaded)
 		{
 			FSrchThread = new TLMDSearchThread(this, true);
@@ -978,6 +982,10 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 		set
 		{
 			FOutStringList = value;
+			if (value != null)
+			{
+				value.FreeNotification(this);
+			}
 		}
 	}
 
