@@ -596,13 +596,16 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 						{
 							Self.FOnFound(Self, itemText);
 						}
+						// A threaded search hands each entry to the interface thread that owns the lists.
 						if (Self.FOutStringList != null)
 						{
-							Self.FOutStringList.Items.Add(itemText);
+							if (Self.FSrchThread != null) Self.FSrchThread.SyncAddStringList(itemText);
+							else Self.FOutStringList.Items.Add(itemText);
 						}
 						if (Self.FCreateFoundList)
 						{
-							Self.FFound.Add(itemText);
+							if (Self.FSrchThread != null) Self.FSrchThread.SyncAddFound(itemText);
+							else Self.FFound.Add(itemText);
 						}
 					}
 					findResult = Borland.Vcl.SysUtils.Unit.FindNext(ref Rec);

@@ -33,7 +33,7 @@ namespace ZALNETOR.Vcl.ZALNETORFileGrep
 		
 		protected override void Execute()
 		{
-		    Synchronize(new Borland.Vcl.Classes.TThreadMethod(StartGrep));
+		    StartGrep();
 		}
 		
 		public TLMDSearchThread(TLMDFileGrep aOwner, bool CreateSuspended) : 
