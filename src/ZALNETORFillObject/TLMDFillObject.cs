@@ -133,6 +133,9 @@ namespace ZALNETOR.Vcl.ZALNETORFillObject
                     BeginUpdate();
                     FBrush.Assign(Src.Brush);
                     FOptions = Src.Options;
+                    FAlignment = Src.Alignment;
+                    FOffsetX = Src.OffsetX;
+                    FOffsetY = Src.OffsetY;
                     this.Bitmap.Assign(Src.Bitmap);
                     FListBitmap.Assign(Src.ListBitmap);
                     this.Gradient.Assign(Src.Gradient);
