@@ -89,7 +89,7 @@ namespace ZALNETOR.Vcl.ZALNETORGradient
             }
         }
 
-        internal void SetColors(Borland.Vcl.Classes.TList aValue) { Unit.ZALNETORCopyList(aValue, FColors); }
+        internal void SetColors(Borland.Vcl.Classes.TList aValue) { Unit.ZALNETORCopyList(aValue, FColors); if (FTwoColors == false) Change(); }
 
         /// <summary>
         /// The handle is cleared only when DeleteObject succeeds, so a failed delete leaves the old
