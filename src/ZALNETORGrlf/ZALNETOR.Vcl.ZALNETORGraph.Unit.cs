@@ -629,6 +629,12 @@ namespace ZALNETOR.Vcl.ZALNETORGrlf {
                 }
                 // case
                 i_GetLogRec(a.Canvas.Font, ref a.LogRec);
+                a.ts.cx = 0;
+                a.ts.cy = 0;
+                for (w = 1, x = (a.DCaption?.Length ?? 0); w <= x; w++) {
+                    a.ts.cx = Math.Max(a.ts.cx, a.Canvas.TextWidth(a.DCaption.Substring(w - 1, 1)));
+                    a.ts.cy = Math.Max(a.ts.cy, a.Canvas.TextHeight(a.DCaption.Substring(w - 1, 1)));
+                }
                 // h is the total advance of the shaped caption. Together with g it spans a rotated
                 // box, whose corners are found by turning 90° at each step: i/c, j/l, p/r and s/t.
                 h = SumCharWidths(ref a);
