@@ -149,10 +149,10 @@ namespace ZALNETOR.Vcl.ZALNETORHideNonVC
                                 }
                                 if (aValue)
                                 {
-                                    // DesignInfo holds the left position in its high 16 bits and
-                                    // the top in its low 16; for example 0x00640032 gives x 100, y
+                                    // DesignInfo holds the left position in its low 16 bits and
+                                    // the top in its high 16; for example 0x00320064 gives x 100, y
                                     // 50. Flags 5 keep the size and the Z order.
-                                    Borland.Vcl.Windows.Unit.SetWindowPos(i, 0, (ushort)((((uint)(Borland.Vcl.Classes.TComponentHelper.get_DesignInfo(Comp)))) >> (int)16), (int)(((Borland.Vcl.Classes.TComponentHelper.get_DesignInfo(Comp) & 65535))), (int)0, (int)0, (uint)(5));
+                                    Borland.Vcl.Windows.Unit.SetWindowPos(i, 0, (int)(((Borland.Vcl.Classes.TComponentHelper.get_DesignInfo(Comp) & 65535))), (ushort)((((uint)(Borland.Vcl.Classes.TComponentHelper.get_DesignInfo(Comp)))) >> (int)16), (int)0, (int)0, (uint)(5));
                                 }
                                 else
                                 {
