@@ -171,6 +171,7 @@ namespace ZALNETOR.Vcl.ZALNETORHookComponent
                     // On WM_DESTROY the original procedure is put back. Messages after this go
                     // straight to it. The component keeps FControl while it is itself being
                     // destroyed.
+                    CallOldWndProc(this, ref Message);
                     RestoreWndProc();
                     if (((int)TComponentHelper.get_ComponentState(this) & StateDestroying) == 0)
                         FControl = null;
