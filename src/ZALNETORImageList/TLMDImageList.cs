@@ -334,7 +334,7 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 								break;
 							// The resource name is the Ident in decimal, looked up under the
 							// owning bitmap list's BaseName in the running assembly.
-							case ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDContainerSource.sdAppResource: FBitmap.LoadFromResourceName(Borland.Vcl.SysUtils.Unit.IntToStr(Ident), ((TComponentHelper.get_Owner(container)) as TLMDBitmapList).BaseName, System.Reflection.Assembly.GetExecutingAssembly(), null);
+							case ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDContainerSource.sdAppResource: FBitmap.LoadFromResourceName(Borland.Vcl.SysUtils.Unit.IntToStr(Ident), (container as TLMDBitmapList).BaseName, System.Reflection.Assembly.GetExecutingAssembly(), null);
 								break;
 							case ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDContainerSource.sdLibResource:
 								{
