@@ -105,7 +105,7 @@ public partial class TLMDImageListConnector : TLMDCustomImageList
     public override int Dimensions(int index, byte tp)
     {
       int result = 0;
-      if (index < FImageLists.Count)
+      if ((index < FImageLists.Count) && (FImageLists[index].ImageList != null))
       {
         switch (tp) {
           case 0 :
@@ -153,7 +153,7 @@ public partial class TLMDImageListConnector : TLMDCustomImageList
     {
       int result = 0;
       if (index < FImageLists.Count)
-        result = FImageLists[index].ImageList.Count;
+        result = (FImageLists[index].ImageList != null) ? FImageLists[index].ImageList.Count : 0;
       else
         result = -1;
       return result;
