@@ -70,10 +70,12 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
 		{
 			IntValueHolder holder = new IntValueHolder();
 			holder.Value = Borland.Vcl.TypInfo.Unit.GetOrdProp(binding.Instance, binding.PropInfo);
-			// Skipping the write leaves any older entry in the file untouched, so a later load may
-			// restore that stale value instead of the default.
+			// A default value is not written, and any older entry in the file is removed so a later
+			// load cannot restore a stale value instead of the default.
 			if (!IsOrdPropertyDefault(ref binding, ref holder)) {
 				target.IniFile.WriteInteger(target.szSection, binding.PropInfo.Name, holder.Value);
+			} else {
+				target.IniFile.DeleteKey(target.szSection, binding.PropInfo.Name);
 			}
 		}
 
@@ -88,10 +90,12 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
 		{
 			DoubleValueHolder holder = new DoubleValueHolder();
 			holder.Value = Borland.Vcl.TypInfo.Unit.GetFloatProp(binding.Instance, binding.PropInfo);
-			// As with whole numbers, a zero value is not written, so the loader's fallback keeps
-			// whatever value the property already holds.
+			// As with whole numbers, a zero value is not written and an older entry is removed, so
+			// the loader's fallback keeps whatever value the property already holds.
 			if (!IsZeroFloat(ref holder)) {
 				target.IniFile.WriteFloat(target.szSection, binding.PropInfo.Name, holder.Value);
+			} else {
+				target.IniFile.DeleteKey(target.szSection, binding.PropInfo.Name);
 			}
 		}
 
@@ -108,6 +112,8 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
 			holder.Value = Borland.Vcl.TypInfo.Unit.GetStrProp(binding.Instance, binding.PropInfo);
 			if (!IsEmptyString(ref holder)) {
 				target.IniFile.WriteString(target.szSection, binding.PropInfo.Name, holder.Value);
+			} else {
+				target.IniFile.DeleteKey(target.szSection, binding.PropInfo.Name);
 			}
 		}
 
