@@ -111,9 +111,9 @@ public class TLMDMouseBaseCtrl : ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndPr
         // set wins.
         case ZALNETOR.Vcl.ZALNETORMouseBaseCtrl.TLMDMousePosStyle.mpDefaultButton:
             {
-                if (Borland.Vcl.Classes.TComponentHelper.get_Owner(this) != null)
+                if (Borland.Vcl.Classes.TComponentHelper.get_Owner(this) is TForm)
                 {
-                    // If the owner is not a TForm, baseForm is null here.
+                    // The owner is known to be a TForm here.
                     TForm baseForm = Borland.Vcl.Classes.TComponentHelper.get_Owner(this) as TForm;
                     for (int i = 0; i <= Borland.Vcl.Classes.TComponentHelper.get_ComponentCount(baseForm) - 1; i++)
                     {
@@ -140,7 +140,7 @@ public class TLMDMouseBaseCtrl : ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndPr
         // can be passed to cursor APIs.
         case ZALNETOR.Vcl.ZALNETORMouseBaseCtrl.TLMDMousePosStyle.mpClientArea:
             {
-                if (Borland.Vcl.Classes.TComponentHelper.get_Owner(this) != null)
+                if (Borland.Vcl.Classes.TComponentHelper.get_Owner(this) is TForm)
                 {
                     TForm bf = Borland.Vcl.Classes.TComponentHelper.get_Owner(this) as TForm;
                     aRect.TopLeft = bf.ClientToScreen(Borland.Vcl.Types.Unit.Point(bf.ClientRect.Left, bf.ClientRect.Top));
