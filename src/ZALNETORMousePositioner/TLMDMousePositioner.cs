@@ -169,10 +169,9 @@ public class TLMDMousePositioner : ZALNETOR.Vcl.ZALNETORMouseBaseCtrl.TLMDMouseB
             else
             {
                 vl_pt = Borland.Vcl.Types.Unit.Point(aRect.Left + X, aRect.Top + Y);
-                // An offset outside the rectangle is replaced by half the width and height, which
-                // are not added to the rectangle's Left and Top.
+                // An offset outside the rectangle is replaced by the rectangle's centre.
                 if (Borland.Vcl.Types.Unit.PtInRect(aRect, vl_pt) == false)
-                    vl_pt = Borland.Vcl.Types.Unit.Point(Math.Abs(aRect.Right - aRect.Left) / 2, Math.Abs(aRect.Bottom - aRect.Top) / 2);
+                    vl_pt = Borland.Vcl.Types.Unit.Point(aRect.Left + Math.Abs(aRect.Right - aRect.Left) / 2, aRect.Top + Math.Abs(aRect.Bottom - aRect.Top) / 2);
             }
 
             Borland.Vcl.Windows.Unit.SetCursorPos(vl_pt.X, vl_pt.Y);
