@@ -176,7 +176,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 					{
 						// At design time a plain rectangle is used instead of the user data, so
 						// the control stays visible in the designer.
-						if (((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(FOwner) & ComponentStateDesigning) == 0)
+						if ((FOwner == null) || ((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(FOwner) & ComponentStateDesigning) == 0)
 						{
 							if (FUserRgnDataSize != 0)
 								FNewHandle = Borland.Vcl.Windows.Unit.ExtCreateRegion(System.IntPtr.Zero, (System.UInt32)FUserRgnDataSize, FUserRgnData);
