@@ -459,12 +459,16 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
         internal static void ZALNETORFrameNoseRectRgn(TCanvas aCanvas, TRect aRect, int ns, TLMDExtPos Pos, TColor colorUp, TColor colorDn, TColor colorSi, TLMDRegionBorderStyle style) {
             var p = new TPoint[3];
             ZALNETORBuildUpNose(ref aRect, ns, Pos, 5, p);
+            var clip = Borland.Vcl.Windows.Unit.CreateRectRgn(0, 0, 0, 0);
+            var hasClip = Borland.Vcl.Windows.Unit.GetClipRgn(aCanvas.Handle, clip);
             // Takes a box two pixels around the pointer base out of the clip, so the rectangle
             // border is not drawn across the opening where the pointer joins the body. The
             // pointer's own edges are not drawn here.
             Borland.Vcl.Windows.Unit.ExcludeClipRect(aCanvas.Handle, p[1].X - 2, p[1].Y - 2, p[2].X + 2, p[2].Y + 2);
             ZALNETORFrameRectRgn(aCanvas, aRect, colorUp, colorDn, colorSi, style);
-            Borland.Vcl.Windows.Unit.IntersectClipRect(aCanvas.Handle, p[1].X - 2, p[1].Y - 2, p[2].X + 2, p[2].Y + 2);
+            if (hasClip > 0) Borland.Vcl.Windows.Unit.SelectClipRgn(aCanvas.Handle, clip);
+            else Borland.Vcl.Windows.Unit.SelectClipRgn(aCanvas.Handle, 0);
+            Borland.Vcl.Windows.Unit.DeleteObject(clip);
         }
         /// <summary>
         /// Rounded counterpart of the pointer frame. The base offset follows the same xround/yround
@@ -488,10 +492,14 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
                     break;
             }
             ZALNETORBuildUpNose(ref aRect, ns, Pos, ndData, p);
+            var clip = Borland.Vcl.Windows.Unit.CreateRectRgn(0, 0, 0, 0);
+            var hasClip = Borland.Vcl.Windows.Unit.GetClipRgn(aCanvas.Handle, clip);
             // Same gap as in the square version, but with a four-pixel margin around the base.
             Borland.Vcl.Windows.Unit.ExcludeClipRect(aCanvas.Handle, p[1].X - 4, p[1].Y - 4, p[2].X + 4, p[2].Y + 4);
             ZALNETORFrameRoundRectRgn(aCanvas, aRect, colorUp, colorDn, colorSi, style, xround, yround);
-            Borland.Vcl.Windows.Unit.IntersectClipRect(aCanvas.Handle, p[1].X - 4, p[1].Y - 4, p[2].X + 4, p[2].Y + 4);
+            if (hasClip > 0) Borland.Vcl.Windows.Unit.SelectClipRgn(aCanvas.Handle, clip);
+            else Borland.Vcl.Windows.Unit.SelectClipRgn(aCanvas.Handle, 0);
+            Borland.Vcl.Windows.Unit.DeleteObject(clip);
         }
         
         internal static void BuildDiamondPoints([In] ref PolygonFlatState state) {
@@ -908,7 +916,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
         /// </summary>
         internal static void DrawSharpShieldSingle([In] ref SizedRegionUpState state) {
             state.aCanvas.Pen.Color = state.colorSi;
-            state.aCanvas.Arc(state.aRect.Left - state.Width, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + state.Width, state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height, state.aRect.Left, state.aRect.Top + (state.Height / 5));
+            state.aCanvas.Arc(state.aRect.Left - state.Width, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + state.Width, state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height, state.aRect.Left + state.Width, state.aRect.Top + (state.Height / 5));
             state.aCanvas.Arc(state.aRect.Left, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + (2 * state.Width), state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left, state.aRect.Top + (state.Height / 5), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height);
             state.aCanvas.Arc(state.aRect.Left - (state.Width / 2), state.aRect.Top - (state.Height / 5), state.aRect.Left + (state.Width / 2), state.aRect.Top + (state.Height / 5), state.aRect.Left, state.aRect.Top + (state.Height / 5), state.aRect.Left + (state.Width / 2), state.aRect.Top);
             state.aCanvas.Arc(state.aRect.Left + (state.Width / 2), state.aRect.Top - (state.Height / 5), state.aRect.Left + state.Width + (state.Width / 2), state.aRect.Top + (state.Height / 5), state.aRect.Left + (state.Width / 2), state.aRect.Top, state.aRect.Left + state.Width, state.aRect.Top + (state.Height / 5));
@@ -916,7 +924,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
         
         /// <summary>
         /// The notch arcs use colorUp and the two lens sides colorDn. The sides end at (Left, Top +
-        /// h/5) and at the tip (Left + w/2, Top + h).
+        /// h/5) or (Left + w, Top + h/5) and at the tip (Left + w/2, Top + h).
         /// </summary>
         internal static void DrawSharpShieldFrame([In] ref SizedRegionUpState state) {
             state.aCanvas.Pen.Color = state.colorUp;
@@ -924,7 +932,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
             state.aCanvas.Arc(state.aRect.Left + (state.Width / 2), state.aRect.Top - (state.Height / 5), state.aRect.Left + state.Width + (state.Width / 2), state.aRect.Top + (state.Height / 5), state.aRect.Left + (state.Width / 2), state.aRect.Top, state.aRect.Left + state.Width, state.aRect.Top + (state.Height / 5));
             state.aCanvas.Pen.Color = state.colorDn;
             state.aCanvas.Arc(state.aRect.Left, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + (2 * state.Width), state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left, state.aRect.Top + (state.Height / 5), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height);
-            state.aCanvas.Arc(state.aRect.Left - state.Width, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + state.Width, state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height, state.aRect.Left, state.aRect.Top + (state.Height / 5));
+            state.aCanvas.Arc(state.aRect.Left - state.Width, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + state.Width, state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height, state.aRect.Left + state.Width, state.aRect.Top + (state.Height / 5));
         }
         /// <summary>
         /// Sharp shield counterpart, drawn along the lens and notch ellipses of the region.
@@ -969,7 +977,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
                     state.Width = state.aRect.Right - state.aRect.Left;
                     state.Height = state.aRect.Bottom - state.aRect.Top;
                     state.aCanvas.Pen.Color = state.colorSi;
-                    state.aCanvas.Arc(state.aRect.Left - state.Width, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + state.Width, state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height, state.aRect.Left, state.aRect.Top + (state.Height / 5));
+                    state.aCanvas.Arc(state.aRect.Left - state.Width, state.aRect.Top - ((state.Height << 3) / 7), state.aRect.Left + state.Width, state.aRect.Top + ((state.Height << 3) / 7), state.aRect.Left + (state.Width / 2), state.aRect.Top + state.Height, state.aRect.Left + state.Width, state.aRect.Top + (state.Height / 5));
                     state.aCanvas.Arc(state.aRect.Left + (state.Width / 2), state.aRect.Top - (state.Height / 5), state.aRect.Left + state.Width + (state.Width / 2), state.aRect.Top + (state.Height / 5), state.aRect.Left + (state.Width / 2), state.aRect.Top, state.aRect.Left + state.Width, state.aRect.Top + (state.Height / 5));
                     break;
             }
@@ -1274,10 +1282,12 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
                     aCanvas.LineTo(pl[a].X, pl[a].Y);
                 }
                 var i = pl.Count - 1;
-                if (pl[i - 1].Y < pl[i].Y) aCanvas.Pen.Color = colorDn;
-                if (pl[i - 1].Y > pl[i].Y) aCanvas.Pen.Color = colorUp;
-                if (pl[i].X < pl[i - 1].X) aCanvas.Pen.Color = colorDn;
-                if (pl[i].X > pl[i - 1].X) aCanvas.Pen.Color = colorUp;
+                if (i > 0) {
+                    if (pl[i - 1].Y < pl[i].Y) aCanvas.Pen.Color = colorDn;
+                    if (pl[i - 1].Y > pl[i].Y) aCanvas.Pen.Color = colorUp;
+                    if (pl[i].X < pl[i - 1].X) aCanvas.Pen.Color = colorDn;
+                    if (pl[i].X > pl[i - 1].X) aCanvas.Pen.Color = colorUp;
+                }
                 // The last line returns to the first point to close the outline.
                 aCanvas.LineTo(pl[0].X, pl[0].Y);
             }
