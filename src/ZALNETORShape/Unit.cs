@@ -472,11 +472,12 @@ namespace ZALNETOR.Vcl.ZALNETORShape {
             if (aTeeth != null)
             {
                 // The toothed outline is copied into an array because Polygon takes an array. The
-                // copy is made before the list is moved to aRect, so the array stays in local
-                // coordinates.
+                // copy is made before the list is moved to aRect, so the array is moved there
+                // separately.
                 aTeethArray = new TPoint[aList.Count];
                 for (x = 0; x < aList.Count; x++)
                     aTeethArray[x] = aList[x];
+                ZALNETOROffsetPointArray(ref aTeethArray, aList.Count, aRect.Left, aRect.Top);
             }
 
             // This moves the points to canvas coordinates. Together with the -SVal shift below and
@@ -600,6 +601,10 @@ namespace ZALNETOR.Vcl.ZALNETORShape {
                         C.FillRect(Borland.Vcl.Types.Unit.Rect(0, 0, W, H));
                         C.Brush.Color = (TColor)16777215;
                         SCanvas = SDBmp.Canvas;
+                        // The mask is drawn in local coordinates, with (0,0) at the top-left of aRect.
+                        ZALNETOROffsetPointList(aList, -aRect.Left, -aRect.Top);
+                        if (aTeeth != null)
+                            ZALNETOROffsetPointArray(ref aTeethArray, aList.Count, -aRect.Left, -aRect.Top);
                     }
                     else
                     {
@@ -670,15 +675,17 @@ namespace ZALNETOR.Vcl.ZALNETORShape {
 
                     if (aBitmap != null && (x == 0))
                     {
+                        ZALNETOROffsetPointList(aList, aRect.Left, aRect.Top);
+                        if (aTeeth != null)
+                            ZALNETOROffsetPointArray(ref aTeethArray, aList.Count, aRect.Left, aRect.Top);
                         // aBitmap is copied before drawing, so the caller's bitmap is never passed
                         // to ZALNETORMaskBmpDraw.
                         Bk = new TBitmap();
                         try
                         {
                             Bk.Assign(aBitmap);
-                            // The mask is always placed at (0,0) of aCanvas, not at aRect.Left or
-                            // aRect.Top.
-                            ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORMaskBmpDraw(aCanvas, Borland.Vcl.Types.Unit.Rect(0, 0, W, H), SDBmp, Bk, (TColor)16777215, TransCol);
+                            // The mask is placed at the top-left of aRect on aCanvas.
+                            ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORMaskBmpDraw(aCanvas, Borland.Vcl.Types.Unit.Rect(aRect.Left, aRect.Top, aRect.Left + W, aRect.Top + H), SDBmp, Bk, (TColor)16777215, TransCol);
                         }
                         finally
                         {
