@@ -234,24 +234,24 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 					}
 					case TLMDExtSpinBtnStyle.seSpinScrollBar:
 					{
-						// Scroll-bar style gives each present button one Width-wide slot;
+						// Scroll-bar style gives each present button a slot four Widths wide;
 						// DrawXPScrollBar then draws four state cells starting from that slot.
 						i = -1;
 						if ((FSpinButtons & TLMDSpinButtons.sbUp) != 0)
 						{
-							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, base.Width*(i+1), base.Height), 1);
+							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(4*base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, 4*base.Width*(i+1), base.Height), 1);
 						}
 						if ((FSpinButtons & TLMDSpinButtons.sbDown) != 0)
 						{
-							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, base.Width*(i+1), base.Height), 5);
+							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(4*base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, 4*base.Width*(i+1), base.Height), 5);
 						}
 						if ((FSpinButtons & TLMDSpinButtons.sbRight) != 0)
 						{
-							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, base.Width*(i+1), base.Height), 13);
+							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(4*base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, 4*base.Width*(i+1), base.Height), 13);
 						}
 						if ((FSpinButtons & TLMDSpinButtons.sbLeft) != 0)
 						{
-							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, base.Width*(i+1), base.Height), 9);
+							TLMDSpinButton.DrawXPScrollBar(this, Borland.Vcl.Types.Unit.Rect(4*base.Width*ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORInc(ref i), 0, 4*base.Width*(i+1), base.Height), 9);
 						}
 						break;
 					}
@@ -646,6 +646,7 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 				// timer to the plain interval, so holding a button gives one longer pause before
 				// steady repeats.
 				AddTimer();
+				FDragging = true;
 				FTimerId.Interval = (ushort)Math.Round(FInterval + 200.0);
 				Paint();
 			}
@@ -895,9 +896,9 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 		{
 			for (int stateId = stateIdBase; stateId <= stateIdBase + 3; ++stateId)
 			{
-				// Each of the four state cells is offset by aRect.Right, which is the slot's right
-				// edge; for the first slot it equals Width.
-				TRect R = Borland.Vcl.Types.Unit.Bounds(aRect.Left + (stateId - stateIdBase) * aRect.Right, aRect.Top, aRect.Right, aRect.Bottom);
+				// Each of the four state cells is one Width wide, side by side from the slot's
+				// left edge.
+				TRect R = Borland.Vcl.Types.Unit.Bounds(aRect.Left + (stateId - stateIdBase) * Self.Width, aRect.Top, Self.Width, aRect.Bottom);
 				Borland.Vcl.UxTheme.Unit.DrawThemeBackground(Self.FXPTheme, Self.FCache.Canvas.Handle, 1, stateId, R, IntPtr.Zero);
 			}
 		}
