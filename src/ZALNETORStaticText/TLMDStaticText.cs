@@ -101,10 +101,9 @@ namespace ZALNETOR.Vcl.ZALNETORStaticText
 		public virtual void CMTextChanged(ref Borland.Vcl.Messages.TMessage Message)
 		{
 			CorrectBounds();
-			// With AutoSize on, CorrectBounds may already resize the control through SetBounds, so
-			// the explicit repaint is only needed when the size stays fixed.
-			if (AutoSize!=true)
-				Invalidate();
+			// With AutoSize on, CorrectBounds may already resize the control through SetBounds, but
+			// the size can stay the same, so the text is always repainted.
+			Invalidate();
 		}
 		
 		/// <summary>
@@ -676,6 +675,8 @@ namespace ZALNETOR.Vcl.ZALNETORStaticText
 			set
 			{
 				FFocusControl = value;
+				if (value != null)
+					value.FreeNotification(this);
 			}
 		}
 		
