@@ -214,14 +214,14 @@ namespace ZALNETOR.Vcl
 			{
 				if (FStyle != aValue)
 				{
-					// Leaving the spPanel style frees the embedded control. FControl is not set to
-					// null here, so the next check only creates a new control if it was already
-					// null.
+					// Leaving the spPanel style frees the embedded control and sets FControl to
+					// null, so a new control can be created on returning to spPanel.
 					if (((aValue != TLMDStatusPanelStyle.spPanel) && 
 						(FStyle == TLMDStatusPanelStyle.spPanel) && 
 						(FControl != null)))
 					{
 						FControl.Free();
+						FControl = null;
 					}
 					FStyle = aValue;
 					// Bit 1 of the owner's ComponentState is tested. The embedded control is only
