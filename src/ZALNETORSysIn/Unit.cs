@@ -123,14 +123,14 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
             bool smallCaption;
             global::Borland.Vcl.Types.TRect result = default;
             if (global::Borland.Vcl.Windows.Unit.IsWindow(Wnd) && global::Borland.Vcl.Windows.Unit.IsWindowVisible(Wnd) != 0) {
-                // NC_SMALLCAPTION in sflag switches to the small button width. Only the normal
-                // caption path starts from aRect; the small caption path starts from an all-zero
-                // rectangle.
+                // NC_SMALLCAPTION in sflag switches to the small button width. Both the normal
+                // and the small caption paths start from aRect.
                 smallCaption = (4 & sflag) == 4;
                 borderWidth = (byte)LMDNCFIXBORDERWIDTH();
                 bitmapWidth = LMDNCBITMAPWIDTH();
                 if (smallCaption) {
                     bitmapWidth = LMDNCSMALLBITMAPWIDTH();
+                    result = aRect;
                 } else {
                     result = aRect;
                 }
