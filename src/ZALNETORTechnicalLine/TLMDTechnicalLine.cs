@@ -893,14 +893,14 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
         }
 
         /// <summary>
-        /// The setter stores the given pen object directly, without copying it or attaching the
-        /// change handler.
+        /// The setter copies the given pen's settings into the owned pen, so its change handler
+        /// stays attached.
         /// </summary>
         [Browsable(true)]
         public TPen LineSettings
         {
             get { return FLineSettings; }
-            set { FLineSettings = value; }
+            set { FLineSettings.Assign(value); }
         }
 
         [Browsable(true)]
