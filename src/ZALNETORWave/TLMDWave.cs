@@ -115,13 +115,13 @@ namespace ZALNETOR.Vcl.ZALNETORWave
 
         /// <summary>
         /// Reads exactly size bytes into a new buffer and checks the header before taking it over;
-        /// an empty source stream clears the wave. Note the check is on Stream.Size, not on size.
+        /// an empty source stream clears the wave. Note the check is on size, not on Stream.Size.
         /// </summary>
         internal void ReadStream(int size, Borland.Vcl.Classes.TStream Stream)
         {
             Borland.Vcl.Classes.TMemoryStream LStream;
             TLMDWaveInfo LInfo = new TLMDWaveInfo();
-            if (Stream.Size == 0)
+            if (size == 0)
                 NewWave(null);
             else
             {
@@ -302,7 +302,7 @@ namespace ZALNETOR.Vcl.ZALNETORWave
             bool Result_ = false;
             if ((!Empty) && Unit.LMDMMWavePossible())
             {
-                FreePtr();
+                Stop();
                 LTempPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)FMemoryWave.Size);
                 System.Runtime.InteropServices.Marshal.Copy(FMemoryWave.Memory, 0, LTempPtr, (int)FMemoryWave.Size);
                 Result_ = (int)Borland.Vcl.SysUtils.Unit.Win32Check(Borland.Vcl.MMSystem.Unit.sndPlaySound(LTempPtr, 7)) != 0;
@@ -332,7 +332,7 @@ namespace ZALNETOR.Vcl.ZALNETORWave
                         break;
                 }
 
-                FreePtr();
+                Stop();
                 LTempPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)FMemoryWave.Size);
                 System.Runtime.InteropServices.Marshal.Copy(FMemoryWave.Memory, 0, LTempPtr, (int)FMemoryWave.Size);
                 Result_ = (int)Borland.Vcl.SysUtils.Unit.Win32Check(Borland.Vcl.MMSystem.Unit.sndPlaySound(LTempPtr, LSndFlag)) != 0;
