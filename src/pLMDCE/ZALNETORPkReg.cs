@@ -203,6 +203,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
             LocDlg.ImageList = TmpList;
             LocDlg.ListIndex = TmpIndex;
             LocDlg.ImageIndex = TmpImgIndex;
+            ((IDesigner60)Designer).Modified();
           }
           break;
       }
@@ -582,8 +583,8 @@ namespace ZALNETOR.Vcl.pLMDCE {
 
     /// <summary>
     /// The TLMDForm component supplies the settings, and the form that owns it supplies the current
-    /// position and size. Index 1 toggles the owning form's Enabled value, while GetVerb reports
-    /// the component's own Enabled value.
+    /// position and size. Index 1 toggles the component's own Enabled value, which GetVerb
+    /// reports.
     /// </summary>
     public override void ExecuteVerb(int Index) {
       var LocZALNETORForm = ((this.Component) as TLMDForm);
@@ -594,7 +595,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
           LocZALNETORForm.AcceptFiles = !LocZALNETORForm.AcceptFiles;
           break;
         case 1:
-          LocForm.Enabled = !LocForm.Enabled;
+          LocZALNETORForm.Enabled = !LocZALNETORForm.Enabled;
           break;
         case 2:
           // A minimized form has no useful size to capture, so these verbs leave without storing
