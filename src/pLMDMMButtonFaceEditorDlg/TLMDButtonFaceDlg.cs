@@ -132,12 +132,14 @@ namespace ZALNETOR.Vcl.pLMDMMButtonFaceEditorDlg
     }
 
     /// <summary>
-    /// Unlike SelectBtnClick this does not check for ItemIndex -1, so a row must be selected before
-    /// it runs.
+    /// Like SelectBtnClick this does nothing when ItemIndex is -1, that is when no row is
+    /// selected.
     /// </summary>
     public void nopictureClick(object Sender)
     {
       int itemindex = FaceListBox.ItemIndex;
+      if (itemindex == -1)
+        return;
       // Setting both indices to 0 is how this dialog marks a state as having no picture.
       FIndices[(byte)FaceListBox.ItemIndex].ListIndex = 0;
       FIndices[(byte)FaceListBox.ItemIndex].ImageIndex = 0;
