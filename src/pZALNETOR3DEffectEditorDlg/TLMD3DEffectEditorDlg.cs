@@ -57,7 +57,8 @@ namespace ZALNETOR.Vcl.pZALNETOR3DEffectEditorDlg
 
         public void FormActivate(System.Object Sender)
         {
-            if (!FShow) FShow = true;
+            if (FShow) return;
+            FShow = true;
 
             BaseColorCombo.SelectedColor = FColB;
             DarkColorCombo.SelectedColor = FColD;
