@@ -304,12 +304,12 @@ public class TLMDBevelEditorDlg : TForm
     else
     {
       if(Sender == (bt1_2))
-        {cmbL.ExecuteEnh(cmbb.CustomColors);}
+        {cmbb2.ExecuteEnh(cmbb.CustomColors);}
       
       else
       {
         if(Sender == (bt1_3))
-          {cmbL.ExecuteEnh(cmbb.CustomColors);}
+          {cmbb3.ExecuteEnh(cmbb.CustomColors);}
         
         else
         {
