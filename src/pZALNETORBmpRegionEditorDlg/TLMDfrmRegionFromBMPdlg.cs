@@ -664,7 +664,9 @@ namespace ZALNETOR.Vcl.pZALNETORBmpRegionEditorDlg
 						for (y = r.Top; y <= r.Bottom; y ++)
 						{
 							col = new ScanLineBuffer();
-							col.p = bmp.get_ScanLine(y);
+							// The region's bottom row can lie one past the picture; no pixel there is in
+							// the region, so only the bottom edge is drawn, on the rows above.
+							col.p = y < bmp.Height ? bmp.get_ScanLine(y) : IntPtr.Zero;
 
 							if (NativeMethods.PtInRegion(region, x, y) != 0 && NativeMethods.PtInRegion(region, x - 1, y) == 0)
 							{
@@ -696,7 +698,9 @@ namespace ZALNETOR.Vcl.pZALNETORBmpRegionEditorDlg
 						for (y = r.Top; y <= r.Bottom; y ++)
 						{
 							col = new ScanLineBuffer();
-							col.p = bmp.get_ScanLine(y);
+							// The region's bottom row can lie one past the picture; no pixel there is in
+							// the region, so only the bottom edge is drawn, on the rows above.
+							col.p = y < bmp.Height ? bmp.get_ScanLine(y) : IntPtr.Zero;
 
 							if (NativeMethods.PtInRegion(region, x, y) != 0 && NativeMethods.PtInRegion(region, x - 1, y) == 0)
 							{
@@ -713,8 +717,11 @@ namespace ZALNETOR.Vcl.pZALNETORBmpRegionEditorDlg
 							{
 								bmpSetPixel(ref col, x, blackcol);
 								// The row below is fetched to put the light line under a top edge.
-								col.p = bmp.get_ScanLine(y + 1);
-								bmpSetPixel(ref col, x, i);
+								if (y + 1 < bmp.Height)
+								{
+									col.p = bmp.get_ScanLine(y + 1);
+									bmpSetPixel(ref col, x, i);
+								}
 							}
 							else if (NativeMethods.PtInRegion(region, x, y) == 0 && NativeMethods.PtInRegion(region, x, y - 1) != 0 && y > 1)
 							{
