@@ -434,7 +434,7 @@ namespace ZALNETOR.Vcl.pZALNETORHideNonVC
 
 		public override void ItemsModified([In] IDesigner Designer)
 		{
-			if (object.Equals(((IDesigner60)Designer).GetRoot(), TComponentHelper.get_Owner(FComponent)))
+			if (FComponent != null && object.Equals(((IDesigner60)Designer).GetRoot(), TComponentHelper.get_Owner(FComponent)))
 			{
 				TListBox lList;
 				Component Comp;
