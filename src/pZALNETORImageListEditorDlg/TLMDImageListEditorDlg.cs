@@ -237,12 +237,15 @@ namespace ZALNETOR.Vcl.pZALNETORImageListEditorDlg
 			else
 				if (Sender.Equals(Remove1) || Sender.Equals(remove) || Sender.Equals(mnuDelete))
 			{
-				// With a single selection only the focused row is removed; otherwise rows are
+				// In single selection mode only the focused row is removed; otherwise rows are
 				// scanned from the end so deleting one does not shift the indices still to be
 				// checked.
 				curpos = lb.ItemIndex;
-				if (lb.SelCount == 1)
-					FImageList.Delete(curpos);
+				if (!lb.MultiSelect)
+				{
+					if (curpos != -1)
+						FImageList.Delete(curpos);
+				}
 				else
 				{
 					// The loop runs over the image list count while testing list box rows, so it
