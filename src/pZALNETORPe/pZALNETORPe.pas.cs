@@ -546,10 +546,10 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 					uint ClipRgn = Borland.Vcl.Windows.Unit.CreateRectRgn(0, 0, 1, 1);
 					try
 					{
-						Borland.Vcl.Windows.Unit.GetClipRgn(ACanvas.Handle, ClipRgn);
+						int ClipResult = Borland.Vcl.Windows.Unit.GetClipRgn(ACanvas.Handle, ClipRgn);
 						Borland.Vcl.Windows.Unit.IntersectClipRect(ACanvas.Handle, R.Left, R.Top, R.Right, R.Bottom);
 						Sh.PaintGradient(ACanvas, R);
-						Borland.Vcl.Windows.Unit.SelectClipRgn(ACanvas.Handle, ClipRgn);
+						Borland.Vcl.Windows.Unit.SelectClipRgn(ACanvas.Handle, ClipResult == 1 ? ClipRgn : 0);
 					}
 					finally
 					{
