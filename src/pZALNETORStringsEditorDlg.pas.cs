@@ -205,7 +205,7 @@ namespace ZALNETOR.Vcl
 				if (((int)ReplaceDialog.Options & (1 << (int)TFindOption.frReplaceAll)) != 0)
 				{
 					i8pos = 0;
-					i1 = StrList.Lines.Count;
+					i1 = StrList.Lines.Count-1;
 					i2 = i8pos;
 					if (i1 >= i2)
 					{
@@ -249,9 +249,9 @@ namespace ZALNETOR.Vcl
 									StrList.SelLength = s.Length;
 									StrList.SelText = ReplaceDialog.ReplaceText;
 								};
-								// The next scan starts one past the hit, so the inner loop ends
-								// once Pos returns 0.
-								i9s2 = i9s1+1;                                                        
+								// The next scan starts just after the inserted text, so the inner
+								// loop ends once Pos returns 0.
+								i9s2 = i9s1+ReplaceDialog.ReplaceText.Length;
 							} while (i9s1 != 0);
 							i2++;
 						} while (i2 != i1);
@@ -285,7 +285,7 @@ namespace ZALNETOR.Vcl
 				if (((int)FindDialog.Options & (1 << (int)TFindOption.frMatchCase)) == 0) s = AnsiUpperCase(s);
 				if (((int)FindDialog.Options & (1 << (int)TFindOption.frDown)) != 0)
 				{
-					i10 = LastLine-1;
+					i10 = LastLine > 0 ? LastLine-1 : 0;
 					i12 = StrList.Lines.Count-1;
 					i11 = i10;
 					if (i12 >= i11)
@@ -335,7 +335,7 @@ namespace ZALNETOR.Vcl
 				}
 				else
 				{
-					i11 = LastLine;
+					i11 = LastLine < StrList.Lines.Count ? LastLine : StrList.Lines.Count-1;
 					if (i11 >= 0)
 					{
 						do
@@ -371,7 +371,7 @@ namespace ZALNETOR.Vcl
 							};
 							// Before moving to the previous line, LastPos is set to that line's
 							// length so the whole line is searched.
-							this.LastPos = StrList.Lines[i11-1].Length;
+							if (i11 > 0) this.LastPos = StrList.Lines[i11-1].Length;
 							i11--;
 						} while (i11 != -1);
 					}
@@ -425,20 +425,20 @@ namespace ZALNETOR.Vcl
 			/// <summary>
 			/// Returns the 1-based position of the right-most candidate whose first character
 			/// matches and whose remaining tail contains SubStr, or 0 if none. The scan stops when
-			/// i reaches 0, so a source no longer than SubStr always gives 0.
+			/// i reaches 0, so a source shorter than SubStr always gives 0.
 			/// </summary>
 			private static int Find(String SubStr, String OStr) 
 			{
 				int i;
 				int i1 = 0;
-				i = OStr.Length-SubStr.Length;
+				i = OStr.Length-SubStr.Length+1;
 				if (i > 0)
 				{
 					do
 					{
 						if (OStr[i-1] == SubStr[0])
 						{
-							if (Pos(SubStr, Copy(OStr, i, OStr.Length-i)) != 0)
+							if (Pos(SubStr, Copy(OStr, i, OStr.Length-i+1)) != 0)
 							{
 								i1 = i;
 								break;
