@@ -235,6 +235,10 @@ namespace ZALNETOR.Vcl.Tests
       images.Add(red, null);
       Assert.True(changes > before);
       Assert.Equal(2, connector.ItemCount(0));
+      // Once its image list is freed, the slot reports no images and no size.
+      images.Free();
+      Assert.Equal(0, connector.ItemCount(0));
+      Assert.Equal(0, connector.Dimensions(0, 0));
     }
   }
 }

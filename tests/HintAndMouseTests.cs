@@ -110,6 +110,9 @@ namespace ZALNETOR.Vcl.Tests
 
       fencer.set_Control(null);
       Assert.False(fencer.Execute());            // nothing to fence in
+      // Placing in the client area needs a form as owner; another owner just gives false.
+      var onModule = new TLMDMousePositioner(new Borland.Vcl.Classes.TDataModule(null)) { Style = TLMDMousePosStyle.mpClientArea };
+      Assert.False(onModule.Execute());
       form.Free();
     }
   

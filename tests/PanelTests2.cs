@@ -111,6 +111,11 @@ namespace ZALNETOR.Vcl.Tests
       text.FocusControl = edit;
       text.Perform(Borland.Vcl.Controls.Unit.CM_DIALOGCHAR, (int)'N', 0);
       Assert.Same(edit, form.ActiveControl);
+      // Freeing a focus control of another owner clears it from the static text.
+      var other = new Borland.Vcl.StdCtrls.TEdit(null) { Parent = form };
+      text.FocusControl = other;
+      other.Free();
+      Assert.Null(text.FocusControl);
       form.Free();
     }
   
@@ -150,6 +155,12 @@ namespace ZALNETOR.Vcl.Tests
       Assert.False(holder.Control.Visible);
       Assert.Equal(0, Count(form, 3, bar.Top, 103, bar.Top + bar.Height, TColor.clRed));
       Assert.True(Count(form, 3, bar.Top, 103, bar.Top + bar.Height, TColor.clBlue) > 10);
+      // A panel switched to another style and back to spPanel gets a new control.
+      var old = holder.Control;
+      holder.Style = TLMDStatusPanelStyle.spText;
+      holder.Style = TLMDStatusPanelStyle.spPanel;
+      Assert.NotNull(holder.Control);
+      Assert.NotSame(old, holder.Control);
       form.Free();
     }
   

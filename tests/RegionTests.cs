@@ -149,6 +149,17 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(InWindowRegion(form, 100, 50));
       Assert.False(InWindowRegion(form, 3, 3));
       Assert.False(InWindowRegion(form, 100, 150));
+      // Painting a pointer rectangle's frame leaves the canvas free for later drawing.
+      var bmp = new TBitmap { Width = 100, Height = 100 };
+      region.Shape = TLMDRegionShape.rsNoseRect;
+      region.PaintRegionShape(bmp.Canvas, Borland.Vcl.Types.Unit.Rect(0, 0, 100, 100));
+      bmp.Canvas.Brush.Color = TColor.clRed;
+      bmp.Canvas.FillRect(Borland.Vcl.Types.Unit.Rect(0, 0, 100, 100));
+      Assert.Equal(Rgb(TColor.clRed), Rgb(bmp.Canvas.get_Pixels(50, 50)));
+      // A point list of a single point is framed without error.
+      region.Points.AddPoint(5, 5);
+      region.Shape = TLMDRegionShape.rsPointList;
+      region.PaintRegionShape(bmp.Canvas, Borland.Vcl.Types.Unit.Rect(0, 0, 100, 100));
     }
 
     // A region shadow shrinks the shape by its depth and adds the shape again, offset by the
