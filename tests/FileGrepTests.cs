@@ -59,6 +59,10 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(3, found.Count);
       Assert.Equal(3, box.Items.Count);
       Assert.True(finished);
+      // A cancel while no search runs does not stop the next search.
+      grep.Cancel();
+      grep.Grep();
+      Assert.Equal(new[] { "a.txt", "big.txt", "c.txt" }, Names(grep));
       Assert.Equal(new[] { "a.txt", "big.txt" }, Names(Grep(g => { g.FileMasks = "*.txt"; g.RecurseSubDirs = false; })));
 
       var full = Grep(g => { g.FileMasks = "b.log"; g.ReturnValues = TLMDReturnValues.rvDir | TLMDReturnValues.rvFilename | TLMDReturnValues.rvSize; g.ReturnDelimiter = '|'; });

@@ -96,6 +96,11 @@ namespace ZALNETOR.Vcl.Tests
       ini.ReadObject("Object", restored);
       Assert.Equal(new object[] { "anna", (byte)5, false, TLMDIniCryptMode.icmTextKey, (ushort)777, "kept" },
         new object[] { restored.User, restored.MaxEntries, restored.Common, restored.CryptMode, restored.EncKey, restored.RegPath });
+
+      // Saved again with a number back at its default, the stored value is dropped and reads back as the default.
+      ini.WriteObject("Object", new TLMDIniCtrl(null) { User = "anna" });
+      ini.ReadObject("Object", restored = new TLMDIniCtrl(null));
+      Assert.Equal((byte)16, restored.MaxEntries);
     }
 
     // A3: with Encoded on, the stored text differs from the value and reads back equal, in every

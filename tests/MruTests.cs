@@ -7,6 +7,7 @@ using Borland.Vcl.Menus;
 using Xunit;
 using ZALNETOR.Vcl.LMDMRUList;
 using ZALNETOR.Vcl.ZALNETORIniCtrl;
+using ZALNETOR.Vcl.ZALNETORSpeedButton;
 
 namespace ZALNETOR.Vcl.Tests
 {
@@ -79,6 +80,14 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(0, mru.Items.Count);
       Assert.Single(Captions(recent));                    // the disabled placeholder
       Assert.False(recent[0].Enabled);
+
+      // Without the show-if-empty option an empty submenu is disabled, and enabled again once a file is added.
+      var files = new TMenuItem(form) { Caption = "Files" };
+      recent.Parent.Add(files);
+      var later = new TLMDMRUList(form) { Options = 0, Style = TLMDMRUListStyle.msCreateSubMenu, MenuItem = files };
+      Assert.False(files.Enabled);
+      later.Add("y.txt");
+      Assert.True(files.Enabled);
       form.Free();
     }
 
@@ -98,6 +107,13 @@ namespace ZALNETOR.Vcl.Tests
       folders.Add("/b");
       Assert.Equal(new[] { "/b" }, Captions(recent));
       Assert.Equal(new[] { "&Open", "-", "&1 /a/one.txt", "-", "Recent" }, Captions(file));
+
+      // A list with a menu item and a button, emptied again, leaves the button its placeholder entry.
+      var button = new TLMDSpeedButton(form);
+      files.Button = button;
+      files.Remove("/a/one.txt");
+      Assert.Single(Captions(button.DropDownMenu.Items));
+      Assert.False(button.DropDownMenu.Items[0].Enabled);
       form.Free();
     }
 

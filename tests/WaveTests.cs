@@ -60,6 +60,13 @@ namespace ZALNETOR.Vcl.Tests
       Assert.ThrowsAny<Exception>(() => wave.LoadFromStream(bad));
       Assert.Equal(8000, wave.SampleRate);
       Assert.Equal(TLMDChannelMode.cmMono, wave.ChannelMode);
+
+      // An empty wave saved with its size and loaded back leaves the wave empty.
+      var empty = new TMemoryStream();
+      new TLMDWave().SaveToStreamEx(empty);
+      empty.Position = 0;
+      wave.LoadFromStreamEx(empty);
+      Assert.True(wave.Empty);
     }
 
     // The wave component takes a copy of the wave it is given and keeps its sound in the form file.
