@@ -88,10 +88,13 @@ namespace ZALNETOR.Vcl.Tests
     {
       bool finished = false;
       var grep = new TLMDFileGrep(null) { Dirs = root, FileMasks = "*.log", ReturnValues = TLMDReturnValues.rvFilename };
+      int foundOn = 0;
+      grep.OnFound += (s, text) => foundOn = Environment.CurrentManagedThreadId;
       grep.OnFinished += s => finished = true;
       grep.Grep();
       ApplicationTests.Pump(() => finished);
       Assert.Equal(new[] { "b.log" }, Names(grep));
+      Assert.NotEqual(Environment.CurrentManagedThreadId, foundOn);   // the search ran off the interface thread
     }
   }
 }
