@@ -178,6 +178,19 @@ namespace ZALNETOR.Vcl.Tests
       Answer(f => { var d = (ZALNETOR.Vcl.pZALNETORStringsEditorDlg.TLMDFrmStringEditor)f; d.StrList.Lines.Add("two"); Click(d.ZALNETORButton1); });
       editor.Edit();
       Assert.Equal("one\r\ntwo\r\n", memo.Lines.Text);
+      // Replace All changes every line once, and does not go on inside the text it put in.
+      Answer(f =>
+      {
+        var d = (ZALNETOR.Vcl.pZALNETORStringsEditorDlg.TLMDFrmStringEditor)f;
+        d.StrList.Lines.Text = "a\r\nb";
+        d.ReplaceDialog.FindText = "a";
+        d.ReplaceDialog.ReplaceText = "xa";
+        d.ReplaceDialog.Options = Borland.Vcl.Dialogs.TFindOptions.frReplaceAll;
+        d.ReplaceDialog.OnReplace(d.ReplaceDialog);
+        Click(d.ZALNETORButton1);
+      });
+      editor.Edit();
+      Assert.Equal("xa\r\nb\r\n", memo.Lines.Text);
     }
 
     // E3/E4: a strings property of the library's controls is edited in the strings editor, which
@@ -337,6 +350,7 @@ namespace ZALNETOR.Vcl.Tests
       Answer(f =>
       {
         var d = (ZALNETOR.Vcl.pLMDMMButtonFaceEditorDlg.TLMDButtonFaceDlg)f;
+        Click(d.nopicture);                             // no row picked yet: nothing to clear
         DialogTests.Click(d.FaceListBox, d.FaceListBox.ItemRect((int)TLMDButtonState.bsDown).Top + 2);
         Click(d.SelectBtn);
         Click(d.OKButton);
