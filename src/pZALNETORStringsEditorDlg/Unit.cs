@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 namespace ZALNETOR.Vcl.pZALNETORStringsEditorDlg
 {
 /// <summary>
-/// Start-up of the strings editor dialog unit (pZALNETORStringsEditorDlg.pas.cs): the units its
+/// Start-up of the strings editor dialog unit (TLMDFrmStringEditor.cs): the units its
 /// form uses are initialized first.
 /// </summary>
 public class Unit
