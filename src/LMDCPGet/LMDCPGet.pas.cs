@@ -132,7 +132,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 // SetLabels runs after the preview has been loaded, so the labels show the values
                 // that were just assigned.
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aSimpleBevel.Assign(EditorForm.test.Bevel);
                     Result = true;
@@ -157,7 +157,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.FillObject.Gradient.Assign(aGradient);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aGradient.Assign(EditorForm.test.FillObject.Gradient);
                     Result = true;
@@ -182,7 +182,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.Brush.Assign(aBrush);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aBrush.Assign(EditorForm.test.Brush);
                     Result = true;
@@ -208,7 +208,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.ButtonLayout.Assign(aLayout);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aLayout.Assign(EditorForm.test.ButtonLayout);
                     Result = true;
@@ -250,7 +250,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                         break;
                 }
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aBevel.Assign(EditorForm.test.Bevel);
                     Result = true;
@@ -279,7 +279,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.ButtonLayout.Assign(aLayout);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     // Only five fields are copied back, not the whole layout through Assign. Any
                     // other property of aLayout keeps its value, even though the dialog was
@@ -311,7 +311,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             try
             {
                 EditorForm.SetText(format);
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     format = EditorForm.Edit1.Text;
                     Result = true;
@@ -339,7 +339,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.Style = aBitmapStyle;
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                     Result = EditorForm.test.Style;
             }
             finally
@@ -425,7 +425,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 EditorForm.rt.Visible = false;
                 EditorForm.anglev.Visible = false;
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     // The editor's FontFX is cast to TLMD3DCaption before it is assigned back,
                     // matching the type that was passed in.
@@ -460,7 +460,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 int PX = aFontFx.PosX, PY = aFontFx.PosY;
                 EditorForm.test.FontFX.Assign(aFontFx);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aFontFx.Assign(EditorForm.test.FontFX);
                     aFontFx.PosX = (ushort)PX;
@@ -521,7 +521,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 // The multiline option is only offered when the caller allows multiline captions.
                 EditorForm.MultiLineCheckBox.Visible = AllowMultiline;
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aCaption.Assign(EditorForm.test.Caption);
                     Result = true;
@@ -551,7 +551,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 EditorForm.fs.ForceNCPaint();
                 EditorForm.test.FillObject.Assign(aFillObject);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aFillObject.Assign(EditorForm.test.FillObject);
                     Result = true;
@@ -580,7 +580,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 EditorForm.ZALNETORButton2.Visible = false;
                 EditorForm.tools.Left = 110;
                 EditorForm.StrList.Lines.Assign(aList);
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aList.Assign(EditorForm.StrList.Lines);
                     Result = true;
@@ -605,7 +605,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.Shadow.Assign(aShadow);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aShadow.Assign(EditorForm.test.Shadow);
                     Result = true;
@@ -638,7 +638,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 EditorForm.info.Visible = true;
                 EditorForm.test.FillObject.Assign(aShapeFill);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     // The cast uses as. If the editor's fill object is not a TLMDShapeFill, null
                     // is passed to Assign.
@@ -667,7 +667,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.Shape = aShape;
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                     Result = EditorForm.test.Shape;
             }
             finally
@@ -710,7 +710,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                         );
                         I++;
                     } while (I != (Cnt+1));
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     // The list is emptied only after OK, and it is rebuilt in the order of the
                     // lines.
@@ -775,7 +775,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.Teeth.Assign(aTeeth);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aTeeth.Assign(EditorForm.test.Teeth);
                     Result = true;
@@ -806,7 +806,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 EditorForm.HourEdit.Value = aDateTime.Hour;
                 EditorForm.MinuteEdit.Value = aDateTime.Minute;
                 EditorForm.SecondEdit.Value = aDateTime.Second;
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     // Day, month, hour, minute and second are narrowed to byte, and year is kept
                     // as an int. A value above 255 would wrap, so these fields depend on the
@@ -843,7 +843,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.TransparentStyle.Assign(aTransparent);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     Result = true;
                     aTransparent.Assign(EditorForm.test.TransparentStyle);
@@ -869,7 +869,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.SmallBar.Assign(aSmBarOptions);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     aSmBarOptions.Assign(EditorForm.test.SmallBar);
                     Result = true;
@@ -895,7 +895,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 EditorForm.test.LED.Assign(aLed);
                 EditorForm.SetLabels();
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     Result = true;
                     aLed.Assign(EditorForm.test.LED);
@@ -954,7 +954,7 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 // The point list editor copies the points in and out through its own SetPointList
                 // and GetPointList methods. GetPointList is called only after OK.
                 EditorForm.SetPointList(aValue);
-                if (EditorForm.ShowModal() == 1)
+                if (EditorForm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                 {
                     EditorForm.GetPointList(aValue);
                     Result = true;

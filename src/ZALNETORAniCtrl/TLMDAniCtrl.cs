@@ -430,7 +430,7 @@ public class TLMDAniCtrl : ZALNETOR.Vcl.ZALNETORCustomLImage.TLMDCustomLImage
         }
     }
 }
-    [Borland.Delphi.System.MessageMethod(45261)]
+    [Borland.Delphi.System.MessageMethod(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_TRANSPARENTCHANGED)]
     public virtual void CMTRANSPARENTCHANGED( ref TMessage Message)
 {
     // A transparent control keeps FBack as a copy of what lies behind it; Paint fills it when

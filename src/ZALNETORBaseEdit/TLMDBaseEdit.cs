@@ -273,7 +273,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 			Stream.ReadComponent(FEditLabel);
 		}
 
-		[MessageMethod(45273)]
+		[MessageMethod(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDBOUNDLABELCHANGE)]
 		public virtual void CMLMDBOUNDLABELCHANGE(ref TMessage Message)
 		{
 			SetLabelPosition(FLabelPosition);

@@ -466,7 +466,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
             }
         }
 
-        [MessageMethod(45270)]
+        [MessageMethod(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDTHEMECHANGED)]
         public virtual void CMLMDThemeChanged(ref TMessage Message) {
             this.DoThemeChanged();
         }

@@ -75,10 +75,10 @@ namespace ZALNETOR.Vcl.ZALNETORCustomDockLabel
                 FControl = aValue;
                 if (GetControl() != null && GetControl().HandleAllocated())
                 {
-                    // Message 45266 is answered with 9999 by OwnWndProc, so a nonzero result means
+                    // Message CM_LMDDOCKED is answered with 9999 by OwnWndProc, so a nonzero result means
                     // another dock label already subclasses this control; the new link is dropped
                     // and a dock error is raised instead of chaining a second hook.
-                    int msg = Borland.Vcl.Windows.Unit.SendMessage(FControl.Handle, 45266u, 0, 0);
+                    int msg = Borland.Vcl.Windows.Unit.SendMessage(FControl.Handle, ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDDOCKED, 0, 0);
                     if (msg != 0)
                     {
                         Component Sender = null;
@@ -376,7 +376,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomDockLabel
                     Message.Result = Borland.Vcl.Windows.Unit.CallWindowProc(FWndProcOld, FControl.Handle, (uint)Message.Msg, Message.WParam, Message.LParam);
                 switch (Message.Msg)
                 {
-                    case 45266:
+                    case ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDDOCKED:
                         Message.Result = 9999;
                         break;
                     case Borland.Vcl.Messages.Unit.WM_ENABLE:

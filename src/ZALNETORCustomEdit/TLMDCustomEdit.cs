@@ -109,7 +109,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomEdit
             CorrectBounds();
         }
 
-        [MessageMethod(45265)]
+        [MessageMethod(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDBEVELCHANGED)]
         public virtual void CMLMDBevelChanged(ref TMessage Message)
         {
             CorrectBounds();

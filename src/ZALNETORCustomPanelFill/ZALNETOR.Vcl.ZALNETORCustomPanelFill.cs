@@ -325,7 +325,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomPanelFill
 					// frame.
 					if (Sender == Bevel)
 					{
-						Perform(45265u, 0, 0);
+						Perform(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDBEVELCHANGED, 0, 0);
 						NotifyControls((ushort)Borland.Vcl.Controls.Unit.CM_COLORCHANGED);
 					}
 					else

@@ -38,7 +38,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomParentPanel
                 CreateBack(false);
             base.WMSize(ref Message);
         }
-        [MessageMethod(45262)]
+        [MessageMethod(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDBACKCHANGED)]
         public virtual void CMLMDBackChanged(ref TMessage Message)
         {
             if (((int)ComponentState & (int)(TComponentState.csLoading | TComponentState.csReading | TComponentState.csDestroying)) is 0 && 
@@ -168,7 +168,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomParentPanel
                 CreateBack(true);
                 // A bevel change also notifies the control itself with a message.
                 if (ReferenceEquals(Sender, Bevel))
-                    Perform(45265, 0, 0);
+                    Perform(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDBEVELCHANGED, 0, 0);
                 Invalidate();
             }
         }

@@ -25,7 +25,7 @@ namespace ZALNETOR.Vcl.ZALNETORGraphicControl {
             // Copies the given bevel's settings into the owned instance rather than keeping the
             // passed reference.
             FBevel.Assign(aValue);
-            base.Perform(45265u, 0, 0);
+            base.Perform(ZALNETOR.Vcl.ZALNETORBase.Unit.CM_LMDBEVELCHANGED, 0, 0);
         }
         
         protected internal int BevelExt() {

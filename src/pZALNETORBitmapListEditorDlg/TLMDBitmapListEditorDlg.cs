@@ -227,7 +227,7 @@ namespace ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg {
                                     // ordinals, so the byte cast goes both ways.
                                     frm.FormatComboBox.ItemIndex = ((System.SByte)((System.Byte)(this.FImageList.DefaultPixelFormat)));
                                     frm.dimLabel.Caption = "";
-                                    if (frm.ShowModal() == 1)
+                                    if (frm.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                                     {
                                         // Add returns the new index. The fields are then copied
                                         // from the form one by one.
@@ -368,7 +368,7 @@ namespace ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg {
                                                             // Shows the current size as "(WxH)", for example
                                                             // "(32x16)".
                                                             frmProp.dimLabel.Caption = (((("(" + Borland.Vcl.SysUtils.Unit.IntToStr(this.FImageList[this.ListBox.ItemIndex].Bitmap.Width)) + "x") + Borland.Vcl.SysUtils.Unit.IntToStr(this.FImageList[this.ListBox.ItemIndex].Bitmap.Height)) + ")");
-                                                            if (frmProp.ShowModal() == 1)
+                                                            if (frmProp.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                                                             {
                                                                 // Changes are written back only when ShowModal
                                                                 // returns 1. Any other result leaves the entry as it

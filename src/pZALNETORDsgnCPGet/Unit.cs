@@ -192,7 +192,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
                 // An empty list passes -1 so the dialog starts with no item selected; otherwise
                 // the first item is selected.
                 Dlg.SetLabels(aValue.Count == 0 ? -1 : 0, true);
-                if (Dlg.ShowModal() == 1) {
+                if (Dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk) {
                     ((ZALNETORCustomImageList.TLMDCustomImageList)aValue).Assign(Dlg.ImageList);
                     Result = true;
                 }
@@ -217,7 +217,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
             try {
                 Dlg.MainList = aValue;
                 Dlg.SetMainList(-1, true);
-                if (Dlg.ShowModal() == 1) {
+                if (Dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk) {
                     aValue.Assign(Dlg.MainList);
                     Result = true;
                 }
@@ -267,7 +267,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
                 }
                 catch (System.Exception) {
                 }
-                if (dlg.ShowModal() == 1) {
+                if (dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk) {
                     aValue = dlg.FImageList;
                     if (dlg.FImageList is ZALNETORBitmapList.TLMDBitmapList) {
                         aValue = dlg.FImageList;
@@ -321,7 +321,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
                     if (src is ZALNETORImageList.TLMDImageList)
                         dlg.SetListIndex(0);
                     dlg.ItemListBox.ItemIndex = 0;
-                    if (dlg.ShowModal() == 1) {
+                    if (dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk) {
                         // Returning here still runs the finally block, so the dialog is freed.
                         if (dlg.ItemListBox.SelCount == 0)
                             return Result;
@@ -394,7 +394,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
             try {
                 ((ZALNETORCustomContainer.TLMDCustomContainer)(Dlg.WaveList)).Assign(aValue);
                 Dlg.SetLabels(-1);
-                if (Dlg.ShowModal() == 1) {
+                if (Dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk) {
                     ((ZALNETORCustomContainer.TLMDCustomContainer)(aValue)).Assign(Dlg.WaveList);
                     Result = true;
                 }
@@ -418,7 +418,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
             try {
                 Dlg.Wave = aWave;
                 Dlg.SetLabels();
-                if (Dlg.ShowModal() == 1) {
+                if (Dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk) {
                     aWave.Assign(Dlg.Wave);
                     Result = true;
                 }
@@ -442,7 +442,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
             try {
                 ((ZALNETORCustomContainer.TLMDCustomContainer)(Dlg.SList)).Assign(aValue);
                 Dlg.SetLabels(-1);
-                if (Dlg.ShowModal() == 1) {
+                if (Dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk) {
                     ((ZALNETORCustomContainer.TLMDCustomContainer)(aValue)).Assign(Dlg.SList);
                     Result = true;
                 }
@@ -548,7 +548,7 @@ namespace ZALNETOR.Vcl.pZALNETORDsgnCPGet
                 // Selects all of the initial text; a null value gives an empty selection instead
                 // of failing on Length.
                 Er.SelLength = ((aValue == null) ? 0 : aValue.Length);
-                if (Dlg.ShowModal() == 1)
+                if (Dlg.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
                     Result = Er.Text;
             }
             finally

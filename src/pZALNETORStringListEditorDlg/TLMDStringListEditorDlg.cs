@@ -180,7 +180,7 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 					prop.Index.Caption = Borland.Vcl.SysUtils.Unit.IntToStr(this.FStringList.Count);
 					prop.compress.Checked = this.FStringList.DefaultCompressed;
 					prop.SetLabels();
-					if(prop.ShowModal() == 1)
+					if(prop.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 					{
 						// The entry is created only after OK; cancelling leaves the collection
 						// untouched.
@@ -277,7 +277,7 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 					newe.SetLabels();
 					// Changes are written back only on OK, and all to the entry at ItemIndex,
 					// which the modal dialog keeps from changing.
-					if(newe.ShowModal() == 1)
+					if(newe.ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 					{
 						this.FStringList[ItemList.ItemIndex].get_Items().Assign((System.MarshalByRefObject)newe.Editor.Lines);
 						this.FStringList[ItemList.ItemIndex].@Ident = (ushort)newe.ValueSpinEdit.AsInteger();

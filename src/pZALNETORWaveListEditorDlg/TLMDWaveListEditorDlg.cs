@@ -184,7 +184,7 @@ public partial class TLMDWaveListEditorDlg : TForm
 			        propertiesDialog.compress.Checked = this.FWaveList.DefaultCompressed;
 			        propertiesDialog.SetLabels();
 			        // A modal result of 1 is mrOk. Cancelling adds nothing.
-			        if (((TCustomForm) propertiesDialog).ShowModal() == 1)
+			        if (((TCustomForm) propertiesDialog).ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 			        {
 				        index = this.FWaveList.Add(null);
 				        // An empty wave is not assigned, so the new item keeps the wave it was
@@ -278,7 +278,7 @@ public partial class TLMDWaveListEditorDlg : TForm
 			        propertiesDialog.compress.Checked = this.FWaveList[this.ListBox.ItemIndex].Compressed;
 			        propertiesDialog.c.Wave.Assign((MarshalByRefObject) this.FWaveList[this.ListBox.ItemIndex].Wave);
 			        propertiesDialog.SetLabels();
-			        if (((TCustomForm) propertiesDialog).ShowModal() == 1)
+			        if (((TCustomForm) propertiesDialog).ShowModal() == Borland.Vcl.Controls.Unit.mrOk)
 			        {
 				        this.FWaveList[this.ListBox.ItemIndex].Wave.Assign((MarshalByRefObject) propertiesDialog.c.Wave);
 				        this.FWaveList[this.ListBox.ItemIndex].Ident = (ushort) propertiesDialog.IdentSpinEdit.AsInteger();
