@@ -15,7 +15,7 @@ using ZALNETOR.Vcl.ZALNETORTipDlg;
 
 namespace ZALNETOR.Vcl.Tests
 {
-  public class PictureTests2 : IDisposable
+  public class BitmapClockAndTipTests : IDisposable
   {
     public void Dispose() { Borland.Vcl.Forms.Unit.Screen.OnActiveFormChange = null; }
 

@@ -15,7 +15,7 @@ using Msg = Borland.Vcl.Messages.Unit;
 
 namespace ZALNETOR.Vcl.Tests
 {
-  public class PanelTests2
+  public class FillStatusAndScrollPanelTests
   {
     static TCustomForm NewForm()
     {

@@ -13,7 +13,7 @@ using static Borland.Vcl.Messages.Unit;
 
 namespace ZALNETOR.Vcl.Tests
 {
-  public class ListTests2
+  public class FileEditAndDeviceComboTests
   {
     static TCustomForm NewForm()
     {

@@ -9,7 +9,7 @@ using static Borland.Vcl.Messages.Unit;
 
 namespace ZALNETOR.Vcl.Tests
 {
-  public class ListTests3
+  public class ColorListAndImageComboTests
   {
     static TCustomForm NewForm()
     {
