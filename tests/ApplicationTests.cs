@@ -25,7 +25,7 @@ namespace ZALNETOR.Vcl.Tests
       }
     }
 
-    // A13: the application object exists once the units start; the timers fire from the message loop.
+    // The application object exists once the units start; the timers fire from the message loop.
     [Fact]
     public void ApplicationObjectExistsAndTimersFireFromTheMessageLoop()
     {
@@ -72,7 +72,7 @@ namespace ZALNETOR.Vcl.Tests
       pool.Free();
     }
 
-    // A13: the application control hands its help file to the application, and SystemOptions
+    // The application control hands its help file to the application, and SystemOptions
     // gives the screen's hint and icon fonts the system's, leaving the menu font alone.
     [Fact]
     public void ApplicationControlSetsTheHelpFileAndTheSystemFonts()

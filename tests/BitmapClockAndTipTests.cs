@@ -46,7 +46,7 @@ namespace ZALNETOR.Vcl.Tests
         Borland.Vcl.Forms.Unit.Application.ProcessMessages();
     }
 
-    // C6: a bitmap image leaves out the transparent colour its TransparentStyle names.
+    // A bitmap image leaves out the transparent colour its TransparentStyle names.
     [Fact]
     public void BitmapImageLeavesOutItsTransparentColour()
     {
@@ -66,7 +66,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal((TColor)0x0000FF, Pixel(shot, 40, 40));
     }
 
-    // C8: an analog clock in alarm mode with the alarm enabled fires OnAlarm on the first timer
+    // An analog clock in alarm mode with the alarm enabled fires OnAlarm on the first timer
     // tick once the alarm time has passed, and paints its dial face; with RepeatAlarm 1 it rings
     // once more on the next tick and ends.
     [Fact]
@@ -92,7 +92,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(2, alarms);
     }
 
-    // C8: a clock asked to show neither its analog nor its digital display refuses, saying why.
+    // A clock asked to show neither its analog nor its digital display refuses, saying why.
     [Fact]
     public void ClockMustShowAnalogOrDigital()
     {
@@ -102,7 +102,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDClockOptions.coShowAnalog | TLMDClockOptions.co24Hour, clock.Options);
     }
 
-    // C8: a countdown started for one second ends on the following tick and reports it.
+    // A countdown started for one second ends on the following tick and reports it.
     [Fact]
     public void ClockCountdownEnds()
     {
@@ -122,7 +122,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDClockMode.cmNormal, clock.Mode);
     }
   
-    // C6: a bitmap image shows its bitmap, and a second image pointed at it through Control shows
+    // A bitmap image shows its bitmap, and a second image pointed at it through Control shows
     // the same picture; the picture survives painting a copy of the form (csPaintCopy).
     [Fact]
     public void BitmapImageShowsItsBitmapAndMirrorsAnother()
@@ -144,7 +144,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal((TColor)0xFFFFFF, Pixel(shot, 160, 30));
     }
 
-    // C6: an image-list image shows the picked image of its list and sizes itself to it.
+    // An image-list image shows the picked image of its list and sizes itself to it.
     [Fact]
     public void ImageListImageShowsThePickedImage()
     {
@@ -167,7 +167,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal((TColor)0xFF0000, Pixel(form.GetFormImage(), 15, 15));
     }
 
-    // C6: the shadow fill paints a traced shadow (every other pixel) in its shadow colour, or a
+    // The shadow fill paints a traced shadow (every other pixel) in its shadow colour, or a
     // solid one for sfFullShadow.
     [Fact]
     public void ShadowFillPaintsItsStyle()
@@ -183,7 +183,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal((TColor)0xFFFFFF, Pixel(shot, 125, 50));
     }
 
-    // B4: the tip dialog shows the first tip asked for, then the next one in order, and keeps
+    // The tip dialog shows the first tip asked for, then the next one in order, and keeps
     // the show-at-start box's answer.
     [Fact]
     public void TipDialogStepsThroughTheTips()
@@ -211,7 +211,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.False(dlg.ShowAtStart);
     }
 
-    // B4: a tip longer than the tip area's width is broken into lines inside it.
+    // A tip longer than the tip area's width is broken into lines inside it.
     [Fact]
     public void TipDialogBreaksALongTipIntoLines()
     {

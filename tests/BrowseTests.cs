@@ -28,7 +28,7 @@ namespace ZALNETOR.Vcl.Tests
       Click(lb, lb.Items.IndexOf(name) * lb.ItemHeight + 2, MsgUnit.WM_LBUTTONDOWN, MsgUnit.WM_LBUTTONUP, MsgUnit.WM_LBUTTONDBLCLK, MsgUnit.WM_LBUTTONUP);
     }
 
-    // B6: the browse dialog opens at SelectedFolder, shows the status text and the path as the
+    // The browse dialog opens at SelectedFolder, shows the status text and the path as the
     // user moves, reports each move, and OK returns the folder picked; unanswered, it is cancelled
     // and SelectedFolder is kept.
     [Fact]
@@ -56,7 +56,7 @@ namespace ZALNETOR.Vcl.Tests
       dlg.Free();
     }
 
-    // B6: with doShowFiles the dialog lists the files of the folder the user is in.
+    // With doShowFiles the dialog lists the files of the folder the user is in.
     [Fact]
     public void BrowseDialogListsTheFilesOfTheFolder()
     {
@@ -104,7 +104,7 @@ namespace ZALNETOR.Vcl.Tests
       dlg.Free();
     }
 
-    // C10: the browse edit's button opens the browse dialog at its text, and the folder picked
+    // The browse edit's button opens the browse dialog at its text, and the folder picked
     // becomes the text; a cancelled dialog leaves the text alone.
     [Fact]
     public void BrowseEditButtonPicksAFolder()

@@ -63,7 +63,7 @@ namespace ZALNETOR.Vcl.Tests
       return -1;
     }
 
-    // C2: a click on the push button raises OnClick once.
+    // A click on the push button raises OnClick once.
     [Fact]
     public void ButtonReportsAClick()
     {
@@ -77,7 +77,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C2: a button made the default while its form is shown is clicked by Enter in another control.
+    // A button made the default while its form is shown is clicked by Enter in another control.
     [Fact]
     public void DefaultButtonSetLaterTakesEnter()
     {
@@ -94,7 +94,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C2: speed buttons of one group: a click presses one and releases the others; without
+    // Speed buttons of one group: a click presses one and releases the others; without
     // AllowAllUp the pressed one stays down when clicked again, with it it comes up.
     [Fact]
     public void SpeedButtonsOfAGroupStayDownOneAtATime()
@@ -119,7 +119,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C2: a drop-down arrow sits beside the caption on the side the button layout names.
+    // A drop-down arrow sits beside the caption on the side the button layout names.
     [Fact]
     public void SpeedButtonArrowGoesWhereItsLayoutSays()
     {
@@ -137,7 +137,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C3: the check box toggles on a click and on the space key, reporting each change.
+    // The check box toggles on a click and on the space key, reporting each change.
     [Fact]
     public void CheckBoxTogglesByMouseAndSpace()
     {
@@ -157,7 +157,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C3: a check box with AutoSize takes the size of its box and its caption.
+    // A check box with AutoSize takes the size of its box and its caption.
     [Fact]
     public void CheckBoxAutoSizeFitsItsCaption()
     {
@@ -170,7 +170,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C3: checking one radio button unchecks the others on the same parent.
+    // Checking one radio button unchecks the others on the same parent.
     [Fact]
     public void RadioButtonUnchecksItsSiblings()
     {
@@ -187,7 +187,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C3: the radio group makes a button for each item; a click chooses it and reports its
+    // The radio group makes a button for each item; a click chooses it and reports its
     // index, ItemIndex set in code checks the button without a report; a read-only group keeps
     // its choice when clicked.
     [Fact]
@@ -225,7 +225,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C3: the check group's Value is the bitmask of its checked boxes; Value set in code checks
+    // The check group's Value is the bitmask of its checked boxes; Value set in code checks
     // them; a read-only group refuses clicks.
     [Fact]
     public void CheckGroupValueIsTheMaskOfCheckedBoxes()
@@ -251,7 +251,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // A4 with C2: the MRU list gives its speed button a drop-down menu of the recent files; a
+    // The MRU list gives its speed button a drop-down menu of the recent files; a
     // click on the button opens it and a chosen entry is reported.
     [Fact]
     public void MruListFillsTheSpeedButtonDropDown()
@@ -275,7 +275,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C2: the dock buttons sit beside their control and follow it when it moves or hides; a
+    // The dock buttons sit beside their control and follow it when it moves or hides; a
     // control takes one dock button only.
     [Fact]
     public void DockButtonsFollowTheirControl()
@@ -300,7 +300,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C2: the multimedia button shows the picture of its state: up, then down while pressed.
+    // The multimedia button shows the picture of its state: up, then down while pressed.
     [Fact]
     public void MMButtonShowsTheFaceOfItsState()
     {
@@ -325,7 +325,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C2: a shape button is drawn as its shape and takes clicks inside it only.
+    // A shape button is drawn as its shape and takes clicks inside it only.
     [Fact]
     public void ShapeButtonTakesClicksInsideItsShape()
     {
@@ -346,7 +346,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C2: the 3D effect button shows the face of its state through the face's mask, reports a
+    // The 3D effect button shows the face of its state through the face's mask, reports a
     // click once, and keeps its faces in the form file.
     [Fact]
     public void EffectButtonShowsItsMaskedFacesAndKeepsThem()

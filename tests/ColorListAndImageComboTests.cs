@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.Tests
 
     static int Pixel(TCustomForm form, int x, int y) { return Rgb(form.GetFormImage().Canvas.get_Pixels(x, y)); }
 
-    // C11: the colour list box draws each colour name as a swatch of that colour; a click picks
+    // The colour list box draws each colour name as a swatch of that colour; a click picks
     // the item under the mouse, and the indexer gives an item's colour.
     [Fact]
     public void ColorListBoxShowsSwatchesAndPicksByClick()
@@ -44,7 +44,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C11: the labeled colour list box keeps its bound label next to it as it moves, at the
+    // The labeled colour list box keeps its bound label next to it as it moves, at the
     // position and spacing asked for.
     [Fact]
     public void LabeledColorListBoxKeepsItsLabelBeside()
@@ -63,7 +63,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // C11: the image combo box shows the selected item with the image of the same number beside
+    // The image combo box shows the selected item with the image of the same number beside
     // its text; the arrow keys move to the next item and its image.
     [Fact]
     public void ImageComboBoxShowsTheImageOfTheSelectedItem()

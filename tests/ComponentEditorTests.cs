@@ -89,7 +89,7 @@ namespace ZALNETOR.Vcl.Tests
     // A click on a row of a list box, as the mouse gives it.
     static void Row(TCustomListBox box, int index) { DialogTests.Click(box, box.ItemRect(index).Top + 2); }
 
-    // E2, ZALNETORTools60SE: the assist gets pages through the designer and steps through them;
+    // ZALNETORTools60SE: the assist gets pages through the designer and steps through them;
     // the buttons, combos and clock switch what their verbs say; the image's bitmap style comes
     // from its dialog on OK and stays on Cancel.
     [Fact]
@@ -133,7 +133,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDBitmapStyle.sbTile, image.Style);
     }
 
-    // E2, ZALNETORPkReg: each editor of the unit runs a verb on its component; the dialogs'
+    // ZALNETORPkReg: each editor of the unit runs a verb on its component; the dialogs'
     // test verb opens the dialog itself; the fill's FillObject verb writes its dialog's style back.
     [Fact]
     public void PkRegEditorsRunTheirVerbs()
@@ -177,7 +177,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDFillStyle.sfGradient, fill.FillObject.Style);
     }
 
-    // E4: the HideNonVC editor opens its design window on the designed form: it lists the
+    // The HideNonVC editor opens its design window on the designed form: it lists the
     // non-visual components, and hides, shows and deletes them through the designer.
     [Fact]
     public void HideNonVCWindowHidesShowsAndDeletesNonVisualComponents()
@@ -211,7 +211,7 @@ namespace ZALNETOR.Vcl.Tests
       window.Free();
     }
 
-    // E2, pLMDCESuppD70: the group, panel, track bar, ticker, information label and edit editors
+    // PLMDCESuppD70: the group, panel, track bar, ticker, information label and edit editors
     // switch what their verbs say; the browse dialog's test verb opens the dialog.
     [Fact]
     public void SuppD70EditorsRunTheirVerbs()
@@ -249,7 +249,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.NotNull(shown);
     }
 
-    // E2, ZALNETORToolsSE70: the scroll bar's Kind verb turns it.
+    // ZALNETORToolsSE70: the scroll bar's Kind verb turns it.
     [Fact]
     public void ScrollBarEditorTurnsTheBar()
     {
@@ -259,7 +259,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Contains("Kind (Vert)", Verbs(EditorOf(bar)));
     }
 
-    // E2, the single-editor units of pLMDCE: labels, images, fills, meters, shadows, hints,
+    // The single-editor units of pLMDCE: labels, images, fills, meters, shadows, hints,
     // panel and line switch what their verbs say; the mouse positioner's test moves the pointer
     // onto its control; the shadow fill's bevel comes from the bevel dialog.
     [Fact]
@@ -385,7 +385,7 @@ namespace ZALNETOR.Vcl.Tests
       internal class Class : Borland.Delphi.System.TClass { internal static readonly Class Instance = new Class(); Class() { FInstanceTypeHandle = typeof(CollectionProperty).TypeHandle; } }
     }
 
-    // E2: a double-click (Edit) on the list box and on the edit goes, through the default editor's
+    // A double-click (Edit) on the list box and on the edit goes, through the default editor's
     // offer of each property, to the collection each one chooses: the header sections, the buttons.
     [Fact]
     public void DoubleClickEditsTheCollectionTheEditorChooses()
@@ -398,7 +398,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new[] { "HeaderSections", "CustomButtons" }, CollectionProperty.Edited);
     }
 
-    // E2, the package units (.bpl): the image list box, image combo, list box and check box
+    // The package units (.bpl): the image list box, image combo, list box and check box
     // editors run a verb each; the message box's Demo shows the library's message box; the old
     // status bar's Editor builds the panels of the layout chosen in its dialog through the designer.
     [Fact]

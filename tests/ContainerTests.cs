@@ -207,7 +207,7 @@ namespace ZALNETOR.Vcl.Tests
 
   public class ImageListConnectorTests
   {
-    // A11: the connector of a form file shows the framework's image lists as one library image
+    // The connector of a form file shows the framework's image lists as one library image
     // list, and tells its clients when one of them changes.
     [Fact]
     public void ConnectorShowsFrameworkImageListsAsOneLibraryList()

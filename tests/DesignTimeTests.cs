@@ -90,7 +90,7 @@ namespace ZALNETOR.Vcl.Tests
       return typeof(ZALNETORRegStd.Unit).Assembly.GetTypes().Single(t => t.Name == Name && !t.IsNested);
     }
 
-    // E1: after the registration units' Register(), each palette page holds its classes, and the
+    // After the registration units' Register(), each palette page holds its classes, and the
     // registered component and property editors are found for their classes.
     [Fact]
     public void RegisterPutsThePaletteAndTheEditorsIntoTheDesigner()

@@ -61,7 +61,7 @@ namespace ZALNETOR.Vcl.Tests
     static string[] Captions(TCustomForm f) { return All<TLMDButton>(f).OrderBy(b => b.Left).Select(b => b.Caption).ToArray(); }
     static string[] Items(Borland.Vcl.StdCtrls.TCustomListBox lb) { return Enumerable.Range(0, lb.Items.Count).Select(i => lb.Items[i]).ToArray(); }
 
-    // B2: the library's message dialog replaces MessageDlg application-wide; the user clicks No.
+    // The library's message dialog replaces MessageDlg application-wide; the user clicks No.
     [Fact]
     public void MessageDlgShowsTheButtonsAndReturnsTheClickedOne()
     {
@@ -75,7 +75,7 @@ namespace ZALNETOR.Vcl.Tests
       owner.Free();
     }
 
-    // B2: MessageDlgPos puts the box's top left corner at X, Y.
+    // MessageDlgPos puts the box's top left corner at X, Y.
     [Fact]
     public void MessageDlgPosPlacesTheBoxAtTheGivenPoint()
     {
@@ -131,7 +131,7 @@ namespace ZALNETOR.Vcl.Tests
       dlg.Free();
     }
  
-    // B7: a wizard of three pages on a form, driven by its buttons: Next moves on, the last page
+    // A wizard of three pages on a form, driven by its buttons: Next moves on, the last page
     // turns Next into Finish, Finish asks OnCompleted; an excluded page is skipped, OnChanging
     // can veto a move, and a page whose OnCompleted sets the flag keeps Next disabled.
     [Fact]
@@ -178,7 +178,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // B7: while ShowLine is on, the wizard draws an etched line between its pages and its
+    // While ShowLine is on, the wizard draws an etched line between its pages and its
     // buttons, LineMargin in from either side.
     [Fact]
     public void WizardDrawsTheLineAboveItsButtons()
@@ -196,7 +196,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
  
-    // B3: the about box shows the name, version, description and copyright it is given, under
+    // The about box shows the name, version, description and copyright it is given, under
     // the default caption, and closes with OK.
     [Fact]
     public void AboutBoxShowsTheApplicationsTexts()
@@ -217,7 +217,7 @@ namespace ZALNETOR.Vcl.Tests
       about.Free();
     }
 
-    // B8: the common settings reach the form before it shows: caption title, custom button with
+    // The common settings reach the form before it shows: caption title, custom button with
     // its click handler, placement at the parent form's bottom right, and OnCustomize last.
     [Fact]
     public void DialogSettingsAreAppliedBeforeShowing()
@@ -249,7 +249,7 @@ namespace ZALNETOR.Vcl.Tests
       about.Free(); parent.Free();
     }
 
-    // D1 through B8: a dialog's background (TLMDBack) tiles the image ImageIndex chooses from
+    // A dialog's background (TLMDBack) tiles the image ImageIndex chooses from
     // the dialog's image list.
     [Fact]
     public void DialogBackgroundTilesTheChosenImage()
@@ -279,7 +279,7 @@ namespace ZALNETOR.Vcl.Tests
       return f;
     }
 
-    // B5: the window list offers the application's visible, captioned, non-dialog forms (not its
+    // The window list offers the application's visible, captioned, non-dialog forms (not its
     // owner); the user clicks one and confirms; it is restored and shown. The options add the
     // others back; OnList and OnShow can veto.
     [Fact]

@@ -18,7 +18,7 @@ namespace ZALNETOR.Vcl.Tests
     static System.Collections.Generic.List<T> All<T>(TWinControl root) where T : TControl { return DialogTests.All<T>(root); }
     static void Click(TControl c, int y = 5, params int[] msgs) { DialogTests.Click(c, y, msgs); }
 
-    // B6: the folder dialog opens at InitialDir, lists its subfolders; a double click opens one,
+    // The folder dialog opens at InitialDir, lists its subfolders; a double click opens one,
     // OK returns it as Path in the chosen case; Cancel leaves GetDir's path alone.
     [Fact]
     public void FolderDialogReturnsThePickedFolder()

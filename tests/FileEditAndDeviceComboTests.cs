@@ -35,7 +35,7 @@ namespace ZALNETOR.Vcl.Tests
       c.Perform(WM_LBUTTONUP, 0, (c.Height / 2) << 16 | (c.Width / 2));
     }
 
-    // C10: a click on the file open edit's button opens an open dialog carrying the box's
+    // A click on the file open edit's button opens an open dialog carrying the box's
     // settings; the dialog, left unanswered, is cancelled, so the text stays and only OnBrowse
     // follows.
     [Fact]
@@ -58,7 +58,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C10: Return in the file save edit takes the typed path as the chosen file: with
+    // Return in the file save edit takes the typed path as the chosen file: with
     // FilenameOnly the box shows the name alone and keeps the folder for GetFilePath.
     [Fact]
     public void FileSaveEditKeepsTheFolderOfATypedName()
@@ -76,7 +76,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C11: the drive combo lists every drive root and selects the drive of the current folder,
+    // The drive combo lists every drive root and selects the drive of the current folder,
     // whose kind it reports; picking a drive by letter reports the change.
     [Fact]
     public void DriveComboListsTheDrivesAndSelectsTheCurrentOne()
@@ -100,7 +100,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C11: the font combo lists the screen's fonts in order and selects one by name; without
+    // The font combo lists the screen's fonts in order and selects one by name; without
     // foScreenFonts (and with no printer here) its list is empty.
     [Fact]
     public void FontComboListsTheScreenFonts()
@@ -121,7 +121,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C11: the font-size combo offers the usual sizes; a size not listed is shown as text and
+    // The font-size combo offers the usual sizes; a size not listed is shown as text and
     // read back, a listed one is selected, the down arrow steps to the next size, and text that
     // is no size reads as 0.
     [Fact]
@@ -146,7 +146,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C11: the printer combo lists the program's printers (none on this machine), with the
+    // The printer combo lists the program's printers (none on this machine), with the
     // current printer selected: here none.
     [Fact]
     public void PrinterComboListsThePrinters()

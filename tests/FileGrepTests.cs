@@ -40,7 +40,7 @@ namespace ZALNETOR.Vcl.Tests
       return names.ToArray();
     }
 
-    // A5: files found by mask with and without subfolders, the result lines built from the chosen
+    // Files found by mask with and without subfolders, the result lines built from the chosen
     // fields, the found and finished events, an attached list box.
     [Fact]
     public void FileGrepFindsFilesByMaskInFoldersAndSubfolders()

@@ -27,7 +27,7 @@ namespace ZALNETOR.Vcl.Tests
       return form;
     }
 
-    // C4, C2: a transparent panel shows what its parent draws beneath it (what the form paints)
+    // A transparent panel shows what its parent draws beneath it (what the form paints)
     // under its own bevel; a transparent group box and check box show the form's colour, also
     // after it changes, the group box under its caption too.
     [Fact]
@@ -71,7 +71,7 @@ namespace ZALNETOR.Vcl.Tests
       return n;
     }
 
-    // C4: a panel fill paints its gradient background and its caption at the chosen alignment.
+    // A panel fill paints its gradient background and its caption at the chosen alignment.
     [Fact]
     public void PanelFillPaintsItsGradientAndAlignedCaption()
     {
@@ -97,7 +97,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C1: a static text sizes itself to its caption, and its accelerator focuses its focus control.
+    // A static text sizes itself to its caption, and its accelerator focuses its focus control.
     [Fact]
     public void StaticTextSizesToItsCaptionAndFocusesOnItsAccelerator()
     {
@@ -119,7 +119,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C4: a status bar lays its panels out from their Left gaps and Sizes, draws their texts,
+    // A status bar lays its panels out from their Left gaps and Sizes, draws their texts,
     // places an embedded panel control and reports which panel was clicked.
     [Fact]
     public void StatusBarLaysOutItsPanelsAndReportsClicks()
@@ -164,7 +164,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C4: a back panel draws the picture of its image list entry as its background, and a
+    // A back panel draws the picture of its image list entry as its background, and a
     // transparent panel on it shows that picture through.
     [Fact]
     public void BackPanelShowsItsPictureThroughATransparentChild()
@@ -192,7 +192,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
   
-    // C4: a scroll box scrolls its children on scroll messages and reports each real move by
+    // A scroll box scrolls its children on scroll messages and reports each real move by
     // OnScroll, none when the position stays; it paints through OnPaint.
     [Fact]
     public void ScrollBoxReportsScrollsThatMove()

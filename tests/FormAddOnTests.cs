@@ -80,7 +80,7 @@ namespace ZALNETOR.Vcl.Tests
       return panel;
     }
 
-    // D3: a hook component sees the control's messages and can swallow them; disabled, it lets them through.
+    // A hook component sees the control's messages and can swallow them; disabled, it lets them through.
     [Fact]
     public void HookComponentSwallowsHandledMessagesUntilDisabled()
     {
@@ -109,7 +109,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D3: files dropped on the control reach OnFMDragDrop in the chosen case; a name too long is left out but counted.
+    // Files dropped on the control reach OnFMDragDrop in the chosen case; a name too long is left out but counted.
     [Fact]
     public void FilesDroppedOnTheControlArriveInUpperCase()
     {
@@ -131,7 +131,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D3: the global hot key, once active, is registered with the system for its own window
+    // The global hot key, once active, is registered with the system for its own window
     // (Ctrl+Alt+K here) and fires OnHotKey when the system sends WM_HOTKEY; inactive, it is
     // given back.
     [Fact]
@@ -152,7 +152,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D2: the items join the form's system menu, a click on one reaches OnClick, the entries left out of ShowEntries go.
+    // The items join the form's system menu, a click on one reaches OnClick, the entries left out of ShowEntries go.
     [Fact]
     public void SystemMenuItemsAreClickedAndHiddenEntriesGo()
     {
@@ -184,7 +184,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D2: the tray icon shows with its hint; the shell's clicks reach OnClick and the popup menu
+    // The tray icon shows with its hint; the shell's clicks reach OnClick and the popup menu
     // (with its item from the form file); closing only hides the form.
     [Fact]
     public void TrayIconTakesClicksAndCloseHidesTheForm()
@@ -216,7 +216,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D1: the form fill paints the form's client area with its gradient (top to bottom), and with its brush once the style changes.
+    // The form fill paints the form's client area with its gradient (top to bottom), and with its brush once the style changes.
     [Fact]
     public void FormFillPaintsTheClientAreaAndFollowsItsSettings()
     {
@@ -234,7 +234,7 @@ namespace ZALNETOR.Vcl.Tests
 
  
 
-    // D1: the form shadow puts two strips of its depth right of and below the form and follows the form when it moves.
+    // The form shadow puts two strips of its depth right of and below the form and follows the form when it moves.
     [Fact]
     public void FormShadowStripsSitRightAndBelowAndFollowTheForm()
     {
@@ -258,7 +258,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D1: a shadow enabled before its form is shown gets its strips when the form shows; a strip
+    // A shadow enabled before its form is shown gets its strips when the form shows; a strip
     // shows the shadow's colour whenever it is drawn; hiding or minimising the form makes the
     // strips invisible, showing or restoring it brings them back.
     [Fact]
@@ -282,7 +282,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D1: the form display shows a form inside itself at its Position, refuses a new form when
+    // The form display shows a form inside itself at its Position, refuses a new form when
     // OnChange says so, hides the form it gives up (with SaveResources, without its window) and
     // keeps an fdpClient form at its own size.
     [Fact]
@@ -315,7 +315,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
   
-    // D1, D4: a form that is shown gets the messages Windows sends, so the add-ons of its form file
+    // A form that is shown gets the messages Windows sends, so the add-ons of its form file
     // that hook them start: the styler paints its caption bar, the positioner puts the pointer on
     // the default button.
     [Fact]
@@ -332,7 +332,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D1: the form settings component lets the form take dropped files and keeps its size within the tracking limits.
+    // The form settings component lets the form take dropped files and keeps its size within the tracking limits.
     [Fact]
     public void FormSettingsTakeFilesAndLimitTheSize()
     {
@@ -351,7 +351,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D1: the form tab control shows each form put on it under a tab with the form's caption; a
+    // The form tab control shows each form put on it under a tab with the form's caption; a
     // click on a tab shows that form.
     [Fact]
     public void FormTabControlShowsTheFormOfTheClickedTab()

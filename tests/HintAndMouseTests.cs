@@ -50,7 +50,7 @@ namespace ZALNETOR.Vcl.Tests
       return panel;
     }
 
-    // D5: a message hint shows the control's hint in its shape below and right of the control's centre; a click closes it.
+    // A message hint shows the control's hint in its shape below and right of the control's centre; a click closes it.
     [Fact]
     public void MessageHintShowsAShapedMessageAndClosesOnAClick()
     {
@@ -84,7 +84,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // D4: the positioner puts the mouse pointer on the centre of a control; the fencer keeps it inside the control until stopped.
+    // The positioner puts the mouse pointer on the centre of a control; the fencer keeps it inside the control until stopped.
     [Fact]
     public void MousePositionerAndFencerWorkOnAControl()
     {
@@ -117,7 +117,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D7: the manifest unit marks themes available, the theme manager starts with its unit, and the CtlXP switch reaches every themed control the form owns.
+    // The manifest unit marks themes available, the theme manager starts with its unit, and the CtlXP switch reaches every themed control the form owns.
     [Fact]
     public void ThemeSwitchReachesTheFormsControls()
     {
@@ -138,7 +138,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D6: a face controller saved to a file and loaded into another gives an edit its state's
+    // A face controller saved to a file and loaded into another gives an edit its state's
     // colour while the mouse is over it, and its own colour otherwise.
     [Fact]
     public void FaceControllerSavedAndLoadedKeepsItsStateLooks()
@@ -168,7 +168,7 @@ namespace ZALNETOR.Vcl.Tests
     }
   
 
-    // D5: while a styled hint is enabled the application's hint window shows the text in its colour inside its bevel.
+    // While a styled hint is enabled the application's hint window shows the text in its colour inside its bevel.
     [Fact]
     public void StyledHintShapesTheApplicationsHintWindow()
     {

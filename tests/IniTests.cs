@@ -50,7 +50,7 @@ namespace ZALNETOR.Vcl.Tests
       return new TIniFile(ini.GetIniName()).ReadString(section, ident, null);
     }
 
-    // A3: values written to an INI file (a name without extension gets ".INI") or to the registry
+    // Values written to an INI file (a name without extension gets ".INI") or to the registry
     // (a subkey of RegPath per section), read back by another control on the same store.
     [Theory]
     [InlineData(TLMDIniTarget.itIniFile)]
@@ -78,7 +78,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new[] { "a.txt", "b.txt" }, Items(recent));
     }
 
-    // A3: published properties saved and restored; defaults and empty text are not written,
+    // Published properties saved and restored; defaults and empty text are not written,
     // so a property missing from the store keeps the value it has.
     [Theory]
     [InlineData(TLMDIniTarget.itIniFile)]
@@ -103,7 +103,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal((byte)16, restored.MaxEntries);
     }
 
-    // A3: with Encoded on, the stored text differs from the value and reads back equal, in every
+    // With Encoded on, the stored text differs from the value and reads back equal, in every
     // crypt mode; a missing value gives the plain default. (An INI file drops a pair of quotes
     // enclosing a value: key 779 made the keyed text of "secret" such a text while the keyed
     // encoding rotated quotes too.)

@@ -52,7 +52,7 @@ namespace ZALNETOR.Vcl.Tests
       return false;
     }
 
-    // C1 simple label: a jump shows its link colour, a click opens the caption as a mail
+    // Simple label: a jump shows its link colour, a click opens the caption as a mail
     // address (counted), and a link the shell cannot open disables the label.
     [Fact]
     public void SimpleLabelJumpsToItsLink()
@@ -74,7 +74,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDJumpModes.jmNone, label.JumpMode);
     }
 
-    // C1 LED label: a number is shown zero-padded in lit segments, one that does not fit in
+    // LED label: a number is shown zero-padded in lit segments, one that does not fit in
     // Digits as dashes; AutoSize fits the cells.
     [Fact]
     public void LedLabelShowsValueInSegments()
@@ -95,7 +95,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.NotEqual(led.LED.ActiveColor, b.Canvas.get_Pixels(10 + 8, 10 + 2));
     }
 
-    // C1 label: a bevel drawn around the text in its colours, and a twinkle that switches the
+    // Label: a bevel drawn around the text in its colours, and a twinkle that switches the
     // text to TwinkleColor and back on its timer.
     [Fact]
     public void LabelDrawsBevelAndTwinkles()
@@ -125,7 +125,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(Shows(form, label, TColor.clNavy));
     }
 
-    // C1 label: a caption turned by its FX angle stands upright, sized to fit and drawn down the
+    // Label: a caption turned by its FX angle stands upright, sized to fit and drawn down the
     // whole height of the label.
     [Fact]
     public void LabelTurnsItsCaptionByTheAngle()
@@ -139,7 +139,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(Shows(form, label.Left, label.Top + label.Height * 3 / 4, label.Left + label.Width, label.Top + label.Height, TColor.clNavy));
     }
 
-    // C1 label: a raised outline is lit at the top left, a lowered one at the bottom right: the
+    // Label: a raised outline is lit at the top left, a lowered one at the bottom right: the
     // ring's left side shows the light colour, then the shadow colour.
     [Fact]
     public void LabelOutlinesRaisedAndLoweredAreLitOnOppositeSides()
@@ -162,7 +162,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new[] { 0x0000FF, 0xFF0000 }, left);
     }
 
-    // D8 3D text: the PColor styles draw with the offsets of the shadowed styles, not as plain
+    // 3D text: the PColor styles draw with the offsets of the shadowed styles, not as plain
     // sunken or raised text.
     [Fact]
     public void LabelPColorStylesDrawLikeTheShadowedStyles()
@@ -190,7 +190,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.NotEqual(pictures[TLMDThreeDStyle.tdRaised], pictures[TLMDThreeDStyle.tdPColorRaised]);
     }
 
-    // C1 information label: it shows the live value of the system fact chosen (here the
+    // Information label: it shows the live value of the system fact chosen (here the
     // current folder, the date in DateTimeFormat, the user after the standard caption and a
     // tab) and sizes itself to it.
     [Fact]
@@ -221,7 +221,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(Shows(form, info.Left + info.Width * 3 / 4, info.Top, info.Left + info.Width, info.Top + info.Height, TColor.clBlack));
     }
 
-    // C1 dock label: it sits left of its control, follows it when it moves, focuses it when
+    // Dock label: it sits left of its control, follows it when it moves, focuses it when
     // clicked; a second dock label on the same control is refused.
     [Fact]
     public void DockLabelFollowsItsControl()

@@ -17,7 +17,7 @@ namespace ZALNETOR.Vcl.Tests
       return list;
     }
 
-    // A1: put, walk both ways with the cursor, seek by index, insert, delete.
+    // Put, walk both ways with the cursor, seek by index, insert, delete.
     [Fact]
     public void ListWalksSeeksInsertsAndDeletes()
     {
@@ -105,7 +105,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Null(list[1]);
     }
 
-    // A2: last in, first out; the empty stack gives null.
+    // Last in, first out; the empty stack gives null.
     [Fact]
     public void StackPopsInLastInFirstOutOrder()
     {
@@ -123,7 +123,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Null(stack.ExtractTop());
     }
 
-    // A2: Top of an empty stack gives null and leaves the stack empty.
+    // Top of an empty stack gives null and leaves the stack empty.
     [Fact]
     public void TopOfAnEmptyStackLeavesItEmpty()
     {

@@ -35,7 +35,7 @@ namespace ZALNETOR.Vcl.Tests
 
     static void Key(Borland.Vcl.Controls.TControl c, int key) { c.Perform(WM_KEYDOWN, key, 0); c.Perform(WM_KEYUP, key, 0); }
 
-    // C11: a click picks the item under the mouse; horizontal grid lines run under each item.
+    // A click picks the item under the mouse; horizontal grid lines run under each item.
     [Fact]
     public void ListBoxPicksTheClickedItemAndDrawsGridLines()
     {
@@ -62,7 +62,7 @@ namespace ZALNETOR.Vcl.Tests
       return false;
     }
 
-    // C11: the image list box draws beside each item the image of the list at the item's place,
+    // The image list box draws beside each item the image of the list at the item's place,
     // or, without lboImageListOrder, the image whose number follows the delimiter ("Save|2").
     [Fact]
     public void ImageListBoxDrawsTheImageOfEachItem()
@@ -94,7 +94,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C11: the colour combo box shows the selected colour as a swatch; the arrow keys pick the
+    // The colour combo box shows the selected colour as a swatch; the arrow keys pick the
     // next colour, and a colour that is not in the list is added when it is selected.
     [Fact]
     public void ColorComboBoxShowsAndPicksColours()
@@ -117,7 +117,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C11: an item picked with the arrow keys goes to the top of the combo box's MRU section once;
+    // An item picked with the arrow keys goes to the top of the combo box's MRU section once;
     // picking it again selects that copy instead of adding a second one.
     [Fact]
     public void ComboBoxKeepsPickedItemsInItsMruSection()
@@ -146,7 +146,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C11: the list combo's button drops its list under the edit, seen over the form, with the
+    // The list combo's button drops its list under the edit, seen over the form, with the
     // current item marked; a click on a row, or the arrow keys, make the item the text; Return
     // takes the row reached in the open list.
     [Fact]
@@ -184,7 +184,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C12: the popup menu paints its side bar beside the items and moves the items right of it.
+    // The popup menu paints its side bar beside the items and moves the items right of it.
     [Fact]
     public void PopupMenuPaintsItsSideBar()
     {
@@ -209,7 +209,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C12: OnBeforePopup may cancel the popup; OnAfterPopUp follows a popup that was shown.
+    // OnBeforePopup may cancel the popup; OnAfterPopUp follows a popup that was shown.
     [Fact]
     public void PopupMenuCanBeCancelledBeforeItShows()
     {
@@ -229,7 +229,7 @@ namespace ZALNETOR.Vcl.Tests
       menu.Free();
     }
 
-    // C12: a click on the second tab of the page control shows that tab sheet.
+    // A click on the second tab of the page control shows that tab sheet.
     [Fact]
     public void PageControlShowsTheClickedTabSheet()
     {

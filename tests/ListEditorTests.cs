@@ -20,7 +20,7 @@ using static ZALNETOR.Vcl.Tests.PropertyEditorTests;
 namespace ZALNETOR.Vcl.Tests
 {
   /// <summary>
-  /// E4: the shared lists' editor dialogs, each opened through its launcher (pZALNETORDsgnCPGet)
+  /// The shared lists' editor dialogs, each opened through its launcher (pZALNETORDsgnCPGet)
   /// on a list of a designed form, changed with its controls and answered.
   /// </summary>
   public class ListEditorTests : IDisposable

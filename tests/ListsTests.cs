@@ -70,7 +70,7 @@ namespace ZALNETOR.Vcl.Tests
           Assert.Equal((TColor)(x * 40 + y * 1000), b.Canvas.get_Pixels(x, y));
     }
 
-    // A11: the container control puts the shared lists into the form file and fills them again
+    // The container control puts the shared lists into the form file and fills them again
     // when the form is read; another component reaches a shared list by its ident.
     [Fact]
     public void SharedListsTravelInTheFormFileAndAreReachedByIdent()

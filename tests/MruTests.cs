@@ -30,7 +30,7 @@ namespace ZALNETOR.Vcl.Tests
       return list;
     }
 
-    // A4: newest first, duplicates moved up, MaxEntries kept, accelerators, the menu built after
+    // Newest first, duplicates moved up, MaxEntries kept, accelerators, the menu built after
     // an item, a click reported through OnClick.
     [Fact]
     public void MruListBuildsTheMenuAndReportsClicks()
@@ -117,7 +117,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // A3: a TLMDCustomIniComponent descendant restores its settings when its owner form is created
+    // A TLMDCustomIniComponent descendant restores its settings when its owner form is created
     // and saves them when the form is destroyed; the MRU list of the form file fills the menu of
     // the form file.
     [Fact]
@@ -151,7 +151,7 @@ namespace ZALNETOR.Vcl.Tests
       }
     }
 
-    // A3: a list left at IniUse = ioUseGlobal keeps its files through the application's ini
+    // A list left at IniUse = ioUseGlobal keeps its files through the application's ini
     // control; with ioUseDefault, through the one ini control of its form.
     [Fact]
     public void MruListSavesThroughTheApplicationsOrTheFormsIniControl()

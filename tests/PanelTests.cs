@@ -37,7 +37,7 @@ namespace ZALNETOR.Vcl.Tests
 
     static int Rgb(TColor c) { return Borland.Vcl.Graphics.Unit.ColorToRGB(c) & 0xFFFFFF; }
 
-    // C4: a simple panel fills itself with its colour and keeps an aligned child inside its bevel.
+    // A simple panel fills itself with its colour and keeps an aligned child inside its bevel.
     [Fact]
     public void SimplePanelPaintsItsColourAndKeepsChildrenInsideTheBevel()
     {
@@ -53,7 +53,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C4: a group box keeps its children clear of the caption at the top and draws its colour inside.
+    // A group box keeps its children clear of the caption at the top and draws its colour inside.
     [Fact]
     public void GroupBoxKeepsChildrenClearOfItsCaption()
     {
@@ -71,7 +71,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: a progress bar maps its user value onto a percent and fills that part with its bar colour;
+    // A progress bar maps its user value onto a percent and fills that part with its bar colour;
     // it can write the percent over the bar.
     [Fact]
     public void ProgressShowsTheUserValueAsAFilledPart()
@@ -101,7 +101,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: the small-bar style draws separate segments with gaps in the control colour.
+    // The small-bar style draws separate segments with gaps in the control colour.
     [Fact]
     public void ProgressSegmentsLeaveGaps()
     {
@@ -121,7 +121,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: the progress fill paints the part its user value reaches with its fill object, the
+    // The progress fill paints the part its user value reaches with its fill object, the
     // rest in the control's colour.
     [Fact]
     public void ProgressFillPaintsTheReachedPartWithItsFill()
@@ -138,7 +138,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: a track bar moves by its line and page sizes on keys, stays within Min..Max and reports changes.
+    // A track bar moves by its line and page sizes on keys, stays within Min..Max and reports changes.
     [Fact]
     public void TrackBarMovesOnKeysWithinItsRange()
     {
@@ -161,7 +161,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: a spin button reports a press on its upper half as a top click and on its lower half
+    // A spin button reports a press on its upper half as a top click and on its lower half
     // as a bottom click, each press once, whichever half was pressed before.
     [Fact]
     public void SpinButtonReportsTheHalfThatWasPressed()
@@ -187,7 +187,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: a form is painted when it is shown, so a spin button on it takes the first click.
+    // A form is painted when it is shown, so a spin button on it takes the first click.
     [Fact]
     public void SpinButtonTakesTheFirstClickOnAShownForm()
     {
@@ -203,7 +203,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // C5: a spin button of a left and a right button shows both, each with its arrow, and
+    // A spin button of a left and a right button shows both, each with its arrow, and
     // reports a press on each half.
     [Fact]
     public void SpinButtonShowsAndReportsItsLeftAndRightHalves()

@@ -23,7 +23,7 @@ namespace ZALNETOR.Vcl.Tests
       return (TColor)(Borland.Vcl.Graphics.Unit.ColorToRGB(image.Canvas.get_Pixels(x, y)) & 0xFFFFFF);
     }
 
-    // C7: an ellipse shape control paints its brush inside the ellipse and leaves the corners to
+    // An ellipse shape control paints its brush inside the ellipse and leaves the corners to
     // the form.
     [Fact]
     public void ShapeControlPaintsItsEllipse()
@@ -40,7 +40,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal((TColor)0xFFFFFF, Pixel(image, 12, 12));
     }
 
-    // C7: a shape control filled with a gradient shows it inside its shape on a white form, in
+    // A shape control filled with a gradient shows it inside its shape on a white form, in
     // the control's white colour as in any other.
     [Fact]
     public void ShapeControlShowsItsGradientFillWhenWhite()
@@ -62,7 +62,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True((bottom & 0xFF) >= 0x80 && (bottom & 0xFF00) == 0, bottom.ToString("X6"));  // reddish near the bottom
     }
 
-    // C7: a repeated shape by count tiles that many columns and rows over its client area.
+    // A repeated shape by count tiles that many columns and rows over its client area.
     [Fact]
     public void RepeatedShapeTilesItsCount()
     {
@@ -88,7 +88,7 @@ namespace ZALNETOR.Vcl.Tests
       return -1;
     }
 
-    // C9: a ticker scrolling right to left moves its text left on each timer tick and reports
+    // A ticker scrolling right to left moves its text left on each timer tick and reports
     // each step through OnScroll.
     [Fact]
     public void ScrollTextMovesItsTickerLeft()

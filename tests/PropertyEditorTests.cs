@@ -33,7 +33,7 @@ using FormsUnit = Borland.Vcl.Forms.Unit;
 namespace ZALNETOR.Vcl.Tests
 {
   /// <summary>
-  /// E3: the property editors, grouped by their unit, each reached as the object inspector reaches
+  /// The property editors, grouped by their unit, each reached as the object inspector reaches
   /// it: the editor registered for a property of a component on a designed form.
   /// </summary>
   public class PropertyEditorTests : IDisposable
@@ -88,7 +88,7 @@ namespace ZALNETOR.Vcl.Tests
 
     // ---- pZALNETORPe/Package1.cs ----
 
-    // E3: the settings objects' editors edit a copy in their dialog: OK writes it into the
+    // The settings objects' editors edit a copy in their dialog: OK writes it into the
     // component's property and tells the designer; a dialog nobody answers leaves it.
     [Fact]
     public void SettingsObjectEditorWritesTheEditedCopyBackOnOk()
@@ -117,7 +117,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(1, designer.ModifiedCount);
     }
 
-    // E3/E4: a wave property shows (None) while empty; a file chosen in the wave editor's file
+    // A wave property shows (None) while empty; a file chosen in the wave editor's file
     // list and loaded there becomes the component's wave on OK.
     [Fact]
     public void WaveEditorLoadsTheChosenFileIntoTheComponentsWave()
@@ -148,7 +148,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(1, designer.ModifiedCount);
     }
 
-    // E3: the mask editor offers the usual masks; the one picked becomes the edit's Mask on OK.
+    // The mask editor offers the usual masks; the one picked becomes the edit's Mask on OK.
     [Fact]
     public void MaskEditorWritesThePickedMask()
     {
@@ -166,7 +166,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal("!99999;1;_", edit.Mask);
     }
 
-    // E3: a memo's lines are edited in the strings editor and written into the memo on OK.
+    // A memo's lines are edited in the strings editor and written into the memo on OK.
     [Fact]
     public void MemoLinesEditorWritesTheEditedLines()
     {
@@ -193,7 +193,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal("xa\r\nb\r\n", memo.Lines.Text);
     }
 
-    // E3/E4: a strings property of the library's controls is edited in the strings editor, which
+    // A strings property of the library's controls is edited in the strings editor, which
     // opens without its second button; typed lines come back on OK.
     [Fact]
     public void StringsEditorWritesTheTypedItems()
@@ -216,7 +216,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(1, designer.ModifiedCount);
     }
 
-    // E3/E4: the hint editor shows a hint's short and long parts apart and joins them with "|"
+    // The hint editor shows a hint's short and long parts apart and joins them with "|"
     // on OK; a blank long part is left out.
     [Fact]
     public void HintEditorJoinsShortAndLongHint()
@@ -246,7 +246,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal("Open", label.Hint);
     }
 
-    // E3/E4: captions and other strings are edited in the string editor; a caption's editor
+    // Captions and other strings are edited in the string editor; a caption's editor
     // updates as it is typed. The edited text comes back on OK.
     [Fact]
     public void CaptionEditorWritesTheTypedText()
@@ -271,7 +271,7 @@ namespace ZALNETOR.Vcl.Tests
 
     // ---- pZALNETORPe/pZALNETORPe.cs ----
 
-    // E3: the About property shows the about text and opens the about box naming the component;
+    // The About property shows the about text and opens the about box naming the component;
     // the special edition's properties open the edition's box and stay as they are.
     [Fact]
     public void AboutAndSpecialEditionEditorsShowTheirBoxes()
@@ -309,7 +309,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(0, designer.ModifiedCount);
     }
 
-    // E3: the date-time format of an information label (a string the code marks as a format) is
+    // The date-time format of an information label (a string the code marks as a format) is
     // picked in the format editor and written back.
     [Fact]
     public void DateTimeFormatEditorWritesThePickedPattern()
@@ -330,7 +330,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal("hh:mm:ss", label.DateTimeFormat);
     }
 
-    // E3/E4: a multimedia button's state gets the picture picked, in the image selection the face
+    // A multimedia button's state gets the picture picked, in the image selection the face
     // editor opens, from the button's face list; the faces come back to the button on OK.
     [Fact]
     public void ButtonFaceEditorGivesTheStateThePickedPicture()
@@ -368,7 +368,7 @@ namespace ZALNETOR.Vcl.Tests
 
     // ---- pZALNETORPe/pZALNETORPe.pas.cs ----
 
-    // E3: an image list property offers the two global lists before the form's image lists,
+    // An image list property offers the two global lists before the form's image lists,
     // shows a global list by its name and takes a choice by name.
     [Fact]
     public void ImageListPropertyOffersTheGlobalAndTheFormsLists()
@@ -390,7 +390,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal("ImageList1", editor.GetValue());
     }
 
-    // E3: a shape is one of a value list, or chosen in the shape editor.
+    // A shape is one of a value list, or chosen in the shape editor.
     [Fact]
     public void ShapeEditorWritesTheChosenShape()
     {
@@ -412,7 +412,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(TLMDShapeType.stRectangle, shape.Shape);
     }
 
-    // E3: the LED property (registered by ZALNETORRegExt) opens the LED editor on a copy of the label's LED, shown in the
+    // The LED property (registered by ZALNETORRegExt) opens the LED editor on a copy of the label's LED, shown in the
     // label's colour; a preset and thickness chosen there come back on OK, and Cancel leaves it.
     [Fact]
     public void LedEditorWritesTheEditedLedBack()
@@ -446,7 +446,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(1, designer.ModifiedCount);
     }
 
-    // E3: the fill's editor draws the property's name, and its value as a swatch of the fill
+    // The fill's editor draws the property's name, and its value as a swatch of the fill
     // beside the fill's short description.
     [Fact]
     public void FillEditorDrawsItsNameAndASwatchOfTheFill()

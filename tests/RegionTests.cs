@@ -37,7 +37,7 @@ namespace ZALNETOR.Vcl.Tests
       c.Perform(WM_LBUTTONUP, 0, y << 16 | x);
     }
 
-    // C7: a technical line paints its pen across the middle; with ShapeOnly it takes clicks on
+    // A technical line paints its pen across the middle; with ShapeOnly it takes clicks on
     // the drawn line only.
     [Fact]
     public void TechnicalLineDrawsItsLineAndTakesClicksOnlyOnIt()
@@ -65,7 +65,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(2, clicks);
     }
 
-    // C6: a draw edge paints the raised edge on the sides it is given and none on the others.
+    // A draw edge paints the raised edge on the sides it is given and none on the others.
     [Fact]
     public void DrawEdgePaintsOnlyTheChosenSides()
     {
@@ -86,7 +86,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(Rgb(TColor.cl3DDkShadow), Pixel(form, 30, 49));
     }
 
-    // C6: a fill paints its fill object's brush over all of its bounds and repaints when the fill
+    // A fill paints its fill object's brush over all of its bounds and repaints when the fill
     // object changes.
     [Fact]
     public void FillPaintsAndFollowsItsFillObject()
@@ -105,7 +105,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(0x00FF00, Pixel(form, 101, 11));
     }
 
-    // C6: a gradient from a corner grows in rectangles from it: along the far sides the colour
+    // A gradient from a corner grows in rectangles from it: along the far sides the colour
     // is the last one; a diagonal one keeps changing along them.
     [Fact]
     public void FillGradientFromACornerGrowsInRectangles()
@@ -135,7 +135,7 @@ namespace ZALNETOR.Vcl.Tests
       return inside;
     }
 
-    // C7: a region shapes its owner form: an elliptic region leaves the corners out of the window.
+    // A region shapes its owner form: an elliptic region leaves the corners out of the window.
     [Fact]
     public void RegionShapesItsForm()
     {
@@ -186,7 +186,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(InWindowRegion(form, 85, 85));
     }
 
-    // C6: an animation control steps through the frames of its image list on its timer and
+    // An animation control steps through the frames of its image list on its timer and
     // paints each one.
     [Fact]
     public void AniCtrlStepsThroughItsFrames()

@@ -70,7 +70,7 @@ namespace ZALNETOR.Vcl.Tests
       return c;
     }
 
-    // E4: the fill editor shows the fill's style; a gradient chosen there and edited in the
+    // The fill editor shows the fill's style; a gradient chosen there and edited in the
     // gradient editor it opens comes back to the fill on OK.
     [Fact]
     public void FillEditorWritesBackTheFillWithItsGradient()

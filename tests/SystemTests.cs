@@ -40,7 +40,7 @@ namespace ZALNETOR.Vcl.Tests
 
   public class SystemTests
   {
-    // A6: the section's time in seconds with Digits decimals on the linked control; once stopped,
+    // The section's time in seconds with Digits decimals on the linked control; once stopped,
     // a second Stop gives 0 and keeps the time.
     [Fact]
     public void StopWatchTimesASectionAndShowsItOnItsControl()
@@ -62,7 +62,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // A7: one component per application; a refused one leaves nothing behind.
+    // One component per application; a refused one leaves nothing behind.
     [Fact]
     public void OneInstanceRefusesASecondComponentAndLeavesNoTrace()
     {
@@ -77,7 +77,7 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // A7: an earlier copy counts while its process lives (its id in the temp folder); this test
+    // An earlier copy counts while its process lives (its id in the temp folder); this test
     // host is a library, which the component never ends, whatever the mode.
     [Fact]
     public void OneInstanceFindsAnEarlierCopyByItsLiveProcess()
@@ -118,7 +118,7 @@ namespace ZALNETOR.Vcl.Tests
     static ulong MemTotal() => ulong.Parse(File.ReadAllLines("/proc/meminfo").First(l => l.StartsWith("MemTotal:"))
       .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) * 1024;
 
-    // A8: the values of this machine, each checked against .NET or /proc.
+    // The values of this machine, each checked against .NET or /proc.
     [Fact]
     public void SystemInfoGivesThisMachinesValues()
     {
@@ -136,7 +136,7 @@ namespace ZALNETOR.Vcl.Tests
       File.Delete(file);
     }
 
-    // A8: the component lists every kind of information as "label=value", numbers divided by
+    // The component lists every kind of information as "label=value", numbers divided by
     // DividerValue; its CPU snapshot is the processor of /proc/cpuinfo.
     [Fact]
     public void SysInfoComponentListsEverythingAndReadsTheProcessor()
@@ -157,7 +157,7 @@ namespace ZALNETOR.Vcl.Tests
       info.Free();
     }
 
-    // A8: the time, keyboard, memory, uptime, processor type and break key kinds are answered
+    // The time, keyboard, memory, uptime, processor type and break key kinds are answered
     // too, from this machine.
     [Fact]
     public void SysInfoAnswersTheTimeKeyboardMemoryAndUptime()
@@ -185,7 +185,7 @@ namespace ZALNETOR.Vcl.Tests
       info.Free();
     }
 
-    // A9: with the locale's defaults an amount reads as .NET writes it for that locale, and back.
+    // With the locale's defaults an amount reads as .NET writes it for that locale, and back.
     [Theory]
     [InlineData("de-DE")]
     [InlineData("en-US")]
@@ -209,7 +209,7 @@ namespace ZALNETOR.Vcl.Tests
       finally { Thread.CurrentThread.CurrentCulture = saved; }
     }
 
-    // A9: a chosen symbol, layouts, digits and separators; halves round away from zero, the sign
+    // A chosen symbol, layouts, digits and separators; halves round away from zero, the sign
     // picks the layout.
     [Fact]
     public void CurrencySettingsUseAChosenLayout()
@@ -225,7 +225,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new[] { 3, 2 }, new[] { settings.firstDigitPos((Currency)1m), settings.firstDigitPos((Currency)(-1m)) });
     }
 
-    // A10: each part read and set; a part that makes no date is refused and changes nothing;
+    // Each part read and set; a part that makes no date is refused and changes nothing;
     // before 1899-12-30 (a negative day count) setting one part keeps the others.
     [Fact]
     public void DateTimeReadsAndSetsEachPart()
@@ -263,7 +263,7 @@ namespace ZALNETOR.Vcl.Tests
 
     static byte[] ShortString(string s) => Encoding.ASCII.GetBytes(((char)s.Length + s).PadRight(41, '\0'));
 
-    // A10: dates added, sorted, saved to a file and loaded back with all their fields (the text
+    // Dates added, sorted, saved to a file and loaded back with all their fields (the text
     // is an optional Pascal string[40]).
     [Fact]
     public void DateListIsSavedToAFileAndLoadedBack()
@@ -290,7 +290,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(records.OrderBy(r => (double)r.Date).Select(show).ToArray(), Enumerable.Range(0, loaded.Count).Select(i => show(loaded[i])).ToArray());
     }
 
-    // A10: the format as the date edit uses it: the text of a date and back, a bad date refused,
+    // The format as the date edit uses it: the text of a date and back, a bad date refused,
     // and the edit's fields (start, length and type at the caret, the next and previous field).
     [Fact]
     public void DateFormatWritesReadsAndLocatesTheFieldsOfADate()

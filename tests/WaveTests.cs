@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.Tests
       return ms.ToArray();
     }
 
-    // A12: a WAV file loaded, its format read, saved back and played from memory.
+    // A WAV file loaded, its format read, saved back and played from memory.
     [Fact]
     public void WaveLoadsReadsFormatSavesAndPlays()
     {
