@@ -507,7 +507,7 @@ namespace ZALNETOR.Vcl.ZALNETORBevel
 							// The outer bevel comes first, then a band of BorderWidth in the
 							// border colour, then the inner bevel.
 							ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawFrame3D(Argument.aCanvas, ref Argument.aRect, FBevelStyleOuter, FLightColor, FShadowColor, (byte) FBevelWidthOuter);
-							zk(this, ref Argument, (byte) FBorderWidth);
+							PaintBorderFrames(this, ref Argument, (byte) FBorderWidth);
 							ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawFrame3D(Argument.aCanvas, ref Argument.aRect, FBevelStyleInner, FLightColor, FShadowColor, (byte) FBevelWidthInner);
 						}
 						break;
@@ -557,13 +557,13 @@ namespace ZALNETOR.Vcl.ZALNETORBevel
 							// side of oRect 2 pixels outwards and the same side of iRect 2 pixels
 							// inwards.
 							if (((byte) FBorderSides & (byte) TLMDFrameSides.fsBottom) != 0)
-								zl(ref Argument, 8, ref oRect.Bottom, ref iRect.Bottom, 2);
+								InsetSide(ref Argument, 8, ref oRect.Bottom, ref iRect.Bottom, 2);
 							if (((byte) FBorderSides & (byte) TLMDFrameSides.fsTop) != 0)
-								zl(ref Argument, 2, ref oRect.Top, ref iRect.Top, -2);
+								InsetSide(ref Argument, 2, ref oRect.Top, ref iRect.Top, -2);
 							if (((byte) FBorderSides & (byte) TLMDFrameSides.fsRight) != 0)
-								zl(ref Argument, 4, ref oRect.Right, ref iRect.Right, 2);
+								InsetSide(ref Argument, 4, ref oRect.Right, ref iRect.Right, 2);
 							if (((byte) FBorderSides & (byte) TLMDFrameSides.fsLeft) != 0)
-								zl(ref Argument, 1, ref oRect.Left, ref iRect.Left, -2);
+								InsetSide(ref Argument, 1, ref oRect.Left, ref iRect.Left, -2);
                             Borland.Vcl.Windows.Unit.DrawEdge(Argument.aCanvas.Handle, 
 								ref Argument.aRect, (uint) DrawStyle, (uint) Argument.flags);
 							// Fills the 2-pixel band on unselected sides, which DrawEdge left
@@ -608,18 +608,18 @@ namespace ZALNETOR.Vcl.ZALNETORBevel
 				}
 				// In every mode the border space is painted in the border colour, or only skipped
 				// over when transparent.
-				zk(this, ref Argument, (byte) FBorderSpace);
+				PaintBorderFrames(this, ref Argument, (byte) FBorderSpace);
 				result = Argument.aRect;
 			}
 			return result;
 		}
 		
-		#region zl
+		#region InsetSide
 		/// <summary>
 		/// Sets aFlag in a.flags. The first side argument moves by aValue and the second by
 		/// -aValue.
 		/// </summary>
-		private static void zl([In()] ref BevelPaintState a,
+		private static void InsetSide([In()] ref BevelPaintState a,
 			ushort aFlag, ref int iSide, ref int oSide, [In()] int aValue)
 		{
 			a.flags = (ushort) ((uint) a.flags | (uint) aFlag);
@@ -627,13 +627,13 @@ namespace ZALNETOR.Vcl.ZALNETORBevel
 			oSide = oSide - aValue;
 		}
 		#endregion
-		#region zk
+		#region PaintBorderFrames
 		/// <summary>
 		/// Paints aValue nested 1-pixel frames in the border colour, shrinking the rectangle by 1
 		/// each time. When transparent, it only shrinks. An aValue of 0 changes nothing. The canvas
 		/// brush is left set to the border colour.
 		/// </summary>
-		private static void zk([In()] TLMDBevel Self, [In()] ref BevelPaintState a, int aValue)
+		private static void PaintBorderFrames([In()] TLMDBevel Self, [In()] ref BevelPaintState a, int aValue)
 		{
 			int I;
 			if (a.Transparent)

@@ -472,17 +472,17 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 		/// </summary>
 		protected internal override void Paint()
 		{
-			ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel TMPM1 = null;
+			ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel tempBevel = null;
 			Borland.Vcl.Graphics.TBitmap TMP = null;
 			Borland.Vcl.Graphics.TBitmap TMPBmp = null;
 			ZALNETOR.Vcl.ZALNETORShadow.TLMDShadow DepthR_ = null;
 			ZALNETOR.Vcl.ZALNETORGraph.TLMDShadowDepth ShDepth = default;
-			Borland.Vcl.Graphics.TBrush TMPM2 = null;
+			Borland.Vcl.Graphics.TBrush tempBrush = null;
 			Borland.Vcl.Types.TRect R1;
 			if ((Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & Borland.Vcl.Classes.TComponentState.csLoading) == 0)
 			{
 				Borland.Vcl.Types.TRect R = ClientRect;
-				TMPM1 = null;
+				tempBevel = null;
 				DepthR_ = null;
 				if (FMode == ZALNETOR.Vcl.ZALNETORShapeBase.TLMDShapeButtonMode.sbmButton)
 				{
@@ -497,7 +497,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 						}
 					}
 			
-					TMPM2 = new Borland.Vcl.Graphics.TBrush();
+					tempBrush = new Borland.Vcl.Graphics.TBrush();
 					try
 					{
 						{
@@ -528,25 +528,25 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 							// prepare 3D values
 							if (Style == TLMDShapeButtonStyle.sbs3D)
 							{
-								// In 3D style TMPM1 is a temporary bevel that the finally block
+								// In 3D style tempBevel is a temporary bevel that the finally block
 								// frees. Otherwise it is Shape.Bevel, which is shared, so its
 								// freeing is limited to the 3D style.
-								TMPM1 = new ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel();
-								TMPM1.LightColor = Shape.Bevel.LightColor;
-								TMPM1.ShadowColor = Shape.Bevel.ShadowColor;
-								TMPM1.Width = Shape.Bevel.Width;
+								tempBevel = new ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel();
+								tempBevel.LightColor = Shape.Bevel.LightColor;
+								tempBevel.ShadowColor = Shape.Bevel.ShadowColor;
+								tempBevel.Width = Shape.Bevel.Width;
 								if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDisabledDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDropDownOpen || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsOptionSet)
 								{
-									TMPM1.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbInset;
+									tempBevel.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbInset;
 								}
 								else
 								{
-									TMPM1.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbOffset;
+									tempBevel.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbOffset;
 								}
 							}
 							else
 							{
-								TMPM1 = Shape.Bevel;
+								tempBevel = Shape.Bevel;
 							}
 						}
 			
@@ -554,29 +554,29 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 							// color change depending on the button state
 							if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsUp)
 							{
-								TMPM2.Color = FColors.Up;
+								tempBrush.Color = FColors.Up;
 							}
 							else if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown)
 							{
-								TMPM2.Color = FColors.Down;
+								tempBrush.Color = FColors.Down;
 							}
 							else if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsMouseOver)
 							{
-								TMPM2.Color = FColors.MouseOver;
+								tempBrush.Color = FColors.MouseOver;
 							}
 							else if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsOptionSet || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDropDownOpen)
 							{
-								TMPM2.Color = FColors.OptionSet;
+								tempBrush.Color = FColors.OptionSet;
 							}
 							else if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDisabledUp || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDisabledDown)
 							{
-								TMPM2.Color = FColors.Disabled;
+								tempBrush.Color = FColors.Disabled;
 							}
 						}
 						{
 							ZALNETOR.Vcl.ZALNETORShape.TLMDShape shape;
 							shape = Shape;
-							ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(R, Canvas, shape.Shape, null, FList, shape.Square, TMPM2, shape.RoundPercent, TMPM1, DepthR_, null, Color, Color, 0);
+							ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(R, Canvas, shape.Shape, null, FList, shape.Square, tempBrush, shape.RoundPercent, tempBevel, DepthR_, null, Color, Color, 0);
 						}
 						{
 							ZALNETOR.Vcl.ZALNETORShape.TLMDShape shape;
@@ -612,16 +612,16 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 						}
 						if (Style == TLMDShapeButtonStyle.sbs3D)
 						{
-							if (TMPM1 != null)
-								TMPM1.Free();
+							if (tempBevel != null)
+								tempBevel.Free();
 						}
-						TMPM2.Free();
+						tempBrush.Free();
 					}
 				}
 				else
 				{
 					TMP = null;
-					TMPM2 = null;
+					tempBrush = null;
 					ShDepth = FShadowDepth;
 					if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDisabledDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDropDownOpen || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsOptionSet)
 					{
@@ -672,17 +672,17 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 			
 						if (Style == TLMDShapeButtonStyle.sbs3D)
 						{
-							TMPM1 = new ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel();
-							TMPM1.LightColor = Shape.Bevel.LightColor;
-							TMPM1.ShadowColor = Shape.Bevel.ShadowColor;
-							TMPM1.Width = Shape.Bevel.Width;
+							tempBevel = new ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevel();
+							tempBevel.LightColor = Shape.Bevel.LightColor;
+							tempBevel.ShadowColor = Shape.Bevel.ShadowColor;
+							tempBevel.Width = Shape.Bevel.Width;
 							if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDisabledDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDropDownOpen || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsOptionSet)
 							{
-								TMPM1.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbInset;
+								tempBevel.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbInset;
 							}
 							else
 							{
-								TMPM1.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbOffset;
+								tempBevel.Style = ZALNETOR.Vcl.ZALNETORSimpleBevel.TLMDSimpleBevelStyle.sbOffset;
 							}
 							// FShadowDepth is lowered here for the 3D style while drawing, and it
 							// is restored from ShDepth after the finally block.
@@ -690,7 +690,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 						}
 						else
 						{
-							TMPM1 = Shape.Bevel;
+							tempBevel = Shape.Bevel;
 						}
 			
 						// Text, glyphs and so on
@@ -727,19 +727,19 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 							// shape.Brush, which is shared.
 							if (fillStyle < ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle.sfBitmap)
 							{
-								TMPM2 = new Borland.Vcl.Graphics.TBrush();
+								tempBrush = new Borland.Vcl.Graphics.TBrush();
 								if (FShapeFill.Style == ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle.sfNone)
 								{
-									TMPM2.Style = Borland.Vcl.Graphics.TBrushStyle.bsClear;
+									tempBrush.Style = Borland.Vcl.Graphics.TBrushStyle.bsClear;
 								}
 								else if (FShapeFill.Style == ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle.sfBrushBitmap)
 								{
-									TMPM2.Bitmap = FShapeFill.Bitmap;
+									tempBrush.Bitmap = FShapeFill.Bitmap;
 								}
 								{
 									ZALNETOR.Vcl.ZALNETORShape.TLMDShape shape;
 									shape = FShape;
-									ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(ClientRect, TMPBmp.Canvas, shape.Shape, null, FList, shape.Square, TMPM2, shape.RoundPercent, TMPM1, DepthR_, null, Color, Color, 0);
+									ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(ClientRect, TMPBmp.Canvas, shape.Shape, null, FList, shape.Square, tempBrush, shape.RoundPercent, tempBevel, DepthR_, null, Color, Color, 0);
 								}
 							}
 							else if (fillStyle == ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle.sfBrush)
@@ -748,7 +748,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 								{
 									ZALNETOR.Vcl.ZALNETORShape.TLMDShape shape;
 									shape = FShape;
-									ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(ClientRect, TMPBmp.Canvas, shape.Shape, null, FList, shape.Square, shape.Brush, shape.RoundPercent, TMPM1, DepthR_, null, Color, Color, 0);
+									ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(ClientRect, TMPBmp.Canvas, shape.Shape, null, FList, shape.Square, shape.Brush, shape.RoundPercent, tempBevel, DepthR_, null, Color, Color, 0);
 								}
 							}
 							else if (fillStyle == ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle.sfBrushBitmap || fillStyle == ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle.sfGradient)
@@ -760,7 +760,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 								{
 									ZALNETOR.Vcl.ZALNETORShape.TLMDShape shape;
 									shape = FShape;
-									ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(ClientRect, TMPBmp.Canvas, shape.Shape, null, FList, shape.Square, shape.Brush, shape.RoundPercent, TMPM1, DepthR_, TMP, Color, Color, 0);
+									ZALNETOR.Vcl.ZALNETORShape.Unit.ZALNETORShapeDraw(ClientRect, TMPBmp.Canvas, shape.Shape, null, FList, shape.Square, shape.Brush, shape.RoundPercent, tempBevel, DepthR_, TMP, Color, Color, 0);
 								}
 							}
 						}
@@ -783,8 +783,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 					finally
 					{
 						TMPBmp.Free();
-						if (TMPM2 != null)
-							TMPM2.Free();
+						if (tempBrush != null)
+							tempBrush.Free();
 						if (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDisabledDown || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDropDownOpen || FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsOptionSet)
 						{
 							if (DepthR_ != null)
@@ -794,8 +794,8 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 						}
 						if (Style == TLMDShapeButtonStyle.sbs3D)
 						{
-							if (TMPM1 != null)
-								TMPM1.Free();
+							if (tempBevel != null)
+								tempBevel.Free();
 						}
 					}
 					FShadowDepth = ShDepth;

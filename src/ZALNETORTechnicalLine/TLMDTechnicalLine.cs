@@ -394,9 +394,9 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
             else
                 state.FShdDepth = 0;
 
-            int tmpss1, tmpss2;
-            tmpss1 = FSignSize / 2;
-            tmpss2 = FSignSize + state.FShdDepth;
+            int halfSignSize, signBoxSize;
+            halfSignSize = FSignSize / 2;
+            signBoxSize = FSignSize + state.FShdDepth;
 
             switch (FTechnicalLineType)
             {
@@ -411,20 +411,20 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize / 2 - tmpss2 / 2, tmpss2, YSize / 2 + tmpss2 / 2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                // The segment starts where the start marker's own box ends (tmpss2
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize / 2 - signBoxSize / 2, signBoxSize, YSize / 2 + signBoxSize / 2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                // The segment starts where the start marker's own box ends (signBoxSize
                                 // less depth, which is SignSize). It is raised by half the depth
                                 // so that line plus shadow sit centred on the marker.
-                                DrawSegment(ref state, this, tmpss2 - state.FShdDepth, YSize / 2 - state.FShdDepth / 2, XSize - state.FShdDepth - tmphw, YSize / 2 - state.FShdDepth / 2);
+                                DrawSegment(ref state, this, signBoxSize - state.FShdDepth, YSize / 2 - state.FShdDepth / 2, XSize - state.FShdDepth - tmphw, YSize / 2 - state.FShdDepth / 2);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawSegment(ref state, this, tmphw, YSize / 2 - state.FShdDepth / 2, XSize - tmpss2, YSize / 2 - state.FShdDepth / 2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize / 2 - tmpss2 / 2, XSize, YSize / 2 + tmpss2 / 2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, tmphw, YSize / 2 - state.FShdDepth / 2, XSize - signBoxSize, YSize / 2 - state.FShdDepth / 2);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize / 2 - signBoxSize / 2, XSize, YSize / 2 + signBoxSize / 2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize / 2 - tmpss2 / 2, tmpss2, YSize / 2 + tmpss2 / 2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, tmpss2 - state.FShdDepth, YSize / 2 - state.FShdDepth / 2, XSize - tmpss2, YSize / 2 - state.FShdDepth / 2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize / 2 - tmpss2 / 2, XSize, YSize / 2 + tmpss2 / 2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize / 2 - signBoxSize / 2, signBoxSize, YSize / 2 + signBoxSize / 2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, signBoxSize - state.FShdDepth, YSize / 2 - state.FShdDepth / 2, XSize - signBoxSize, YSize / 2 - state.FShdDepth / 2);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize / 2 - signBoxSize / 2, XSize, YSize / 2 + signBoxSize / 2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -437,17 +437,17 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - tmpss2 / 2, 0, XSize / 2 + tmpss2 / 2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, XSize / 2 - state.FShdDepth / 2, tmpss2 - state.FShdDepth, XSize / 2 - state.FShdDepth / 2, YSize - state.FShdDepth - tmphw);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - signBoxSize / 2, 0, XSize / 2 + signBoxSize / 2, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, XSize / 2 - state.FShdDepth / 2, signBoxSize - state.FShdDepth, XSize / 2 - state.FShdDepth / 2, YSize - state.FShdDepth - tmphw);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawSegment(ref state, this, XSize / 2 - state.FShdDepth / 2, tmphw, XSize / 2 - state.FShdDepth / 2, YSize - tmpss2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - tmpss2 / 2, YSize - tmpss2, XSize / 2 + tmpss2 / 2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, XSize / 2 - state.FShdDepth / 2, tmphw, XSize / 2 - state.FShdDepth / 2, YSize - signBoxSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - signBoxSize / 2, YSize - signBoxSize, XSize / 2 + signBoxSize / 2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - tmpss2 / 2, 0, XSize / 2 + tmpss2 / 2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, XSize / 2 - state.FShdDepth / 2, tmpss2 - state.FShdDepth, XSize / 2 - state.FShdDepth / 2, YSize - tmpss2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - tmpss2 / 2, YSize - tmpss2, XSize / 2 + tmpss2 / 2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - signBoxSize / 2, 0, XSize / 2 + signBoxSize / 2, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, XSize / 2 - state.FShdDepth / 2, signBoxSize - state.FShdDepth, XSize / 2 - state.FShdDepth / 2, YSize - signBoxSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize / 2 - signBoxSize / 2, YSize - signBoxSize, XSize / 2 + signBoxSize / 2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -460,19 +460,19 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 // On the diagonal the start point sits at the marker's right edge
                                 // and half height, where a sign box in the corner meets the line.
-                                DrawSegment(ref state, this, FSignSize, tmpss1, XSize - state.FShdDepth, YSize - state.FShdDepth);
+                                DrawSegment(ref state, this, FSignSize, halfSignSize, XSize - state.FShdDepth, YSize - state.FShdDepth);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawSegment(ref state, this, 0, 0, XSize - tmpss2, YSize - tmpss1 - state.FShdDepth);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, 0, 0, XSize - signBoxSize, YSize - halfSignSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, FSignSize, tmpss1, XSize - tmpss2, YSize - tmpss1 - state.FShdDepth);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, FSignSize, halfSignSize, XSize - signBoxSize, YSize - halfSignSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -485,17 +485,17 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, tmpss2 - state.FShdDepth, YSize - tmpss1 - state.FShdDepth, XSize - state.FShdDepth, 0);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, signBoxSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth, XSize - state.FShdDepth, 0);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawSegment(ref state, this, 0, YSize, XSize - tmpss2, tmpss1);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, 0, YSize, XSize - signBoxSize, halfSignSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, tmpss2 - state.FShdDepth, YSize - tmpss1 - state.FShdDepth, XSize - tmpss2, tmpss1);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, signBoxSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth, XSize - signBoxSize, halfSignSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -509,22 +509,22 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                // For corner types the vertical leg runs through tmpss1, the
+                                // For corner types the vertical leg runs through halfSignSize, the
                                 // marker's centre line, so it meets the sign's middle.
-                                DrawSegment(ref state, this, tmpss1, YSize - tmpss2, tmpss1, 0);
-                                DrawSegment(ref state, this, tmpss1, 0, XSize - state.FShdDepth, 0);
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, halfSignSize, YSize - signBoxSize, halfSignSize, 0);
+                                DrawSegment(ref state, this, halfSignSize, 0, XSize - state.FShdDepth, 0);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawSegment(ref state, this, 0, YSize - state.FShdDepth, 0, tmpss1);
-                                DrawSegment(ref state, this, 0, tmpss1, XSize - tmpss2, tmpss1);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, 0, YSize - state.FShdDepth, 0, halfSignSize);
+                                DrawSegment(ref state, this, 0, halfSignSize, XSize - signBoxSize, halfSignSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                DrawSegment(ref state, this, tmpss1, YSize - tmpss2, tmpss1, tmpss1);
-                                DrawSegment(ref state, this, tmpss1, tmpss1, XSize - tmpss2, tmpss1);
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, halfSignSize, YSize - signBoxSize, halfSignSize, halfSignSize);
+                                DrawSegment(ref state, this, halfSignSize, halfSignSize, XSize - signBoxSize, halfSignSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -538,23 +538,23 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                DrawSegment(ref state, this, 0, 0, 0, YSize - tmpss1 - state.FShdDepth);
-                                DrawSegment(ref state, this, 0, YSize - tmpss1 - state.FShdDepth, XSize - tmpss2, YSize - tmpss1 - state.FShdDepth);
+                                DrawSegment(ref state, this, 0, 0, 0, YSize - halfSignSize - state.FShdDepth);
+                                DrawSegment(ref state, this, 0, YSize - halfSignSize - state.FShdDepth, XSize - signBoxSize, YSize - halfSignSize - state.FShdDepth);
                                 // For this corner type the start sign sits at the bottom-right and
                                 // the end sign at the top-left, the reverse of the order in which
                                 // the segments are listed.
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, tmpss1, tmpss2 - state.FShdDepth, tmpss1, YSize - state.FShdDepth);
-                                DrawSegment(ref state, this, tmpss1, YSize - state.FShdDepth, XSize - state.FShdDepth, YSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, halfSignSize, signBoxSize - state.FShdDepth, halfSignSize, YSize - state.FShdDepth);
+                                DrawSegment(ref state, this, halfSignSize, YSize - state.FShdDepth, XSize - state.FShdDepth, YSize - state.FShdDepth);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, tmpss1, tmpss2 - state.FShdDepth, tmpss1, YSize - tmpss1 - state.FShdDepth);
-                                DrawSegment(ref state, this, tmpss1, YSize - tmpss1 - state.FShdDepth, XSize - tmpss2, YSize - tmpss1 - state.FShdDepth);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, halfSignSize, signBoxSize - state.FShdDepth, halfSignSize, YSize - halfSignSize - state.FShdDepth);
+                                DrawSegment(ref state, this, halfSignSize, YSize - halfSignSize - state.FShdDepth, XSize - signBoxSize, YSize - halfSignSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -568,20 +568,20 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, tmpss2 - state.FShdDepth, tmpss1, XSize - state.FShdDepth, tmpss1);
-                                DrawSegment(ref state, this, XSize - state.FShdDepth, tmpss1, XSize - state.FShdDepth, YSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, signBoxSize - state.FShdDepth, halfSignSize, XSize - state.FShdDepth, halfSignSize);
+                                DrawSegment(ref state, this, XSize - state.FShdDepth, halfSignSize, XSize - state.FShdDepth, YSize - state.FShdDepth);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawSegment(ref state, this, 0, 0, XSize - tmpss1 - state.FShdDepth, 0);
-                                DrawSegment(ref state, this, XSize - tmpss1 - state.FShdDepth, 0, XSize - tmpss1 - state.FShdDepth, YSize - tmpss2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, 0, 0, XSize - halfSignSize - state.FShdDepth, 0);
+                                DrawSegment(ref state, this, XSize - halfSignSize - state.FShdDepth, 0, XSize - halfSignSize - state.FShdDepth, YSize - signBoxSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, tmpss2 - state.FShdDepth, tmpss1, XSize - tmpss1 - state.FShdDepth, tmpss1);
-                                DrawSegment(ref state, this, XSize - tmpss1 - state.FShdDepth, tmpss1, XSize - tmpss1 - state.FShdDepth, YSize - tmpss2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, signBoxSize - state.FShdDepth, halfSignSize, XSize - halfSignSize - state.FShdDepth, halfSignSize);
+                                DrawSegment(ref state, this, XSize - halfSignSize - state.FShdDepth, halfSignSize, XSize - halfSignSize - state.FShdDepth, YSize - signBoxSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -595,20 +595,20 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, XSize - tmpss1 - state.FShdDepth, FSignSize, XSize - tmpss1 - state.FShdDepth, YSize - state.FShdDepth);
-                                DrawSegment(ref state, this, XSize - tmpss1 - state.FShdDepth, YSize - state.FShdDepth, 0, YSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, XSize - halfSignSize - state.FShdDepth, FSignSize, XSize - halfSignSize - state.FShdDepth, YSize - state.FShdDepth);
+                                DrawSegment(ref state, this, XSize - halfSignSize - state.FShdDepth, YSize - state.FShdDepth, 0, YSize - state.FShdDepth);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, XSize - state.FShdDepth, 0, XSize - state.FShdDepth, YSize - tmpss1 - state.FShdDepth);
-                                DrawSegment(ref state, this, XSize - state.FShdDepth, YSize - tmpss1 - state.FShdDepth, FSignSize, YSize - tmpss1 - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, XSize - state.FShdDepth, 0, XSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth);
+                                DrawSegment(ref state, this, XSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth, FSignSize, YSize - halfSignSize - state.FShdDepth);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawSegment(ref state, this, XSize - tmpss1 - state.FShdDepth, FSignSize, XSize - tmpss1 - state.FShdDepth, YSize - tmpss1 - state.FShdDepth);
-                                DrawSegment(ref state, this, XSize - tmpss1 - state.FShdDepth, YSize - tmpss1 - state.FShdDepth, FSignSize, YSize - tmpss1 - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawSegment(ref state, this, XSize - halfSignSize - state.FShdDepth, FSignSize, XSize - halfSignSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth);
+                                DrawSegment(ref state, this, XSize - halfSignSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth, FSignSize, YSize - halfSignSize - state.FShdDepth);
                                 break;
                         }
                     break;
@@ -626,17 +626,17 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                             case TLMDSignPlaces.spStart:
                                 // Shrinking the ellipse by the sign box keeps the arc's end on the
                                 // marker's centre line.
-                                DrawCurve(this, ref state, tmpss1, 0, XSize * 2 - tmpss1, (YSize - tmpss2) * 2, XSize - state.FShdDepth, 0, tmpss1, YSize - tmpss2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, halfSignSize, 0, XSize * 2 - halfSignSize, (YSize - signBoxSize) * 2, XSize - state.FShdDepth, 0, halfSignSize, YSize - signBoxSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawCurve(this, ref state, 0, tmpss1, (XSize - tmpss2) * 2, YSize * 2 - tmpss1, XSize - tmpss2, tmpss1, 0, YSize - state.FShdDepth);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, 0, halfSignSize, (XSize - signBoxSize) * 2, YSize * 2 - halfSignSize, XSize - signBoxSize, halfSignSize, 0, YSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                DrawCurve(this, ref state, tmpss1, tmpss1, XSize * 2 - FSignSize * 2 - tmpss1, YSize * 2 - FSignSize * 2 - tmpss1, XSize - tmpss2, tmpss1, tmpss1, YSize - tmpss2);
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, halfSignSize, halfSignSize, XSize * 2 - FSignSize * 2 - halfSignSize, YSize * 2 - FSignSize * 2 - halfSignSize, XSize - signBoxSize, halfSignSize, halfSignSize, YSize - signBoxSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -652,17 +652,17 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawCurve(this, ref state, -XSize + tmpss2 * 2 - state.FShdDepth, tmpss1, XSize - state.FShdDepth, tmpss1 + 2 * YSize - tmpss2, XSize, YSize - state.FShdDepth, tmpss2 - state.FShdDepth, tmpss1);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, -XSize + signBoxSize * 2 - state.FShdDepth, halfSignSize, XSize - state.FShdDepth, halfSignSize + 2 * YSize - signBoxSize, XSize, YSize - state.FShdDepth, signBoxSize - state.FShdDepth, halfSignSize);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                DrawCurve(this, ref state, -XSize + tmpss1 + state.FShdDepth, 0, XSize - tmpss1 - state.FShdDepth, YSize * 2 - tmpss2 * 2, XSize - tmpss1 - state.FShdDepth, YSize - tmpss2, 0, 0);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, -XSize + halfSignSize + state.FShdDepth, 0, XSize - halfSignSize - state.FShdDepth, YSize * 2 - signBoxSize * 2, XSize - halfSignSize - state.FShdDepth, YSize - signBoxSize, 0, 0);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawCurve(this, ref state, -XSize + tmpss2 * 2 + state.FShdDepth + tmpss1, tmpss1, XSize - tmpss1 - state.FShdDepth, 2 * (YSize - tmpss2) - tmpss1, XSize - tmpss1 - state.FShdDepth, YSize - tmpss2, tmpss2 - state.FShdDepth, tmpss1);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, -XSize + signBoxSize * 2 + state.FShdDepth + halfSignSize, halfSignSize, XSize - halfSignSize - state.FShdDepth, 2 * (YSize - signBoxSize) - halfSignSize, XSize - halfSignSize - state.FShdDepth, YSize - signBoxSize, signBoxSize - state.FShdDepth, halfSignSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -677,17 +677,17 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                DrawCurve(this, ref state, 0, -YSize + tmpss1 + state.FShdDepth, XSize * 2 - tmpss2 * 2, YSize - tmpss1 - state.FShdDepth, 0, 0, XSize - tmpss2, YSize - tmpss1 - state.FShdDepth);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, 0, -YSize + halfSignSize + state.FShdDepth, XSize * 2 - signBoxSize * 2, YSize - halfSignSize - state.FShdDepth, 0, 0, XSize - signBoxSize, YSize - halfSignSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawCurve(this, ref state, tmpss1, FSignSize * 2 + state.FShdDepth - YSize, tmpss1 + XSize * 2 - FSignSize, YSize - state.FShdDepth, tmpss1, FSignSize, XSize - state.FShdDepth, YSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, halfSignSize, FSignSize * 2 + state.FShdDepth - YSize, halfSignSize + XSize * 2 - FSignSize, YSize - state.FShdDepth, halfSignSize, FSignSize, XSize - state.FShdDepth, YSize);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, tmpss2, tmpss2), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawCurve(this, ref state, tmpss1, -YSize + 2 * FSignSize + tmpss1 + state.FShdDepth, XSize * 2 - tmpss2 * 2 - tmpss1, YSize - tmpss1 - state.FShdDepth, tmpss1, FSignSize, XSize - tmpss2, YSize - tmpss1 - state.FShdDepth);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, YSize - tmpss2, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, 0, signBoxSize, signBoxSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, halfSignSize, -YSize + 2 * FSignSize + halfSignSize + state.FShdDepth, XSize * 2 - signBoxSize * 2 - halfSignSize, YSize - halfSignSize - state.FShdDepth, halfSignSize, FSignSize, XSize - signBoxSize, YSize - halfSignSize - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, YSize - signBoxSize, XSize, YSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
                                 break;
                         }
                     break;
@@ -702,17 +702,17 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
                         switch (FSignPlaces)
                         {
                             case TLMDSignPlaces.spStart:
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawCurve(this, ref state, -XSize + tmpss1 + state.FShdDepth, -YSize + FSignSize * 2 + state.FShdDepth, XSize - tmpss1 - state.FShdDepth, YSize - state.FShdDepth, 0, YSize - state.FShdDepth, XSize - tmpss1 - state.FShdDepth, tmpss2 - state.FShdDepth);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, -XSize + halfSignSize + state.FShdDepth, -YSize + FSignSize * 2 + state.FShdDepth, XSize - halfSignSize - state.FShdDepth, YSize - state.FShdDepth, 0, YSize - state.FShdDepth, XSize - halfSignSize - state.FShdDepth, signBoxSize - state.FShdDepth);
                                 break;
                             case TLMDSignPlaces.spEnd:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawCurve(this, ref state, -XSize + FSignSize * 2 + state.FShdDepth, -YSize + tmpss1, XSize - state.FShdDepth, YSize - tmpss1 - state.FShdDepth, tmpss2 - state.FShdDepth, YSize - tmpss1, XSize, 0);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, -XSize + FSignSize * 2 + state.FShdDepth, -YSize + halfSignSize, XSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth, signBoxSize - state.FShdDepth, YSize - halfSignSize, XSize, 0);
                                 break;
                             case TLMDSignPlaces.spBoth:
-                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - tmpss2, tmpss2, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - tmpss2, 0, XSize, tmpss2), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
-                                DrawCurve(this, ref state, -XSize + FSignSize * 2 + tmpss1 + state.FShdDepth, -YSize + SignSize * 2 + tmpss1 + state.FShdDepth, XSize - tmpss1 - state.FShdDepth, YSize - tmpss1 - state.FShdDepth, FSignSize, YSize - tmpss1 - state.FShdDepth, XSize - tmpss1 - state.FShdDepth, FSignSize);
+                                PaintLineSign(this, ref state, VclTypes.Rect(0, YSize - signBoxSize, signBoxSize, YSize), FLineEndingsign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                PaintLineSign(this, ref state, VclTypes.Rect(XSize - signBoxSize, 0, XSize, signBoxSize), FLineStartSign, FShadowVisible, state.FShdDepth, Canvas.Brush, Canvas.Brush, FLineSettings, state.ShadowPen, Canvas);
+                                DrawCurve(this, ref state, -XSize + FSignSize * 2 + halfSignSize + state.FShdDepth, -YSize + SignSize * 2 + halfSignSize + state.FShdDepth, XSize - halfSignSize - state.FShdDepth, YSize - halfSignSize - state.FShdDepth, FSignSize, YSize - halfSignSize - state.FShdDepth, XSize - halfSignSize - state.FShdDepth, FSignSize);
                                 break;
                         }
                     break;
