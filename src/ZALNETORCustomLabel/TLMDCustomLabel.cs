@@ -246,18 +246,18 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
         }
     }
     // properties
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel Bevel {
         get => FBevel;
         set => SetBevel(value);
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new ZALNETOR.Vcl.LMDFXCaption.TLMDFxCaption FontFX {
         get => FFontFx;
         set => SetFontFx(value);
     }
     [ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar()]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new string About {
         [return: ZALNETOR.Vcl.ZALNETORBase.TLMDAboutVar()]
         get => base.About;
@@ -265,18 +265,18 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
         set => base.About = value;
     }
     [System.ComponentModel.DefaultValueAttribute((short)(0))]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new Borland.Vcl.Controls.TAlign Align {
         get => base.Align;
         set => base.Align = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     [System.ComponentModel.DefaultValueAttribute((short)(0))]
     public new ZALNETOR.Vcl.ZALNETORGraph.TLMDAlignment Alignment {
         get => base.Alignment;
         set => base.Alignment = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     [System.ComponentModel.DefaultValueAttribute((short)(-1))]
     public new bool AutoSize {
         get => base.AutoSize;
@@ -286,12 +286,12 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     public new void set_Color(Borland.Vcl.Graphics.TColor Value) => base.Color = Value;
     public new bool stored_Color() => base.stored_Color();
     [System.ComponentModel.DefaultValueAttribute((short)(-12))]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new Borland.Vcl.Controls.TCursor DragCursor {
         get => base.DragCursor;
         set => base.DragCursor = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     [System.ComponentModel.DefaultValueAttribute((short)(0))]
     public new Borland.Vcl.Controls.TDragMode DragMode {
         get => base.DragMode;
@@ -300,7 +300,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     public new bool get_Enabled() => base.Enabled;
     public new void set_Enabled(bool Value) => base.Enabled = Value;
     public new bool stored_Enabled() => base.stored_Enabled();
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new Borland.Vcl.Controls.TWinControl FocusControl {
         get => base.FocusControl;
         set => base.FocusControl = value;
@@ -309,40 +309,40 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     public new void set_Font(Borland.Vcl.Graphics.TFont Value) => base.Font = Value;
     public new bool stored_Font() => base.stored_Font();
     [System.ComponentModel.DefaultValueAttribute((short)(0))]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new bool MultiLine {
         get => base.MultiLine;
         set => base.MultiLine = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDLabelOptions Options {
         get => base.Options;
         set => base.Options = value;
     }
     [System.ComponentModel.DefaultValueAttribute((short)(-1))]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new bool ParentColor {
         get => base.ParentColor;
         set => base.ParentColor = value;
     }
     [System.ComponentModel.DefaultValueAttribute((short)(-1))]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new bool ParentFont {
         get => base.ParentFont;
         set => base.ParentFont = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     [System.ComponentModel.DefaultValueAttribute((short)(-1))]
     public new bool ParentShowHint {
         get => base.ParentShowHint;
         set => base.ParentShowHint = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new Borland.Vcl.Menus.TPopupMenu PopupMenu {
         get => base.PopupMenu;
         set => base.PopupMenu = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     [System.ComponentModel.DefaultValueAttribute((short)(-1))]
     public new bool ShowAccelChar {
         get => base.ShowAccelChar;
@@ -352,7 +352,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     public new void set_ShowHint(bool Value) => base.ShowHint = Value;
     public new bool stored_ShowHint() => base.stored_ShowHint();
     [System.ComponentModel.DefaultValueAttribute((short)(-1))]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new bool Transparent {
         get => base.Transparent;
         set => base.Transparent = value;
@@ -432,20 +432,20 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     public new Borland.Vcl.Classes.TBiDiMode get_BiDiMode() => base.BiDiMode;
     public new void set_BiDiMode(Borland.Vcl.Classes.TBiDiMode Value) => base.BiDiMode = Value;
     public new bool stored_BiDiMode() => base.stored_BiDiMode();
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     [System.ComponentModel.DefaultValueAttribute((short)(0))]
     public new Borland.Vcl.Controls.TDragKind DragKind {
         get => base.DragKind;
         set => base.DragKind = value;
     }
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new Borland.Vcl.Controls.TSizeConstraints Constraints {
         get => base.Constraints;
         [param: System.Runtime.InteropServices.In]
         set => base.Constraints = value;
     }
     [System.ComponentModel.DefaultValueAttribute((short)(-1))]
-    [System.ComponentModel.BrowsableAttribute((bool)(true))]
+    [System.ComponentModel.BrowsableAttribute(true)]
     public new bool ParentBiDiMode {
         get => base.ParentBiDiMode;
         set => base.ParentBiDiMode = value;

@@ -428,7 +428,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomShapeButton
 				case ZALNETOR.Vcl.ZALNETORShape.TLMDShapeType.stSlicedCylinder:
 					// The last argument, 2, is the winding fill mode, so inner self-crossing parts
 					// of a polygon still count as inside.
-					Rgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(Coords, FList.Count / 2, 2);
+					Rgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(Coords, FList.Count / 2, Borland.Vcl.Windows.Unit.WINDING);
 					break;
 			}
 			// The shape points are shifted up and left by the shadow depth before the hit test.

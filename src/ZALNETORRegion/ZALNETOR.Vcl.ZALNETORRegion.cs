@@ -723,7 +723,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 					}
 					// The fill mode passed here is 1, the same value used by SetUserPolygonRgn
 					// through ALTERNATE.
-					TempHandle = Borland.Vcl.Windows.Unit.CreatePolygonRgn(TempPoints, FPointList.Count, 1);
+					TempHandle = Borland.Vcl.Windows.Unit.CreatePolygonRgn(TempPoints, FPointList.Count, Borland.Vcl.Windows.Unit.ALTERNATE);
 					SetUserRgn(TempHandle);
 					Borland.Vcl.Windows.Unit.DeleteObject(TempHandle);
 				}

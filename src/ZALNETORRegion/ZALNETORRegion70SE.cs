@@ -48,7 +48,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
             p[1] = Borland.Vcl.Types.Unit.Point(aRect.Left, aRect.Top + ((aRect.Bottom - aRect.Top) / 2));
             p[2] = Borland.Vcl.Types.Unit.Point(aRect.Left + ((aRect.Right - aRect.Left) / 2), aRect.Bottom);
             p[3] = Borland.Vcl.Types.Unit.Point(aRect.Right, aRect.Top + ((aRect.Bottom - aRect.Top) / 2));
-            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 4, 1);
+            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 4, Borland.Vcl.Windows.Unit.ALTERNATE);
         }
         [return: Borland.Vcl.Windows.HRGN()]
         public static uint ZALNETORCreateStarRgn(TRect aRect) {
@@ -63,7 +63,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
             p[7] = Borland.Vcl.Types.Unit.Point(aRect.Left + (int)Math.Round(0.3 * (aRect.Right - aRect.Left)), aRect.Top + (int)Math.Round(0.6 * (aRect.Bottom - aRect.Top)));
             p[8] = Borland.Vcl.Types.Unit.Point(aRect.Left, aRect.Top + (int)Math.Round(0.38 * (aRect.Bottom - aRect.Top)));
             p[9] = Borland.Vcl.Types.Unit.Point(aRect.Left + (int)Math.Round(0.35 * (aRect.Right - aRect.Left)), aRect.Top + (int)Math.Round(0.38 * (aRect.Bottom - aRect.Top)));
-            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 10, 1);
+            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 10, Borland.Vcl.Windows.Unit.ALTERNATE);
         }
         [return: Borland.Vcl.Windows.HRGN()]
         public static uint ZALNETORCreateOctagonRgn(TRect aRect) {
@@ -76,7 +76,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
             p[5] = Borland.Vcl.Types.Unit.Point(aRect.Left + (((aRect.Right - aRect.Left) / 3) << 1), aRect.Bottom);
             p[6] = Borland.Vcl.Types.Unit.Point(aRect.Right, aRect.Top + (((aRect.Bottom - aRect.Top) / 3) << 1));
             p[7] = Borland.Vcl.Types.Unit.Point(aRect.Right, aRect.Top + ((aRect.Bottom - aRect.Top) / 3));
-            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 8, 1);
+            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 8, Borland.Vcl.Windows.Unit.ALTERNATE);
         }
         [return: Borland.Vcl.Windows.HRGN()]
         public static uint ZALNETORCreateCombRgn(TRect aRect) {
@@ -87,7 +87,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
             p[3] = Borland.Vcl.Types.Unit.Point(aRect.Left + ((aRect.Right - aRect.Left) / 2), aRect.Bottom);
             p[4] = Borland.Vcl.Types.Unit.Point(aRect.Right, aRect.Top + (((aRect.Bottom - aRect.Top) / 4) * 3));
             p[5] = Borland.Vcl.Types.Unit.Point(aRect.Right, aRect.Top + ((aRect.Bottom - aRect.Top) / 4));
-            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 6, 1);
+            return Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 6, Borland.Vcl.Windows.Unit.ALTERNATE);
         }
         [return: Borland.Vcl.Windows.HRGN()]
         public static uint ZALNETORCreateRoundShieldRgn(TRect aRect) {
@@ -233,7 +233,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
             uint Result;
             var p = new TPoint[3];
             ZALNETORBuildUpNose(ref aRect, ns, Pos, 5, p);
-            var rgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 3, 1);
+            var rgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 3, Borland.Vcl.Windows.Unit.ALTERNATE);
             var rgn1 = Borland.Vcl.Windows.Unit.CreateRectRgn(aRect.Left, aRect.Top, aRect.Right, aRect.Bottom);
             Borland.Vcl.Windows.Unit.CombineRgn(rgn1, rgn1, rgn, 2);
             Borland.Vcl.Windows.Unit.DeleteObject(rgn);
@@ -264,7 +264,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion {
                     break;
             }
             ZALNETORBuildUpNose(ref aRect, ns, Pos, ndData, p);
-            var rgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 3, 1);
+            var rgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(p, 3, Borland.Vcl.Windows.Unit.ALTERNATE);
             var rgn1 = Borland.Vcl.Windows.Unit.CreateRoundRectRgn(aRect.Left, aRect.Top, aRect.Right, aRect.Bottom, xround, yround);
             Borland.Vcl.Windows.Unit.CombineRgn(rgn1, rgn1, rgn, 2);
             Borland.Vcl.Windows.Unit.DeleteObject(rgn);

@@ -163,11 +163,11 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 					Vertices[0] = Borland.Vcl.Types.Unit.Point(0, base.Height);
 					Vertices[1] = Borland.Vcl.Types.Unit.Point(base.Width, 0);
 					Vertices[2] = Borland.Vcl.Types.Unit.Point(0, 0);
-					FUpRgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(Vertices, 3, 1);
+					FUpRgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(Vertices, 3, Borland.Vcl.Windows.Unit.ALTERNATE);
 					Vertices[0] = Borland.Vcl.Types.Unit.Point(0, base.Height);
 					Vertices[1] = Borland.Vcl.Types.Unit.Point(base.Width, base.Height);
 					Vertices[2] = Borland.Vcl.Types.Unit.Point(base.Width, 0);
-					FDnRgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(Vertices, 3, 1);
+					FDnRgn = Borland.Vcl.Windows.Unit.CreatePolygonRgn(Vertices, 3, Borland.Vcl.Windows.Unit.ALTERNATE);
 				}
 			// Left and right together split the control into halves, the left one taking the odd
 			// column.

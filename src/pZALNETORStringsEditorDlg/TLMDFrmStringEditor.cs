@@ -271,8 +271,8 @@ namespace ZALNETOR.Vcl
 			
 			public void FindDialogFind(Object Sender) 
 			{
-				int f10pos, i10, i11, i12, i13, i14, i15s1, i15s2;
-				int i6;
+				int matchPos, i10, i11, i12, i13, i14, i15s1, i15s2;
+				int selStart;
 				String s, s1;
 				s = FindDialog.FindText;
 				// An out-of-range LastLine wraps: past the end it goes back to 0, and below 0 it
@@ -296,36 +296,35 @@ namespace ZALNETOR.Vcl
 							// The search resumes at LastPos only on the line it starts on; LastPos
 							// is reset to 1 for every following line.
 							s1 = Copy(StrList.Lines[i11], LastPos, StrList.Lines[i11].Length-LastPos+1);
-							if (((int)FindDialog.Options & (1 << (int)TFindOption.frMatchCase)) == 0) f10pos = Pos(s, AnsiUpperCase(s1));
-							else f10pos = Pos(s, s1);
-							if (f10pos != 0)
+							if (((int)FindDialog.Options & (1 << (int)TFindOption.frMatchCase)) == 0) matchPos = Pos(s, AnsiUpperCase(s1));
+							else matchPos = Pos(s, s1);
+							if (matchPos != 0)
 							{
-								i6 = 0;
-								i6 = 0;
+								selStart = 0;
 								i13 = i11-1;
-								i15s1 = i6;
+								i15s1 = selStart;
 								if (i13 >= i15s1)
 								{
 									i13++;
 									do
 									{
-										i6 = i6+StrList.Lines[i15s1].Length;
+										selStart = selStart+StrList.Lines[i15s1].Length;
 										i15s1++;
 									} while (i15s1 != i13);
 								};
-								i6 = i6+(i11 << 1);
-								// f10pos counts from the tail that starts at LastPos, so LastPos-1
+								selStart = selStart+(i11 << 1);
+								// matchPos counts from the tail that starts at LastPos, so LastPos-1
 								// is added back to get the column in the full line.
-								i6 = i6+f10pos-1+LastPos-1;
+								selStart = selStart+matchPos-1+LastPos-1;
 								StrList.SetFocus();
-								StrList.SelStart = i6;
+								StrList.SelStart = selStart;
 								// The selection length uses the original FindText, not s, so the
 								// appended space is not selected.
 								StrList.SelLength = FindDialog.FindText.Length;
 								LastLine = i11+1;
 								// The next downward search starts just after this hit's start
 								// position.
-								LastPos = LastPos+f10pos;
+								LastPos = LastPos+matchPos;
 								break;
 							};
 							LastPos = 1;
@@ -343,30 +342,29 @@ namespace ZALNETOR.Vcl
 							// An upward search only looks at text up to LastPos on the current
 							// line, and the private Find scans it from right to left.
 							s1 = Copy(StrList.Lines[i11], 1, LastPos);
-							if (((int)FindDialog.Options & (1 << (int)TFindOption.frMatchCase)) == 0) f10pos = Find(s, AnsiUpperCase(s1));
-							else f10pos = Find(s, s1);
-							if (f10pos != 0)
+							if (((int)FindDialog.Options & (1 << (int)TFindOption.frMatchCase)) == 0) matchPos = Find(s, AnsiUpperCase(s1));
+							else matchPos = Find(s, s1);
+							if (matchPos != 0)
 							{
-								i6 = 0;
-								i6 = 0;
+								selStart = 0;
 								i14 = i11-1;
-								i15s2 = i6;
+								i15s2 = selStart;
 								if (i14 >= i15s2)
 								{
 									i14++;
 									do
 									{
-										i6 = i6+StrList.Lines[i15s2].Length;
+										selStart = selStart+StrList.Lines[i15s2].Length;
 										i15s2++;
 									} while (i15s2 != i14);
 								};
-								i6 = i6+(i11 << 1);
-								i6 = i6+f10pos-1;
+								selStart = selStart+(i11 << 1);
+								selStart = selStart+matchPos-1;
 								StrList.SetFocus();
-								StrList.SelStart = i6;
+								StrList.SelStart = selStart;
 								StrList.SelLength = FindDialog.FindText.Length;
 								LastLine = i11;
-								LastPos = f10pos-1;
+								LastPos = matchPos-1;
 								break;
 							};
 							// Before moving to the previous line, LastPos is set to that line's
