@@ -702,27 +702,14 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 
 			if (FPointList != null && FPointList.Count > 0)
 			{
-				// Resizes TempPoints to the point count and keeps the old entries; TempPoints
-				// starts out null, so the new array is simply empty.
-				Borland.Vcl.Types.TPoint[] tempFor = TempPoints;
-				int tempFor2 = FPointList.Count;
-				if (tempFor2 < 0) tempFor2 = 0;
-				Borland.Vcl.Types.TPoint[] tempFor3 = new Borland.Vcl.Types.TPoint[tempFor2];
-				if (tempFor2 > 0 && tempFor != null)
-				{
-					int tempFor4;
-					if ((tempFor4 = tempFor.Length) > tempFor2) tempFor4 = tempFor2;
-					if (tempFor4 > 0) System.Array.Copy(tempFor, 0, tempFor3, 0, tempFor4);
-				}
-				TempPoints = tempFor3;
+				TempPoints = new Borland.Vcl.Types.TPoint[FPointList.Count];
 				if (FShape == TLMDRegionShape.rsPointList)
 				{
 					for (i = 0; i <= FPointList.Count - 1; i ++)
 					{
 						TempPoints[i] = FPointList[i];
 					}
-					// The fill mode passed here is 1, the same value used by SetUserPolygonRgn
-					// through ALTERNATE.
+					// The fill mode is ALTERNATE, as SetUserPolygonRgn uses.
 					TempHandle = Borland.Vcl.Windows.Unit.CreatePolygonRgn(TempPoints, FPointList.Count, Borland.Vcl.Windows.Unit.ALTERNATE);
 					SetUserRgn(TempHandle);
 					Borland.Vcl.Windows.Unit.DeleteObject(TempHandle);
