@@ -346,7 +346,7 @@ namespace ZALNETOR.Vcl.Tests
       Assert.True(L.LMDCPGetDateList(list));
       Assert.Equal(2, list.Count);
       Assert.Equal((double)rec.Date, (double)list[0].Date, 5);
-      Assert.Equal("Lunch", Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(list[0].DateString));
+      Assert.Equal("Lunch", Borland.Delphi.System.Unit.ShortStringToString(list[0].DateString));
     }
 
     [Fact]

@@ -168,7 +168,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                         lblCaption.Parent = aLocals.AboutBox;
                         lblCaption.Left = 93;
                         lblCaption.Top = 18;
-                        lblCaption.Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
+                        lblCaption.Font.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
                         lblCaption.Font.Style = (Borland.Vcl.Graphics.TFontStyles)(1 << (int)Borland.Vcl.Graphics.TFontStyle.fsBold);
                         lblCaption.Font3D.Style = ZALNETOR.Vcl.ZALNETORGraph.TLMDThreeDStyle.tdSunken;
                         lblCaption.MultiLine = true;

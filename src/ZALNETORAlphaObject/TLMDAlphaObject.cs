@@ -109,7 +109,7 @@ namespace ZALNETOR.Vcl.ZALNETORAlphaObject
             base.DefineProperties(Filer);
             // The image list reference is streamed through a global identifier, and only when
             // CheckCont accepts it.
-            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
+            Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
         }
         protected internal void ReadIdent(TReader Reader) => SetImageList(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORReadGlobalIdent(Reader));
         protected internal void WriteIdent(TWriter Writer) => ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORWriteGlobalIdent(Writer, FImageList);

@@ -693,7 +693,7 @@ namespace ZALNETOR.Vcl
 						}
 						else
 						{
-							Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
+							Font.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
 						}
 					}
 					GetChange(Sender);

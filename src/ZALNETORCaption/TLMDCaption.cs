@@ -115,7 +115,7 @@ namespace ZALNETOR.Vcl.ZALNETORCaption
 					if (object.Equals(Sender, FFont))
 						FontFX.Angle = ZALNETOR.Vcl.ZALNETORGraph.TLMDAngle.MinValue;
 					else
-						FFont.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
+						FFont.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
 				}
 			}
 

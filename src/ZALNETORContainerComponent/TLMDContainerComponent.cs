@@ -95,7 +95,7 @@ namespace ZALNETOR.Vcl.ZALNETORContainerComponent
             // Define Property FImageList to Write/Read from IDFM
             base.DefineProperties(Filer);
             // The identifier is written only for a list the shared container recognises as global.
-            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETORBase.Unit.IDS_INTERNAL), new TReaderProc(ReadIdent), new TWriterProc(WriteIdent), CheckCont()
+            Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETORBase.Unit.IDS_INTERNAL), new TReaderProc(ReadIdent), new TWriterProc(WriteIdent), CheckCont()
             );
         }
 

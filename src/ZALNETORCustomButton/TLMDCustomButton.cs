@@ -623,7 +623,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
             // IDS_INTERNAL carries a shared global image list by ident, and is written only when
             // CheckCont is true. Style and ExtStyle have readers but no writers, so older forms
             // still load while new forms write only ButtonStyle.
-            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(IDS_INTERNAL), new TReaderProc(this.ReadIdent), new TWriterProc(this.WriteIdent), 
+            Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(IDS_INTERNAL), new TReaderProc(this.ReadIdent), new TWriterProc(this.WriteIdent), 
                     this.CheckCont());
             Filer.DefineProperty("Style", new TReaderProc(this.ReadStyle), null, false);
             Filer.DefineProperty("ExtStyle", new TReaderProc(this.ReadExtStyle), null, false);
@@ -891,7 +891,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
                             FFontFx.Angle = TLMDAngle.MinValue;
                         }
                         else {
-                            Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR_DEFAULTFONT);
+                            Font.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR_DEFAULTFONT);
                             // This returns without invalidating because setting Font.Name raises
                             // CMFontChanged. That runs GetChange again with Font as the sender,
                             // and that call repaints.

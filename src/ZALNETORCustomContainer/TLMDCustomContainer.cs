@@ -299,7 +299,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomContainer
     protected internal override void DefineProperties(TFiler Filer)
     {
       base.DefineProperties(Filer);
-      Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), new TStreamProc(LoadFromStream), new TStreamProc(SaveToStream), !GetEmpty());
+      Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), new TStreamProc(LoadFromStream), new TStreamProc(SaveToStream), !GetEmpty());
     }
 
     [IndexerName("Contents")]

@@ -715,7 +715,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomControl
 		{
 			base.DefineProperties(Filer);
 			// The extra property is written only when CheckCont says the list is a global one.
-			Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL),
+			Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL),
 				new TReaderProc(ReadIdent), new TWriterProc(WriteIdent), CheckCont());
 		}
 

@@ -300,7 +300,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomFormFill
 			base.DefineProperties(Filer);
 			// Streams the image list link under an internal property name; CheckCont decides
 			// whether it is written, which happens when the list is held by the global container.
-			Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
+			Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
 		}
 		
 		protected internal override void Notification(System.ComponentModel.Component AComponent, Borland.Vcl.Classes.TOperation Operation)

@@ -342,7 +342,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGraphicLabel
 			// Painting is held true around the font changes so the font's own change notifications
 			// do not cause a paint during construction.
 			Painting = true;
-			Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
+			Font.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
 			Font.Size = 24;
 			Painting = false;
 		}

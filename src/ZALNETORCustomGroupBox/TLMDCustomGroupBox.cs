@@ -437,7 +437,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGroupBox
             Canvas.Font = FCaptionFont;
             // Rotated text needs a TrueType font. Any other font is replaced with the default
             // font. That change goes through OnChange and so also clears FCaptionParentFont.
-            if (FFontFX.Angle != 0 && ZALNETORIsTrueTypeFontCheck(Canvas) == false) FCaptionFont.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR_DEFAULTFONT);
+            if (FFontFX.Angle != 0 && ZALNETORIsTrueTypeFontCheck(Canvas) == false) FCaptionFont.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR_DEFAULTFONT);
             FCaptionHeight = ZALNETORGet3DTextHeight(FFontFX, FCaptionFont);
             // The previous canvas font is put back, because measuring must not change how the
             // control paints.

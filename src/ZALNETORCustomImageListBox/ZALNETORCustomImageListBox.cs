@@ -247,7 +247,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomImageListBox {
 
         protected internal override void DefineProperties(TFiler Filer) {
             base.DefineProperties(Filer);
-            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
+            Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
         }
 
         protected internal override void DrawItem(int Index, TRect aRect, TOwnerDrawState State) {

@@ -74,7 +74,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
                 else if ( (object.Equals(Sender, (object)FFontFx)) ) {
                     // The return means GetChange is not called on this path, so no bounds
                     // correction or repaint is requested here.
-                    Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
+                    Font.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
                     return;
                 }
             }

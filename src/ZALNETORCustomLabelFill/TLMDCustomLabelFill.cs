@@ -226,7 +226,7 @@ public class TLMDCustomLabelFill : TLMDCustomLabel {
     // Painting is held true around the font setup so that changes raised by setting Name and Size
     // don't reach Paint or GetIMLChange before construction finishes.
     Painting = true;
-    this.Font.Name = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
+    this.Font.Name = Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.ZALNETOR_DEFAULTFONT);
     this.Font.Size = 28;
     Painting = false;
   }  

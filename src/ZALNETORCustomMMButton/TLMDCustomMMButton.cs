@@ -259,30 +259,30 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMMButton
             // The older names are given a reader and no writer, with false for stored. Forms that
             // still hold them can be loaded, but they are never written back. The names ending in
             // NEW2 and TRANSCOLNEW are always written, with true.
-            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACEINDICES),
+            Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACEINDICES),
             new TReaderProc(OldReadIndexIdent),
             null,
             false);
-            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACEINDICESNEW),
+            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACEINDICESNEW),
             new TStreamProc(ReadIndexIdent_old),
             null,
             false);
-            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACETRANSCOL),
+            Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACETRANSCOL),
             new TReaderProc(OldReadTransColIdent),
             null,
             false);
             // The image list reference is written under this name only when ButtonFaceCheckCont
             // returns true. Otherwise it goes through the ordinary ButtonFaceImageList property,
             // whose stored_ function is ButtonFaceHasControl.
-            Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACE),
+            Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACE),
             new TReaderProc(ButtonFaceReadIdent),
             new TWriterProc(ButtonFaceWriteIdent),
             ButtonFaceCheckCont());
-            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACEINDICESNEW2),
+            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACEINDICESNEW2),
             new TStreamProc(ReadIndexIdent),
             new TStreamProc(WriteIndexIdent),
             true);
-            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACETRANSCOLNEW),
+            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORButtonBase.Unit.IDS_BUTTONFACETRANSCOLNEW),
             new TStreamProc(ReadTransColIdent),
             new TStreamProc(WriteTransColIdent),
             true);

@@ -401,7 +401,7 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 		protected internal override void DefineProperties(TFiler Filer)
 		{
 			base.DefineProperties(Filer);
-			Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL),new TStreamProc(this.ReadData),new TStreamProc(this.WriteData),true);
+			Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL),new TStreamProc(this.ReadData),new TStreamProc(this.WriteData),true);
 		}
 
 		protected internal override void ReadData(TStream Stream)
@@ -882,7 +882,7 @@ namespace ZALNETOR.Vcl.ZALNETORWaveList
 		protected internal override void DefineProperties(TFiler Filer)
 		{
 			base.DefineProperties(Filer);
-			Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), new TStreamProc(this.ReadData), new TStreamProc(this.WriteData), true);
+			Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), new TStreamProc(this.ReadData), new TStreamProc(this.WriteData), true);
 		}
 
 		protected internal override bool GetEmpty()

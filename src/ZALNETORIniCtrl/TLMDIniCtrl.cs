@@ -249,7 +249,7 @@ Result = ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETORDecode(ZALNETOR.Vcl.ZALNETORS
       if(ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(aValue) == true)
       {
         if(ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(FLastSection) == true)
-          vResult = Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.IDS_COMMON);
+          vResult = Borland.Delphi.System.Unit.ShortStringToString(Unit.IDS_COMMON);
         else
           vResult = FLastSection;
       }
@@ -274,7 +274,7 @@ Result = ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETORDecode(ZALNETOR.Vcl.ZALNETORS
           case TLMDIniTarget.itRegistry:
             // In the registry, IDS_ROOT selects the base key itself, so values go straight under
             // RegPath with no subkey.
-            if(aValue == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.IDS_ROOT))
+            if(aValue == Borland.Delphi.System.Unit.ShortStringToString(Unit.IDS_ROOT))
               vResult = "";
             else
               vResult = aValue;

@@ -275,7 +275,7 @@ namespace ZALNETOR.Vcl.ZALNETORMsg {
 			base.DefineProperties(Filer);
 			// The image list reference is streamed under an internal name. It is written only when
 			// CheckCont reports a global identifier.
-			Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
+			Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
 			Filer.DefineProperty("ButtonStyle", ReadStyle, null, false);
 		}
 		/// <summary>

@@ -172,7 +172,7 @@ public partial class TLMDPopupMenu : TPopupMenu
 	protected internal override void DefineProperties(TFiler Filer)
 	{
 		base.DefineProperties(Filer);
-		Filer.DefineProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
+		Filer.DefineProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), ReadIdent, WriteIdent, CheckCont());
 		// OwnerDraw is read from old streams and discarded, since the real value is derived from
 		// Options.
 		Filer.DefineProperty("OwnerDraw", FakeReadMethod, null, false);

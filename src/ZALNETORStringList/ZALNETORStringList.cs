@@ -35,7 +35,7 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
             base.DefineProperties(Filer);
             // The lines are streamed as one binary property under the shared internal name, always
             // written, and the string list's own storage is turned off by stored_Items.
-            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), new TStreamProc(this.ReadData), new TStreamProc(this.WriteData), true);
+            Filer.DefineBinaryProperty(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.ZALNETORBase.Unit.IDS_INTERNAL), new TStreamProc(this.ReadData), new TStreamProc(this.WriteData), true);
         }
 
         // {P}  function GetEmpty: boolean; override;

@@ -74,7 +74,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                 case 1 : 
                     // BoolStr is indexed 0 or 1 from the current AutoSize flag, so the caption
                     // shows the state before toggling.
-                    result = "AutoSize" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275 ( Unit.BoolStr[ ( this.Component as TLMDLEDCustomLabel ) .AutoSize ? 1 : 0 ] ) ;
+                    result = "AutoSize" + Borland.Delphi.System.Unit.ShortStringToString ( Unit.BoolStr[ ( this.Component as TLMDLEDCustomLabel ) .AutoSize ? 1 : 0 ] ) ;
                     break;
                 case 2 : 
                     result = "Bevel" ;

@@ -135,7 +135,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                 case 1 : 
                     // The toggle verbs append the current state from Unit.BoolStr, indexed 0 for
                     // false and 1 for true, so the menu shows the value before the click.
-                    result = "AutoSize" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275 ( Unit.BoolStr[ ( this.Component as TLMDBaseLabel ) .AutoSize ? 1 : 0 ] ) ;
+                    result = "AutoSize" + Borland.Delphi.System.Unit.ShortStringToString ( Unit.BoolStr[ ( this.Component as TLMDBaseLabel ) .AutoSize ? 1 : 0 ] ) ;
                     break;
                 case 2 : 
                     result = "Color" ;
@@ -148,10 +148,10 @@ namespace ZALNETOR.Vcl.pLMDCE
                     else result = "FontFX" ;
                     break;
                 case 5 : 
-                    result = "MultiLine" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275 ( Unit.BoolStr[ ( this.Component as TLMDBaseLabel ) .MultiLine ? 1 : 0 ] ) ;
+                    result = "MultiLine" + Borland.Delphi.System.Unit.ShortStringToString ( Unit.BoolStr[ ( this.Component as TLMDBaseLabel ) .MultiLine ? 1 : 0 ] ) ;
                     break;
                 case 6 : 
-                    result = "Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275 ( Unit.BoolStr[ ( this.Component as TLMDBaseLabel ) .Transparent ? 1 : 0 ] ) ;
+                    result = "Transparent" + Borland.Delphi.System.Unit.ShortStringToString ( Unit.BoolStr[ ( this.Component as TLMDBaseLabel ) .Transparent ? 1 : 0 ] ) ;
                     break;
                 case 7 : 
                     if ( this.Component is TLMDGlyphLabel ) result = "ImageList" ;

@@ -153,7 +153,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     result = "Color" ;
                     break;
                 case 4 : 
-                    result = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275 ( Unit.BoolStr[ ( this.Component as TLMDListBox ) .Enabled ? 1 : 0 ] ) ;
+                    result = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString ( Unit.BoolStr[ ( this.Component as TLMDListBox ) .Enabled ? 1 : 0 ] ) ;
                     break;
                 case 5 : 
                     result = "Font" ;

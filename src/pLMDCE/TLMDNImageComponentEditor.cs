@@ -95,7 +95,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                 case 4 : 
                     // The state is read through TLMDNImage while ExecuteVerb toggles it through
                     // TLMDCustomNImage. Both refer to the same component.
-                    result = "Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275 ( Unit.BoolStr[ ( this.Component as TLMDNImage ) .Transparent ? 1 : 0 ] ) ;
+                    result = "Transparent" + Borland.Delphi.System.Unit.ShortStringToString ( Unit.BoolStr[ ( this.Component as TLMDNImage ) .Transparent ? 1 : 0 ] ) ;
                     break;
                 case 5 : 
                     result = "TransparentStyle" ;

@@ -92,7 +92,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                 case 5 : 
                     // The current UseFontColor state is shown through BoolStr, indexed 0 for false
                     // and 1 for true.
-                    result = "UseFontColor" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275 ( Unit.BoolStr[ ( this.Component as TLMDBaseMeter ) .UseFontColor ? 1 : 0 ] ) ;
+                    result = "UseFontColor" + Borland.Delphi.System.Unit.ShortStringToString ( Unit.BoolStr[ ( this.Component as TLMDBaseMeter ) .UseFontColor ? 1 : 0 ] ) ;
                     break;
             }
             return result;

@@ -58,7 +58,7 @@
 					case 1:
 						// The caption carries the current ShowInActive state via BoolStr, 0 for
 						// false and 1 for true.
-						Result = "ShowInActive " + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETORFormShadow.TLMDFormShadow).ShowInActive ? 1 : 0]);
+						Result = "ShowInActive " + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETORFormShadow.TLMDFormShadow).ShowInActive ? 1 : 0]);
 						break;
 					default:
 						return null;

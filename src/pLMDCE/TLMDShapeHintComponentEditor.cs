@@ -80,7 +80,7 @@
 					case 2:
 						// BoolStr is indexed 0 for false and 1 for true, so the caption shows the
 						// current state.
-						Result = "Enabled" + (Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETORCustomShapeHint.TLMDCustomShapeHint).Enabled ? 1 : 0]));
+						Result = "Enabled" + (Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETORCustomShapeHint.TLMDCustomShapeHint).Enabled ? 1 : 0]));
 						break;
 					case 3:
 						Result = "Font";

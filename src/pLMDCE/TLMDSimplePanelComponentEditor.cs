@@ -103,13 +103,13 @@
 						Result = "Color";
 						break;
 					case 2:
-						Result = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETORSimplePanel.TLMDSimplePanel).Enabled ? 1 : 0]);
+						Result = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETORSimplePanel.TLMDSimplePanel).Enabled ? 1 : 0]);
 						break;
 					case 3:
 						Result = "Font";
 						break;
 					case 4:
-						Result = "Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETORSimplePanel.TLMDSimplePanel).Transparent ? 1 : 0]);
+						Result = "Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETORSimplePanel.TLMDSimplePanel).Transparent ? 1 : 0]);
 						break;
 					default:
 						return null;

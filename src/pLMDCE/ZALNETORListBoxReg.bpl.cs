@@ -131,7 +131,7 @@ namespace ZALNETOR.Vcl.pLMDCE
 
 				case 2:
 					s = "Transparent" 
-						+ Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(this.Component as ZALNETOR.Vcl.ZALNETORCustomListBox.TLMDCustomListBox).Transparent ? 1: 0]);
+						+ Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(this.Component as ZALNETOR.Vcl.ZALNETORCustomListBox.TLMDCustomListBox).Transparent ? 1: 0]);
 				break;
 
 				case 3:

@@ -120,7 +120,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
         case 4:
           // BoolStr is indexed 0 for false and 1 for true. It appends the current state to the
           // label, so the menu shows the value the toggle will change.
-          Result = "Square" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDBaseShape)).Square ? 1: 0]);
+          Result = "Square" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDBaseShape)).Square ? 1: 0]);
           break;
         case 5:
           if(((this.Component as TLMDBaseShape)).Mode == TLMDShapeControlMode.scmTeethFill) Result = "ShapeFill";
@@ -269,7 +269,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
       switch (Index)
       {
         case 0:
-          Result = "Autostart" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDStarter)).AutoStart ? 1: 0]);
+          Result = "Autostart" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDStarter)).AutoStart ? 1: 0]);
           break;
         case 1:
           Result = "StartTime";
@@ -348,7 +348,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
       switch (Index)
       {
         case 0:
-          Result = "Filled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDDrawEdge)).Filled ? 1: 0]);
+          Result = "Filled" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDDrawEdge)).Filled ? 1: 0]);
           break;
         case 1:
           Result = "Horizontal Line";
@@ -534,10 +534,10 @@ namespace ZALNETOR.Vcl.pLMDCE {
           if((this.Component) is TLMDFormFill) Result = "FillObject"; else Result = "ImageList";
           break;
         case 1:
-          Result = "DefaultFill" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDCustomFormFill)).DefaultFill ? 1: 0]);
+          Result = "DefaultFill" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDCustomFormFill)).DefaultFill ? 1: 0]);
           break;
         case 2:
-          Result = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDCustomFormFill)).Enabled ? 1: 0]);
+          Result = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDCustomFormFill)).Enabled ? 1: 0]);
           break;
         case 3:
           Result = "ImageList";
@@ -630,10 +630,10 @@ namespace ZALNETOR.Vcl.pLMDCE {
       switch (Index)
       {
         case 0:
-          Result = "AcceptFiles" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDForm)).AcceptFiles ? 1: 0]);
+          Result = "AcceptFiles" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDForm)).AcceptFiles ? 1: 0]);
           break;
         case 1:
-          Result = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDForm)).Enabled ? 1: 0]);
+          Result = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDForm)).Enabled ? 1: 0]);
           break;
         case 2:
           Result = "Set maximized values";
@@ -712,13 +712,13 @@ namespace ZALNETOR.Vcl.pLMDCE {
           Result = "Color";
           break;
         case 2:
-          Result = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormDisplay)).Enabled ? 1: 0]);
+          Result = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormDisplay)).Enabled ? 1: 0]);
           break;
         case 3:
-          Result = "SaveResources" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormDisplay)).SaveResources ? 1: 0]);
+          Result = "SaveResources" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormDisplay)).SaveResources ? 1: 0]);
           break;
         case 4:
-          Result = "UseResForms" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormDisplay)).UseResForms ? 1: 0]);
+          Result = "UseResForms" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormDisplay)).UseResForms ? 1: 0]);
           break;
       }
       return Result;
@@ -800,7 +800,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
       switch (Index)
       {
         case 0:
-          Result = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormStyler)).Enabled ? 1: 0]);
+          Result = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDFormStyler)).Enabled ? 1: 0]);
           break;
         case 1:
           Result = "Font";
@@ -811,19 +811,19 @@ namespace ZALNETOR.Vcl.pLMDCE {
         case 3:
           // The label reads the same flag that ExecuteVerb flips, so it shows the state before the
           // toggle.
-          Result = "AdjustRect" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsAdjustRect) != 0 ? 1: 0]);
+          Result = "AdjustRect" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsAdjustRect) != 0 ? 1: 0]);
           break;
         case 4:
-          Result = "UseDefaultFont" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsUseDefaultFont) != 0 ? 1: 0]);
+          Result = "UseDefaultFont" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsUseDefaultFont) != 0 ? 1: 0]);
           break;
         case 5:
-          Result = "InactiveGradient" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsInactiveGradient) != 0 ? 1: 0]);
+          Result = "InactiveGradient" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsInactiveGradient) != 0 ? 1: 0]);
           break;
         case 6:
-          Result = "DrawCaptionEvent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsDrawCaptionEvent) != 0 ? 1: 0]);
+          Result = "DrawCaptionEvent" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsDrawCaptionEvent) != 0 ? 1: 0]);
           break;
         case 7:
-          Result = "UseFormCaption" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsUseFormCaption) != 0 ? 1: 0]);
+          Result = "UseFormCaption" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[(((this.Component as TLMDFormStyler)).Options & TLMDFormStyleOptions.fsUseFormCaption) != 0 ? 1: 0]);
           break;
       }
       return Result;
@@ -938,7 +938,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
           Result = "Color";
           break;
         case 2:
-          Result = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(pLMDCE.Unit.BoolStr[((this.Component as TLMDHint)).Enabled ? 1: 0]);
+          Result = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(pLMDCE.Unit.BoolStr[((this.Component as TLMDHint)).Enabled ? 1: 0]);
           break;
         case 3:
           Result = "Font";

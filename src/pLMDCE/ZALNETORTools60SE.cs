@@ -505,13 +505,13 @@ namespace ZALNETOR.Vcl
                     case 6:
                         // BoolStr is indexed 0 for false and 1 for true. The resulting suffix
                         // shows the current state of the toggle in the menu text.
-                        LDResult = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDBaseGraphicButton).Enabled ? 1 : 0]);
+                        LDResult = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDBaseGraphicButton).Enabled ? 1 : 0]);
                         break;
                     case 7:
                         LDResult = "EnterColor";
                         break;
                     case 8:
-                        LDResult = "EnterColorChange" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDBaseGraphicButton).EnterColorChange ? 1 : 0]);
+                        LDResult = "EnterColorChange" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDBaseGraphicButton).EnterColorChange ? 1 : 0]);
                         break;
                     case 9:
                         LDResult = "Font";
@@ -523,7 +523,7 @@ namespace ZALNETOR.Vcl
                         LDResult = "ButtonStyle";
                         break;
                     case 12:
-                        LDResult = "CtlXP" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDCustomSpeedButton).CtlXP ? 1 : 0]);
+                        LDResult = "CtlXP" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDCustomSpeedButton).CtlXP ? 1 : 0]);
                         break;
                     case 13:
                         // A "-" caption makes the designer draw a separator line instead of a
@@ -608,7 +608,7 @@ namespace ZALNETOR.Vcl
                         LDResult = "Color";
                         break;
                     case 1:
-                        LDResult = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDColorComboBox).Enabled ? 1 : 0]);
+                        LDResult = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDColorComboBox).Enabled ? 1 : 0]);
                         break;
                     case 2:
                         LDResult = "Font";
@@ -676,7 +676,7 @@ namespace ZALNETOR.Vcl
                 switch (Index)
                 {
                     case 0:
-                        LDResult = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDFontComboBox).Enabled ? 1 : 0]);
+                        LDResult = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDFontComboBox).Enabled ? 1 : 0]);
                         break;
                     case 1:
                         LDResult = "Font";
@@ -767,7 +767,7 @@ namespace ZALNETOR.Vcl
                         LDResult = "Digital";
                         break;
                     case 2:
-                        LDResult = "DigitalOnly" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDClock).DigitalOnly ? 1 : 0]);
+                        LDResult = "DigitalOnly" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDClock).DigitalOnly ? 1 : 0]);
                         break;
                     case 3:
                         LDResult = "CustomDateTimeFormat";
@@ -919,7 +919,7 @@ namespace ZALNETOR.Vcl
                         LDResult = "Color";
                         break;
                     case 7:
-                        LDResult = "Enabled" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDCustomButton).Enabled ? 1 : 0]);
+                        LDResult = "Enabled" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDCustomButton).Enabled ? 1 : 0]);
                         break;
                     case 8:
                         LDResult = "Font";
@@ -928,7 +928,7 @@ namespace ZALNETOR.Vcl
                         LDResult = "FontFX";
                         break;
                     case 10:
-                        LDResult = "CtlXP" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDCustomButton).CtlXP ? 1 : 0]);
+                        LDResult = "CtlXP" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDCustomButton).CtlXP ? 1 : 0]);
                         break;
                     case 11:
                         LDResult = "-";
@@ -1033,13 +1033,13 @@ namespace ZALNETOR.Vcl
                         LDResult = "Color";
                         break;
                     case 3:
-                        LDResult = "Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDCustomLImage).Transparent ? 1 : 0]);
+                        LDResult = "Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDCustomLImage).Transparent ? 1 : 0]);
                         break;
                     case 4:
                         LDResult = "Style";
                         break;
                     case 5:
-                        LDResult = "Animate" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as TLMDAniCtrl).Animate ? 1 : 0]);
+                        LDResult = "Animate" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as TLMDAniCtrl).Animate ? 1 : 0]);
                         break;
                 }
                 return LDResult;

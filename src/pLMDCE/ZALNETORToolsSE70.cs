@@ -73,7 +73,7 @@ namespace ZALNETOR.Vcl.pLMDCE
 				case 0:
 					// The caption carries the current Transparent state, indexed 1 for true and 0
 					// for false, or 0 when the component is not a scroll bar.
-					verb = "Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.@BoolStr[((System.ComponentModel.Component)(base.@Component)) as ZALNETOR.Vcl.LMDSBar.TLMDScrollBar != null && (((ZALNETOR.Vcl.LMDSBar.TLMDScrollBar)(((System.ComponentModel.Component)(base.@Component)) as ZALNETOR.Vcl.LMDSBar.TLMDScrollBar)).@Transparent) ? 1 : 0]);
+					verb = "Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.@BoolStr[((System.ComponentModel.Component)(base.@Component)) as ZALNETOR.Vcl.LMDSBar.TLMDScrollBar != null && (((ZALNETOR.Vcl.LMDSBar.TLMDScrollBar)(((System.ComponentModel.Component)(base.@Component)) as ZALNETOR.Vcl.LMDSBar.TLMDScrollBar)).@Transparent) ? 1 : 0]);
 					break;
 				case 1:
 					verb = "Back";

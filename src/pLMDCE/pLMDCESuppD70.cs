@@ -206,7 +206,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                 case 7:
                     // BoolStr is indexed by the current state, so the menu text reflects the value
                     // before the toggle.
-                    return ("Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomButtonGroup.TLMDCustomButtonGroup).Transparent ? 1 : 0]));
+                    return ("Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomButtonGroup.TLMDCustomButtonGroup).Transparent ? 1 : 0]));
 
                 case 8:
                     return "Items";
@@ -218,7 +218,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     return "Make Bevel CtlXP compatible";
 
                 case 11:
-                    return ("CtlXP" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomButtonGroup.TLMDCustomButtonGroup).CtlXP ? 1 : 0]));
+                    return ("CtlXP" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomButtonGroup.TLMDCustomButtonGroup).CtlXP ? 1 : 0]));
 
                 case 12:
                     return "-";
@@ -359,7 +359,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     return "CaptionFont3D";
 
                 case 5:
-                    return ("Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORGroupBox.TLMDGroupBox).Transparent ? 1 : 0]));
+                    return ("Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORGroupBox.TLMDGroupBox).Transparent ? 1 : 0]));
 
                 case 6:
                     return "Bevel";
@@ -371,7 +371,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     return "Make Bevel CtlXP compatible";
 
                 case 9:
-                    return ("CtlXP" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORGroupBox.TLMDGroupBox).CtlXP ? 1 : 0]));
+                    return ("CtlXP" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORGroupBox.TLMDGroupBox).CtlXP ? 1 : 0]));
 
                 case 10:
                     return "-";
@@ -465,7 +465,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     return "Bevel";
 
                 case 3:
-                    return ("Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBackPanel.TLMDBackPanel).Transparent ? 1 : 0]));
+                    return ("Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBackPanel.TLMDBackPanel).Transparent ? 1 : 0]));
             }
             return verb;
         }
@@ -543,7 +543,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     return "Font";
 
                 case 2:
-                    return ("Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomTrackBar.TLMDCustomTrackBar).Transparent ? 1 : 0]));
+                    return ("Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomTrackBar.TLMDCustomTrackBar).Transparent ? 1 : 0]));
 
                 case 3:
                     return "-";
@@ -653,10 +653,10 @@ namespace ZALNETOR.Vcl.pLMDCE
                     return "Font3D";
 
                 case 3:
-                    return ("Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORScrollText.TLMDScrollText).Transparent ? 1 : 0]));
+                    return ("Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORScrollText.TLMDScrollText).Transparent ? 1 : 0]));
 
                 case 4:
-                    return ("Scroll" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORScrollText.TLMDScrollText).Scroll ? 1 : 0]));
+                    return ("Scroll" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORScrollText.TLMDScrollText).Scroll ? 1 : 0]));
 
                 case 5:
                     return "Lines";
@@ -763,10 +763,10 @@ namespace ZALNETOR.Vcl.pLMDCE
                 case 0:
                     // The menu text reads through TLMDBaseLabel, while ExecuteVerb casts to
                     // TLMDInformationLabel.
-                    return ("Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel).Transparent ? 1 : 0]));
+                    return ("Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel).Transparent ? 1 : 0]));
 
                 case 1:
-                    return ("AutoSize" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel).AutoSize ? 1 : 0]));
+                    return ("AutoSize" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel).AutoSize ? 1 : 0]));
 
                 case 2:
                     return "Font3D";
@@ -893,7 +893,7 @@ namespace ZALNETOR.Vcl.pLMDCE
             switch (Index)
             {
                 case 0:
-                    return ("Transparent" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBaseEdit.TLMDBaseEdit).Transparent ? 1 : 0]));
+                    return ("Transparent" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORBaseEdit.TLMDBaseEdit).Transparent ? 1 : 0]));
 
                 case 1:
                     return "Font3D";
@@ -923,7 +923,7 @@ namespace ZALNETOR.Vcl.pLMDCE
                     return "CustomButtons";
 
                 case 10:
-                    return ("CustomButtonParentCtlXP" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomEdit.TLMDCustomEdit).CustomButtonParentCtlXP ? 1 : 0]));
+                    return ("CustomButtonParentCtlXP" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(Component as ZALNETOR.Vcl.ZALNETORCustomEdit.TLMDCustomEdit).CustomButtonParentCtlXP ? 1 : 0]));
 
                 case 11:
                     return "-";

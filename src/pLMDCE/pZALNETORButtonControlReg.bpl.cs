@@ -167,9 +167,9 @@ namespace ZALNETOR.Vcl.pLMDCE
           // This checks the radio type first, while ExecuteVerb checks the check-box type first.
           // Both orders give the same result only for these two types.
           if (this.Component is vcl.ZALNETORRadioButton.TLMDRadioButton)
-            s = "Checked" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(this.Component as vcl.ZALNETORRadioButton.TLMDRadioButton).Checked ? 1: 0]);
+            s = "Checked" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(this.Component as vcl.ZALNETORRadioButton.TLMDRadioButton).Checked ? 1: 0]);
           else
-            s = "Checked" + Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(this.Component as vcl.ZALNETORCustomCheckBox.TLMDCustomCheckBox).Checked ? 1: 0]);
+            s = "Checked" + Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(this.Component as vcl.ZALNETORCustomCheckBox.TLMDCustomCheckBox).Checked ? 1: 0]);
 				break;
 
         case 5:
@@ -182,7 +182,7 @@ namespace ZALNETOR.Vcl.pLMDCE
 
         case 7:
           s = "Transparent" 
-						+ Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.BoolStr[(this.Component as ZALNETOR.Vcl.ZALNETORButtonControl.TLMDButtonControl).Transparent ? 1: 0]);
+						+ Borland.Delphi.System.Unit.ShortStringToString(Unit.BoolStr[(this.Component as ZALNETOR.Vcl.ZALNETORButtonControl.TLMDButtonControl).Transparent ? 1: 0]);
 				break;
 			}
 

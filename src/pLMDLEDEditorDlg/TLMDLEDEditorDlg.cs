@@ -50,7 +50,7 @@ namespace pLMDLEDEditorDlg
 			{
 				// Adds the seven preset colour-scheme names. The loop assumes ZALNETORLightColorStr
 				// has at least seven entries, in the same order as TLMDLightColor.
-				pred.Items.Add(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(Unit.ZALNETORLightColorStr[index]));
+				pred.Items.Add(Borland.Delphi.System.Unit.ShortStringToString(Unit.ZALNETORLightColorStr[index]));
 				index++;
 			}
 			while (!(index == 7));

@@ -237,8 +237,8 @@ namespace ZALNETOR.Vcl.pZALNETORCustomImageListSelectDlg
 		public void AddImageLists()
 		{
 			SourceListBox.Clear();
-			SourceListBox.Items.AddObject("B;" +  Borland.Vcl.SysUtils.Unit.IntToStr(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList.Count) + ";" +  Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML) , ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList);
-			SourceListBox.Items.AddObject("I;" +  Borland.Vcl.SysUtils.Unit.IntToStr(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList.Count) + ";" +  Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML) , ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList);
+			SourceListBox.Items.AddObject("B;" +  Borland.Vcl.SysUtils.Unit.IntToStr(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList.Count) + ";" +  Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML) , ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList);
+			SourceListBox.Items.AddObject("I;" +  Borland.Vcl.SysUtils.Unit.IntToStr(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList.Count) + ";" +  Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML) , ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList);
 			if (FDesigner != null)
 			{
 				// The type data of the image-list base class makes the designer report only

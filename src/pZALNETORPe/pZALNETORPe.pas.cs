@@ -210,9 +210,9 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		public override string GetValue()
 		{
 			if (object.Equals(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList, GetObjValue() as ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList))
-				return Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML);
+				return Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML);
 			else if (object.Equals(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList, GetObjValue() as ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList))
-				return Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
+				return Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
 			else
 				return base.GetValue();
 		}
@@ -222,8 +222,8 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		/// </summary>
 		public override void GetValues(Borland.Vcl.Classes.TGetStrProc Proc)
 		{
-			Proc(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML));
-			Proc(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML));
+			Proc(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML));
+			Proc(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML));
 			base.GetValues(Proc);
 		}
 		
@@ -233,9 +233,9 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		/// </summary>
 		public override void SetValue(string Value)
 		{
-			if (Value == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML))
+			if (Value == Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALBML))
 				SetObjValue(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.BitmapList);
-			else if (Value == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML))
+			else if (Value == Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML))
 				SetObjValue(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList);
 			else
 				base.SetValue(Value);
@@ -275,20 +275,20 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 		public override string GetValue()
 		{
 			if (object.Equals(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList, GetObjValue() as ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList))
-				return Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
+				return Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML);
 			else
 				return base.GetValue();
 		}
 		
 		public override void GetValues(Borland.Vcl.Classes.TGetStrProc Proc)
 		{
-			Proc(Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML));
+			Proc(Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML));
 			base.GetValues(Proc);
 		}
 		
 		public override void SetValue(string Value)
 		{
-			if (Value == Borland.Delphi.System.Unit.__n433a4fb8f6cf7cb9320e9275(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML))
+			if (Value == Borland.Delphi.System.Unit.ShortStringToString(ZALNETOR.Vcl.pZALNETORPeCst.Unit.ZALNETOR_ICGLOBALIML))
 				SetObjValue(ZALNETOR.Vcl.ZALNETORCont.Unit.ZALNETORContainer.ImageList);
 			else
 				base.SetValue(Value);

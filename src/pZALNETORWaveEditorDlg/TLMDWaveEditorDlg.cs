@@ -231,9 +231,9 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
         try
         {
           // load Lock-Preferences
-          if (RegIni.ReadBool(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "Lock", false))
+          if (RegIni.ReadBool(SystemUnit.ShortStringToString(Unit.REG_WavePaths), "Lock", false))
           {
-            FLockPath = RegIni.ReadString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "LockPath", "");
+            FLockPath = RegIni.ReadString(SystemUnit.ShortStringToString(Unit.REG_WavePaths), "LockPath", "");
             // When Lock is stored as true, the dialog opens in the saved LockPath instead of the
             // default directory.
             dirbox.Directory = FLockPath;
@@ -241,7 +241,7 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
           }
           // Favourite paths are stored as Path0, Path1, ..., matching what FormClose writes. Empty
           // or missing values are skipped.
-          RegIni.ReadSectionValues(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), StringList);
+          RegIni.ReadSectionValues(SystemUnit.ShortStringToString(Unit.REG_WavePaths), StringList);
           if (StringList.Count > 0)
             for (int x = 0; x <= StringList.Count - 1; x++)
               if (!string.IsNullOrEmpty(StringList.get_Values("Path" + SysUtilsUnit.IntToStr(x))))
@@ -265,18 +265,18 @@ namespace ZALNETOR.Vcl.pZALNETORWaveEditorDlg
       {
         // The section is erased first so that paths removed during this session do not linger. For
         // example, 3 stored paths followed by 2 current ones would otherwise leave a stale Path2.
-        RegIni.EraseSection(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths));
+        RegIni.EraseSection(SystemUnit.ShortStringToString(Unit.REG_WavePaths));
         for (int x = 0; x < PathComboBox.Items.Count; x++)
-          RegIni.WriteString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "Path" + SysUtilsUnit.IntToStr(x), PathComboBox.Items[x]);
-        RegIni.WriteBool(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "Lock", Lock.State == TCheckBoxState.cbChecked);
+          RegIni.WriteString(SystemUnit.ShortStringToString(Unit.REG_WavePaths), "Path" + SysUtilsUnit.IntToStr(x), PathComboBox.Items[x]);
+        RegIni.WriteBool(SystemUnit.ShortStringToString(Unit.REG_WavePaths), "Lock", Lock.State == TCheckBoxState.cbChecked);
         if (Lock.State == TCheckBoxState.cbChecked)
         {
           // With Lock checked, the directory shown at close becomes the new locked path.
           if (FLockPath != dirbox.Directory) FLockPath = dirbox.Directory;
-          RegIni.WriteString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "LockPath", FLockPath);
+          RegIni.WriteString(SystemUnit.ShortStringToString(Unit.REG_WavePaths), "LockPath", FLockPath);
         }
         else
-          RegIni.WriteString(SystemUnit.__n433a4fb8f6cf7cb9320e9275(Unit.REG_WavePaths), "", FLockPath);
+          RegIni.WriteString(SystemUnit.ShortStringToString(Unit.REG_WavePaths), "", FLockPath);
       }
       finally
       {

@@ -226,12 +226,6 @@ namespace Borland.Delphi.System
 
     // ---- Strings the compiler calls under mangled names ----
 
-    // Converts a length-prefixed Pascal short string {len, bytes...} to a string.
-    public static string __n433a4fb8f6cf7cb9320e9275(byte[] S)
-    {
-      return ShortStringToString(S);
-    }
-
     // Compares two strings ordinally (nil counts as ''): negative, zero or positive.
     public static int __n5c13c701d68c16d38d30a747(string S1, string S2)
     {
@@ -272,7 +266,7 @@ namespace Borland.Delphi.System
     }
 
     /// <summary>The text of a length-prefixed Pascal short string (one byte per character).</summary>
-    static string ShortStringToString(byte[] S)
+    public static string ShortStringToString(byte[] S)
     {
       if (S == null || S.Length == 0)
         return string.Empty;
