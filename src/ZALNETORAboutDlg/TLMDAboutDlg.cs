@@ -400,8 +400,8 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                             TLMDSimpleLabel captionLabel = lblinfo1;
                             System.String captionFormat = "%s\r%s";
                             object[] captionArgs = new object[2];
-                            captionArgs[0] = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutAvailMemory");
-                            captionArgs[1] = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutPlatform");
+                            captionArgs[0] = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutAvailMemory");
+                            captionArgs[1] = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutPlatform");
                             PlaceLabel(ref aLocals, captionLabel, Borland.Vcl.SysUtils.Unit.Format(captionFormat, captionArgs), 0);
                             // The value column starts right after the caption column. This works
                             // because PlaceLabel was called with spacing 0, so both columns sit at
@@ -412,7 +412,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                             object[] valueArgs = new object[3];
                             valueArgs[0] = Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIMemTotal() / 1024d);
                             valueArgs[1] = ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIProcessorCount();
-                            valueArgs[2] = System.String.Concat(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIProcessorTypeStr(), " ", Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutCompatible"));
+                            valueArgs[2] = System.String.Concat(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIProcessorTypeStr(), " ", Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutCompatible"));
                             PlaceLabel(ref aLocals, valueLabel, Borland.Vcl.SysUtils.Unit.Format(valueFormat, valueArgs), 0);
                         }
                         else
@@ -420,8 +420,8 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                             TLMDSimpleLabel captionLabel = lblinfo1;
                             System.String captionFormat = "%s\r%s";
                             object[] captionArgs = new object[2];
-                            captionArgs[0] = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutAvailMemory");
-                            captionArgs[1] = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutSysRes");
+                            captionArgs[0] = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutAvailMemory");
+                            captionArgs[1] = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutSysRes");
                             PlaceLabel(ref aLocals, captionLabel, Borland.Vcl.SysUtils.Unit.Format(captionFormat, captionArgs), 0);
                             aLocals.leftpos = aLocals.leftpos + lblinfo1.Width;
                             TLMDSimpleLabel valueLabel = lblinfo2;
@@ -429,7 +429,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                             object[] valueArgs = new object[3];
                             valueArgs[0] = Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIMemTotal() / 1024d);
                             valueArgs[1] = ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIFreeSysRes();
-                            valueArgs[2] = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_FREE");
+                            valueArgs[2] = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_FREE");
                             PlaceLabel(ref aLocals, valueLabel, Borland.Vcl.SysUtils.Unit.Format(valueFormat, valueArgs), 0);
                         }
                         // topPos was not advanced by the two zero-spacing labels. It moves down
@@ -458,7 +458,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                         // The client height is fitted to the content, ending 6 pixels below the
                         // buttons.
                         aLocals.AboutBox.ClientHeight = btnClick.Top + btnClick.Height + 6;
-                        BaseExecute(aLocals.AboutBox, aForm, btnCustom, FormStyler1, Formback1, System.String.Concat(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutInfo"), Borland.Vcl.Forms.Unit.Application.Title, "..."));
+                        BaseExecute(aLocals.AboutBox, aForm, btnCustom, FormStyler1, Formback1, System.String.Concat(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutInfo"), Borland.Vcl.Forms.Unit.Application.Title, "..."));
                     }
                     // Result is true once the form has been shown, whatever button closed it.
                     Result = true;

@@ -27,8 +27,8 @@ namespace ZALNETOR.Vcl.ZALNETORAssist
 			// below.
 			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 			ResAssistStrings = new string[] { 
-				"", Borland.Delphi.System.Unit.@__n1ed976cf218efd4876055e6d(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_HELP"), Borland.Delphi.System.Unit.@__n1ed976cf218efd4876055e6d(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_BACK"), Borland.Delphi.System.Unit.@__n1ed976cf218efd4876055e6d(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_NEXT"), Borland.Delphi.System.Unit.@__n1ed976cf218efd4876055e6d(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_CANCEL"), 
-				Borland.Delphi.System.Unit.@__n1ed976cf218efd4876055e6d(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_FINISH"), Borland.Delphi.System.Unit.@__n1ed976cf218efd4876055e6d(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_CLOSE")};
+				"", Borland.Delphi.System.Unit.@LoadResString(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_HELP"), Borland.Delphi.System.Unit.@LoadResString(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_BACK"), Borland.Delphi.System.Unit.@LoadResString(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_NEXT"), Borland.Delphi.System.Unit.@LoadResString(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_CANCEL"), 
+				Borland.Delphi.System.Unit.@LoadResString(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_FINISH"), Borland.Delphi.System.Unit.@LoadResString(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_CLOSE")};
 		}
 	}
 

@@ -201,7 +201,7 @@ public partial class TLMDBrowseDlg : TLMDBaseDialog {
       btcancel.Height = 24;
       btcancel.ModalResult = ( TModalResult )2;
       btcancel.Cancel = true;
-      btcancel.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+      btcancel.Caption = Borland.Delphi.System.Unit.LoadResString(
         typeof( Borland.Vcl.Consts.Unit ), "Borland.Vcl.Consts:SCancelButton");
       btncustom = new TLMDButton(vf);
       btncustom.Parent = vf;
@@ -230,7 +230,7 @@ public partial class TLMDBrowseDlg : TLMDBaseDialog {
       dirlistbox.OnChange = new TNotifyEvent(dirlistboxChange);
       dirlistboxChange(dirlistbox);
       if ( BaseExecute(vf, null, btncustom, fs, back,
-        Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+        Borland.Delphi.System.Unit.LoadResString(
         typeof( ZALNETOR.Vcl.ZALNETORConst.Unit ), "ZALNETOR.Vcl.ZALNETORConst:IDS_DIRCAPTION")) == ( TModalResult )1 )
         result = true;
       else

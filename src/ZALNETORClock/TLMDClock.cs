@@ -174,7 +174,7 @@ internal void SetClockOptions(TLMDClockOptions aSet)
     {
         // At least one of the digital or analog displays must remain on. Clearing both raises an
         // exception and leaves the options unchanged.
-        if (((((uint)(aSet) & (uint)TLMDClockOptions.coShowDigital) == 0) && (((uint)(aSet) & (uint)TLMDClockOptions.coShowAnalog) == 0))) throw new Exception(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_MUSTSHOWONE));
+        if (((((uint)(aSet) & (uint)TLMDClockOptions.coShowDigital) == 0) && (((uint)(aSet) & (uint)TLMDClockOptions.coShowAnalog) == 0))) throw new Exception(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_MUSTSHOWONE));
         // Turning the analog face off moves the digital readout to the top-left corner instead of
         // the automatic position, which was laid out relative to the dial.
         if ((((uint)(FOptions) & (uint)TLMDClockOptions.coShowAnalog) != 0) && (((uint)(aSet) & (uint)TLMDClockOptions.coShowAnalog) == 0))

@@ -60,7 +60,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomImageList
             if (aValue != FIndex)
                 if (aValue < FList.Count)
                     FIndex = (int)aValue;
-                else Unit.InvalidOperation(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"));
+                else Unit.InvalidOperation(Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SListIndexError"));
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ public partial class TLMDDirDlg : TLMDBaseDialog {
       // The prompt shows the selected folder shortened to 36 characters; an empty name, or
       // cancelling the query, creates nothing.
       if ( Borland.Vcl.Dialogs.Unit.InputQuery(ZALNETORStrings.Unit.ZALNETORTrim(
-        ZALNETORStrings.Unit.ZALNETORReplaceChar(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+        ZALNETORStrings.Unit.ZALNETORReplaceChar(Borland.Delphi.System.Unit.LoadResString(
         typeof( ZALNETOR.Vcl.ZALNETORConst.Unit ), "ZALNETOR.Vcl.ZALNETORConst:IDS_NEWPATH"), '&', ' ')),
         "Name: ("+ZALNETORProcs.Unit.ZALNETORShrunkFileName(s1, 36)+")", ref s) && (
         !(ZALNETORStrings.Unit.ZALNETOREmpty(s)) )) {
@@ -239,16 +239,16 @@ public partial class TLMDDirDlg : TLMDBaseDialog {
       // The client size follows the controls: 302 + 86 + 7 = 395 wide and 267 + 19 + 6 = 292 high.
       vf.ClientWidth = btok.Left+btok.Width+7;
       vf.ClientHeight = drivecombo.Top+drivecombo.Height+6;
-      lb1.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+      lb1.Caption = Borland.Delphi.System.Unit.LoadResString(
         typeof( ZALNETOR.Vcl.ZALNETORConst.Unit ), "ZALNETOR.Vcl.ZALNETORConst:IDS_DIRPATH");
-      labeldrive.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+      labeldrive.Caption = Borland.Delphi.System.Unit.LoadResString(
         typeof( ZALNETOR.Vcl.ZALNETORConst.Unit ), "ZALNETOR.Vcl.ZALNETORConst:IDS_DIRDRIVE");
-      btcancel.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+      btcancel.Caption = Borland.Delphi.System.Unit.LoadResString(
         typeof( Borland.Vcl.Consts.Unit ), "Borland.Vcl.Consts:SCancelButton");
       // The new-folder button is created always but shown only when AllowNewDir is set, so
       // newPathClick can only be reached then.
       if ( FAllowDir ) {
-        btnew.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+        btnew.Caption = Borland.Delphi.System.Unit.LoadResString(
           typeof( ZALNETOR.Vcl.ZALNETORConst.Unit ), "ZALNETOR.Vcl.ZALNETORConst:IDS_NEWPATH");
         btnew.Visible = true;
         }
@@ -295,7 +295,7 @@ public partial class TLMDDirDlg : TLMDBaseDialog {
       // Only a modal result of 1, the OK button's result, updates FPath; Cancel or closing leaves
       // Path as it was.
       if ( BaseExecute(vf, Main, btncustom, fs, back,
-        Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(
+        Borland.Delphi.System.Unit.LoadResString(
         typeof( ZALNETOR.Vcl.ZALNETORConst.Unit ), "ZALNETOR.Vcl.ZALNETORConst:IDS_DIRCAPTION")) == ( TModalResult )1 ) {
         // At design time the chosen folder is discarded and Path becomes empty, so no design-time
         // folder is stored.

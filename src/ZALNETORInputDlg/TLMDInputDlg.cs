@@ -78,7 +78,7 @@ namespace ZALNETOR.Vcl
         bool result = false;
         String strCaption;
         // A null or empty caption falls back to the library's standard input caption text.
-        if (string.IsNullOrEmpty(Caption)) strCaption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_INPUTCAPTION); else strCaption = Caption;
+        if (string.IsNullOrEmpty(Caption)) strCaption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_INPUTCAPTION); else strCaption = Caption;
         // The form has no owner, so the finally block must free it. Every control below is owned
         // by the form and is freed with it.
         TForm frm = new TForm(null);
@@ -100,7 +100,7 @@ namespace ZALNETOR.Vcl
           // All buttons share one width: at least 80 pixels, or the widest of the Cancel and
           // custom captions plus 6. For example, a caption measuring 90 pixels gives a width of
           // 96.
-          t = adi(t, frm.Canvas.TextWidth(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_CANCEL)) + 6);
+          t = adi(t, frm.Canvas.TextWidth(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_CANCEL)) + 6);
           // An empty CustomButton still goes through the measurement here, but the wider row below
           // is only reserved when it is nonempty.
           t = adi(t, frm.Canvas.TextWidth(CustomButton) + 6);
@@ -137,7 +137,7 @@ namespace ZALNETOR.Vcl
           btn2.Left = l + 5;
           btn2.Top = btn.Top;
           btn2.ModalResult = TModalResult.mrCancel;
-          btn2.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_CANCEL);
+          btn2.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_CANCEL);
           btn2.Cancel = true;
           btn2.TabOrder = 1;
           l = btn2.Left + btn2.Width;

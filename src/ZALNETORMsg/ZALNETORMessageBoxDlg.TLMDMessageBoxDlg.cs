@@ -506,7 +506,7 @@ namespace ZALNETOR.Vcl.ZALNETORMsg {
 					ZALNETOR.Vcl.ZALNETORCheckBox.TLMDCheckBox chk = new(fDlgForm);
 					chk.Parent = Panel;
 					chk.AutoSize = false;
-					chk.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), global::ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_DONTSHOWAGAIN);
+					chk.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(global::ZALNETOR.Vcl.ZALNETORConst.Unit), global::ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_DONTSHOWAGAIN);
 					// The box's Checked is the inverse of ShowAgain. Ticking it sets ShowAgain to
 					// false through OnShowAgain.
 					chk.Left = ilbl.Alignment.OffsetX + FShowAgainOffsetX;

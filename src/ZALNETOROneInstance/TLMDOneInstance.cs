@@ -66,7 +66,7 @@ public class TLMDOneInstance : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomCo
 
             case ZALNETOR.Vcl.ZALNETOROneInstance.TLMDOneInstanceMode.oiDefaultMessage:
                 {
-                    Borland.Vcl.Dialogs.Unit.MessageDlg("\"" + Borland.Vcl.Forms.Unit.Application.Title + "\" " + Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ALREADYSTARTED"), Borland.Vcl.Dialogs.TMsgDlgType.mtInformation, (Borland.Vcl.Dialogs.TMsgDlgButtons)(1 << (int)Borland.Vcl.Dialogs.TMsgDlgBtn.mbOK), 0);
+                    Borland.Vcl.Dialogs.Unit.MessageDlg("\"" + Borland.Vcl.Forms.Unit.Application.Title + "\" " + Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ALREADYSTARTED"), Borland.Vcl.Dialogs.TMsgDlgType.mtInformation, (Borland.Vcl.Dialogs.TMsgDlgButtons)(1 << (int)Borland.Vcl.Dialogs.TMsgDlgBtn.mbOK), 0);
                     ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORActivatePrevInstance();
                     break;
                 }

@@ -109,7 +109,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
         /// Looks up a resource string of the ZALNETORConst unit by its identifier name.
         /// </summary>
         private static string LoadConstString(string name) {
-            return Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:" + name);
+            return Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:" + name);
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
         /// Platforms other than 0, 1 and 2 keep the localized "unknown" text.
         /// </summary>
         public static string LMDSIPlatformStr() {
-            string result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+            string result = Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
             global::Borland.Vcl.Windows._OSVERSIONINFO lpVersionInformation = default;
 
             InitOSVersionInfo(ref lpVersionInformation);
@@ -743,7 +743,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
         public static string LMDSIDriveTypeStr(uint aType) {
             switch (aType) {
                 case 0:
-                    return Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+                    return Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
 
                 case 1:
                     return LoadConstString("IDS_NOROOTDIR");
@@ -764,7 +764,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
                     return LoadConstString("IDS_RAMDISK");
 
                 default:
-                    return Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+                    return Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
             }
         }
 
@@ -833,7 +833,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
                     reg.CloseKey();
                     return result;
                 } else {
-                    return Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+                    return Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
                 }
             } finally {
                 reg.Free();
@@ -861,7 +861,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
                     reg.CloseKey();
                     return result;
                 } else {
-                    return Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+                    return Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
                 }
             } finally {
                 reg.Free();
@@ -1169,27 +1169,27 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
 
                 case TLMDInfoType.itNumLock:
                     if (LMDSINumLock()) {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
                     } else {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
                     }
 
                     break;
 
                 case TLMDInfoType.itCapsLock:
                     if (LMDSICapsLock()) {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
                     } else {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
                     }
 
                     break;
 
                 case TLMDInfoType.itScroll:
                     if (LMDSIScrollLock()) {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
                     } else {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
                     }
 
                     break;
@@ -1248,9 +1248,9 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
                 case TLMDInfoType.itBreakKey:
                     // The toggle state of the Pause/Break key, as for the lock keys above.
                     if ((byte)global::Borland.Vcl.Windows.Unit.GetKeyState(19) == 1) {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_ON");
                     } else {
-                        result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
+                        result = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_OFF");
                     }
 
                     break;

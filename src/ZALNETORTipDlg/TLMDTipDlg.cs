@@ -208,7 +208,7 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 				// With no tips the search loop in GetTip would never end, so an empty list only
 				// shows a warning.
 				if (FTips.Count == 0)
-					Borland.Vcl.Dialogs.Unit.MessageDlg(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPERROR"), TMsgDlgType.mtWarning, TMsgDlgButtons.mbOK, 0);
+					Borland.Vcl.Dialogs.Unit.MessageDlg(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPERROR"), TMsgDlgType.mtWarning, TMsgDlgButtons.mbOK, 0);
 				else
 				{
 					FMode = Mode;
@@ -228,8 +228,8 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 						// Button width is at least 80 pixels, widened to the longer of the next
 						// and previous captions plus 6. All buttons share a right edge at 417, and
 						// the panel width is derived from the same width.
-						tmpwidth = Max(tmpwidth, dlg.Canvas.TextWidth(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPNEXT")) + 6);
-						tmpwidth = Max(tmpwidth, dlg.Canvas.TextWidth(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPPREV")) + 6);
+						tmpwidth = Max(tmpwidth, dlg.Canvas.TextWidth(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPNEXT")) + 6);
+						tmpwidth = Max(tmpwidth, dlg.Canvas.TextWidth(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPPREV")) + 6);
 						ok = new TLMDButton(dlg);
 						ok.Parent = dlg;
 						ok.Left = 417 - tmpwidth;
@@ -257,7 +257,7 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 						showtips.Width = 300;
 						showtips.Height = 18;
 						showtips.Flat = UseXP();
-						showtips.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_SHOWATSTART");
+						showtips.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_SHOWATSTART");
 						showtips.AutoSize = true;
 						showtips.TabOrder = 5;
 						showtips.State = TCheckBoxState.cbChecked;
@@ -344,10 +344,10 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 						{
 							tmpcaption = FCaptionHelp;
 							if ((tmpcaption != null ? tmpcaption.Length : 0) == 0)
-								help.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_HELP");
+								help.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_HELP");
 						}
-						next.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPNEXT");
-						prev.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPPREV");
+						next.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPNEXT");
+						prev.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_TIPPREV");
 						// FFirstFlag is recomputed on every Execute, so the configured first tip
 						// appears at the start of each showing.
 						FFirstFlag = FFirst > -1 && FFirst < FTips.Count ? true : false;

@@ -104,7 +104,7 @@ lmdb.Enabled = false;
 // high. Moving a control means these sums follow it.
 Dlg.ClientWidth = ok.Left + ok.Width + 7;
 Dlg.ClientHeight = lb.Top + lb.Height + 6;
-if (ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(FDescription)) lblHin.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLDESC); else lblHin.Caption = FDescription;
+if (ZALNETOR.Vcl.ZALNETORStrings.Unit.ZALNETOREmpty(FDescription)) lblHin.Caption = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLDESC); else lblHin.Caption = FDescription;
 CancelBtn.Caption = Borland.Vcl.Consts.Unit.SCancelButton;
 // Hint order is fixed: Hints[0] goes to OK, Hints[1] to the custom button, Hints[2] to Cancel.
 // Shorter lists leave the later buttons without hints.
@@ -151,7 +151,7 @@ ok.OnClick = okClick;
 lb.set_OnClick(lbClick);
 lb.set_OnDblClick(lbDblClick);
 Dlg.ActiveControl = lb;
-if (BaseExecute(Dlg, Main, CustomBtn, ZALNETORFormStyler1, Back, Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLCAPTION)) == Borland.Vcl.Controls.Unit.mrOk) {
+if (BaseExecute(Dlg, Main, CustomBtn, ZALNETORFormStyler1, Back, Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_WLCAPTION)) == Borland.Vcl.Controls.Unit.mrOk) {
 b = true;
 Form = lb.Items.get_Objects(lb.ItemIndex) as Borland.Vcl.Forms.TForm;
 FForm = Form;

@@ -214,7 +214,7 @@ namespace ZALNETOR.Vcl.pLMDCE {
       switch (Index)
       {
         case 0:
-          Result = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(pZALNETORPeCst.Unit), pZALNETORPeCst.Unit.IDS_TESTDIALOG);
+          Result = Borland.Delphi.System.Unit.LoadResString(typeof(pZALNETORPeCst.Unit), pZALNETORPeCst.Unit.IDS_TESTDIALOG);
           break;
         case 1:
           Result = "ImageList";

@@ -837,7 +837,7 @@ namespace ZALNETOR.Vcl.pLMDCE
         /// <summary>
         /// The single verb's text comes from a resource string.
         /// </summary>
-        public override string GetVerb(int Index) => Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(pZALNETORPeCst.Unit), "ZALNETOR.Vcl.pZALNETORPeCst:IDS_TESTDIALOG");
+        public override string GetVerb(int Index) => Borland.Delphi.System.Unit.LoadResString(typeof(pZALNETORPeCst.Unit), "ZALNETOR.Vcl.pZALNETORPeCst:IDS_TESTDIALOG");
 
         public override int GetVerbCount() => 1;
 

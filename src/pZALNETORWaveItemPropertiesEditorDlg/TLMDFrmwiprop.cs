@@ -64,7 +64,7 @@ public partial class TLMDFrmwiprop : TForm
 	      TLMDWave wave = this.c.Wave;
 	      if (wave.Empty)
 	      {
-		      this.format.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof (pZALNETORPeCst.Unit), "ZALNETOR.Vcl.pZALNETORPeCst:IDS_NOWAVESELECTED");
+		      this.format.Caption = Borland.Delphi.System.Unit.LoadResString(typeof (pZALNETORPeCst.Unit), "ZALNETOR.Vcl.pZALNETORPeCst:IDS_NOWAVESELECTED");
 		      this.samplerate.Caption = "---";
 		      this.size.Caption = "---";
 		      this.bits.Caption = "---";
@@ -80,7 +80,7 @@ public partial class TLMDFrmwiprop : TForm
 				      this.format.Caption = "PCM-Wave";
 				      break;
 			      default:
-				      this.format.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof (Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+				      this.format.Caption = Borland.Delphi.System.Unit.LoadResString(typeof (Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
 				      break;
 		      }
 		      switch (wave.ChannelMode)
@@ -92,7 +92,7 @@ public partial class TLMDFrmwiprop : TForm
 				      this.Channels.Caption = "Stereo";
 				      break;
 			      default:
-				      this.Channels.Caption = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof (Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
+				      this.Channels.Caption = Borland.Delphi.System.Unit.LoadResString(typeof (Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:srUnknown");
 				      break;
 		      }
 		      // Rate, size and bit depth are shown with units, for example "44100 Hz", "2048

@@ -242,7 +242,7 @@ public partial class TLMDWaveListEditorDlg : TForm
 	        else if (object.Equals(Sender, (object) this.Clear1) || object.Equals(Sender, (object) this.clear) || object.Equals(Sender, (object) this.ClearAll1))
 	        {
 		        // Nothing is cleared unless the user confirms.
-		        if (MessageDlg(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof (pZALNETORPeCst.Unit), "ZALNETOR.Vcl.pZALNETORPeCst:IDS_DELETELIST"), TMsgDlgType.mtConfirmation, TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo, 0) == (int) TModalResult.mrNo)
+		        if (MessageDlg(Borland.Delphi.System.Unit.LoadResString(typeof (pZALNETORPeCst.Unit), "ZALNETOR.Vcl.pZALNETORPeCst:IDS_DELETELIST"), TMsgDlgType.mtConfirmation, TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo, 0) == (int) TModalResult.mrNo)
 			        return;
 		        this.FWaveList.Clear();
 		        this.SetLabels(-1);
@@ -459,7 +459,7 @@ public partial class TLMDWaveListEditorDlg : TForm
 				      }
 				      catch (Exception)
 				      {
-					      ShowMessage(Format("%s:\r%s", new object[] { Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof (Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SFOpenError"), FileList[i] }));
+					      ShowMessage(Format("%s:\r%s", new object[] { Borland.Delphi.System.Unit.LoadResString(typeof (Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SFOpenError"), FileList[i] }));
 				      }
 			      }
 		      }

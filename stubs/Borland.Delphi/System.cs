@@ -306,12 +306,6 @@ namespace Borland.Delphi.System
       return ShortStringToString(Ident);
     }
 
-    // Loads a resource string of a unit (LoadResString(UnitType, "Unit.Name:Ident")).
-    public static string __n1ed976cf218efd4876055e6d(Type UnitType, string Key)
-    {
-      return LoadResString(UnitType, Key);
-    }
-
     static ResourceSet FindResourceSet(Assembly asm, string unitName)
     {
       string cacheKey = asm.FullName + "|" + unitName;
