@@ -57,9 +57,9 @@ public partial class TLMDDirDlg : TLMDBaseDialog {
         dirlistbox.Drive = drivecombo.Drive;
         }
       catch ( Exception ex ) {
-        Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = ex;
+        Borland.Delphi.System.Unit.ExceptObject = ex;
         {
-          Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = (Exception) null;
+          Borland.Delphi.System.Unit.ExceptObject = (Exception) null;
           }
         }
       }
@@ -74,9 +74,9 @@ public partial class TLMDDirDlg : TLMDBaseDialog {
         s1 = dirlistbox.GetItemPath(dirlistbox.ItemIndex);
         }
       catch ( Exception ex ) {
-        Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = ex;
+        Borland.Delphi.System.Unit.ExceptObject = ex;
         {
-          Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = (Exception) null;
+          Borland.Delphi.System.Unit.ExceptObject = (Exception) null;
           return;
           }
         }

@@ -86,9 +86,9 @@ public partial class TLMDWndProcComponent : ZALNETOR.Vcl.ZALNETORCustomComponent
       catch (System.Exception E)
       {
         object RaisedObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-        Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = RaisedObject;
+        Borland.Delphi.System.Unit.ExceptObject = RaisedObject;
         Result = 0;
-        Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+        Borland.Delphi.System.Unit.ExceptObject = null;
       } // try
     }
     return Result;
@@ -139,9 +139,9 @@ public partial class TLMDWndProcComponent : ZALNETOR.Vcl.ZALNETORCustomComponent
         }
         catch (System.Exception E)
         {
-          Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = E;
+          Borland.Delphi.System.Unit.ExceptObject = E;
           RestoreWndProc();
-          Borland.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+          Borland.Delphi.System.Unit.ExceptObject = null;
         } // try
       }
     }

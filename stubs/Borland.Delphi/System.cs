@@ -191,13 +191,6 @@ namespace Borland.Delphi.System
       set { FExceptObject = value; }
     }
 
-    // The exception object being handled: set on entry to an except block and cleared at its end.
-    public static object __n27183e02080b4dd4d85181a9
-    {
-      get { return FExceptObject; }
-      set { FExceptObject = value; }
-    }
-
     // ---- Class references ----
 
     /// <summary>The class reference of an object (its own factory where it has one).</summary>
