@@ -149,7 +149,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormFill
 			Buffered = true;
 			// At design time only one instance per owner is allowed; a second one raises an error.
 			if ( ((int)TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0 && ZALNETORClass.Unit.ZALNETORCheckForSameClass( AOwner, this.ClassType(), false ) )
-				throw  new LMDEOneInstError( ZALNETORCustomComponent.TLMDCustomComponent.ClassName( Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as FormFillFactory ), 0 );
+				throw  new LMDEOneInstError( ZALNETORCustomComponent.TLMDCustomComponent.ClassName( Borland.Delphi.System.Unit.ClassOf(this) as FormFillFactory ), 0 );
 		}
 
 		public override void Dispose()

@@ -373,14 +373,14 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
             // The owner must be a form that is not an MDI child, and only one instance per owner
             // is allowed; each case raises an error.
             if (!(AOwner is TForm))
-                throw new LMDEOneInstError(ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as FormShadowFactory) + ": AOwner is not TForm", 0);
+                throw new LMDEOneInstError(ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as FormShadowFactory) + ": AOwner is not TForm", 0);
 
 
             if ((TComponentHelper.get_Owner(this) as TForm).FormStyle == TFormStyle.fsMDIChild)
-                throw new LMDEOneInstError(ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as FormShadowFactory) + ": owner form style cannot be fsMDIChild", 0);
+                throw new LMDEOneInstError(ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as FormShadowFactory) + ": owner form style cannot be fsMDIChild", 0);
 			
 			if ( ZALNETORClass.Unit.ZALNETORCheckForSameClass( TComponentHelper.get_Owner(this), FormShadowFactory.arm, false ) )
-				throw new LMDEOneInstError( ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as FormShadowFactory), 0 );
+				throw new LMDEOneInstError( ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as FormShadowFactory), 0 );
 
 			// The default alpha of 200 out of 255 keeps the strips partly transparent, and the
 			// shadow is shown by default even while the form is inactive.

@@ -437,7 +437,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormStyler
             // LMDEOneInstError.
             if (((((int)TComponentHelper.get_ComponentState(this) & StateDesigning) != 0) && ZALNETOR.Vcl.ZALNETORClass.Unit.ZALNETORCheckForSameClass(AOwner, this.ClassType(), false)))
             {
-                throw new LMDEOneInstError(TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as TLMDFormStyler.FormStylerFactory), 0);
+                throw new LMDEOneInstError(TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as TLMDFormStyler.FormStylerFactory), 0);
             }
         }
         static TLMDFormStyler()

@@ -100,7 +100,7 @@ public class TLMDOneInstance : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomCo
             // As Delphi runs the destructor of a constructor that raises: the refused component
             // gives back its count and leaves its owner.
             this.Dispose();
-            throw new ZALNETOR.Vcl.ZALNETORClass.LMDEOneInstError(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as ZALNETOR.Vcl.ZALNETOROneInstance.TLMDOneInstance.OneInstanceFactory), 1);
+            throw new ZALNETOR.Vcl.ZALNETORClass.LMDEOneInstError(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as ZALNETOR.Vcl.ZALNETOROneInstance.TLMDOneInstance.OneInstanceFactory), 1);
         }
         this.FEnabled = true;
         this.FMode = ZALNETOR.Vcl.ZALNETOROneInstance.TLMDOneInstanceMode.oiActivateOnly;

@@ -93,7 +93,7 @@ public class TLMDShapeHint : ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShap
         if (((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & DesigningState) != 0)
         {
             if (ZALNETOR.Vcl.ZALNETORClass.Unit.ZALNETORCheckForSameClass(AOwner, this.ClassType(), true))
-                throw new ZALNETOR.Vcl.ZALNETORClass.LMDEOneInstError(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as ZALNETOR.Vcl.ZALNETORShapeHint.TLMDShapeHint.ShapeHintFactory), 0);
+                throw new ZALNETOR.Vcl.ZALNETORClass.LMDEOneInstError(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as ZALNETOR.Vcl.ZALNETORShapeHint.TLMDShapeHint.ShapeHintFactory), 0);
         }
     }
 

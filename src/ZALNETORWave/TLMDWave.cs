@@ -133,7 +133,7 @@ namespace ZALNETOR.Vcl.ZALNETORWave
                     // An invalid header raises EInvalidWave and the catch frees the buffer, so the
                     // current wave stays unchanged.
                     if (Unit.ZALNETORGetWaveStreamInfo(LStream, ref LInfo) == false)
-                        throw new EInvalidWave(TLMDObject.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as WaveClassFactory) + ": " + Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SFOpenError"));
+                        throw new EInvalidWave(TLMDObject.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as WaveClassFactory) + ": " + Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.RTLConsts.Unit), "Borland.Vcl.RTLConsts:SFOpenError"));
                     NewWave(LStream);
                 }
                 catch

@@ -152,7 +152,7 @@ public class Unit
         // anywhere in the class name. The check is case-sensitive and is not limited to a prefix.
         // Any component class whose name contains the text counts, including subclasses from
         // outside the suite.
-        return Borland.Delphi.System.Unit.Pos("TLMDDB", TObjectHelper.ClassName(Borland.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)aValue)))>0;
+        return Borland.Delphi.System.Unit.Pos("TLMDDB", TObjectHelper.ClassName(Borland.Delphi.System.Unit.ClassOf((object)aValue)))>0;
     } // LMDCPIsDBControl()
     /// <summary>
     /// Fetches a color for aColor through LMDCPGetColor, which needs a string list to work with.

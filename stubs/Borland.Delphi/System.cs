@@ -199,12 +199,6 @@ namespace Borland.Delphi.System
       return TClass.ClassOf(Obj.GetType());
     }
 
-    // The class reference of an object (Obj.ClassType): its class's own factory where it has one.
-    public static TClass __nef0726f7190bd53527b35cfc(object Obj)
-    {
-      return TClass.ClassOf(Obj.GetType());
-    }
-
     /// <summary>The object seen as a TObject (every object is one).</summary>
     public static object __as(object Obj)
     {
