@@ -122,7 +122,7 @@ public partial class TLMDFxCaption : ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaptio
     string Result = base.GetSetStr();
     if (((decimal.Zero) != ((decimal) ((ushort) FAngle))))
     {
-      if (Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Result, "{Disabled}") == 0)
+      if (Borland.Delphi.System.Unit.CompareStr(Result, "{Disabled}") == 0)
         Result = "{";
       else
         Borland.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref Result, (Result == null ? 0 : Result.Length)-1, System.Convert.ToChar(','));

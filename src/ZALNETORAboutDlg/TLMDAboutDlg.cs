@@ -120,11 +120,11 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                 wAppname = this.FAppname;
             }
             wAbout = this.FCopyright;
-            if ((this.FUseResInfo && (Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(wAbout, "") == 0)))
+            if ((this.FUseResInfo && (Borland.Delphi.System.Unit.CompareStr(wAbout, "") == 0)))
             {
                 wAbout = System.String.Concat("\r", ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIVersionInfo(ZALNETOR.Vcl.ZALNETORSysIn.TLMDVersionInfoType.viCopyright));
             }
-            if ((this.FDefault && (Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(wAbout, "") == 0)))
+            if ((this.FDefault && (Borland.Delphi.System.Unit.CompareStr(wAbout, "") == 0)))
             {
                 wAbout = System.String.Concat("\rCopyright © by ", ZALNETOR.Vcl.ZALNETORClass.Unit.ZALNETORApplication.Company);
             }
@@ -317,7 +317,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                         // An explicit Version always wins. Otherwise resource info is tried, then
                         // UseDefault. If neither applies, no version label is placed and it takes
                         // no space.
-                        if ((Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(this.FVersion, "") != 0))
+                        if ((Borland.Delphi.System.Unit.CompareStr(this.FVersion, "") != 0))
                         {
                             PlaceLabel(ref aLocals, lblVersion, this.FVersion, 4);
                         }
@@ -773,7 +773,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
         /// the client width minus 6.
         /// </summary>
         private static void PlaceLabel([In] ref AboutBoxLayout layout, TLMDSimpleLabel label,[In] string text, int spacing) {
-            if ((Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(text, "") != 0)) {
+            if ((Borland.Delphi.System.Unit.CompareStr(text, "") != 0)) {
                 label.Caption = text;
                 int labelWidth;
                 if (layout.leftpos + layout.Timeout > layout.AboutBox.ClientWidth)

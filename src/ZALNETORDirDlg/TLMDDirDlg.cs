@@ -276,7 +276,7 @@ public partial class TLMDDirDlg : TLMDBaseDialog {
       String postr;
       // A non-empty InitialDir wins over Path, so after a successful run the dialog still opens at
       // InitialDir rather than the folder just chosen.
-      if ( Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747( FInitialDir, "" ) != 0 )
+      if ( Borland.Delphi.System.Unit.CompareStr( FInitialDir, "" ) != 0 )
         postr = FInitialDir;
       else
         postr = FPath;

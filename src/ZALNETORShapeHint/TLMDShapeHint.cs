@@ -159,7 +159,7 @@ public class TLMDShapeHint : ZALNETOR.Vcl.ZALNETORCustomShapeHint.TLMDCustomShap
         int x = aControl.Parent.ClientToScreen(Borland.Vcl.Types.Unit.Point(aControl.Left, aControl.Top)).X + aControl.Width / 2;
         int y = aControl.Parent.ClientToScreen(Borland.Vcl.Types.Unit.Point(aControl.Left, aControl.Top)).Y + aControl.Height / 2;
         // An empty Msg falls back to the control's own Hint text.
-        if (Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Msg, "") == 0)
+        if (Borland.Delphi.System.Unit.CompareStr(Msg, "") == 0)
             this.ShowHint(aControl.Hint, x, y, ms);
         else
             this.ShowHint(Msg, x, y, ms);

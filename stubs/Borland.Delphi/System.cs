@@ -213,12 +213,6 @@ namespace Borland.Delphi.System
 
     // ---- Strings the compiler calls under mangled names ----
 
-    // Compares two strings ordinally (nil counts as ''): negative, zero or positive.
-    public static int __n5c13c701d68c16d38d30a747(string S1, string S2)
-    {
-      return CompareStr(S1, S2);
-    }
-
     // Copy(S, Index, Count): Count characters from the 1-based Index.
     public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
     {
