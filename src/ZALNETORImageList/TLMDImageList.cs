@@ -358,7 +358,7 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 										// part of FileName's name, then Ident in decimal, then the
 										// bitmap suffix. For example, Ident 12 contributes "12"
 										// just before the suffix.
-										s = ((s + Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Borland.Vcl.SysUtils.Unit.ExtractFileName(container.FileName), 1, 3) + Borland.Vcl.SysUtils.Unit.IntToStr(Ident)) + ZALNETOR.Vcl.ZALNETORCustomContainer.Unit.LMDICGetItemSuffix(ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItemClassType.icBitmap, true));
+										s = ((s + Borland.Delphi.System.Unit.Copy(Borland.Vcl.SysUtils.Unit.ExtractFileName(container.FileName), 1, 3) + Borland.Vcl.SysUtils.Unit.IntToStr(Ident)) + ZALNETOR.Vcl.ZALNETORCustomContainer.Unit.LMDICGetItemSuffix(ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItemClassType.icBitmap, true));
 										ZALNETOR.Vcl.ZALNETORCustomImageList.Unit.ZALNETORBmpLoadFromFile(s, Ident, FBitmap);
 									}
 								}
@@ -373,7 +373,7 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 									// Same name scheme as the library-resource case, but the
 									// result is read as a plain bitmap file instead of through the
 									// image-list loader.
-									s = ((s + Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Borland.Vcl.SysUtils.Unit.ExtractFileName(container.FileName), 1, 3) + Borland.Vcl.SysUtils.Unit.IntToStr(Ident)) + ZALNETOR.Vcl.ZALNETORCustomContainer.Unit.LMDICGetItemSuffix(ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItemClassType.icBitmap, true));
+									s = ((s + Borland.Delphi.System.Unit.Copy(Borland.Vcl.SysUtils.Unit.ExtractFileName(container.FileName), 1, 3) + Borland.Vcl.SysUtils.Unit.IntToStr(Ident)) + ZALNETOR.Vcl.ZALNETORCustomContainer.Unit.LMDICGetItemSuffix(ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItemClassType.icBitmap, true));
 									FBitmap.LoadFromFile(s);
 								}
 								break;

@@ -712,7 +712,7 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
             if (result.ditype > 1) {
                 // Takes the first three characters, such as "c:\", and upper-cases them. The
                 // drive-letter arithmetic below needs the upper-case letter.
-                string root = Borland.Vcl.SysUtils.Unit.UpperCase(Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(aDrive, 1, 3));
+                string root = Borland.Vcl.SysUtils.Unit.UpperCase(Borland.Delphi.System.Unit.Copy(aDrive, 1, 3));
                 // The free and total cluster counts are discarded. Only the sector and cluster
                 // geometry are kept from this call.
                 global::Borland.Vcl.Windows.Unit.GetDiskFreeSpace(root, out result.diSectorsPerCluster, out result.diBytesPerSector, out uint freeClusters, out uint totalClusters);
@@ -1056,12 +1056,12 @@ namespace ZALNETOR.Vcl.ZALNETORSysIn {
                     // The current directory's first three characters are taken as the drive root.
                     // A path that does not start with a drive letter yields a root that
                     // LMDSIDriveInfo cannot use.
-                    TLMDDriveInfo freeDriveInfo = LMDSIDriveInfo(Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Borland.Vcl.SysUtils.Unit.GetCurrentDir(), 1, 3));
+                    TLMDDriveInfo freeDriveInfo = LMDSIDriveInfo(Borland.Delphi.System.Unit.Copy(Borland.Vcl.SysUtils.Unit.GetCurrentDir(), 1, 3));
                     result = global::Borland.Vcl.SysUtils.Unit.IntToStr(freeDriveInfo.diFreeSpace / cFactor);
                     break;
 
                 case TLMDInfoType.itCurrentDiskSize32:
-                    TLMDDriveInfo sizeDriveInfo = LMDSIDriveInfo(Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Borland.Vcl.SysUtils.Unit.GetCurrentDir(), 1, 3));
+                    TLMDDriveInfo sizeDriveInfo = LMDSIDriveInfo(Borland.Delphi.System.Unit.Copy(Borland.Vcl.SysUtils.Unit.GetCurrentDir(), 1, 3));
                     result = global::Borland.Vcl.SysUtils.Unit.IntToStr(sizeDriveInfo.diTotalSpace / cFactor);
                     break;
 

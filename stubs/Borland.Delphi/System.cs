@@ -213,12 +213,6 @@ namespace Borland.Delphi.System
 
     // ---- Strings the compiler calls under mangled names ----
 
-    // Copy(S, Index, Count): Count characters from the 1-based Index.
-    public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
-    {
-      return Copy(S, Index, Count);
-    }
-
     // Stores a character into a string at a 0-based index (S[Index + 1] := Ch).
     public static void __ncafe2d68e7e29d260da0ace1(ref string S, int Index, char Ch)
     {
