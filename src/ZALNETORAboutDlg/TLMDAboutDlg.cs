@@ -233,7 +233,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                         // The width is 440 scaled by PixelsPerInch/96, and PixelsPerInch was set
                         // to 96 above, so this gives 440. The icon-style cases below may then
                         // narrow it.
-                        aLocals.AboutBox.Width = (int)Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(440d * (aLocals.AboutBox.PixelsPerInch / 96d));
+                        aLocals.AboutBox.Width = (int)Borland.Delphi.System.Unit.Round(440d * (aLocals.AboutBox.PixelsPerInch / 96d));
                         switch (this.FIconStyle)
                         {
                             case TLMDAboutIconStyle.isNone:
@@ -394,7 +394,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                         // Timeout is reused here as the width of the caption column of the
                         // system-info block. It is 150 pixels scaled by PixelsPerInch/96, so 150
                         // at 96 dpi and 225 at 144 dpi.
-                        aLocals.Timeout = (int)Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(150d * (aLocals.AboutBox.PixelsPerInch / 96d));
+                        aLocals.Timeout = (int)Borland.Delphi.System.Unit.Round(150d * (aLocals.AboutBox.PixelsPerInch / 96d));
                         if ((ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIWindowsNT))
                         {
                             TLMDSimpleLabel captionLabel = lblinfo1;
@@ -410,7 +410,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                             TLMDSimpleLabel valueLabel = lblinfo2;
                             System.String valueFormat = "%d KB\r%dx %s";
                             object[] valueArgs = new object[3];
-                            valueArgs[0] = Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIMemTotal() / 1024d);
+                            valueArgs[0] = Borland.Delphi.System.Unit.Round(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIMemTotal() / 1024d);
                             valueArgs[1] = ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIProcessorCount();
                             valueArgs[2] = System.String.Concat(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIProcessorTypeStr(), " ", Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_AboutCompatible"));
                             PlaceLabel(ref aLocals, valueLabel, Borland.Vcl.SysUtils.Unit.Format(valueFormat, valueArgs), 0);
@@ -427,7 +427,7 @@ namespace ZALNETOR.Vcl.ZALNETORAboutDlg {
                             TLMDSimpleLabel valueLabel = lblinfo2;
                             System.String valueFormat = "%d KB\r%d%% %s";
                             object[] valueArgs = new object[3];
-                            valueArgs[0] = Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIMemTotal() / 1024d);
+                            valueArgs[0] = Borland.Delphi.System.Unit.Round(ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIMemTotal() / 1024d);
                             valueArgs[1] = ZALNETOR.Vcl.ZALNETORSysIn.Unit.LMDSIFreeSysRes();
                             valueArgs[2] = Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), "ZALNETOR.Vcl.ZALNETORConst:IDS_FREE");
                             PlaceLabel(ref aLocals, valueLabel, Borland.Vcl.SysUtils.Unit.Format(valueFormat, valueArgs), 0);

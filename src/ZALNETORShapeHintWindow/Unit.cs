@@ -93,10 +93,10 @@ Borland.Vcl.Types.TPoint CenterPoint = Borland.Vcl.Types.Unit.Point(ZALNETOR.Vcl
 // The factor 0.0174532925 converts degrees to radians (pi/180). Because of Abs, the offset is
 // never negative, so X never lies right of CenterPoint.X. For example, with rect (0,0,100,50) and
 // Angle 90, X = 50 - 1*50 = 0.
-result.X = (int)(CenterPoint.X - Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(System.Math.Abs(Borland.Delphi.System.Unit.Sin((uint)((ushort)Angle) * 0.01745329251994329600)) * (CenterPoint.X - ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new System.Int32[] {aRect.Left, aRect.Right}))));
+result.X = (int)(CenterPoint.X - Borland.Delphi.System.Unit.Round(System.Math.Abs(Borland.Delphi.System.Unit.Sin((uint)((ushort)Angle) * 0.01745329251994329600)) * (CenterPoint.X - ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new System.Int32[] {aRect.Left, aRect.Right}))));
 // Sin(90 + a) equals cos(a). With rect (0,0,100,50): Angle 0 gives Y = 25 - 1*25 = 0, the top
 // edge, and Angle 180 gives Y = 50.
-result.Y = (int)(CenterPoint.Y - Borland.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(Borland.Delphi.System.Unit.Sin((uint)(90 + (ushort)Angle) * 0.01745329251994329600) * (CenterPoint.Y - ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new System.Int32[] {aRect.Top, aRect.Bottom}))));
+result.Y = (int)(CenterPoint.Y - Borland.Delphi.System.Unit.Round(Borland.Delphi.System.Unit.Sin((uint)(90 + (ushort)Angle) * 0.01745329251994329600) * (CenterPoint.Y - ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new System.Int32[] {aRect.Top, aRect.Bottom}))));
 return result;
 }
 }

@@ -224,7 +224,7 @@ namespace Borland.Delphi.System
     }
 
     // Round: the nearest integer, halves to even.
-    public static long __nc995c433d07adee8dfab3c3e(double X)
+    public static long Round(double X)
     {
       return (long)Math.Round(X, MidpointRounding.ToEven);
     }
