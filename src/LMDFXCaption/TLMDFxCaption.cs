@@ -125,7 +125,7 @@ public partial class TLMDFxCaption : ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaptio
       if (Borland.Delphi.System.Unit.CompareStr(Result, "{Disabled}") == 0)
         Result = "{";
       else
-        Borland.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref Result, (Result == null ? 0 : Result.Length)-1, System.Convert.ToChar(','));
+        Borland.Delphi.System.Unit.SetChar(ref Result, (Result == null ? 0 : Result.Length)-1, System.Convert.ToChar(','));
       Result += " rot: " + Borland.Vcl.SysUtils.Unit.IntToStr(((ushort) FAngle)) + "°}";
     }
     return Result;

@@ -214,7 +214,7 @@ namespace Borland.Delphi.System
     // ---- Strings the compiler calls under mangled names ----
 
     // Stores a character into a string at a 0-based index (S[Index + 1] := Ch).
-    public static void __ncafe2d68e7e29d260da0ace1(ref string S, int Index, char Ch)
+    public static void SetChar(ref string S, int Index, char Ch)
     {
       if (S == null || Index < 0 || Index >= S.Length)
         throw new IndexOutOfRangeException();
