@@ -124,7 +124,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
                     }
                     // Style is built from the Enabled state, so a disabled label passes different
                     // draw styles to ZALNETORDrawTextExt than an enabled one.
-                    Style = (ZALNETOR.Vcl.ZALNETORGraph.TLMDDrawTextStyles)(ushort)(Borland.Delphi.System.Unit.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)(1 << (Enabled ? 1 : 0)), 2, 0, 2, 0));
+                    Style = (ZALNETOR.Vcl.ZALNETORGraph.TLMDDrawTextStyles)(ushort)(Borland.Delphi.System.Unit.ConvertSet((ulong)(uint)(1 << (Enabled ? 1 : 0)), 2, 0, 2, 0));
                     if ( ((Bevel.BevelExtend != 0)) ) {
                         // PaintBevel returns the rectangle left inside the border, and the text is
                         // laid out within it.

@@ -231,7 +231,7 @@ namespace Borland.Delphi.System
 
     // Converts a set value between two layouts: bits of the source's low bound move to the target's
     // low bound and are cut to the target's size in bytes.
-    public static ulong __n6ffda8d2dab056e496fa4ef9(ulong Value, int SrcSize, int SrcLow, int DstSize, int DstLow)
+    public static ulong ConvertSet(ulong Value, int SrcSize, int SrcLow, int DstSize, int DstLow)
     {
       int shift = SrcLow - DstLow;
       ulong result = shift >= 0 ? Value << shift : Value >> -shift;
