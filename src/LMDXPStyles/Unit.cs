@@ -1063,7 +1063,7 @@ namespace ZALNETOR.Vcl.LMDXPStyles
 			// Registers Finalization to run when the runtime finalizes the program, so the library
 			// handle taken by LoadThemeLibrary is released at shutdown; it is registered before
 			// loading so the free step exists as soon as a handle can be set.
-			Borland.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Borland.Delphi.System._FinalizeHandler(Finalization));
+			Borland.Delphi.System.Unit.AddFinalization(new Borland.Delphi.System._FinalizeHandler(Finalization));
 			// Runs once per process as part of the static constructor, so XPThemesAvailable is set
 			// before any other member of this class is used.
 			LoadThemeLibrary();

@@ -323,7 +323,7 @@ namespace Borland.Delphi.System
     public static _FinalizeHandler finalization_procs;
 
     // Registers a unit's finalization routine (finalization_procs += Handler).
-    public static void __na72c6c8fc57917a5275fac75(_FinalizeHandler Handler)
+    public static void AddFinalization(_FinalizeHandler Handler)
     {
       finalization_procs += Handler;
     }
