@@ -163,9 +163,9 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
 			target.IniFile = IniFile;
 			// The class metadata gives the count; a class with no published properties writes
 			// nothing.
-			int propCount = Borland.Vcl.TypInfo.Unit.GetTypeData(Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.__as(Instance))).PropCount();
+			int propCount = Borland.Vcl.TypInfo.Unit.GetTypeData(Borland.Delphi.System.TObjectHelper.ClassInfo(Instance)).PropCount();
 			if (propCount > 0) {
-				System.Reflection.MemberInfo[] propList = Borland.Vcl.TypInfo.Unit.GetPropInfos(Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.__as(Instance)));
+				System.Reflection.MemberInfo[] propList = Borland.Vcl.TypInfo.Unit.GetPropInfos(Borland.Delphi.System.TObjectHelper.ClassInfo(Instance));
 				for (int index = 0; index < propCount; index++) {
 					System.Reflection.MemberInfo PropInfo = propList[index];
 					// A null entry ends the walk early, so no property after it is handled.
@@ -243,9 +243,9 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
 			IniSectionRef section = new IniSectionRef();
 			section.szSection = szSection;
 			section.IniFile = IniFile;
-			int propCount = Borland.Vcl.TypInfo.Unit.GetTypeData(Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.__as(Instance))).PropCount();
+			int propCount = Borland.Vcl.TypInfo.Unit.GetTypeData(Borland.Delphi.System.TObjectHelper.ClassInfo(Instance)).PropCount();
 			if (propCount > 0) {
-				System.Reflection.MemberInfo[] propList = Borland.Vcl.TypInfo.Unit.GetPropInfos(Borland.Delphi.System.TObjectHelper.ClassInfo(Borland.Delphi.System.Unit.__as(Instance)));
+				System.Reflection.MemberInfo[] propList = Borland.Vcl.TypInfo.Unit.GetPropInfos(Borland.Delphi.System.TObjectHelper.ClassInfo(Instance));
 				for (int index = 0; index < propCount; index++) {
 					System.Reflection.MemberInfo PropInfo = propList[index];
 					if (PropInfo == null) {

@@ -199,18 +199,6 @@ namespace Borland.Delphi.System
       return TClass.ClassOf(Obj.GetType());
     }
 
-    /// <summary>The object seen as a TObject (every object is one).</summary>
-    public static object __as(object Obj)
-    {
-      return Obj;
-    }
-
-    // The object seen through a class helper (HelperType) so the helper's methods can be called on it.
-    public static object __n9fc26ddb90bb0e00129ae1f8(object Obj, Type HelperType)
-    {
-      return Obj;
-    }
-
     // ---- Strings the compiler calls under mangled names ----
 
     // Stores a character into a string at a 0-based index (S[Index + 1] := Ch).
