@@ -65,7 +65,7 @@ namespace ZALNETOR.Vcl.ZALNETORHideNonVC
         /// </summary>
         public static bool ZALNETORCheckValidComponent(System.ComponentModel.Component Comp, System.ComponentModel.Component Parent)
         {
-            return (((((Comp) is Borland.Vcl.Controls.TControl) || object.Equals(Comp, Parent)) || ((((object)Comp) as Borland.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061).HasParent()))?(false):(true));
+            return (((((Comp) is Borland.Vcl.Controls.TControl) || object.Equals(Comp, Parent)) || ((((object)Comp) as Borland.Vcl.Classes.IHasParent).HasParent()))?(false):(true));
         }
         /// <summary>
         /// Counts the markable components that come after Comp in the component list, scanning from

@@ -93,7 +93,7 @@ namespace Borland.Vcl.Classes
   ///  A component: owner and owned components, name, state, free notifications, Loaded.
   ///  It is a System.ComponentModel.Component, as in Delphi for .NET.
   /// </summary>
-  public class TComponent : Component, IDisposable, __nf5c2e5201f92e8f1eee2e061
+  public class TComponent : Component, IDisposable, IHasParent
   {
     internal TComponent FOwner;
     internal List<Component> FComponents;
@@ -292,7 +292,7 @@ namespace Borland.Vcl.Classes
   }
 
   /// <summary>TComponent's HasParent, as the compiler reaches it through TComponentHelper on any Component.</summary>
-  public interface __nf5c2e5201f92e8f1eee2e061
+  public interface IHasParent
   {
     bool HasParent();
   }
