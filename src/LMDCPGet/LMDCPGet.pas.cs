@@ -387,12 +387,12 @@ namespace ZALNETOR.Vcl.LMDCPGet {
             {
                 OpPic.DefaultExt = (string)(
                                      Borland.Vcl.Graphics.Unit.GraphicExtension(
-                                     Borland.Vcl.Graphics.TBitmap.__n9f8f9c3004f0a7bd20f55826.__nb235c1e93c71e7796b98d39c));
+                                     Borland.Vcl.Graphics.TBitmap.MetaTBitmap.Instance));
                 // The file name box starts as a wildcard on that extension, so only matching files
                 // are listed at first.
                 OpPic.FileName = (string)("*." + OpPic.DefaultExt);
                 OpPic.Filter = (string)(Borland.Vcl.Graphics.Unit.GraphicFilter(
-                                          Borland.Vcl.Graphics.TBitmap.__n9f8f9c3004f0a7bd20f55826.__nb235c1e93c71e7796b98d39c));
+                                          Borland.Vcl.Graphics.TBitmap.MetaTBitmap.Instance));
                 if (OpPic.Execute())
                 {
                     aBitmap.LoadFromFile(OpPic.FileName);

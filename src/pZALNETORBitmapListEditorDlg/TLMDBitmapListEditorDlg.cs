@@ -265,7 +265,7 @@ namespace ZALNETOR.Vcl.pZALNETORBitmapListEditorDlg {
                                     opn = this.FileDialog;
                                     opn.FileName = "*.bmp";
                                     opn.DefaultExt = ".bmp";
-                                    opn.Filter = Borland.Vcl.Graphics.Unit.GraphicFilter((Borland.Vcl.Graphics.TGraphic.GraphicClass)Borland.Vcl.Graphics.TBitmap.__n9f8f9c3004f0a7bd20f55826.__nb235c1e93c71e7796b98d39c);
+                                    opn.Filter = Borland.Vcl.Graphics.Unit.GraphicFilter((Borland.Vcl.Graphics.TGraphic.GraphicClass)Borland.Vcl.Graphics.TBitmap.MetaTBitmap.Instance);
                                     opn.Options = opn.Options | ((Borland.Vcl.Dialogs.TOpenOptions)(64));
                                     try
                                     {

@@ -108,17 +108,16 @@ namespace Borland.Vcl.Graphics
     TColor FTransparentColor = TColor.clDefault;
 
     /// <summary>The class reference of TBitmap.</summary>
-    public class __n9f8f9c3004f0a7bd20f55826 : GraphicClass
+    public class MetaTBitmap : GraphicClass
     {
-      public __n9f8f9c3004f0a7bd20f55826() { FInstanceTypeHandle = typeof(TBitmap).TypeHandle; }
-      public static readonly __n9f8f9c3004f0a7bd20f55826 __nb235c1e93c71e7796b98d39c = new __n9f8f9c3004f0a7bd20f55826();
-      public static __n9f8f9c3004f0a7bd20f55826 Instance { get { return __nb235c1e93c71e7796b98d39c; } }
+      public MetaTBitmap() { FInstanceTypeHandle = typeof(TBitmap).TypeHandle; }
+      public static readonly MetaTBitmap Instance = new MetaTBitmap();
     }
 
     // The other names the code gives TBitmap's class reference; each reaches the one Instance.
-    public abstract class BitmapClass : __n9f8f9c3004f0a7bd20f55826 { }
-    public abstract class Meta : __n9f8f9c3004f0a7bd20f55826 { }
-    public abstract class MetaClass : __n9f8f9c3004f0a7bd20f55826 { }
+    public abstract class BitmapClass : MetaTBitmap { }
+    public abstract class Meta : MetaTBitmap { }
+    public abstract class MetaClass : MetaTBitmap { }
 
     ~TBitmap()
     {
