@@ -320,7 +320,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 	
 		public TFont GetFont(TControl aControl)
 		{
-			return GetStateObject(aControl, TFont.__nb539674dc4bf9c96fa2d5bf7.__nb235c1e93c71e7796b98d39c) as TFont;
+			return GetStateObject(aControl, TFont.MetaTFont.Instance) as TFont;
 		}
 	
 		public ZALNETOR3DCaption.TLMD3DCaption GetFont3D(TControl aControl)

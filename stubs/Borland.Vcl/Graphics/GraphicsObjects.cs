@@ -81,10 +81,10 @@ namespace Borland.Vcl.Graphics
     SD.Font FDrawingFont;
 
     /// <summary>The class reference of TFont.</summary>
-    public class __nb539674dc4bf9c96fa2d5bf7 : Borland.Delphi.System.ComponentClass
+    public class MetaTFont : Borland.Delphi.System.ComponentClass
     {
-      public __nb539674dc4bf9c96fa2d5bf7() { FInstanceTypeHandle = typeof(TFont).TypeHandle; }
-      public static readonly __nb539674dc4bf9c96fa2d5bf7 __nb235c1e93c71e7796b98d39c = new __nb539674dc4bf9c96fa2d5bf7();
+      public MetaTFont() { FInstanceTypeHandle = typeof(TFont).TypeHandle; }
+      public static readonly MetaTFont Instance = new MetaTFont();
     }
 
     public string Name
