@@ -286,14 +286,14 @@ public partial class TLMDBorImageListItems : Borland.Vcl.Classes.TCollection
   
 [ComVisible(false)]
   [CLSCompliant(false)]
-  public new partial class ImageListItemsFactory : TCollection.__n9b6f30f05d18bef4c68d63d9
+  public new partial class ImageListItemsFactory : TCollection.MetaTCollection
   {
     public static ImageListItemsFactory Instance;
 
     public ImageListItemsFactory()
     {
       FInstanceTypeHandle = typeof (TLMDBorImageListItems).TypeHandle;
-      FClassParent=TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+      FClassParent=TCollection.MetaTCollection.Instance;
     }
 
     static ImageListItemsFactory()

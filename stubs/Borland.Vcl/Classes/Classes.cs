@@ -724,11 +724,11 @@ namespace Borland.Vcl.Classes
   public class TCollection : TPersistent
   {
     /// <summary>The class reference of TCollection.</summary>
-    public class __n9b6f30f05d18bef4c68d63d9 : Borland.Delphi.System.TClass
+    public class MetaTCollection : Borland.Delphi.System.TClass
     {
-      public static __n9b6f30f05d18bef4c68d63d9 __nb235c1e93c71e7796b98d39c = new __n9b6f30f05d18bef4c68d63d9();
+      public static MetaTCollection Instance = new MetaTCollection();
 
-      public __n9b6f30f05d18bef4c68d63d9()
+      public MetaTCollection()
       {
         FInstanceTypeHandle = typeof(TCollection).TypeHandle;
       }
