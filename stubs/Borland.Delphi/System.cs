@@ -199,7 +199,7 @@ namespace Borland.Delphi.System
       return TClass.ClassOf(Obj.GetType());
     }
 
-    // ---- Strings the compiler calls under mangled names ----
+    // ---- Strings, rounding and sets ----
 
     // Stores a character into a string at a 0-based index (S[Index + 1] := Ch).
     public static void SetChar(ref string S, int Index, char Ch)
