@@ -55,7 +55,7 @@ namespace ZALNETOR.Vcl
       /// Returns the larger of the two values. It is used to grow the shared button width to fit
       /// the widest caption.
       /// </summary>
-      private static int adi(int i1, int i2)
+      private static int Larger(int i1, int i2)
       {
         int a = i1;
         if (i2 > i1) a = i2;
@@ -100,10 +100,10 @@ namespace ZALNETOR.Vcl
           // All buttons share one width: at least 80 pixels, or the widest of the Cancel and
           // custom captions plus 6. For example, a caption measuring 90 pixels gives a width of
           // 96.
-          t = adi(t, frm.Canvas.TextWidth(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_CANCEL)) + 6);
+          t = Larger(t, frm.Canvas.TextWidth(Borland.Delphi.System.Unit.LoadResString(typeof(ZALNETOR.Vcl.ZALNETORConst.Unit), ZALNETOR.Vcl.ZALNETORConst.Unit.IDS_CANCEL)) + 6);
           // An empty CustomButton still goes through the measurement here, but the wider row below
           // is only reserved when it is nonempty.
-          t = adi(t, frm.Canvas.TextWidth(CustomButton) + 6);
+          t = Larger(t, frm.Canvas.TextWidth(CustomButton) + 6);
           int l;
           // Each button takes its width plus a 5 pixel gap. For example, with a width of 80, two
           // buttons need 170 pixels and three need 255.
