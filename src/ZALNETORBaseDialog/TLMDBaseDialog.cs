@@ -107,7 +107,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseDialog
 			else Custom.Visible = false;
 			// State bit 16 is tested first; when it is set, the dialog is placed on the screen
 			// work area and both the parent form and RelatePos are ignored.
-			if (((int)TComponentHelper.get_ComponentState(this) & 16) != 0)
+			if (((int)TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csDesigning) != 0)
 				R = ZALNETORUtils.Unit.ZALNETORDlgGetTargetRect(TLMDDlgPosRel.brScreenWorkArea);
 			else
 				if (aParentForm != null)

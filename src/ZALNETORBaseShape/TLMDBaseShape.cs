@@ -475,7 +475,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseShape
 		{
 			// Painting is skipped unless both of the two lowest component-state bits are clear;
 			// only when they are clear does PaintToCanvas run.
-			if (((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & 3) == 0)
+			if (((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & (int)(Borland.Vcl.Classes.TComponentState.csLoading | Borland.Vcl.Classes.TComponentState.csReading)) == 0)
 				PaintToCanvas(base.Canvas);
 		}
 		/// <summary>

@@ -122,7 +122,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomGlyphLabel {
 		/// otherwise the bounds are left untouched.
 		/// </summary>
 		public override void CorrectBounds() {
-			if ( (this.Align == Borland.Vcl.Controls.TAlign.alNone) && this.AutoSize && (((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & 1) == 0) ) {
+			if ( (this.Align == Borland.Vcl.Controls.TAlign.alNone) && this.AutoSize && (((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csLoading) == 0) ) {
 				int DrawFlags;
 				Borland.Vcl.Types.TRect rgSrc1 = default(Borland.Vcl.Types.TRect);
 				Borland.Vcl.Types.TRect glRect = default(Borland.Vcl.Types.TRect);

@@ -55,7 +55,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     protected internal override void FontChange(object Sender) {
         // Bit 0 of ComponentState is checked so that nothing is reacted to while the component is
         // still loading its properties. The same guard appears in Paint and CorrectBounds.
-        if ( ((((unchecked((int)(Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this)))) & 1)) == 0) ) {
+        if ( ((((unchecked((int)(Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this)))) & (int)Borland.Vcl.Classes.TComponentState.csLoading)) == 0) ) {
             if ( (object.Equals(Sender, (object)Font)) ) {
                 // Only a direct change to this label's Font breaks the link to the parent font. A
                 // change coming from FontFX leaves ParentFont as it is.
@@ -102,7 +102,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
         TRect R = default;
         // Painting stops a second Paint from starting while one is running. It is cleared in the
         // finally block, so an exception while drawing does not block later paints.
-        if ( (!( Painting) && ((((unchecked((int)(Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this)))) & 1)) == 0)) ) {
+        if ( (!( Painting) && ((((unchecked((int)(Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this)))) & (int)Borland.Vcl.Classes.TComponentState.csLoading)) == 0)) ) {
             // An empty label (transparent, no text, no bevel) is handed to the base class and
             // draws no caption.
             if ( (GetEmpty()) ) {
@@ -226,7 +226,7 @@ public class TLMDCustomLabel : ZALNETOR.Vcl.ZALNETORBaseLabel.TLMDBaseLabel
     /// </summary>
     public override void CorrectBounds() {
         int S;
-        if ( (((Borland.Vcl.Controls.TAlign)(Align))==(Borland.Vcl.Controls.TAlign.alNone)) && ((AutoSize)) && ((((unchecked((int)(Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this)))) & 1)) == 0) ) {
+        if ( (((Borland.Vcl.Controls.TAlign)(Align))==(Borland.Vcl.Controls.TAlign.alNone)) && ((AutoSize)) && ((((unchecked((int)(Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this)))) & (int)Borland.Vcl.Classes.TComponentState.csLoading)) == 0) ) {
             // R.Right and R.Bottom are later used directly as width and height, which relies on
             // ClientRect starting at 0,0.
             TRect R = base.ClientRect;

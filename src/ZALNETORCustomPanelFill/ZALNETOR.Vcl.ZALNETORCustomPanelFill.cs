@@ -392,14 +392,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomPanelFill
 		{
 			TRect r = default(TRect);
 			// not loading
-			if ((0 == ((int)TComponentHelper.get_ComponentState(this) & 1)))
+			if ((0 == ((int)TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csLoading)))
 			{
 				FillControl();
 				// Empty panels draw nothing; in the designer a dashed frame keeps them visible.
 				if (GetEmpty())
 				{
 					// designing
-					if (0 != ((int)TComponentHelper.get_ComponentState(this) & 16))
+					if (0 != ((int)TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csDesigning))
 					{
 						DrawDashedFrame();
 					}

@@ -523,7 +523,7 @@ namespace ZALNETOR.Vcl.ZALNETORDockButton
         protected internal void DockControl()
         {
             // Bit 1 of ComponentState is checked. Docking is skipped while that state bit is set.
-            if (HasControl() && !(((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & 1)==1))
+            if (HasControl() && !(((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csLoading)==(int)Borland.Vcl.Classes.TComponentState.csLoading))
             {
                 // Resets any leftover FChanging so the adjustment below is not skipped.
                 FChanging = false;
@@ -579,7 +579,7 @@ namespace ZALNETOR.Vcl.ZALNETORDockButton
                             // posted message makes the button re-hook once the control's window is
                             // recreated.
                             RestoreWndProc();
-                            if (!(((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & 8)==8))
+                            if (!(((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csDestroying)==(int)Borland.Vcl.Classes.TComponentState.csDestroying))
                             {
                                 // force a CM_RedockButton message
                                 Borland.Vcl.Windows.Unit.PostMessage(Handle, 
@@ -600,7 +600,7 @@ namespace ZALNETOR.Vcl.ZALNETORDockButton
                             // The button's visibility follows the control's, except while state
                             // bit 16 is set. The button is moved into place before it is shown
                             // again.
-                            if (!(((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & 16)==16))
+                            if (!(((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csDesigning)==(int)Borland.Vcl.Classes.TComponentState.csDesigning))
                                 if ((new TWMShowWindow(Message).Show) == (Borland.Delphi.System.LongBool)0)
                                     Visible = false;
                                 else

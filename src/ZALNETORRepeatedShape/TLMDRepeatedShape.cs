@@ -153,7 +153,7 @@ namespace ZALNETOR.Vcl.ZALNETORRepeatedShape
 			ZALNETOR.Vcl.ZALNETORGraph.TLMDFillStyle fillStyle;
 			TRect captionRect = default;
 			// Bit 1 of ComponentState is tested here; painting is skipped while it is set.
-			if ((((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this)) & 1) == 0)
+			if ((((int)Borland.Vcl.Classes.TComponentHelper.get_ComponentState((System.ComponentModel.Component)this)) & (int)Borland.Vcl.Classes.TComponentState.csLoading) == 0)
 			{
 				if (FChange)
 				{

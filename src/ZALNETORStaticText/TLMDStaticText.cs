@@ -213,7 +213,7 @@ namespace ZALNETOR.Vcl.ZALNETORStaticText
 			Borland.Vcl.Types.TRect vRect;
 			int vOptionsFlag;
 			
-			if (Parent != null && AutoSize && ((int) Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & 1) == 0)
+			if (Parent != null && AutoSize && ((int) Borland.Vcl.Classes.TComponentHelper.get_ComponentState(this) & (int)Borland.Vcl.Classes.TComponentState.csLoading) == 0)
 			{
 				// Measuring starts from the current client rectangle. The calculation updates
 				// vRect in place.
