@@ -39,9 +39,9 @@ namespace ZALNETOR.Vcl.LMDCPGet {
                 // FColS, plus an adjusted bevel width. Only the dialog kind comes from aComponent.
                 EdF.FDialogKind = aComponent.FKind;
                 EdF.FColB = (Borland.Vcl.Graphics.TColor)(0);
-                EdF.FColD = (Borland.Vcl.Graphics.TColor)(16777215);
-                EdF.FColL = (Borland.Vcl.Graphics.TColor)(16777215);
-                EdF.FColS = (Borland.Vcl.Graphics.TColor)(8421504);
+                EdF.FColD = Borland.Vcl.Graphics.TColor.clWhite;
+                EdF.FColL = Borland.Vcl.Graphics.TColor.clWhite;
+                EdF.FColS = Borland.Vcl.Graphics.TColor.clGray;
                 EdF.FBevelW = ZALNETOR.Vcl.ZALNETORCustom3DButton.TLMD3DButtonBevelWidth.bwAdjusted;
                 EdF.FOrig = Org;
                 EdF.upBitmap = B;

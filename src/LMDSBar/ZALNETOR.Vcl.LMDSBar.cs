@@ -124,14 +124,14 @@ namespace ZALNETOR.Vcl.LMDSBar {
 	          // The plain grip is five gray lines two pixels apart; with lineCount 5 the cleared
 	          // band is 12 pixels deep.
 	          bitmap.Canvas.FillRect(Rect(0, 0, Width-2, (lineCount+1)<<1));
-	          bitmap.Canvas.Pen.Color = (TColor)8421504;
+	          bitmap.Canvas.Pen.Color = TColor.clGray;
 	          for (line = 0; line <= lineCount-1; line++) {
 	            bitmap.Canvas.MoveTo(1, 1+(line<<1));
 	            bitmap.Canvas.LineTo(Width-1, 1+(line<<1));
 	          }
 	        } else {
 	          bitmap.Canvas.FillRect(Rect(0, 0, (lineCount+1)<<1, Height-2));
-	          bitmap.Canvas.Pen.Color = (TColor)8421504;
+	          bitmap.Canvas.Pen.Color = TColor.clGray;
 	          for (line = 0; line <= lineCount-1; line++) {
 	            bitmap.Canvas.MoveTo(1+(line<<1), 1);
 	            bitmap.Canvas.LineTo(1+(line<<1), Height-1);

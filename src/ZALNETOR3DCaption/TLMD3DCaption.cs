@@ -128,8 +128,8 @@ public partial class TLMD3DCaption : ZALNETOR.Vcl.ZALNETORObject.TLMDObject
     FShadowDepth = 1;
     // Defaults must match the DefaultValue attributes on LightColor and ShadowColor, or streaming
     // would store or drop the wrong values.
-    FLightColor =  (Borland.Vcl.Graphics.TColor) (-16777196);
-    FShadowColor =  (Borland.Vcl.Graphics.TColor) (-16777200);
+    FLightColor =  Borland.Vcl.Graphics.TColor.clBtnHighlight;
+    FShadowColor =  Borland.Vcl.Graphics.TColor.clBtnShadow;
     FStyle = ZALNETOR.Vcl.ZALNETORGraph.TLMDThreeDStyle.tdNone;
     FTracing = 0;
     FOrientation = ZALNETOR.Vcl.ZALNETORGraph.TLMDThreeDOrientation.toTopLeft;

@@ -1208,7 +1208,7 @@ namespace ZALNETOR.Vcl
 				this.FDropDown = null;
 				this.FDropDownIndent = 0;
 				this.FDropDownRight = false;
-				this.FEnterColor = (TColor) (-16777207);
+				this.FEnterColor = TColor.clCaptionText;
 				this.FDisabledGrayed = true;
 				this.FEnterColorChange = false;
 				this.FGroupIndex = 0;

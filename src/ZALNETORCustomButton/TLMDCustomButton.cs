@@ -843,7 +843,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
                             if ((FState == TLMDButtonState.bsMouseOver)) {
                                 // -16777203 is a system colour value, not RGB, so the arrow
                                 // follows the system palette while hovered.
-                                LLayout.ArrowColor = ((TColor)(-16777203));
+                                LLayout.ArrowColor = (TColor.clHighlight);
                             }
                             ZALNETORDrawTextAndGlyph(FCanvas, "", FFontFx, LUpArrowRect, null, 
                                     null, LLayout, false, false, false, ((TLMDDrawTextStyles)(((Int16)(4 | (1 << (Enabled ? 1 : 0)))))), flags);
@@ -1787,7 +1787,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
             Bmp.Height = ImageList.Height;
             // 16711935 is 0xFF00FF, so the bitmap is pre-filled with magenta before the image list
             // draws over it.
-            Bmp.Canvas.Brush.Color = ((TColor)(16711935));
+            Bmp.Canvas.Brush.Color = (TColor.clFuchsia);
             Bmp.Canvas.FillRect(Rect(0, 0, Bmp.Width, Bmp.Height));
             ImageList.Draw(Bmp.Canvas, 0, 0, Index, true);
         }

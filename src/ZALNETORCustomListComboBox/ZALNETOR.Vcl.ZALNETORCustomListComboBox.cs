@@ -201,7 +201,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomListComboBox {
                     // inside the frame. ModifyTextRect shrinks the text rectangle by the same
                     // amount.
                     Borland.Vcl.Windows.Unit.InflateRect(ref aRect, -1, -1);
-                    aCanvas.Brush.Color = (TColor)12632256;
+                    aCanvas.Brush.Color = TColor.clSilver;
                     aCanvas.Brush.Style = TBrushStyle.bsSolid;
                     aCanvas.FillRect(aRect);
                     aCanvas.DrawFocusRect(aRect);

@@ -105,7 +105,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 		protected internal TColor controlBackColor(TControl aControl)
 		{
 			// Fallback colour used when the control does not expose ILMDFaceController.
-			TColor Result = (TColor)(-16777215);
+			TColor Result = TColor.clBackground;
 			object Owner;
 	
 			if(intfZALNETORBase.Unit.ZALNETORSupports(aControl, typeof(ILMDFaceController).TypeHandle, out Owner))

@@ -173,7 +173,7 @@ namespace ZALNETOR.Vcl.ZALNETORGradient
         public TLMDGradient()
         {
             FColorList = new Borland.Vcl.Classes.TList();
-            FColor = (TColor)16711680;
+            FColor = TColor.clBlue;
             FEndColor = (TColor)0;
             FStyle = TLMDGradientStyle.gstVertical;
             FColorCount = (TLMDColorCount)16;

@@ -316,7 +316,7 @@ public partial class TLMDPopupMenu : TPopupMenu
 		FBevel = new TLMDBevel();
 		FFont = new TFont();
 		TFont tFont = FFont;
-		tFont.Color = (TColor)16777215;
+		tFont.Color = TColor.clWhite;
 		tFont.Name = "Arial";
 		tFont.Size = 14;
 		tFont.Style = TFontStyles.fsBold | TFontStyles.fsItalic;
@@ -327,7 +327,7 @@ public partial class TLMDPopupMenu : TPopupMenu
 		TLMDFillObject tZALNETORFillObject = FFillObject;
 		tZALNETORFillObject.Gradient.ColorCount = TLMDColorCount.cc64;
 		tZALNETORFillObject.Gradient.Color = (TColor)0;
-		tZALNETORFillObject.Gradient.EndColor = (TColor)16711680;
+		tZALNETORFillObject.Gradient.EndColor = TColor.clBlue;
 		tZALNETORFillObject.Style = TLMDFillStyle.sfGradient;
 		FGlyphTextLayout = new TLMDGlyphTextLayout();
 		TLMDGlyphTextLayout tZALNETORGlyphTextLayout = FGlyphTextLayout;

@@ -104,8 +104,8 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
       // These values must stay equal to the DefaultValue attributes on Style, LightColor,
       // ShadowColor and SingleColor, so that default values are not streamed.
       FBorderStyle = TLMDRegionBorderStyle.rbSingle;
-      FUpColor = (TColor)(-16777196);
-      FDnColor = (TColor)(-16777200);
+      FUpColor = TColor.clBtnHighlight;
+      FDnColor = TColor.clBtnShadow;
       FSiColor = (TColor)0;
     }
 

@@ -434,7 +434,7 @@ namespace ZALNETOR.Vcl.ZALNETORShape {
             // is passed as the transparent colour to the masked draw.
             TransCol = (TColor)Borland.Vcl.Graphics.Unit.ColorToRGB(TransCol);
             // The mask's shape is drawn white, so its background must be another colour.
-            if (TransCol == (TColor)16777215)
+            if (TransCol == TColor.clWhite)
                 TransCol = (TColor)0;
             SDBmp = new TBitmap();
             // These rules match ZALNETORShapeCalc, so the inset arithmetic below lines up with the
@@ -593,13 +593,13 @@ namespace ZALNETOR.Vcl.ZALNETORShape {
                             C.Pen.Width = SBevel;
                             // The mask outline is white too, so the bitmap also covers the outline
                             // area.
-                            C.Pen.Color = (TColor)16777215;
+                            C.Pen.Color = TColor.clWhite;
                         }
 
                         C.Brush.Color = (TransCol);
                         C.Brush.Style = TBrushStyle.bsSolid;
                         C.FillRect(Borland.Vcl.Types.Unit.Rect(0, 0, W, H));
-                        C.Brush.Color = (TColor)16777215;
+                        C.Brush.Color = TColor.clWhite;
                         SCanvas = SDBmp.Canvas;
                         // The mask is drawn in local coordinates, with (0,0) at the top-left of aRect.
                         ZALNETOROffsetPointList(aList, -aRect.Left, -aRect.Top);
@@ -685,7 +685,7 @@ namespace ZALNETOR.Vcl.ZALNETORShape {
                         {
                             Bk.Assign(aBitmap);
                             // The mask is placed at the top-left of aRect on aCanvas.
-                            ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORMaskBmpDraw(aCanvas, Borland.Vcl.Types.Unit.Rect(aRect.Left, aRect.Top, aRect.Left + W, aRect.Top + H), SDBmp, Bk, (TColor)16777215, TransCol);
+                            ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORMaskBmpDraw(aCanvas, Borland.Vcl.Types.Unit.Rect(aRect.Left, aRect.Top, aRect.Left + W, aRect.Top + H), SDBmp, Bk, TColor.clWhite, TransCol);
                         }
                         finally
                         {

@@ -92,8 +92,8 @@ namespace ZALNETOR.Vcl.ZALNETORSimpleBevel
 		public TLMDSimpleBevel()
 		{
 			FColor = (TColor)0;
-			FLightColor = (TColor)(-16777196);
-			FShadowColor = (TColor)(-16777200);
+			FLightColor = TColor.clBtnHighlight;
+			FShadowColor = TColor.clBtnShadow;
 			FWidth = (TLMDBevelWidth)2;
 			FStyle = TLMDSimpleBevelStyle.sbNormal;
 		}

@@ -94,7 +94,7 @@ namespace ZALNETOR.Vcl.ZALNETORSmallBar
 			FHSpace = 3;
 			FVSpace = 3;
 			// This default has to match the DefaultValue on BarColor.
-			FColor = unchecked((Borland.Vcl.Graphics.TColor)8388608);
+			FColor = unchecked(Borland.Vcl.Graphics.TColor.clNavy);
 			FAutosize = true;
 		}
 

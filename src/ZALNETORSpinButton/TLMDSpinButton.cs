@@ -36,7 +36,7 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 			base.Width = 20;
 			FSpinButtons = TLMDSpinButtons.sbUp;
 			FTimerId = null;
-			FHotColor = (TColor)8421376;
+			FHotColor = TColor.clTeal;
 			FExtStyle = TLMDExtSpinBtnStyle.seSpinEdit;
 			FBorderStyle = TLMDBorderStyle.lsSingleRaised;
 			FUpRgn = 0;
@@ -338,15 +338,15 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 				        ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawTriangle(Bmp.Canvas, DrawRect.Left + (int)Math.Round(pw / 4.0 - 2), DrawRect.Top + (int)Math.Round(s / 4.0 - 2), 3, TLMDSpinButton.ColorFromStateAlt(this, ref state), false, !(state.PartState == TLMDButtonPartState.bpsDisabled));
 				        if (state.PartState == TLMDButtonPartState.bpsPressed)
 				        {
-				          Bmp.Canvas.Pen.Color = (TColor)8421504;
+				          Bmp.Canvas.Pen.Color = TColor.clGray;
 				          Bmp.Canvas.MoveTo(DrawRect.Right - 1, DrawRect.Top);
 				          Bmp.Canvas.LineTo(DrawRect.Left, DrawRect.Bottom - 1);
 				        }
 				        Bmp.Canvas.MoveTo(DrawRect.Right - 1, DrawRect.Top);
 				        if (state.PartState == TLMDButtonPartState.bpsPressed)
-				          Bmp.Canvas.Pen.Color = (TColor)16777215;
+				          Bmp.Canvas.Pen.Color = TColor.clWhite;
 				        else
-				          Bmp.Canvas.Pen.Color = (TColor)12632256;
+				          Bmp.Canvas.Pen.Color = TColor.clSilver;
 				        Bmp.Canvas.LineTo(DrawRect.Left - 1, DrawRect.Bottom);
 				      }
 				      else
@@ -354,21 +354,21 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 				        ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORDrawTriangle(Bmp.Canvas, DrawRect.Left + (int)Math.Round(3 * pw / 4.0 - 2), DrawRect.Top + (int)Math.Round(3 * s / 4.0 - 2), 3, TLMDSpinButton.ColorFromStateAlt(this, ref state), true, !(state.PartState == TLMDButtonPartState.bpsDisabled));
 				        if (state.PartState == TLMDButtonPartState.bpsPressed)
 				        {
-				          Bmp.Canvas.Pen.Color = (TColor)16777215;
+				          Bmp.Canvas.Pen.Color = TColor.clWhite;
 				        }
 				        else
 				        {
-				          Bmp.Canvas.Pen.Color = (TColor)8421504;
+				          Bmp.Canvas.Pen.Color = TColor.clGray;
 				        }
 				        if (state.PartState == TLMDButtonPartState.bpsPressed)
-				          Bmp.Canvas.Pen.Color = (TColor)8421504;
+				          Bmp.Canvas.Pen.Color = TColor.clGray;
 				        else
-				          Bmp.Canvas.Pen.Color = (TColor)16777215;
+				          Bmp.Canvas.Pen.Color = TColor.clWhite;
 				        Bmp.Canvas.MoveTo(DrawRect.Right, DrawRect.Top - 1);
 				        Bmp.Canvas.LineTo(DrawRect.Left - 1, DrawRect.Bottom);
 				        if (state.PartState == TLMDButtonPartState.bpsPressed)
 				        {
-				          Bmp.Canvas.Pen.Color = (TColor)12632256;
+				          Bmp.Canvas.Pen.Color = TColor.clSilver;
 				          Bmp.Canvas.MoveTo(DrawRect.Right, DrawRect.Top);
 				          Bmp.Canvas.LineTo(DrawRect.Left, DrawRect.Bottom);
 				        }
@@ -970,7 +970,7 @@ namespace ZALNETOR.Vcl.ZALNETORSpinButton
 				case TLMDButtonPartState.bpsHot:
 					return Self.FHotColor;
 				case TLMDButtonPartState.bpsDisabled:
-					return (TColor)8421504;
+					return TColor.clGray;
 			}
 			return (TColor)0;
 		}

@@ -85,7 +85,7 @@ namespace ZALNETOR.Vcl.ZALNETORTransparent
 		{
 			// This default has to match the DefaultValue on Color, or the designer treats the
 			// default as changed and stores it.
-			FColor = unchecked((Borland.Vcl.Graphics.TColor)(-16777201));
+			FColor = unchecked(Borland.Vcl.Graphics.TColor.clBtnFace);
 			FStyle = ZALNETOR.Vcl.ZALNETORGraph.TLMDTransparentMode.tpNone;
 		}
 
