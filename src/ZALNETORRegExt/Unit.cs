@@ -144,27 +144,27 @@ namespace ZALNETOR.Vcl.ZALNETORRegExt
 			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDAssist.nv.amv, TLMDTrackBar.xd.avk, TLMDStatusBar.mp.alt, TLMDButtonPanel.kj.ajq, TLMDScrollBox.nm.amo, TLMDFormDisplay.jf.aim, TLMDFormTabControl.FormTabControlFactory.arn, TLMDLImage.ny.amy, TLMDNImage.ma.ale, TLMDFill.lo.aks, TLMDPanelFill.kz.akg, TLMDShadowFill.ShadowFillFactory.asz, TLMDProgressFill.nk.amm, TLMDTechnicalLine.TechnicalLineFactory.asy, TLMDClock.mj.alo, TLMDLEDLabel.lr.akv });
 			// The assist control and its page class share one editor factory, so a change to that
 			// editor affects both.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssist.nv.amv, TLMDAssistComponentEditor.AssistComponentEditorFactory.atc);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssistPage.PageCreator.amu, TLMDAssistComponentEditor.AssistComponentEditorFactory.atc);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssist.nv.amv, TLMDAssistComponentEditor.AssistComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssistPage.PageCreator.amu, TLMDAssistComponentEditor.AssistComponentEditorFactory.Instance);
 			// The editor is bound to the custom base class rather than the registered trackbar, so
 			// every descendant of that base picks it up.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomTrackBar.rv.aqp, TLMDTrackBarComponentEditor.wt.ava);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomLImage.nx.amx, TLMDCustomLImageComponentEditor.uz.atk);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomNImage.lz.ald, TLMDNImageComponentEditor.vt.aud);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFill.lo.aks, TLMDFillComponentEditor.ve.atp);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDPanelFill.kz.akg, TLMDPanelFillComponentEditor.vu.aue);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDStatusBar.mp.alt, TLMDStatusBarComponentEditor.wk.aur);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomTrackBar.rv.aqp, TLMDTrackBarComponentEditor.TrackBarComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomLImage.nx.amx, TLMDCustomLImageComponentEditor.CustomLImageComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomNImage.lz.ald, TLMDNImageComponentEditor.NImageComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFill.lo.aks, TLMDFillComponentEditor.FillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDPanelFill.kz.akg, TLMDPanelFillComponentEditor.PanelFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDStatusBar.mp.alt, TLMDStatusBarComponentEditor.StatusBarComponentEditorFactory.Instance);
 			// A null component class and an empty property name make this editor apply to every
 			// property of the LED type on any component, not just one named property.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.LMDLED.TLMDLED), (ComponentClass)null, "", TLMDLEDProperty.pk.aoi);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.LMDLED.TLMDLED), (ComponentClass)null, "", TLMDLEDProperty.TLMDLEDPropertyClass.Instance);
 			// Bound to the custom label base, so the registered LED label gets this editor through
 			// inheritance.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDLEDCustomLabel.lq.aku, TLMDLEDLabelComponentEditor.vp.atz);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDClock.mj.alo, TLMDClockComponentEditor.ux.ati);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormDisplay.jf.aim, TLMDFormDisplayComponentEditor.vi.ats);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDProgressFill.nk.amm, TLMDProgressFillComponentEditor.vz.aug);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDShadowFill.ShadowFillFactory.asz, TLMDShadowFillComponentEditor.wb.aui);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDTechnicalLine.TechnicalLineFactory.asy, TLMDTechnicalLineComponentEditor.wi.aup);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDLEDCustomLabel.lq.aku, TLMDLEDLabelComponentEditor.LEDLabelComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDClock.mj.alo, TLMDClockComponentEditor.ClockComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormDisplay.jf.aim, TLMDFormDisplayComponentEditor.FormDisplayComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDProgressFill.nk.amm, TLMDProgressFillComponentEditor.ProgressFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDShadowFill.ShadowFillFactory.asz, TLMDShadowFillComponentEditor.ShadowFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDTechnicalLine.TechnicalLineFactory.asy, TLMDTechnicalLineComponentEditor.TechnicalLineComponentEditorFactory.Instance);
 		} //Unit.Register;
 		public static void InitializeExtended()
 		{

@@ -102,12 +102,12 @@ namespace ZALNETOR.Vcl.ZALNETORRegForm
 			// Five classes go to the form page; the back class is the only one here without its
 			// own editor call.
 			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDForm.gs.agd, TLMDBack.BackClassInfo.Prototype, TLMDFormFill.FormFillFactory.arl, TLMDFormShadow.FormShadowFactory.arm, TLMDFormStyler.FormStylerFactory.Instance });
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDForm.gs.agd, TLMDFormComponentEditor.vg.atr);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormStyler.FormStylerFactory.Instance, TLMDFormStylerComponentEditor.vj.att);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDForm.gs.agd, TLMDFormComponentEditor.FormComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormStyler.FormStylerFactory.Instance, TLMDFormStylerComponentEditor.FormStylerComponentEditorFactory.Instance);
 			// The editor is bound to the custom form-fill base, so the registered form fill
 			// receives it through inheritance.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomFormFill.FormFillFactory.agb, TLMDFormFillComponentEditor.vf.atq);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormShadow.FormShadowFactory.arm, TLMDShadowComponentEditor.wd.auk);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomFormFill.FormFillFactory.agb, TLMDFormFillComponentEditor.FormFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormShadow.FormShadowFactory.arm, TLMDShadowComponentEditor.ShadowComponentEditorFactory.Instance);
 		} //Unit.Register;
 		public static void InitializeForms()
 		{

@@ -110,16 +110,16 @@ namespace ZALNETOR.Vcl.ZALNETORRegListControls
 			// Nine controls go on the list page; the plain combo, font size, printer and drive
 			// combo boxes get no editor below, so they keep the default designer.
 			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDListBox.TLMDListBoxFactory.aht, TLMDImageListBox.ImageListBoxFactory.arx, TLMDComboBox.nl.amn, TLMDImageComboBox.nz.amz, TLMDColorComboBox.kx.ake, TLMDFontComboBox.sm.are, TLMDFontSizeComboBox.sq.arh, TLMDPrinterComboBox.PrinterComboBoxFactory.ast, TLMDDriveComboBox.rz.aqt });
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDColorComboBox.kx.ake, TLMDColorComboBoxComponentEditor.uv.atg);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFontComboBox.sm.are, TLMDFontComboBoxComponentEditor.uw.ath);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageComboBox.nz.amz, TLMDImageComboBoxComponentEditor.wo.auv);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageListBox.ImageListBoxFactory.arx, TLMDImageListBoxComponentEditor.wn.auu);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDColorComboBox.kx.ake, TLMDColorComboBoxComponentEditor.ColorComboBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFontComboBox.sm.are, TLMDFontComboBoxComponentEditor.FontComboBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageComboBox.nz.amz, TLMDImageComboBoxComponentEditor.ImageComboBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageListBox.ImageListBoxFactory.arx, TLMDImageListBoxComponentEditor.ImageListBoxComponentEditorFactory.Instance);
 			// Bound to the custom list box base, so every descendant, including the image list
 			// box, inherits this editor unless a more specific one applies.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomListBox.TLMDCustomListBoxFactory.Instance, TLMDCustomListBoxComponentEditor.wm.aut);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomListBox.TLMDCustomListBoxFactory.Instance, TLMDCustomListBoxComponentEditor.CustomListBoxComponentEditorFactory.Instance);
 			// A more specific editor for the list box itself, which would otherwise fall back to
 			// the one registered for its base.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDListBox.TLMDListBoxFactory.aht, TLMDListBoxComponentEditor.vq.aua);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDListBox.TLMDListBoxFactory.aht, TLMDListBoxComponentEditor.ListBoxComponentEditorFactory.Instance);
 		} //Unit.Register;
 		public static void InitializeListControls()
 		{

@@ -21,18 +21,18 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDLEDLabelComponentEditor : TComponentEditor
     {
-        public class vp : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        public class LEDLabelComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
         {
-            public static vp atz;
+            public static LEDLabelComponentEditorFactory Instance;
 
-            public vp()
+            public LEDLabelComponentEditorFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDLEDLabelComponentEditor).TypeHandle;
             }
 
-            static vp()
+            static LEDLabelComponentEditorFactory()
             {
-                atz = new vp();
+                Instance = new LEDLabelComponentEditorFactory();
             }
         }
 

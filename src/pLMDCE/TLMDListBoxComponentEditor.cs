@@ -23,18 +23,18 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDListBoxComponentEditor : TDefaultEditor
     {
-        public class vq : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        public class ListBoxComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
         {
-            public static vq aua;
+            public static ListBoxComponentEditorFactory Instance;
 
-            public vq()
+            public ListBoxComponentEditorFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDListBoxComponentEditor).TypeHandle;
             }
 
-            static vq()
+            static ListBoxComponentEditorFactory()
             {
-                aua = new vq();
+                Instance = new ListBoxComponentEditorFactory();
             }
         }
 

@@ -23,18 +23,18 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDNImageComponentEditor : TComponentEditor
     {
-        public class vt : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        public class NImageComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
         {
-            public static vt aud;
+            public static NImageComponentEditorFactory Instance;
 
-            public vt()
+            public NImageComponentEditorFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDNImageComponentEditor).TypeHandle;
             }
 
-            static vt()
+            static NImageComponentEditorFactory()
             {
-                aud = new vt();
+                Instance = new NImageComponentEditorFactory();
             }
         }
 

@@ -23,18 +23,18 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDPanelFillComponentEditor : TComponentEditor
     {
-        public class vu : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        public class PanelFillComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
         {
-            public static vu aue;
+            public static PanelFillComponentEditorFactory Instance;
 
-            public vu()
+            public PanelFillComponentEditorFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDPanelFillComponentEditor).TypeHandle;
             }
 
-            static vu()
+            static PanelFillComponentEditorFactory()
             {
-                aue = new vu();
+                Instance = new PanelFillComponentEditorFactory();
             }
         }
 

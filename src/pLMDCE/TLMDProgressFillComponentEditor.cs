@@ -25,18 +25,18 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDProgressFillComponentEditor : TLMDProgressComponentEditor
     {
-        public class vz : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        public class ProgressFillComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
         {
-            public static vz aug;
+            public static ProgressFillComponentEditorFactory Instance;
 
-            public vz()
+            public ProgressFillComponentEditorFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDProgressFillComponentEditor).TypeHandle;
             }
 
-            static vz()
+            static ProgressFillComponentEditorFactory()
             {
-                aug = new vz();
+                Instance = new ProgressFillComponentEditorFactory();
             }
         }
 

@@ -13,18 +13,18 @@
 		/// </summary>
 		public class TLMDShadowComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
-			public class wd : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			public class ShadowComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
 			{
-				public static wd auk;
+				public static ShadowComponentEditorFactory Instance;
 
-				public wd()
+				public ShadowComponentEditorFactory()
 				{
 					FInstanceTypeHandle = typeof(TLMDShadowComponentEditor).TypeHandle;
 				}
 
-				static wd()
+				static ShadowComponentEditorFactory()
 				{
-					auk = new wd();
+					Instance = new ShadowComponentEditorFactory();
 				}
 			}
 

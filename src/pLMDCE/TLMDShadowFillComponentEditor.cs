@@ -21,18 +21,18 @@ namespace ZALNETOR.Vcl.pLMDCE
     /// </summary>
     public class TLMDShadowFillComponentEditor : TComponentEditor
     {
-        public class wb : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        public class ShadowFillComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
         {
-            public static wb aui;
+            public static ShadowFillComponentEditorFactory Instance;
 
-            public wb()
+            public ShadowFillComponentEditorFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDShadowFillComponentEditor).TypeHandle;
             }
 
-            static wb()
+            static ShadowFillComponentEditorFactory()
             {
-                aui = new wb();
+                Instance = new ShadowFillComponentEditorFactory();
             }
         }
 

@@ -13,18 +13,18 @@
 		/// </summary>
 		public class TLMDTechnicalLineComponentEditor : Borland.Vcl.Design.DesignEditors.TComponentEditor
 		{
-			public class wi : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+			public class TechnicalLineComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
 			{
-				public static wi aup;
+				public static TechnicalLineComponentEditorFactory Instance;
 
-				public wi()
+				public TechnicalLineComponentEditorFactory()
 				{
 					FInstanceTypeHandle = typeof(TLMDTechnicalLineComponentEditor).TypeHandle;
 				}
 
-				static wi()
+				static TechnicalLineComponentEditorFactory()
 				{
-					aup = new wi();
+					Instance = new TechnicalLineComponentEditorFactory();
 				}
 			}
 

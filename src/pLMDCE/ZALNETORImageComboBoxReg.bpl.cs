@@ -58,18 +58,18 @@ namespace ZALNETOR.Vcl.pLMDCE
   /// </summary>
   public class TLMDImageComboBoxComponentEditor : TComponentEditor
   { 
-		public class wo : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+		public class ImageComboBoxComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
 		{
-			public static wo auv;
+			public static ImageComboBoxComponentEditorFactory Instance;
 
-			public wo()
+			public ImageComboBoxComponentEditorFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDImageComboBoxComponentEditor).TypeHandle;
 			}
 
-			static wo()
+			static ImageComboBoxComponentEditorFactory()
 			{
-				auv = new wo();
+				Instance = new ImageComboBoxComponentEditorFactory();
 			}
 		}
 

@@ -56,18 +56,18 @@ namespace ZALNETOR.Vcl.pLMDCE
   /// </summary>
   public class TLMDImageListBoxComponentEditor : TComponentEditor
   { 
-		public class wn : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+		public class ImageListBoxComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
 		{
-			public static wn auu;
+			public static ImageListBoxComponentEditorFactory Instance;
 
-			public wn()
+			public ImageListBoxComponentEditorFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDImageListBoxComponentEditor).TypeHandle;
 			}
 
-			static wn()
+			static ImageListBoxComponentEditorFactory()
 			{
-				auu = new wn();
+				Instance = new ImageListBoxComponentEditorFactory();
 			}
 		}
 

@@ -56,18 +56,18 @@ namespace ZALNETOR.Vcl.pLMDCE
   /// </summary>
   public class TLMDCustomListBoxComponentEditor : TComponentEditor
   {
-    public class wm : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    public class CustomListBoxComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
     {
-        public static wm aut;
+        public static CustomListBoxComponentEditorFactory Instance;
 
-        public wm()
+        public CustomListBoxComponentEditorFactory()
         {
             FInstanceTypeHandle = typeof(TLMDCustomListBoxComponentEditor).TypeHandle;
         }
 
-        static wm()
+        static CustomListBoxComponentEditorFactory()
         {
-            aut = new wm();
+            Instance = new CustomListBoxComponentEditorFactory();
         }
     }
 

@@ -372,18 +372,18 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> depend components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFillComponentEditor: TComponentEditor {
-    public class ve : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    public class FillComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
     {
-        public static ve atp;
+        public static FillComponentEditorFactory Instance;
 
-        public ve()
+        public FillComponentEditorFactory()
         {
             FInstanceTypeHandle = typeof(TLMDFillComponentEditor).TypeHandle;
         }
 
-        static ve()
+        static FillComponentEditorFactory()
         {
-            atp = new ve();
+            Instance = new FillComponentEditorFactory();
         }
     }
 
@@ -457,18 +457,18 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> skinned form components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormFillComponentEditor: TComponentEditor {
-    public class vf : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    public class FormFillComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
     {
-        public static vf atq;
+        public static FormFillComponentEditorFactory Instance;
 
-        public vf()
+        public FormFillComponentEditorFactory()
         {
             FInstanceTypeHandle = typeof(TLMDFormFillComponentEditor).TypeHandle;
         }
 
-        static vf()
+        static FormFillComponentEditorFactory()
         {
-            atq = new vf();
+            Instance = new FormFillComponentEditorFactory();
         }
     }
 
@@ -566,18 +566,18 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> skinned form components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormComponentEditor: TComponentEditor {
-    public class vg : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    public class FormComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
     {
-        public static vg atr;
+        public static FormComponentEditorFactory Instance;
 
-        public vg()
+        public FormComponentEditorFactory()
         {
             FInstanceTypeHandle = typeof(TLMDFormComponentEditor).TypeHandle;
         }
 
-        static vg()
+        static FormComponentEditorFactory()
         {
-            atr = new vg();
+            Instance = new FormComponentEditorFactory();
         }
     }
 
@@ -663,18 +663,18 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> form display components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormDisplayComponentEditor: TComponentEditor {
-    public class vi : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    public class FormDisplayComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
     {
-        public static vi ats;
+        public static FormDisplayComponentEditorFactory Instance;
 
-        public vi()
+        public FormDisplayComponentEditorFactory()
         {
             FInstanceTypeHandle = typeof(TLMDFormDisplayComponentEditor).TypeHandle;
         }
 
-        static vi()
+        static FormDisplayComponentEditorFactory()
         {
-            ats = new vi();
+            Instance = new FormDisplayComponentEditorFactory();
         }
     }
 
@@ -736,18 +736,18 @@ namespace ZALNETOR.Vcl.pLMDCE {
   /// <summary><para>Contains package level classes, functions and procedures to provide the <b>IDE</b> component editors for <b>ZALNETOR</b> form styler components.</para></summary>
   /// <category index="40">Package ZALNETORPkReg</category>
   public class TLMDFormStylerComponentEditor: TComponentEditor {
-    public class vj : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    public class FormStylerComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
     {
-        public static vj att;
+        public static FormStylerComponentEditorFactory Instance;
 
-        public vj()
+        public FormStylerComponentEditorFactory()
         {
             FInstanceTypeHandle = typeof(TLMDFormStylerComponentEditor).TypeHandle;
         }
 
-        static vj()
+        static FormStylerComponentEditorFactory()
         {
-            att = new vj();
+            Instance = new FormStylerComponentEditorFactory();
         }
     }
 

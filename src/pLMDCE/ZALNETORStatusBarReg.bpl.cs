@@ -56,18 +56,18 @@ namespace ZALNETOR.Vcl.pLMDCE
   /// </summary>
   public class TLMDStatusBarComponentEditor : TComponentEditor
   {
-    public class wk : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+    public class StatusBarComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
     {
-        public static wk aur;
+        public static StatusBarComponentEditorFactory Instance;
 
-        public wk()
+        public StatusBarComponentEditorFactory()
         {
             FInstanceTypeHandle = typeof(TLMDStatusBarComponentEditor).TypeHandle;
         }
 
-        static wk()
+        static StatusBarComponentEditorFactory()
         {
-            aur = new wk();
+            Instance = new StatusBarComponentEditorFactory();
         }
     }
 

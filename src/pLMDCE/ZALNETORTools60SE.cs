@@ -32,7 +32,7 @@ namespace ZALNETOR.Vcl
         {
             public class AssistComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
             {
-                public static AssistComponentEditorFactory atc;
+                public static AssistComponentEditorFactory Instance;
 
                 public AssistComponentEditorFactory()
                 {
@@ -41,7 +41,7 @@ namespace ZALNETOR.Vcl
 
                 static AssistComponentEditorFactory()
                 {
-                    atc = new AssistComponentEditorFactory();
+                    Instance = new AssistComponentEditorFactory();
                 }
             }
 
@@ -562,18 +562,18 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDColorComboBoxComponentEditor : TComponentEditor
         {
-            public class uv : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            public class ColorComboBoxComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
             {
-                public static uv atg;
+                public static ColorComboBoxComponentEditorFactory Instance;
 
-                public uv()
+                public ColorComboBoxComponentEditorFactory()
                 {
                     FInstanceTypeHandle = typeof(TLMDColorComboBoxComponentEditor).TypeHandle;
                 }
 
-                static uv()
+                static ColorComboBoxComponentEditorFactory()
                 {
-                    atg = new uv();
+                    Instance = new ColorComboBoxComponentEditorFactory();
                 }
             }
 
@@ -634,18 +634,18 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDFontComboBoxComponentEditor : TComponentEditor
         {
-            public class uw : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            public class FontComboBoxComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
             {
-                public static uw ath;
+                public static FontComboBoxComponentEditorFactory Instance;
 
-                public uw()
+                public FontComboBoxComponentEditorFactory()
                 {
                     FInstanceTypeHandle = typeof(TLMDFontComboBoxComponentEditor).TypeHandle;
                 }
 
-                static uw()
+                static FontComboBoxComponentEditorFactory()
                 {
-                    ath = new uw();
+                    Instance = new FontComboBoxComponentEditorFactory();
                 }
             }
 
@@ -707,18 +707,18 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDClockComponentEditor : TComponentEditor
         {
-            public class ux : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            public class ClockComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
             {
-                public static ux ati;
+                public static ClockComponentEditorFactory Instance;
 
-                public ux()
+                public ClockComponentEditorFactory()
                 {
                     FInstanceTypeHandle = typeof(TLMDClockComponentEditor).TypeHandle;
                 }
 
-                static ux()
+                static ClockComponentEditorFactory()
                 {
-                    ati = new ux();
+                    Instance = new ClockComponentEditorFactory();
                 }
             }
 
@@ -958,18 +958,18 @@ namespace ZALNETOR.Vcl
         /// </summary>
         public class TLMDCustomLImageComponentEditor : TComponentEditor
         {
-            public class uz : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+            public class CustomLImageComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
             {
-                public static uz atk;
+                public static CustomLImageComponentEditorFactory Instance;
 
-                public uz()
+                public CustomLImageComponentEditorFactory()
                 {
                     FInstanceTypeHandle = typeof(TLMDCustomLImageComponentEditor).TypeHandle;
                 }
 
-                static uz()
+                static CustomLImageComponentEditorFactory()
                 {
-                    atk = new uz();
+                    Instance = new CustomLImageComponentEditorFactory();
                 }
             }
 

@@ -481,18 +481,18 @@ namespace ZALNETOR.Vcl.pLMDCE
     }
     public class TLMDTrackBarComponentEditor : TComponentEditor
     {
-        public class wt : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
+        public class TrackBarComponentEditorFactory : Borland.Vcl.Design.DesignIntf.TBaseComponentEditor.ComponentEditorClass
         {
-            public static wt ava;
+            public static TrackBarComponentEditorFactory Instance;
 
-            public wt()
+            public TrackBarComponentEditorFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDTrackBarComponentEditor).TypeHandle;
             }
 
-            static wt()
+            static TrackBarComponentEditorFactory()
             {
-                ava = new wt();
+                Instance = new TrackBarComponentEditorFactory();
             }
         }
 

@@ -577,18 +577,18 @@ namespace ZALNETOR.Vcl.pZALNETORPe
 	/// </remarks>
 	public class TLMDLEDProperty : Borland.Vcl.Design.DesignEditors.TClassProperty
 	{
-		public class pk : Borland.Delphi.System.TClass
+		public class TLMDLEDPropertyClass : Borland.Delphi.System.TClass
 		{
-			public static pk aoi;
+			public static TLMDLEDPropertyClass Instance;
 
-			public pk()
+			public TLMDLEDPropertyClass()
 			{
 				FInstanceTypeHandle = typeof(TLMDLEDProperty).TypeHandle;
 			}
 
-			static pk()
+			static TLMDLEDPropertyClass()
 			{
-				aoi = new pk();
+				Instance = new TLMDLEDPropertyClass();
 			}
 		}
 
