@@ -6,14 +6,14 @@ namespace ZALNETOR.Vcl.LMDCFCSettingObject {
 		/// </summary>
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public partial class ColorObjectFactory : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2 {
-			public static ColorObjectFactory ago;
+		public partial class ColorObjectFactory : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory {
+			public static new ColorObjectFactory Instance;
 			public ColorObjectFactory() {
 				FInstanceTypeHandle = typeof(TLMDColorObject).TypeHandle;
-				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 			static ColorObjectFactory() {
-				ago = new global::ZALNETOR.Vcl.LMDCFCSettingObject.TLMDColorObject.ColorObjectFactory();
+				Instance = new global::ZALNETOR.Vcl.LMDCFCSettingObject.TLMDColorObject.ColorObjectFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDColorObject).TypeHandle);
 			}
 			public override object CreateInstance() {

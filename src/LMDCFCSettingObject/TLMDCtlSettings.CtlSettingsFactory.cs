@@ -6,14 +6,14 @@ namespace ZALNETOR.Vcl.LMDCFCSettingObject {
 		/// </summary>
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public partial class CtlSettingsFactory : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2 {
-			public static CtlSettingsFactory agp;
+		public partial class CtlSettingsFactory : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory {
+			public static new CtlSettingsFactory Instance;
 			public CtlSettingsFactory() {
 				FInstanceTypeHandle = typeof(TLMDCtlSettings).TypeHandle;
-				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 			static CtlSettingsFactory() {
-				agp = new global::ZALNETOR.Vcl.LMDCFCSettingObject.TLMDCtlSettings.CtlSettingsFactory();
+				Instance = new global::ZALNETOR.Vcl.LMDCFCSettingObject.TLMDCtlSettings.CtlSettingsFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCtlSettings).TypeHandle);
 			}
 			public override object CreateInstance() {

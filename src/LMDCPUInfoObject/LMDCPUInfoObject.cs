@@ -386,7 +386,7 @@ namespace ZALNETOR.Vcl.LMDCPUInfoObject
     /*-------------------------------------------------------------------------*/
     [CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public partial class CpuInfoObjectFactory : TLMDObject.ClassInfo2
+    public partial class CpuInfoObjectFactory : TLMDObject.ObjectFactory
     {
       public static CpuInfoObjectFactory instance;
 
@@ -396,7 +396,7 @@ namespace ZALNETOR.Vcl.LMDCPUInfoObject
         FInstanceTypeHandle = typeof(TLMDCPUInfoObject).TypeHandle;
         // Links to the parent class info, mirroring that TLMDCPUInfoObject derives from
         // TLMDObject.
-        FClassParent = TLMDObject.ClassInfo2.aek;
+        FClassParent = TLMDObject.ObjectFactory.Instance;
       }
       static CpuInfoObjectFactory()
       {

@@ -170,19 +170,19 @@ namespace ZALNETOR.Vcl.LMDLED
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class LEDClassInfo : TLMDObject.ClassInfo2
+		public class LEDClassInfo : TLMDObject.ObjectFactory
 		{
-			public static LEDClassInfo ait;
+			public static new LEDClassInfo Instance;
 
 			public LEDClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDLED).TypeHandle;
-				FClassParent = TLMDObject.ClassInfo2.aek;
+				FClassParent = TLMDObject.ObjectFactory.Instance;
 			}
 
 			static LEDClassInfo()
 			{
-				ait = new LEDClassInfo();
+				Instance = new LEDClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLED).TypeHandle);
 			}
 

@@ -33,14 +33,14 @@ public partial class TLMDScrollBarObject : ZALNETORObject.TLMDObject, System.IDi
   
 [ComVisible(false)]
   [CLSCompliant(false)]
-  public new partial class ScrollBarObjectFactory : ZALNETORObject.TLMDObject.ClassInfo2
+  public new partial class ScrollBarObjectFactory : ZALNETORObject.TLMDObject.ObjectFactory
   {
-    public static ScrollBarObjectFactory Instance;
+    public static new ScrollBarObjectFactory Instance;
 
     public ScrollBarObjectFactory()
     {
       FInstanceTypeHandle = typeof (TLMDScrollBarObject).TypeHandle;
-      FClassParent=ZALNETORObject.TLMDObject.ClassInfo2.aek;
+      FClassParent=ZALNETORObject.TLMDObject.ObjectFactory.Instance;
     }
 
     static ScrollBarObjectFactory()

@@ -32,13 +32,13 @@ public partial class TLMD3DCaption : ZALNETOR.Vcl.ZALNETORObject.TLMDObject
 
   [System.Runtime.InteropServices.ComVisibleAttribute(false)]
   [System.CLSCompliantAttribute(false)]
-  public partial class Caption3DFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+  public partial class Caption3DFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
   {
-    public static Caption3DFactory Instance;
+    public static new Caption3DFactory Instance;
     public Caption3DFactory()
     {
       FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETOR3DCaption.TLMD3DCaption).TypeHandle;
-      FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+      FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
     }
     static Caption3DFactory()
     {

@@ -6,14 +6,14 @@ namespace ZALNETOR.Vcl.ZALNETORBevel {
 		/// </summary>
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public partial class BevelFactory : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2 {
-			public static BevelFactory agn;
+		public partial class BevelFactory : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory {
+			public static new BevelFactory Instance;
 			public BevelFactory() {
 				FInstanceTypeHandle = typeof(TLMDBevel).TypeHandle;
-				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 			static BevelFactory() {
-				agn = new global::ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel.BevelFactory();
+				Instance = new global::ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel.BevelFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDBevel).TypeHandle);
 			}
 			public override object CreateInstance() {

@@ -610,19 +610,19 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapEffectObject
         
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class BitmapEffectObjectFactory : ZALNETORObject.TLMDObject.ClassInfo2
+        public partial class BitmapEffectObjectFactory : ZALNETORObject.TLMDObject.ObjectFactory
         {
-            public static BitmapEffectObjectFactory Instance2;
+            public static new BitmapEffectObjectFactory Instance;
             
             public BitmapEffectObjectFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDBitmapEffectObject).TypeHandle;
-                FClassParent = ZALNETORObject.TLMDObject.ClassInfo2.aek;
+                FClassParent = ZALNETORObject.TLMDObject.ObjectFactory.Instance;
             }
             
             static BitmapEffectObjectFactory()
             {
-                Instance2 = new BitmapEffectObjectFactory();
+                Instance = new BitmapEffectObjectFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDBitmapEffectObject).TypeHandle);
             }
             

@@ -23,19 +23,19 @@ namespace ZALNETOR.Vcl.ZALNETORCaption
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class CaptionFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class CaptionFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
-			public static CaptionFactory ajc;
+			public static new CaptionFactory Instance;
 
 			public CaptionFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TLMDCaption).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 
 			static CaptionFactory()
 			{
-				ajc = new ZALNETOR.Vcl.ZALNETORCaption.TLMDCaption.CaptionFactory();
+				Instance = new ZALNETOR.Vcl.ZALNETORCaption.TLMDCaption.CaptionFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCaption).TypeHandle);
 			}
 

@@ -18,19 +18,19 @@ namespace ZALNETOR.Vcl.ZALNETORCaret
 	{
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class CaretFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class CaretFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
-			public static CaretFactory ajh;
+			public static new CaretFactory Instance;
 
 			public CaretFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TLMDCaret).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 
 			static CaretFactory()
 			{
-				ajh = new ZALNETOR.Vcl.ZALNETORCaret.TLMDCaret.CaretFactory();
+				Instance = new ZALNETOR.Vcl.ZALNETORCaret.TLMDCaret.CaretFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCaret).TypeHandle);
 			}
 

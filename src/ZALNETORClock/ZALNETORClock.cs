@@ -110,14 +110,14 @@ public partial class TLMDClockHand : ZALNETORObject.TLMDObject
 
   [ComVisible(false)]
   [CLSCompliant(false)]
-  public partial class ClockHandFactory : ZALNETORObject.TLMDObject.ClassInfo2
+  public partial class ClockHandFactory : ZALNETORObject.TLMDObject.ObjectFactory
   {
-    public static ClockHandFactory Instance;
+    public static new ClockHandFactory Instance;
 
     public ClockHandFactory()
     {
       FInstanceTypeHandle = typeof (TLMDClockHand).TypeHandle;
-      FClassParent = ZALNETORObject.TLMDObject.ClassInfo2.aek;
+      FClassParent = ZALNETORObject.TLMDObject.ObjectFactory.Instance;
     }
 
     static ClockHandFactory()
@@ -247,14 +247,14 @@ public partial class TLMDTimeInterval : ZALNETORObject.TLMDObject
 
   [ComVisible(false)]
   [CLSCompliant(false)]
-  public partial class TimeIntervalFactory : ZALNETORObject.TLMDObject.ClassInfo2
+  public partial class TimeIntervalFactory : ZALNETORObject.TLMDObject.ObjectFactory
   {
-    public static TimeIntervalFactory Instance;
+    public static new TimeIntervalFactory Instance;
 
     public TimeIntervalFactory()
     {
       FInstanceTypeHandle = typeof (TLMDTimeInterval).TypeHandle;
-      FClassParent = ZALNETORObject.TLMDObject.ClassInfo2.aek;
+      FClassParent = ZALNETORObject.TLMDObject.ObjectFactory.Instance;
     }
 
     static TimeIntervalFactory()
@@ -350,14 +350,14 @@ public partial class TLMDTimeOffset : ZALNETORObject.TLMDObject
 
   [ComVisible(false)]
   [CLSCompliant(false)]
-  public partial class TimeOffsetFactory : ZALNETORObject.TLMDObject.ClassInfo2
+  public partial class TimeOffsetFactory : ZALNETORObject.TLMDObject.ObjectFactory
   {
-    public static TimeOffsetFactory Instance;
+    public static new TimeOffsetFactory Instance;
 
     public TimeOffsetFactory()
     {
       FInstanceTypeHandle = typeof (TLMDTimeOffset).TypeHandle;
-      FClassParent = ZALNETORObject.TLMDObject.ClassInfo2.aek;
+      FClassParent = ZALNETORObject.TLMDObject.ObjectFactory.Instance;
     }
 
     static TimeOffsetFactory()

@@ -284,14 +284,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public partial class MemoStringsClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class MemoStringsClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
 			public static MemoStringsClassInfo Prototype;
 
 			public MemoStringsClassInfo() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORCustomMemo.TLMDMemoStrings).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 
 			/// <summary>
@@ -414,14 +414,14 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMemo
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public partial class MarginObjectClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class MarginObjectClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
 			public static MarginObjectClassInfo Prototype;
 
 			public MarginObjectClassInfo() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORCustomMemo.TLMDMarginObject).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 
 			static MarginObjectClassInfo()

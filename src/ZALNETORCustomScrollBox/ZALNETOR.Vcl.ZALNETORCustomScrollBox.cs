@@ -51,17 +51,17 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 		[ComVisible(false)]
 		public partial class ScrollBoxBevelClassInfo : ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel.BevelFactory
 		{
-			public static ScrollBoxBevelClassInfo ahe;
+			public static new ScrollBoxBevelClassInfo Instance;
 
 			public ScrollBoxBevelClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDScrollBoxBevel).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel.BevelFactory.agn;
+				FClassParent = ZALNETOR.Vcl.ZALNETORBevel.TLMDBevel.BevelFactory.Instance;
 			}
 
 			static ScrollBoxBevelClassInfo()
 			{
-				ahe = new TLMDScrollBoxBevel.ScrollBoxBevelClassInfo();
+				Instance = new TLMDScrollBoxBevel.ScrollBoxBevelClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDScrollBoxBevel).TypeHandle);
 			}
 

@@ -185,19 +185,19 @@ namespace ZALNETOR.Vcl.ZALNETORDateTime
 
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class DateTimeClassInfo : TLMDObject.ClassInfo2
+		public class DateTimeClassInfo : TLMDObject.ObjectFactory
 		{
-			public static DateTimeClassInfo aiv;
+			public static new DateTimeClassInfo Instance;
 
 			public DateTimeClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDDateTime).TypeHandle;
-				FClassParent = TLMDObject.ClassInfo2.aek;
+				FClassParent = TLMDObject.ObjectFactory.Instance;
 			}
 
 			static DateTimeClassInfo()
 			{
-				aiv = new DateTimeClassInfo();
+				Instance = new DateTimeClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDDateTime).TypeHandle);
 			}
 

@@ -334,7 +334,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 		/// </summary>
 		public bool GetTransparent(TControl aControl)
 		{
-			LMDCFCSettingObject.TLMDCtlSettings SettingObject = GetStateObject(aControl, LMDCFCSettingObject.TLMDCtlSettings.CtlSettingsFactory.agp) as LMDCFCSettingObject.TLMDCtlSettings;
+			LMDCFCSettingObject.TLMDCtlSettings SettingObject = GetStateObject(aControl, LMDCFCSettingObject.TLMDCtlSettings.CtlSettingsFactory.Instance) as LMDCFCSettingObject.TLMDCtlSettings;
 			if(SettingObject != null)
 				return SettingObject.Transparent;
 			else
@@ -351,7 +351,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 	
 		public TColor GetBackColor(TControl aControl)
 		{
-			LMDCFCSettingObject.TLMDColorObject SettingObject = GetStateObject(aControl, LMDCFCSettingObject.TLMDColorObject.ColorObjectFactory.ago) as LMDCFCSettingObject.TLMDColorObject;
+			LMDCFCSettingObject.TLMDColorObject SettingObject = GetStateObject(aControl, LMDCFCSettingObject.TLMDColorObject.ColorObjectFactory.Instance) as LMDCFCSettingObject.TLMDColorObject;
 			if(SettingObject != null)
 				return SettingObject.Color;
 			else
@@ -360,17 +360,17 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 	
 		public ZALNETORFillObject.TLMDFillObject GetFillObject(TControl aControl)
 		{
-			return GetStateObject(aControl, ZALNETORFillObject.TLMDFillObject.FillObjectClassInfo.agi) as ZALNETORFillObject.TLMDFillObject;
+			return GetStateObject(aControl, ZALNETORFillObject.TLMDFillObject.FillObjectClassInfo.Instance) as ZALNETORFillObject.TLMDFillObject;
 		}
 	
 		public ZALNETORBitmapEffectObject.TLMDBitmapEffectObject GetBackFX(TControl aControl)
 		{
-			return GetStateObject(aControl, ZALNETORBitmapEffectObject.TLMDBitmapEffectObject.BitmapEffectObjectFactory.Instance2) as ZALNETORBitmapEffectObject.TLMDBitmapEffectObject;
+			return GetStateObject(aControl, ZALNETORBitmapEffectObject.TLMDBitmapEffectObject.BitmapEffectObjectFactory.Instance) as ZALNETORBitmapEffectObject.TLMDBitmapEffectObject;
 		}
 	
 		public bool GetBorderCtlXP(TControl aControl)
 		{
-			LMDCFCSettingObject.TLMDCtlSettings SettingObject = GetStateObject(aControl, LMDCFCSettingObject.TLMDCtlSettings.CtlSettingsFactory.agp) as LMDCFCSettingObject.TLMDCtlSettings;
+			LMDCFCSettingObject.TLMDCtlSettings SettingObject = GetStateObject(aControl, LMDCFCSettingObject.TLMDCtlSettings.CtlSettingsFactory.Instance) as LMDCFCSettingObject.TLMDCtlSettings;
 			if(SettingObject != null)
 				return SettingObject.CtlXP;
 			else
@@ -387,7 +387,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 	
 		public ZALNETORBevel.TLMDBevel GetBevel(TControl aControl)
 		{
-			return GetStateObject(aControl, ZALNETORBevel.TLMDBevel.BevelFactory.agn) as ZALNETORBevel.TLMDBevel;
+			return GetStateObject(aControl, ZALNETORBevel.TLMDBevel.BevelFactory.Instance) as ZALNETORBevel.TLMDBevel;
 		}
 	
 		public LMDCFCStateObject.TLMDCFCStateObject findState(TControl aControl)

@@ -6,14 +6,14 @@ namespace ZALNETOR.Vcl.ZALNETORFillObject {
 		/// </summary>
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public partial class FillObjectClassInfo : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2 {
-			public static FillObjectClassInfo agi;
+		public partial class FillObjectClassInfo : global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory {
+			public static new FillObjectClassInfo Instance;
 			public FillObjectClassInfo() {
 				FInstanceTypeHandle = typeof(TLMDFillObject).TypeHandle;
-				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = global::ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 			static FillObjectClassInfo() {
-				agi = new global::ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject.FillObjectClassInfo();
+				Instance = new global::ZALNETOR.Vcl.ZALNETORFillObject.TLMDFillObject.FillObjectClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFillObject).TypeHandle);
 			}
 			public override object CreateInstance() {

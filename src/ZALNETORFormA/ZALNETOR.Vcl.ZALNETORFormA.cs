@@ -181,14 +181,14 @@ namespace ZALNETOR.Vcl.ZALNETORFormA
 		/// </summary>
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class AutoDockObjectFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class AutoDockObjectFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
-			public static AutoDockObjectFactory agc;
+			public static new AutoDockObjectFactory Instance;
 			public AutoDockObjectFactory()
 				: base()
 			{
 				FInstanceTypeHandle = typeof(TLMDAutoDockObject).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 			
 			/// <summary>
@@ -197,7 +197,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormA
 			/// </summary>
 			static AutoDockObjectFactory()
 			{
-				agc = new TLMDAutoDockObject.AutoDockObjectFactory();
+				Instance = new TLMDAutoDockObject.AutoDockObjectFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDAutoDockObject).TypeHandle);
 			}
 			

@@ -29,13 +29,13 @@ public partial class TLMDGlyphTextLayout : ZALNETOR.Vcl.ZALNETORObject.TLMDObjec
 
   [System.Runtime.InteropServices.ComVisibleAttribute(false)]
   [System.CLSCompliantAttribute(false)]
-  public partial class GlyphTextLayoutFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+  public partial class GlyphTextLayoutFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
   {
-    public static GlyphTextLayoutFactory Instance;
+    public static new GlyphTextLayoutFactory Instance;
     public GlyphTextLayoutFactory()
     {
       FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORGlyphTextLayout.TLMDGlyphTextLayout).TypeHandle;
-      FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+      FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
     }
     static GlyphTextLayoutFactory()
     {

@@ -353,16 +353,16 @@ namespace ZALNETOR.Vcl.ZALNETORGradient
 
         #region GradientClassFactory
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-        public partial class GradientClassFactory : TLMDObject.ClassInfo2
+        public partial class GradientClassFactory : TLMDObject.ObjectFactory
         {
-            public static GradientClassFactory afi;
+            public static new GradientClassFactory Instance;
             public GradientClassFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDGradient).TypeHandle;
-                FClassParent = TLMDObject.ClassInfo2.aek;
+                FClassParent = TLMDObject.ObjectFactory.Instance;
             }
 
-            static GradientClassFactory() { afi = new GradientClassFactory(); }
+            static GradientClassFactory() { Instance = new GradientClassFactory(); }
             public override System.Object CreateInstance() { return new ZALNETOR.Vcl.ZALNETORGradient.TLMDGradient(); }
         }
         #endregion

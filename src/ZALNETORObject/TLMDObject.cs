@@ -16,18 +16,18 @@ namespace ZALNETOR.Vcl.ZALNETORObject
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class ClassInfo2 : TClass
+    public class ObjectFactory : TClass
     {
-      public static ClassInfo2 aek;
+      public static ObjectFactory Instance;
 
-      public ClassInfo2()
+      public ObjectFactory()
       {
         FInstanceTypeHandle = typeof(TLMDObject).TypeHandle;
       }
 
-      static ClassInfo2()
+      static ObjectFactory()
       {
-        aek = new ClassInfo2();
+        Instance = new ObjectFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TLMDObject).TypeHandle);
       }
 

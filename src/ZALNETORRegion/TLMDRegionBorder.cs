@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 	{
 	  [ComVisible(false)]
 	  [CLSCompliant(false)]
-	  public new partial class RegionBorderClassInfo : TLMDObject.ClassInfo2
+	  public new partial class RegionBorderClassInfo : TLMDObject.ObjectFactory
 	  { // thread safe class factory
       public static RegionBorderClassInfo ClassRef;
 
@@ -32,7 +32,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
       {
         // The factory creates TLMDRegionBorder instances and chains to TLMDObject's factory.
         FInstanceTypeHandle = typeof(TLMDRegionBorder).TypeHandle;
-        FClassParent        = TLMDObject.ClassInfo2.aek;
+        FClassParent        = TLMDObject.ObjectFactory.Instance;
       }
 
       static RegionBorderClassInfo() // class initializer

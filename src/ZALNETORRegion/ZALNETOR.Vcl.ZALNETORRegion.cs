@@ -840,21 +840,21 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class RegionClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class RegionClassInfo : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
-			public static RegionClassInfo agz;
+			public static new RegionClassInfo Instance;
 
 			public RegionClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDRegion).TypeHandle;
 				// Links this class info to the parent type's class info so the class hierarchy can
 				// be walked.
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 
 			static RegionClassInfo()
 			{
-				agz = new TLMDRegion.RegionClassInfo();
+				Instance = new TLMDRegion.RegionClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDRegion).TypeHandle);
 			}
 
@@ -889,17 +889,17 @@ namespace ZALNETOR.Vcl.ZALNETORRegion
 		[ComVisible(false)]
 		public partial class BorderRegionClassInfo : TLMDRegion.RegionClassInfo
 		{
-			public static BorderRegionClassInfo aha;
+			public static new BorderRegionClassInfo Instance;
 
 			public BorderRegionClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDBorderRegion).TypeHandle;
-				FClassParent = TLMDRegion.RegionClassInfo.agz;
+				FClassParent = TLMDRegion.RegionClassInfo.Instance;
 			}
 
 			static BorderRegionClassInfo()
 			{
-				aha = new TLMDBorderRegion.BorderRegionClassInfo();
+				Instance = new TLMDBorderRegion.BorderRegionClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDBorderRegion).TypeHandle);
 			}
 

@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegionMask
 	{
 	  [ComVisible(false)]
 	  [CLSCompliant(false)]
-	  public new partial class RegionMaskClassInfo : TLMDObject.ClassInfo2
+	  public new partial class RegionMaskClassInfo : TLMDObject.ObjectFactory
 	  { // thread safe class factory
       public static RegionMaskClassInfo ClassRef;
 
@@ -33,7 +33,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegionMask
         // The factory creates TLMDRegionMask instances, so its type handle and parent factory must
         // point at that class and at TLMDObject's factory.
         FInstanceTypeHandle = typeof(TLMDRegionMask).TypeHandle;
-        FClassParent        = TLMDObject.ClassInfo2.aek;
+        FClassParent        = TLMDObject.ObjectFactory.Instance;
       }
 
       static RegionMaskClassInfo() // class initializer

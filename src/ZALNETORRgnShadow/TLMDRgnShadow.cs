@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.ZALNETORRgnShadow
       {
         // The factory creates TLMDRgnShadow instances and chains to the TLMDShadow factory.
         FInstanceTypeHandle = typeof(TLMDRgnShadow).TypeHandle;
-        FClassParent        = TLMDShadow.ShadowFactory.aga;
+        FClassParent        = TLMDShadow.ShadowFactory.Instance;
       }
 
       static RgnShadowClassInfo() // class initializer

@@ -151,19 +151,19 @@ namespace ZALNETOR.Vcl.ZALNETORShadow
         }
 
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class ShadowFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+        public class ShadowFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
         {
-            public static ShadowFactory aga;
+            public static new ShadowFactory Instance;
             public ShadowFactory()
                 : base()
             {
                 FInstanceTypeHandle = typeof(TLMDShadow).TypeHandle;
-                FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+                FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
             }
 
             static ShadowFactory()
             {
-                aga = new TLMDShadow.ShadowFactory();
+                Instance = new TLMDShadow.ShadowFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDShadow).TypeHandle);
             }
 

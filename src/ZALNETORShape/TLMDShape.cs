@@ -69,19 +69,19 @@ namespace ZALNETOR.Vcl.ZALNETORShape
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class ShapeClassInfo : TLMDObject.ClassInfo2
+		public class ShapeClassInfo : TLMDObject.ObjectFactory
 		{
-			public static ShapeClassInfo aja;
+			public static new ShapeClassInfo Instance;
 
 			public ShapeClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDShape).TypeHandle;
-				FClassParent = TLMDObject.ClassInfo2.aek;
+				FClassParent = TLMDObject.ObjectFactory.Instance;
 			}
 
 			static ShapeClassInfo()
 			{
-				aja = new ShapeClassInfo();
+				Instance = new ShapeClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDShape).TypeHandle);
 			}
 

@@ -28,11 +28,11 @@ public partial class TLMDShapeButtonColor : TLMDObject {
   internal TColor FUp;
   [ComVisible( false )]
   [CLSCompliant( false )]
-  public partial class ShapeButtonColorFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2 {
+  public partial class ShapeButtonColorFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory {
     public static ShapeButtonColorFactory instance;
     public ShapeButtonColorFactory() {
       FInstanceTypeHandle = typeof(TLMDShapeButtonColor).TypeHandle;
-      FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+      FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
       }
     /// <summary>
     /// Creating the singleton and then forcing the class constructor ensures the class is

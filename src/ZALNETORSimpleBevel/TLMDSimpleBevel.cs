@@ -63,19 +63,19 @@ namespace ZALNETOR.Vcl.ZALNETORSimpleBevel
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class SimpleBevelClassInfo : TLMDObject.ClassInfo2
+		public class SimpleBevelClassInfo : TLMDObject.ObjectFactory
 		{
-			public static SimpleBevelClassInfo aiy;
+			public static new SimpleBevelClassInfo Instance;
 
 			public SimpleBevelClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDSimpleBevel).TypeHandle;
-				FClassParent = TLMDObject.ClassInfo2.aek;
+				FClassParent = TLMDObject.ObjectFactory.Instance;
 			}
 
 			static SimpleBevelClassInfo()
 			{
-				aiy = new SimpleBevelClassInfo();
+				Instance = new SimpleBevelClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDSimpleBevel).TypeHandle);
 			}
 

@@ -20,19 +20,19 @@ namespace ZALNETOR.Vcl.ZALNETORSmallBar
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class SmallBarFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class SmallBarFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
-			public static SmallBarFactory ajd;
+			public static new SmallBarFactory Instance;
 
 			public SmallBarFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(TLMDSmallBar).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 
 			static SmallBarFactory()
 			{
-				ajd = new ZALNETOR.Vcl.ZALNETORSmallBar.TLMDSmallBar.SmallBarFactory();
+				Instance = new ZALNETOR.Vcl.ZALNETORSmallBar.TLMDSmallBar.SmallBarFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDSmallBar).TypeHandle);
 			}
 

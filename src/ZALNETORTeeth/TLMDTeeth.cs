@@ -78,19 +78,19 @@ namespace ZALNETOR.Vcl.ZALNETORTeeth
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class TeethClassInfo : TLMDObject.ClassInfo2
+		public class TeethClassInfo : TLMDObject.ObjectFactory
 		{
-			public static TeethClassInfo aiz;
+			public static new TeethClassInfo Instance;
 
 			public TeethClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TLMDTeeth).TypeHandle;
-				FClassParent = TLMDObject.ClassInfo2.aek;
+				FClassParent = TLMDObject.ObjectFactory.Instance;
 			}
 
 			static TeethClassInfo()
 			{
-				aiz = new TeethClassInfo();
+				Instance = new TeethClassInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDTeeth).TypeHandle);
 			}
 

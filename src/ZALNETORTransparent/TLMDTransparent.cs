@@ -17,21 +17,21 @@ namespace ZALNETOR.Vcl.ZALNETORTransparent
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class TransparentFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2
+		public partial class TransparentFactory : ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory
 		{
-			public static TransparentFactory ajb;
+			public static new TransparentFactory Instance;
 
 			public TransparentFactory() : base()
 			{
 				// The factory hands out TLMDTransparent instances; its class parent is the shared
 				// TLMDObject class info.
 				FInstanceTypeHandle = typeof(TLMDTransparent).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ClassInfo2.aek;
+				FClassParent = ZALNETOR.Vcl.ZALNETORObject.TLMDObject.ObjectFactory.Instance;
 			}
 
 			static TransparentFactory()
 			{
-				ajb = new ZALNETOR.Vcl.ZALNETORTransparent.TLMDTransparent.TransparentFactory();
+				Instance = new ZALNETOR.Vcl.ZALNETORTransparent.TLMDTransparent.TransparentFactory();
 				// Running the instance type's static constructor here makes sure the unit it
 				// depends on is initialised before any instance is created.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDTransparent).TypeHandle);

@@ -404,17 +404,17 @@ namespace ZALNETOR.Vcl.ZALNETORWave
 
         #region WaveClassFactory
         [ComVisible(false), CLSCompliant(false)]
-        public partial class WaveClassFactory : TLMDObject.ClassInfo2
+        public partial class WaveClassFactory : TLMDObject.ObjectFactory
         {
-            public static WaveClassFactory afj;
+            public static new WaveClassFactory Instance;
 
             public WaveClassFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDWave).TypeHandle;
-                FClassParent = TLMDObject.ClassInfo2.aek;
+                FClassParent = TLMDObject.ObjectFactory.Instance;
             }
 
-            static WaveClassFactory() { afj = new WaveClassFactory(); }
+            static WaveClassFactory() { Instance = new WaveClassFactory(); }
             public override object CreateInstance() { return new TLMDWave(); }
             public virtual object CreateFromFile([In] string FileName, [In, DefaultParameterValue((LoadOptions)0)] LoadOptions Options) { return new TLMDWave(FileName, Options); }
         }
