@@ -12,18 +12,18 @@ namespace LMDLEDCustomLabel
 {
 	public partial class TLMDLEDCustomLabel : ZALNETOR.Vcl.ZALNETORGraphicControl.TLMDGraphicControl
 	{
-		public class lq : Borland.Delphi.System.ComponentClass
+		public class LEDCustomLabelFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static lq aku;
+			public static LEDCustomLabelFactory Instance;
 
-			public lq()
+			public LEDCustomLabelFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDLEDCustomLabel).TypeHandle;
 			}
 
-			static lq()
+			static LEDCustomLabelFactory()
 			{
-				aku = new lq();
+				Instance = new LEDCustomLabelFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLEDCustomLabel).TypeHandle);
 			}
 

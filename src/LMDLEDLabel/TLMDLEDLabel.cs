@@ -16,18 +16,18 @@ namespace LMDLEDLabel
 	/// </summary>
 	public class TLMDLEDLabel : ZALNETOR.Vcl.LMDLEDCustomLabel.TLMDLEDCustomLabel
 	{
-		public class lr : Borland.Delphi.System.ComponentClass
+		public class LEDLabelFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static lr akv;
+			public static LEDLabelFactory Instance;
 
-			public lr()
+			public LEDLabelFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDLEDLabel).TypeHandle;
 			}
 
-			static lr()
+			static LEDLabelFactory()
 			{
-				akv = new lr();
+				Instance = new LEDLabelFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLEDLabel).TypeHandle);
 			}
 

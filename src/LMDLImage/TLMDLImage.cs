@@ -16,18 +16,18 @@ namespace ZALNETOR.Vcl.LMDLImage
     /// </summary>
     public class TLMDLImage : TLMDCustomLImage
     {
-        public class ny : Borland.Delphi.System.ComponentClass
+        public class LImageFactory : Borland.Delphi.System.ComponentClass
         {
-            public static ny amy;
+            public static LImageFactory Instance;
 
-            public ny()
+            public LImageFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDLImage).TypeHandle;
             }
 
-            static ny()
+            static LImageFactory()
             {
-                amy = new ny();
+                Instance = new LImageFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDLImage).TypeHandle);
             }
 

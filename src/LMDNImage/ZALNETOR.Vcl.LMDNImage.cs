@@ -7,18 +7,18 @@ namespace ZALNETOR.Vcl.LMDNImage
 	/// </summary>
 	public class TLMDNImage : ZALNETORCustomNImage.TLMDCustomNImage
 	{
-		public class ma : Borland.Delphi.System.ComponentClass
+		public class NImageFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static ma ale;
+			public static NImageFactory Instance;
 
-			public ma()
+			public NImageFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDNImage).TypeHandle;
 			}
 
-			static ma()
+			static NImageFactory()
 			{
-				ale = new ma();
+				Instance = new NImageFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDNImage).TypeHandle);
 			}
 

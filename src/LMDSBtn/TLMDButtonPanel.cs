@@ -9,18 +9,18 @@ namespace ZALNETOR.Vcl.ZALNETORButtonPanel
 	/// </summary>
 	public class TLMDButtonPanel : ZALNETOR.Vcl.ZALNETORCustomPanel.TLMDCustomPanel
 	{
-		public class kj : Borland.Delphi.System.ComponentClass
+		public class ButtonPanelFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static kj ajq;
+			public static ButtonPanelFactory Instance;
 
-			public kj()
+			public ButtonPanelFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDButtonPanel).TypeHandle;
 			}
 
-			static kj()
+			static ButtonPanelFactory()
 			{
-				ajq = new kj();
+				Instance = new ButtonPanelFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDButtonPanel).TypeHandle);
 			}
 

@@ -44,18 +44,18 @@ namespace ZALNETOR.Vcl
     /// </summary>
     public class TLMDAssist : TCustomControl
     {
-      public class nv : Borland.Delphi.System.ComponentClass
+      public class AssistFactory : Borland.Delphi.System.ComponentClass
       {
-          public static nv amv;
+          public static AssistFactory Instance;
 
-          public nv()
+          public AssistFactory()
           {
               FInstanceTypeHandle = typeof(TLMDAssist).TypeHandle;
           }
 
-          static nv()
+          static AssistFactory()
           {
-              amv = new nv();
+              Instance = new AssistFactory();
               System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDAssist).TypeHandle);
           }
 
@@ -554,7 +554,7 @@ namespace ZALNETOR.Vcl
         // The page class is registered once per process, tracked by the static asRegistered flag.
         if (!Unit.asRegistered)
         {
-          Borland.Vcl.Classes.Unit.RegisterClass((ComponentClass) TLMDAssistPage.PageCreator.amu);
+          Borland.Vcl.Classes.Unit.RegisterClass((ComponentClass) TLMDAssistPage.PageCreator.Instance);
           Unit.asRegistered = true;
         }
         FBtnHeight = 25;

@@ -579,14 +579,14 @@ bool Result=false;
 [System.Runtime.InteropServices.ComVisible(false)]
 [CLSCompliant(false)]
 public class PageCreator : TLMDCustomControl.TLMDCustomControlFactory {
-  public static PageCreator amu;
+  public static new PageCreator Instance;
 
   public PageCreator() {
     FInstanceTypeHandle = typeof(TLMDAssistPage).TypeHandle;
   }
 
   static PageCreator() {
-    amu = new PageCreator();
+    Instance = new PageCreator();
     RuntimeHelpers.RunClassConstructor(typeof(TLMDAssistPage).TypeHandle);
   }
 

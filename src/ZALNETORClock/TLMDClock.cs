@@ -36,18 +36,18 @@ using static ZALNETOR.Vcl.ZALNETORProcs.Unit;
 
 public partial class TLMDClock : TLMDGraphicControl
 {
-public class mj : Borland.Delphi.System.ComponentClass
+public class ClockFactory : Borland.Delphi.System.ComponentClass
 {
-    public static mj alo;
+    public static ClockFactory Instance;
 
-    public mj()
+    public ClockFactory()
     {
         FInstanceTypeHandle = typeof(TLMDClock).TypeHandle;
     }
 
-    static mj()
+    static ClockFactory()
     {
-        alo = new mj();
+        Instance = new ClockFactory();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDClock).TypeHandle);
     }
 

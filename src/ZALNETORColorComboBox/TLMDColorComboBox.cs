@@ -11,18 +11,18 @@ namespace ZALNETOR.Vcl.ZALNETORColorComboBox
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class kx : Borland.Delphi.System.ComponentClass
+        public class ColorComboBoxFactory : Borland.Delphi.System.ComponentClass
         {
-            public static kx ake;
+            public static ColorComboBoxFactory Instance;
 
-            public kx()
+            public ColorComboBoxFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDColorComboBox).TypeHandle;
             }
 
-            static kx()
+            static ColorComboBoxFactory()
             {
-                ake = new kx();
+                Instance = new ColorComboBoxFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDColorComboBox).TypeHandle);
             }
 

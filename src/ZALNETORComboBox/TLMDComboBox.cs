@@ -14,18 +14,18 @@ namespace ZALNETOR.Vcl.ZALNETORComboBox
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class nl : Borland.Delphi.System.ComponentClass
+		public class ComboBoxFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static nl amn;
+			public static ComboBoxFactory Instance;
 
-			public nl()
+			public ComboBoxFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDComboBox).TypeHandle;
 			}
 
-			static nl()
+			static ComboBoxFactory()
 			{
-				amn = new nl();
+				Instance = new ComboBoxFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDComboBox).TypeHandle);
 			}
 

@@ -13,18 +13,18 @@ namespace ZALNETOR.Vcl.ZALNETORCustomLImage
     /// </summary>
     public class TLMDCustomLImage : TLMDBaseImage
     {
-        public class nx : Borland.Delphi.System.ComponentClass
+        public class CustomLImageFactory : Borland.Delphi.System.ComponentClass
         {
-            public static nx amx;
+            public static CustomLImageFactory Instance;
 
-            public nx()
+            public CustomLImageFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDCustomLImage).TypeHandle;
             }
 
-            static nx()
+            static CustomLImageFactory()
             {
-                amx = new nx();
+                Instance = new CustomLImageFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomLImage).TypeHandle);
             }
 

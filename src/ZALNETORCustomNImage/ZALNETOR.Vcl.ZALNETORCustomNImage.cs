@@ -17,18 +17,18 @@ namespace ZALNETOR.Vcl.ZALNETORCustomNImage
 {
 	public partial class TLMDCustomNImage : TLMDBaseImage
 	{
-		public class lz : Borland.Delphi.System.ComponentClass
+		public class CustomNImageFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static lz ald;
+			public static CustomNImageFactory Instance;
 
-			public lz()
+			public CustomNImageFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDCustomNImage).TypeHandle;
 			}
 
-			static lz()
+			static CustomNImageFactory()
 			{
-				ald = new lz();
+				Instance = new CustomNImageFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomNImage).TypeHandle);
 			}
 

@@ -32,18 +32,18 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
     /// </summary>
     public class TLMDCustomTrackBar : TLMDCustomPanel
     {
-        public class rv : Borland.Delphi.System.ComponentClass
+        public class CustomTrackBarFactory : Borland.Delphi.System.ComponentClass
         {
-            public static rv aqp;
+            public static CustomTrackBarFactory Instance;
 
-            public rv()
+            public CustomTrackBarFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDCustomTrackBar).TypeHandle;
             }
 
-            static rv()
+            static CustomTrackBarFactory()
             {
-                aqp = new rv();
+                Instance = new CustomTrackBarFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomTrackBar).TypeHandle);
             }
 

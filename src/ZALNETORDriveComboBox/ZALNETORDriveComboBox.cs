@@ -39,18 +39,18 @@ namespace ZALNETOR.Vcl.ZALNETORDriveComboBox
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class rz : Borland.Delphi.System.ComponentClass
+        public class DriveComboBoxFactory : Borland.Delphi.System.ComponentClass
         {
-            public static rz aqt;
+            public static DriveComboBoxFactory Instance;
 
-            public rz()
+            public DriveComboBoxFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDDriveComboBox).TypeHandle;
             }
 
-            static rz()
+            static DriveComboBoxFactory()
             {
-                aqt = new rz();
+                Instance = new DriveComboBoxFactory();
                 RuntimeHelpers.RunClassConstructor(typeof(TLMDDriveComboBox).TypeHandle);
             }
 

@@ -28,18 +28,18 @@ namespace ZALNETOR.Vcl.ZALNETORFill
 
 	public partial class TLMDFill : TLMDGraphicControl
 	{
-		public class lo : Borland.Delphi.System.ComponentClass
+		public class FillFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static lo aks;
+			public static FillFactory Instance;
 
-			public lo()
+			public FillFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDFill).TypeHandle;
 			}
 
-			static lo()
+			static FillFactory()
 			{
-				aks = new lo();
+				Instance = new FillFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFill).TypeHandle);
 			}
 

@@ -64,18 +64,18 @@ namespace ZALNETOR.Vcl.ZALNETORFontComboBox
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class sm : Borland.Delphi.System.ComponentClass
+		public class FontComboBoxFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static sm are;
+			public static FontComboBoxFactory Instance;
 
-			public sm()
+			public FontComboBoxFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDFontComboBox).TypeHandle;
 			}
 
-			static sm()
+			static FontComboBoxFactory()
 			{
-				are = new sm();
+				Instance = new FontComboBoxFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDFontComboBox).TypeHandle);
 			}
 

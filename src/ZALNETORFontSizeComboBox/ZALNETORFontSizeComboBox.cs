@@ -59,18 +59,18 @@ namespace ZALNETOR.Vcl.ZALNETORFontSizeComboBox
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class sq : Borland.Delphi.System.ComponentClass
+		public class FontSizeComboBoxFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static sq arh;
+			public static FontSizeComboBoxFactory Instance;
 
-			public sq()
+			public FontSizeComboBoxFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDFontSizeComboBox).TypeHandle;
 			}
 
-			static sq()
+			static FontSizeComboBoxFactory()
 			{
-				arh = new sq();
+				Instance = new FontSizeComboBoxFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDFontSizeComboBox).TypeHandle);
 			}
 

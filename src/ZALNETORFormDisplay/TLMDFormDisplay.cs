@@ -15,18 +15,18 @@ namespace ZALNETOR.Vcl.ZALNETORFormDisplay
 	/// </summary>
 	public class TLMDFormDisplay : TLMDCustomParentPanel
 	{
-		public class jf : Borland.Delphi.System.ComponentClass
+		public class FormDisplayFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static jf aim;
+			public static FormDisplayFactory Instance;
 
-			public jf()
+			public FormDisplayFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDFormDisplay).TypeHandle;
 			}
 
-			static jf()
+			static FormDisplayFactory()
 			{
-				aim = new jf();
+				Instance = new FormDisplayFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDFormDisplay).TypeHandle);
 			}
 

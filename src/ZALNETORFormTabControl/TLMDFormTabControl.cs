@@ -17,7 +17,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormTabControl
 		[System.CLSCompliant(false)]
 		public class FormTabControlFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static FormTabControlFactory arn;
+			public static FormTabControlFactory Instance;
 
 			public FormTabControlFactory()
 			{
@@ -26,7 +26,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormTabControl
 
 			static FormTabControlFactory()
 			{
-				arn = new FormTabControlFactory();
+				Instance = new FormTabControlFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDFormTabControl).TypeHandle);
 			}
 

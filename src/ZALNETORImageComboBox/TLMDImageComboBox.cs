@@ -14,18 +14,18 @@ namespace ZALNETOR.Vcl.ZALNETORImageComboBox
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class nz : Borland.Delphi.System.ComponentClass
+        public class ImageComboBoxFactory : Borland.Delphi.System.ComponentClass
         {
-            public static nz amz;
+            public static ImageComboBoxFactory Instance;
 
-            public nz()
+            public ImageComboBoxFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDImageComboBox).TypeHandle;
             }
 
-            static nz()
+            static ImageComboBoxFactory()
             {
-                amz = new nz();
+                Instance = new ImageComboBoxFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDImageComboBox).TypeHandle);
             }
 

@@ -16,7 +16,7 @@ namespace ZALNETOR.Vcl.ZALNETORImageListBox
 		[ComVisible(false)]
 		public class ImageListBoxFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static ImageListBoxFactory arx;
+			public static ImageListBoxFactory Instance;
 
 			public ImageListBoxFactory()
 			{
@@ -25,7 +25,7 @@ namespace ZALNETOR.Vcl.ZALNETORImageListBox
 
 			static ImageListBoxFactory()
 			{
-				arx = new ImageListBoxFactory();
+				Instance = new ImageListBoxFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDImageListBox).TypeHandle);
 			}
 

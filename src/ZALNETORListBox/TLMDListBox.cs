@@ -23,7 +23,7 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 		[ComVisible(false)]
 		public class TLMDListBoxFactory : TLMDCustomListBox.TLMDCustomListBoxFactory
 		{
-			public static TLMDListBoxFactory aht;
+			public static new TLMDListBoxFactory Instance;
 
 			public TLMDListBoxFactory()
 			{
@@ -33,7 +33,7 @@ namespace ZALNETOR.Vcl.ZALNETORListBox
 
 			static TLMDListBoxFactory()
 			{
-				aht = new TLMDListBoxFactory();
+				Instance = new TLMDListBoxFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDListBox).TypeHandle);
 			}
 

@@ -16,7 +16,7 @@ public class TLMDTabSheet : TTabSheet
 	[ComVisible(false)]
 	public class TabSheetFactory : Borland.Delphi.System.ComponentClass
 	{
-		public static TabSheetFactory asq;
+		public static TabSheetFactory Instance;
 
 		public TabSheetFactory()
 		{
@@ -25,7 +25,7 @@ public class TLMDTabSheet : TTabSheet
 
 		static TabSheetFactory()
 		{
-			asq = new TabSheetFactory();
+			Instance = new TabSheetFactory();
 			RuntimeHelpers.RunClassConstructor(typeof(TLMDTabSheet).TypeHandle);
 		}
 

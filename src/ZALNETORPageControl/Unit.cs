@@ -25,7 +25,7 @@ namespace ZALNETOR.Vcl.ZALNETORPageControl
 
 		public static void RegisterTabSheet()
 		{
-			Borland.Vcl.Classes.Unit.RegisterClass(TLMDTabSheet.TabSheetFactory.asq);
+			Borland.Vcl.Classes.Unit.RegisterClass(TLMDTabSheet.TabSheetFactory.Instance);
 		}
 	}
 }

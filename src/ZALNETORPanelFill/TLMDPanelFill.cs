@@ -22,18 +22,18 @@ namespace ZALNETOR.Vcl.ZALNETORPanelFill
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class kz : ComponentClass
+		public class PanelFillFactory : ComponentClass
 		{
-			public static kz akg;
+			public static PanelFillFactory Instance;
 
-			public kz()
+			public PanelFillFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDPanelFill).TypeHandle;
 			}
 
-			static kz()
+			static PanelFillFactory()
 			{
-				akg = new kz();
+				Instance = new PanelFillFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDPanelFill).TypeHandle);
 			}
 

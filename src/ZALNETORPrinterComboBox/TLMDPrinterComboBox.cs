@@ -18,7 +18,7 @@ namespace ZALNETOR.Vcl.ZALNETORPrinterComboBox
 		[ComVisible(false)]
 		public class PrinterComboBoxFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static PrinterComboBoxFactory ast;
+			public static PrinterComboBoxFactory Instance;
 
 			public PrinterComboBoxFactory()
 			{
@@ -27,7 +27,7 @@ namespace ZALNETOR.Vcl.ZALNETORPrinterComboBox
 
 			static PrinterComboBoxFactory()
 			{
-				ast = new PrinterComboBoxFactory();
+				Instance = new PrinterComboBoxFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDPrinterComboBox).TypeHandle);
 			}
 

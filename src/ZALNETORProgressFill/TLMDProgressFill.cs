@@ -14,18 +14,18 @@ namespace ZALNETOR.Vcl.ZALNETORProgressFill
 		/// <summary>Class reference of TLMDProgressFill (the designer's palette entry).</summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class nk : Borland.Delphi.System.ComponentClass
+		public class ProgressFillFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static nk amm;
+			public static ProgressFillFactory Instance;
 
-			public nk()
+			public ProgressFillFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDProgressFill).TypeHandle;
 			}
 
-			static nk()
+			static ProgressFillFactory()
 			{
-				amm = new nk();
+				Instance = new ProgressFillFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDProgressFill).TypeHandle);
 			}
 

@@ -141,30 +141,30 @@ namespace ZALNETOR.Vcl.ZALNETORRegExt
 			// Every class in this array lands on the "ZALNETOR Ext" page; a class listed here
 			// without a matching editor call below still appears, but only with the default
 			// designer behaviour.
-			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDAssist.nv.amv, TLMDTrackBar.xd.avk, TLMDStatusBar.mp.alt, TLMDButtonPanel.kj.ajq, TLMDScrollBox.nm.amo, TLMDFormDisplay.jf.aim, TLMDFormTabControl.FormTabControlFactory.arn, TLMDLImage.ny.amy, TLMDNImage.ma.ale, TLMDFill.lo.aks, TLMDPanelFill.kz.akg, TLMDShadowFill.ShadowFillFactory.asz, TLMDProgressFill.nk.amm, TLMDTechnicalLine.TechnicalLineFactory.asy, TLMDClock.mj.alo, TLMDLEDLabel.lr.akv });
+			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDAssist.AssistFactory.Instance, TLMDTrackBar.TrackBarFactory.Instance, TLMDStatusBar.StatusBarFactory.Instance, TLMDButtonPanel.ButtonPanelFactory.Instance, TLMDScrollBox.TLMDScrollBoxFactory.Instance, TLMDFormDisplay.FormDisplayFactory.Instance, TLMDFormTabControl.FormTabControlFactory.Instance, TLMDLImage.LImageFactory.Instance, TLMDNImage.NImageFactory.Instance, TLMDFill.FillFactory.Instance, TLMDPanelFill.PanelFillFactory.Instance, TLMDShadowFill.ShadowFillFactory.Instance, TLMDProgressFill.ProgressFillFactory.Instance, TLMDTechnicalLine.TechnicalLineFactory.Instance, TLMDClock.ClockFactory.Instance, TLMDLEDLabel.LEDLabelFactory.Instance });
 			// The assist control and its page class share one editor factory, so a change to that
 			// editor affects both.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssist.nv.amv, TLMDAssistComponentEditor.AssistComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssistPage.PageCreator.amu, TLMDAssistComponentEditor.AssistComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssist.AssistFactory.Instance, TLMDAssistComponentEditor.AssistComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDAssistPage.PageCreator.Instance, TLMDAssistComponentEditor.AssistComponentEditorFactory.Instance);
 			// The editor is bound to the custom base class rather than the registered trackbar, so
 			// every descendant of that base picks it up.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomTrackBar.rv.aqp, TLMDTrackBarComponentEditor.TrackBarComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomLImage.nx.amx, TLMDCustomLImageComponentEditor.CustomLImageComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomNImage.lz.ald, TLMDNImageComponentEditor.NImageComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFill.lo.aks, TLMDFillComponentEditor.FillComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDPanelFill.kz.akg, TLMDPanelFillComponentEditor.PanelFillComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDStatusBar.mp.alt, TLMDStatusBarComponentEditor.StatusBarComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomTrackBar.CustomTrackBarFactory.Instance, TLMDTrackBarComponentEditor.TrackBarComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomLImage.CustomLImageFactory.Instance, TLMDCustomLImageComponentEditor.CustomLImageComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomNImage.CustomNImageFactory.Instance, TLMDNImageComponentEditor.NImageComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFill.FillFactory.Instance, TLMDFillComponentEditor.FillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDPanelFill.PanelFillFactory.Instance, TLMDPanelFillComponentEditor.PanelFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDStatusBar.StatusBarFactory.Instance, TLMDStatusBarComponentEditor.StatusBarComponentEditorFactory.Instance);
 			// A null component class and an empty property name make this editor apply to every
 			// property of the LED type on any component, not just one named property.
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(ZALNETOR.Vcl.LMDLED.TLMDLED), (ComponentClass)null, "", TLMDLEDProperty.TLMDLEDPropertyClass.Instance);
 			// Bound to the custom label base, so the registered LED label gets this editor through
 			// inheritance.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDLEDCustomLabel.lq.aku, TLMDLEDLabelComponentEditor.LEDLabelComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDClock.mj.alo, TLMDClockComponentEditor.ClockComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormDisplay.jf.aim, TLMDFormDisplayComponentEditor.FormDisplayComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDProgressFill.nk.amm, TLMDProgressFillComponentEditor.ProgressFillComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDShadowFill.ShadowFillFactory.asz, TLMDShadowFillComponentEditor.ShadowFillComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDTechnicalLine.TechnicalLineFactory.asy, TLMDTechnicalLineComponentEditor.TechnicalLineComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDLEDCustomLabel.LEDCustomLabelFactory.Instance, TLMDLEDLabelComponentEditor.LEDLabelComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDClock.ClockFactory.Instance, TLMDClockComponentEditor.ClockComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormDisplay.FormDisplayFactory.Instance, TLMDFormDisplayComponentEditor.FormDisplayComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDProgressFill.ProgressFillFactory.Instance, TLMDProgressFillComponentEditor.ProgressFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDShadowFill.ShadowFillFactory.Instance, TLMDShadowFillComponentEditor.ShadowFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDTechnicalLine.TechnicalLineFactory.Instance, TLMDTechnicalLineComponentEditor.TechnicalLineComponentEditorFactory.Instance);
 		} //Unit.Register;
 		public static void InitializeExtended()
 		{

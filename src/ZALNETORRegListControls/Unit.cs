@@ -109,17 +109,17 @@ namespace ZALNETOR.Vcl.ZALNETORRegListControls
 			string s = CTRL_LIST;
 			// Nine controls go on the list page; the plain combo, font size, printer and drive
 			// combo boxes get no editor below, so they keep the default designer.
-			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDListBox.TLMDListBoxFactory.aht, TLMDImageListBox.ImageListBoxFactory.arx, TLMDComboBox.nl.amn, TLMDImageComboBox.nz.amz, TLMDColorComboBox.kx.ake, TLMDFontComboBox.sm.are, TLMDFontSizeComboBox.sq.arh, TLMDPrinterComboBox.PrinterComboBoxFactory.ast, TLMDDriveComboBox.rz.aqt });
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDColorComboBox.kx.ake, TLMDColorComboBoxComponentEditor.ColorComboBoxComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFontComboBox.sm.are, TLMDFontComboBoxComponentEditor.FontComboBoxComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageComboBox.nz.amz, TLMDImageComboBoxComponentEditor.ImageComboBoxComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageListBox.ImageListBoxFactory.arx, TLMDImageListBoxComponentEditor.ImageListBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDListBox.TLMDListBoxFactory.Instance, TLMDImageListBox.ImageListBoxFactory.Instance, TLMDComboBox.ComboBoxFactory.Instance, TLMDImageComboBox.ImageComboBoxFactory.Instance, TLMDColorComboBox.ColorComboBoxFactory.Instance, TLMDFontComboBox.FontComboBoxFactory.Instance, TLMDFontSizeComboBox.FontSizeComboBoxFactory.Instance, TLMDPrinterComboBox.PrinterComboBoxFactory.Instance, TLMDDriveComboBox.DriveComboBoxFactory.Instance });
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDColorComboBox.ColorComboBoxFactory.Instance, TLMDColorComboBoxComponentEditor.ColorComboBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFontComboBox.FontComboBoxFactory.Instance, TLMDFontComboBoxComponentEditor.FontComboBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageComboBox.ImageComboBoxFactory.Instance, TLMDImageComboBoxComponentEditor.ImageComboBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDImageListBox.ImageListBoxFactory.Instance, TLMDImageListBoxComponentEditor.ImageListBoxComponentEditorFactory.Instance);
 			// Bound to the custom list box base, so every descendant, including the image list
 			// box, inherits this editor unless a more specific one applies.
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomListBox.TLMDCustomListBoxFactory.Instance, TLMDCustomListBoxComponentEditor.CustomListBoxComponentEditorFactory.Instance);
 			// A more specific editor for the list box itself, which would otherwise fall back to
 			// the one registered for its base.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDListBox.TLMDListBoxFactory.aht, TLMDListBoxComponentEditor.ListBoxComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDListBox.TLMDListBoxFactory.Instance, TLMDListBoxComponentEditor.ListBoxComponentEditorFactory.Instance);
 		} //Unit.Register;
 		public static void InitializeListControls()
 		{

@@ -19,18 +19,18 @@ namespace ZALNETOR.Vcl.ZALNETORScrollBox
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class nm : ComponentClass
+		public class TLMDScrollBoxFactory : ComponentClass
 		{
-			public static nm amo;
+			public static TLMDScrollBoxFactory Instance;
 
-			public nm()
+			public TLMDScrollBoxFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDScrollBox).TypeHandle;
 			}
 
-			static nm()
+			static TLMDScrollBoxFactory()
 			{
-				amo = new nm();
+				Instance = new TLMDScrollBoxFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDScrollBox).TypeHandle);
 			}
 

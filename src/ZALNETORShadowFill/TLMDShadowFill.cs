@@ -19,7 +19,7 @@ namespace ZALNETOR.Vcl.ZALNETORShadowFill
 		[System.CLSCompliant(false)]
 		public class ShadowFillFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static ShadowFillFactory asz;
+			public static ShadowFillFactory Instance;
 
 			public ShadowFillFactory()
 			{
@@ -28,7 +28,7 @@ namespace ZALNETOR.Vcl.ZALNETORShadowFill
 
 			static ShadowFillFactory()
 			{
-				asz = new ShadowFillFactory();
+				Instance = new ShadowFillFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDShadowFill).TypeHandle);
 			}
 

@@ -26,18 +26,18 @@ namespace ZALNETOR.Vcl.ZALNETORStatusBar
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class mp : ComponentClass
+		public class StatusBarFactory : ComponentClass
 		{
-			public static mp alt;
+			public static StatusBarFactory Instance;
 
-			public mp()
+			public StatusBarFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDStatusBar).TypeHandle;
 			}
 
-			static mp()
+			static StatusBarFactory()
 			{
-				alt = new mp();
+				Instance = new StatusBarFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDStatusBar).TypeHandle);
 			}
 

@@ -15,7 +15,7 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
     {
         public class TechnicalLineFactory : Borland.Delphi.System.ComponentClass
         {
-            public static TechnicalLineFactory asy;
+            public static TechnicalLineFactory Instance;
 
             public TechnicalLineFactory()
             {
@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.ZALNETORTechnicalLine
 
             static TechnicalLineFactory()
             {
-                asy = new TechnicalLineFactory();
+                Instance = new TechnicalLineFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDTechnicalLine).TypeHandle);
             }
 

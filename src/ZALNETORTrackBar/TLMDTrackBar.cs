@@ -28,18 +28,18 @@ namespace ZALNETOR.Vcl.ZALNETORTrackBar
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class xd : Borland.Delphi.System.ComponentClass
+		public class TrackBarFactory : Borland.Delphi.System.ComponentClass
 		{
-			public static xd avk;
+			public static TrackBarFactory Instance;
 
-			public xd()
+			public TrackBarFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDTrackBar).TypeHandle;
 			}
 
-			static xd()
+			static TrackBarFactory()
 			{
-				avk = new xd();
+				Instance = new TrackBarFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDTrackBar).TypeHandle);
 			}
 
