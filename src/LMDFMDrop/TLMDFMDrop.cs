@@ -206,7 +206,7 @@ namespace ZALNETOR.Vcl.LMDFMDrop
                 this.FClassParent = ZALNETORHookComponent.TLMDCustomHookComponent.CustomHookComponentFactory.Instance;
             }
 
-            internal static FMDropFactory ahz = new FMDropFactory();
+            internal static new FMDropFactory Instance = new FMDropFactory();
             public override object CreateInstance(System.ComponentModel.Component AOwner)
             {
                 return new ZALNETOR.Vcl.LMDFMDrop.TLMDFMDrop(AOwner);

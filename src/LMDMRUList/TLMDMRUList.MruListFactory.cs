@@ -37,7 +37,7 @@ using Borland.Vcl.Graphics;
         FInstanceTypeHandle = typeof(TLMDMRUList).TypeHandle;
         // Records the parent factory's class info so the new type is linked into the ini component
         // class hierarchy.
-        FClassParent = ZALNETOR.Vcl.ZALNETORCustomIniComponent.TLMDCustomIniComponent.IniComponentFactory.aid;
+        FClassParent = ZALNETOR.Vcl.ZALNETORCustomIniComponent.TLMDCustomIniComponent.IniComponentFactory.Instance;
       }
 
       public override object CreateInstance(Component AOwner)

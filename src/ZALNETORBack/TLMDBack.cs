@@ -164,7 +164,7 @@ namespace ZALNETOR.Vcl.ZALNETORBack
                 : base()
             {
                 FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORBack.TLMDBack).TypeHandle;
-                FClassParent = ZALNETOR.Vcl.ZALNETORCustomFormFill.TLMDCustomFormFill.FormFillFactory.agb;
+                FClassParent = ZALNETOR.Vcl.ZALNETORCustomFormFill.TLMDCustomFormFill.FormFillFactory.Instance;
             }
 
             static BackClassInfo()

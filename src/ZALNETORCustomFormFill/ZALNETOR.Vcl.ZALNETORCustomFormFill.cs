@@ -611,7 +611,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomFormFill
 		[ComVisible(false)]
 		public partial class FormFillFactory : ZALNETOR.Vcl.ZALNETORWndProcComponent.TLMDWndProcComponent.WndProcComponentFactory
 		{
-			public static FormFillFactory agb;
+			public static new FormFillFactory Instance;
 			public FormFillFactory()
 				: base()
 			{
@@ -625,7 +625,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomFormFill
 			/// </summary>
 			static FormFillFactory()
 			{
-				agb = new TLMDCustomFormFill.FormFillFactory();
+				Instance = new TLMDCustomFormFill.FormFillFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomFormFill).TypeHandle);
 			}
 			

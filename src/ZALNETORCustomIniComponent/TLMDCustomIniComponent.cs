@@ -241,7 +241,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomIniComponent
                 this.FInstanceTypeHandle = typeof(TLMDCustomIniComponent).TypeHandle;
                 this.FClassParent = ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory.Instance;
             }
-            internal static IniComponentFactory aid = new IniComponentFactory();
+            internal static new IniComponentFactory Instance = new IniComponentFactory();
             public override object CreateInstance(System.ComponentModel.Component aOwner)
             {
                 return new ZALNETOR.Vcl.ZALNETORCustomIniComponent.TLMDCustomIniComponent(aOwner);

@@ -542,7 +542,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 	    [System.Runtime.InteropServices.ComVisible(false)]
 		public partial class FaceControllerClassFactory : TLMDCustomComponent.ComponentClassFactory
 	    {
-			public static FaceControllerClassFactory agu;
+			public static new FaceControllerClassFactory Instance;
 			public FaceControllerClassFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.ZALNETORFaceController.TLMDFaceController).TypeHandle;
@@ -550,7 +550,7 @@ namespace ZALNETOR.Vcl.ZALNETORFaceController
 			}
 			static FaceControllerClassFactory()
 			{
-				agu = new ZALNETOR.Vcl.ZALNETORFaceController.TLMDFaceController.FaceControllerClassFactory();
+				Instance = new ZALNETOR.Vcl.ZALNETORFaceController.TLMDFaceController.FaceControllerClassFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.ZALNETORFaceController.TLMDFaceController).TypeHandle);
 			}
 	

@@ -1257,11 +1257,11 @@ public partial class TLMDFileGrep : TLMDCustomComponent, IDisposable
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public class FileGrepFactory : TLMDCustomComponent.ComponentClassFactory
 	{
-		public static FileGrepFactory aqz;
+		public static new FileGrepFactory Instance;
 
 		static FileGrepFactory()
 		{
-			aqz = new FileGrepFactory();
+			Instance = new FileGrepFactory();
 			RuntimeHelpers.RunClassConstructor(typeof(TLMDFileGrep).TypeHandle);
 		}
 

@@ -28,17 +28,17 @@ namespace ZALNETOR.Vcl.ZALNETORFormA
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class gs : TLMDWndProcComponent.WndProcComponentFactory
+		public partial class FormFactory : TLMDWndProcComponent.WndProcComponentFactory
 		{
-			public static gs agd;
-			public gs()
+			public static new FormFactory Instance;
+			public FormFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDForm).TypeHandle;
 				FClassParent = TLMDWndProcComponent.WndProcComponentFactory.Instance;
 			}
-			static gs()
+			static FormFactory()
 			{
-				agd = new TLMDForm.gs();
+				Instance = new TLMDForm.FormFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDForm).TypeHandle);
 			}
 			public override object CreateInstance(Component AOwner)

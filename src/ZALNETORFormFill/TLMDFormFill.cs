@@ -127,13 +127,13 @@ namespace ZALNETOR.Vcl.ZALNETORFormFill
         [CLSCompliant(false)]
         public partial class FormFillFactory: TLMDCustomFormFill.FormFillFactory
         {
-            public static FormFillFactory arl;
+            public static new FormFillFactory Instance;
             public FormFillFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDFormFill).TypeHandle;
-                FClassParent = TLMDCustomFormFill.FormFillFactory.agb;
+                FClassParent = TLMDCustomFormFill.FormFillFactory.Instance;
             }
-            static FormFillFactory(){ arl = new TLMDFormFill.FormFillFactory() ; RuntimeHelpers.RunClassConstructor(typeof(TLMDFormFill).TypeHandle); }
+            static FormFillFactory(){ Instance = new TLMDFormFill.FormFillFactory() ; RuntimeHelpers.RunClassConstructor(typeof(TLMDFormFill).TypeHandle); }
 			
             
 			public override System.Object CreateInstance(Component AOwner)

@@ -355,13 +355,13 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
         [CLSCompliant(false)]
         public partial class FormShadowFactory: TLMDWndProcComponent.WndProcComponentFactory
         {
-            public static FormShadowFactory arm;
+            public static new FormShadowFactory Instance;
             public FormShadowFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDFormShadow).TypeHandle;
                 FClassParent = TLMDWndProcComponent.WndProcComponentFactory.Instance;
             }
-            static FormShadowFactory(){ arm = new TLMDFormShadow.FormShadowFactory() ; RuntimeHelpers.RunClassConstructor(typeof(TLMDFormShadow).TypeHandle); }
+            static FormShadowFactory(){ Instance = new TLMDFormShadow.FormShadowFactory() ; RuntimeHelpers.RunClassConstructor(typeof(TLMDFormShadow).TypeHandle); }
             public override System.Object CreateInstance(Component AOwner)
             {
                 return new TLMDFormShadow( AOwner );
@@ -379,7 +379,7 @@ namespace ZALNETOR.Vcl.ZALNETORFormShadow
             if ((TComponentHelper.get_Owner(this) as TForm).FormStyle == TFormStyle.fsMDIChild)
                 throw new LMDEOneInstError(ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as FormShadowFactory) + ": owner form style cannot be fsMDIChild", 0);
 			
-			if ( ZALNETORClass.Unit.ZALNETORCheckForSameClass( TComponentHelper.get_Owner(this), FormShadowFactory.arm, false ) )
+			if ( ZALNETORClass.Unit.ZALNETORCheckForSameClass( TComponentHelper.get_Owner(this), FormShadowFactory.Instance, false ) )
 				throw new LMDEOneInstError( ZALNETORCustomComponent.TLMDCustomComponent.ClassName(Borland.Delphi.System.Unit.ClassOf(this) as FormShadowFactory), 0 );
 
 			// The default alpha of 200 out of 255 keeps the strips partly transparent, and the

@@ -45,7 +45,7 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
     [ComVisible(false)]
     public partial class IniCtrlClassFactory : ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ComponentClassFactory
     {
-      public static IniCtrlClassFactory Instance2;
+      public static new IniCtrlClassFactory Instance;
       public IniCtrlClassFactory()
       {
         FInstanceTypeHandle = typeof(TLMDIniCtrl).TypeHandle;
@@ -57,7 +57,7 @@ namespace ZALNETOR.Vcl.ZALNETORIniCtrl
       /// </summary>
       static IniCtrlClassFactory()
       {
-        Instance2 = new IniCtrlClassFactory();
+        Instance = new IniCtrlClassFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TLMDIniCtrl).TypeHandle);
       }
       public override object CreateInstance(System.ComponentModel.Component AOwner)

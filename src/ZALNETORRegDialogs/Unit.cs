@@ -51,7 +51,7 @@ public class Unit
   /// </summary>
   static public void Register()
   {
-    Borland.Vcl.Classes.Unit.RegisterComponents(Unit.CTRL_DIALOG, new ComponentClass[] {TLMDAboutDlg.AboutDlgFactory.Prototype, TLMDBrowseDlg.BrowseDlgFactory.Instance, TLMDDirDlg.DirDlgFactory.Instance, TLMDTipDlg.TipDlgFactory.Instance2, TLMDWindowListDlg.WindowListDlgClass.Prototype, TLMDMessageBoxDlg.MessageBoxDlgFactory.Instance});
+    Borland.Vcl.Classes.Unit.RegisterComponents(Unit.CTRL_DIALOG, new ComponentClass[] {TLMDAboutDlg.AboutDlgFactory.Prototype, TLMDBrowseDlg.BrowseDlgFactory.Instance, TLMDDirDlg.DirDlgFactory.Instance, TLMDTipDlg.TipDlgFactory.Instance, TLMDWindowListDlg.WindowListDlgClass.Prototype, TLMDMessageBoxDlg.MessageBoxDlgFactory.Instance});
     Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDMessageBoxDlg.MessageBoxDlgFactory.Instance, TLMDMessageBoxComponentEditor.MessageBoxComponentEditorFactory.Instance);
     // Registered on the base dialog class, so it reaches every descendant dialog that has no
     // closer registration.

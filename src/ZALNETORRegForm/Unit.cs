@@ -101,13 +101,13 @@ namespace ZALNETOR.Vcl.ZALNETORRegForm
 			string s = CTRL_FORM;
 			// Five classes go to the form page; the back class is the only one here without its
 			// own editor call.
-			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDForm.gs.agd, TLMDBack.BackClassInfo.Prototype, TLMDFormFill.FormFillFactory.arl, TLMDFormShadow.FormShadowFactory.arm, TLMDFormStyler.FormStylerFactory.Instance });
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDForm.gs.agd, TLMDFormComponentEditor.FormComponentEditorFactory.Instance);
+			Borland.Vcl.Classes.Unit.RegisterComponents(s, new ComponentClass[]{ TLMDForm.FormFactory.Instance, TLMDBack.BackClassInfo.Prototype, TLMDFormFill.FormFillFactory.Instance, TLMDFormShadow.FormShadowFactory.Instance, TLMDFormStyler.FormStylerFactory.Instance });
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDForm.FormFactory.Instance, TLMDFormComponentEditor.FormComponentEditorFactory.Instance);
 			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormStyler.FormStylerFactory.Instance, TLMDFormStylerComponentEditor.FormStylerComponentEditorFactory.Instance);
 			// The editor is bound to the custom form-fill base, so the registered form fill
 			// receives it through inheritance.
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomFormFill.FormFillFactory.agb, TLMDFormFillComponentEditor.FormFillComponentEditorFactory.Instance);
-			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormShadow.FormShadowFactory.arm, TLMDShadowComponentEditor.ShadowComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDCustomFormFill.FormFillFactory.Instance, TLMDFormFillComponentEditor.FormFillComponentEditorFactory.Instance);
+			Borland.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(TLMDFormShadow.FormShadowFactory.Instance, TLMDShadowComponentEditor.ShadowComponentEditorFactory.Instance);
 		} //Unit.Register;
 		public static void InitializeForms()
 		{

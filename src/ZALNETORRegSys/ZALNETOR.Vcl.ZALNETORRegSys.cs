@@ -104,14 +104,14 @@ namespace ZALNETOR.Vcl.ZALNETORRegSys
             Borland.Delphi.System.ComponentClass[] addr = new Borland.Delphi.System.ComponentClass[16];
             addr[0] = ZALNETOR.Vcl.ZALNETORApplicationCtrl.TLMDApplicationCtrl.ApplicationCtrlFactory.Instance;
             addr[1] = ZALNETOR.Vcl.ZALNETORClass.TLMDTimerPool.TimerPoolFactory.Instance;
-            addr[2] = ZALNETOR.Vcl.ZALNETORIniCtrl.TLMDIniCtrl.IniCtrlClassFactory.Instance2;
+            addr[2] = ZALNETOR.Vcl.ZALNETORIniCtrl.TLMDIniCtrl.IniCtrlClassFactory.Instance;
             addr[3] = ZALNETOR.Vcl.LMDMRUList.TLMDMRUList.MruListFactory.Instance;
             addr[4] = ZALNETOR.Vcl.ZALNETOROneInstance.TLMDOneInstance.OneInstanceFactory.Instance;
             addr[5] = ZALNETOR.Vcl.ZALNETORSysInfo.TLMDSysInfo.SysInfoFactory.Instance;
             addr[6] = ZALNETOR.Vcl.ZALNETORHint.TLMDHint.HintFactory.Instance;
             addr[7] = ZALNETOR.Vcl.ZALNETORShapeHint.TLMDShapeHint.ShapeHintFactory.Instance;
             addr[8] = ZALNETOR.Vcl.ZALNETORMessageHint.TLMDMessageHint.MessageHintFactory.Instance;
-            addr[9] = ZALNETOR.Vcl.LMDFMDrop.TLMDFMDrop.FMDropFactory.ahz;
+            addr[9] = ZALNETOR.Vcl.LMDFMDrop.TLMDFMDrop.FMDropFactory.Instance;
             addr[10] = ZALNETOR.Vcl.ZALNETORTrayIcon.TLMDTrayIcon.TrayIconClassFactory.Instance;
             addr[11] = ZALNETOR.Vcl.ZALNETORGlobalHotkey.TLMDGlobalHotKey.GlobalHotKeyFactory.Instance;
             addr[12] = ZALNETOR.Vcl.ZALNETORHideNonVC.TLMDHideNonVC.HideNonVCFactory.Instance;

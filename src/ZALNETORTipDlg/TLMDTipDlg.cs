@@ -777,7 +777,7 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 		[CLSCompliant(false)]
 		public class TipDlgFactory : ZALNETOR.Vcl.ZALNETORBaseDialog.TLMDBaseDialog.BaseDialogClassInfo
 		{
-			public static TipDlgFactory Instance2;
+			public static new TipDlgFactory Instance;
 
 			public TipDlgFactory()
 			{
@@ -786,7 +786,7 @@ namespace ZALNETOR.Vcl.ZALNETORTipDlg
 			}
 			static TipDlgFactory()
 			{
-				Instance2 = new TLMDTipDlg.TipDlgFactory();
+				Instance = new TLMDTipDlg.TipDlgFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDTipDlg).TypeHandle);
 			}
 			public override object CreateInstance(System.ComponentModel.Component AOwner)
