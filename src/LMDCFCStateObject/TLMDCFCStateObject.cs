@@ -24,7 +24,7 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
 		[ComVisible(false)]
 		public class TLMDCFCStateObjectFactory : TClass
 		{
-			public static TLMDCFCStateObjectFactory ags;
+			public static TLMDCFCStateObjectFactory Instance;
 
 			public TLMDCFCStateObjectFactory()
 			{
@@ -33,7 +33,7 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
 
 			static TLMDCFCStateObjectFactory()
 			{
-				ags = new TLMDCFCStateObjectFactory();
+				Instance = new TLMDCFCStateObjectFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDCFCStateObject).TypeHandle);
 			}
 		}

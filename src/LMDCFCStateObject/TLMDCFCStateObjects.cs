@@ -31,7 +31,7 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
 		}
 	
 		public TLMDCFCStateObjects(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent Owner)
-			: base(Owner, TLMDCFCStateObject.TLMDCFCStateObjectFactory.ags)
+			: base(Owner, TLMDCFCStateObject.TLMDCFCStateObjectFactory.Instance)
 		{
 		}
 	
@@ -109,21 +109,21 @@ namespace ZALNETOR.Vcl.LMDCFCStateObject
     	}
 		[System.CLSCompliant(false)]
 	    [System.Runtime.InteropServices.ComVisible(false)]
-		public partial class StateObjectsClassFactory : TLMDCollection.ex
+		public partial class StateObjectsClassFactory : TLMDCollection.CollectionFactory
 		{
-			public static StateObjectsClassFactory agt;
+			public static new StateObjectsClassFactory Instance;
 			public StateObjectsClassFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(ZALNETOR.Vcl.LMDCFCStateObject.TLMDCFCStateObjects).TypeHandle;
-				FClassParent = ZALNETOR.Vcl.ZALNETORBase.TLMDCollection.ex.aem;
+				FClassParent = ZALNETOR.Vcl.ZALNETORBase.TLMDCollection.CollectionFactory.Instance;
 			}
 			/// <summary>
-			/// Publishes the single factory instance in agt and then runs the collection's static
+			/// Publishes the single factory instance in Instance and then runs the collection's static
 			/// constructor, so Unit is initialised before any instance is created.
 			/// </summary>
 			static StateObjectsClassFactory()
 			{
-				agt = new ZALNETOR.Vcl.LMDCFCStateObject.TLMDCFCStateObjects.StateObjectsClassFactory();
+				Instance = new ZALNETOR.Vcl.LMDCFCStateObject.TLMDCFCStateObjects.StateObjectsClassFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZALNETOR.Vcl.LMDCFCStateObject.TLMDCFCStateObjects).TypeHandle);
 			}
 	

@@ -16,18 +16,18 @@ namespace ZALNETOR.Vcl.ZALNETORBase
     /// <summary>Class reference of TLMDCollection; creates a collection for an owner.</summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class ex : TClass
+    public class CollectionFactory : TClass
     {
-      public static ex aem;
+      public static CollectionFactory Instance;
 
-      public ex()
+      public CollectionFactory()
       {
         FInstanceTypeHandle = typeof(TLMDCollection).TypeHandle;
       }
 
-      static ex()
+      static CollectionFactory()
       {
-        aem = new ex();
+        Instance = new CollectionFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TLMDCollection).TypeHandle);
       }
 

@@ -17,19 +17,19 @@ namespace ZALNETOR.Vcl.ZALNETORBaseController
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class fk : TLMDCustomComponent.ComponentClassFactory
+    public class BaseControllerFactory : TLMDCustomComponent.ComponentClassFactory
     {
-      public static fk aey;
+      public static new BaseControllerFactory Instance;
 
-      public fk()
+      public BaseControllerFactory()
       {
         FInstanceTypeHandle = typeof(TLMDBaseController).TypeHandle;
         FClassParent = TLMDCustomComponent.ComponentClassFactory.Instance;
       }
 
-      static fk()
+      static BaseControllerFactory()
       {
-        aey = new fk();
+        Instance = new BaseControllerFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TLMDBaseController).TypeHandle);
       }
 

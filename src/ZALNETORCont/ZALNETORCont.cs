@@ -171,20 +171,20 @@ namespace ZALNETOR.Vcl.ZALNETORCont
         }
 
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class ContainerFactory : ZALNETOR.Vcl.ZALNETORBaseController.TLMDBaseController.fk
+        public class ContainerFactory : ZALNETOR.Vcl.ZALNETORBaseController.TLMDBaseController.BaseControllerFactory
         {
-            public static ContainerFactory afy;
+            public static new ContainerFactory Instance;
 
             public ContainerFactory()
                 : base()
             {
                 FInstanceTypeHandle = typeof(TLMDContainer).TypeHandle;
-                FClassParent = ZALNETOR.Vcl.ZALNETORBaseController.TLMDBaseController.fk.aey;
+                FClassParent = ZALNETOR.Vcl.ZALNETORBaseController.TLMDBaseController.BaseControllerFactory.Instance;
             }
 
             static ContainerFactory()
             {
-                afy = new TLMDContainer.ContainerFactory();
+                Instance = new TLMDContainer.ContainerFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDContainer).TypeHandle);
             }
 

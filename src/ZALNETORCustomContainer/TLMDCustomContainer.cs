@@ -23,19 +23,19 @@ namespace ZALNETOR.Vcl.ZALNETORCustomContainer
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class CustomContainerFactory : TLMDBaseController.fk
+    public class CustomContainerFactory : TLMDBaseController.BaseControllerFactory
     {
-      public static CustomContainerFactory aex;
+      public static new CustomContainerFactory Instance;
 
       public CustomContainerFactory()
       {
         FInstanceTypeHandle = typeof(TLMDCustomContainer).TypeHandle;
-        FClassParent = TLMDBaseController.fk.aey;
+        FClassParent = TLMDBaseController.BaseControllerFactory.Instance;
       }
 
       static CustomContainerFactory()
       {
-        aex = new CustomContainerFactory();
+        Instance = new CustomContainerFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TLMDCustomContainer).TypeHandle);
       }
 
@@ -56,7 +56,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomContainer
     public TLMDCustomContainer(Component AOwner) : base(AOwner)
     {
       FList = new TList();
-      FListClass = TLMDListItem.ListItemFactory.aeq;
+      FListClass = TLMDListItem.ListItemFactory.Instance;
       FListType = TLMDListItemClassType.icGeneric;
     }
 

@@ -56,7 +56,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomContainer
     [ComVisible(false)]
     public class ListItemFactory : ComponentClass
     {
-      public static ListItemFactory aeq;
+      public static ListItemFactory Instance;
 
       public ListItemFactory()
       {
@@ -65,7 +65,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomContainer
 
       static ListItemFactory()
       {
-        aeq = new ListItemFactory();
+        Instance = new ListItemFactory();
         RuntimeHelpers.RunClassConstructor(typeof(TLMDListItem).TypeHandle);
       }
 

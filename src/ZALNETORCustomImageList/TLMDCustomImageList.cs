@@ -95,15 +95,15 @@ namespace ZALNETOR.Vcl.ZALNETORCustomImageList
         [ComVisible(false), CLSCompliant(false)]
         public partial class ImageListClassFactory : TLMDCustomContainer.CustomContainerFactory
         {
-            public static ImageListClassFactory afm;
+            public static new ImageListClassFactory Instance;
 
             public ImageListClassFactory()
             {
                 FInstanceTypeHandle = typeof(TLMDCustomImageList).TypeHandle;
-                FClassParent = TLMDCustomContainer.CustomContainerFactory.aex;
+                FClassParent = TLMDCustomContainer.CustomContainerFactory.Instance;
             }
 
-            static ImageListClassFactory() { afm = new ImageListClassFactory(); }
+            static ImageListClassFactory() { Instance = new ImageListClassFactory(); }
             public override object CreateInstance(System.ComponentModel.Component aOwner) { return System.Activator.CreateInstance(typeof(TLMDCustomImageList), aOwner); }
         }
         #endregion

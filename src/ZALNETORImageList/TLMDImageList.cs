@@ -81,7 +81,7 @@ namespace ZALNETOR.Vcl.ZALNETORImageList
 		public TLMDImageList(System.ComponentModel.Component aOwner)
 			: base(aOwner)
 		{
-			FListClass = TLMDImageListItem.fa.aep;
+			FListClass = TLMDImageListItem.ImageListItemFactory.Instance;
 			FListType = TLMDListItemClassType.icImageList;
             FIndex = 0;
 			// Registration is done once per list type. A shared flag array, indexed by the type's
@@ -89,7 +89,7 @@ namespace ZALNETOR.Vcl.ZALNETORImageList
 			if (!ZALNETORCustomContainer.Unit.ZALNETOR_ICRegistered[(int)(byte)FListType])
 			{
 				ZALNETORCustomContainer.Unit.ZALNETOR_ICRegistered[(int)(byte)FListType] = true;
-                Borland.Vcl.Classes.Unit.RegisterClass((ComponentClass)TLMDImageListItem.fa.aep);
+                Borland.Vcl.Classes.Unit.RegisterClass((ComponentClass)TLMDImageListItem.ImageListItemFactory.Instance);
 			}
 		}
 		public override void Dispose()
@@ -280,7 +280,7 @@ namespace ZALNETOR.Vcl.ZALNETORImageList
 			public ImageListFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDImageList).TypeHandle;
-				FClassParent = TLMDCustomImageList.ImageListClassFactory.afm;
+				FClassParent = TLMDCustomImageList.ImageListClassFactory.Instance;
 			}
 		    
 			/// <summary>
@@ -589,12 +589,12 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 		[CLSCompliant(false)]
 		public class BitmapListItemFactory : TLMDListItem.ListItemFactory
 		{
-			public static BitmapListItemFactory Instance;
+			public static new BitmapListItemFactory Instance;
 
 			public BitmapListItemFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDBitmapListItem).TypeHandle;
-				FClassParent = TLMDListItem.ListItemFactory.aeq;
+				FClassParent = TLMDListItem.ListItemFactory.Instance;
 			}
 		    
 			/// <summary>
@@ -848,7 +848,7 @@ namespace ZALNETOR.Vcl.ZALNETORBitmapList
 			public BitmapListFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDBitmapList).TypeHandle;
-				FClassParent = TLMDCustomImageList.ImageListClassFactory.afm;
+				FClassParent = TLMDCustomImageList.ImageListClassFactory.Instance;
 			}
 		    
 			/// <summary>
@@ -1019,12 +1019,12 @@ namespace ZALNETOR.Vcl.ZALNETORWaveList
 		[CLSCompliant(false)]
 		public class WaveListItemFactory : TLMDListItem.ListItemFactory
 		{
-			public static WaveListItemFactory Instance;
+			public static new WaveListItemFactory Instance;
 
 			public WaveListItemFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDWaveListItem).TypeHandle;
-				FClassParent = TLMDListItem.ListItemFactory.aeq;
+				FClassParent = TLMDListItem.ListItemFactory.Instance;
 			}
 		    
 			static WaveListItemFactory()
@@ -1106,7 +1106,7 @@ namespace ZALNETOR.Vcl.ZALNETORWaveList
 			public WaveListFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDWaveList).TypeHandle;
-				FClassParent = TLMDCustomContainer.CustomContainerFactory.aex;
+				FClassParent = TLMDCustomContainer.CustomContainerFactory.Instance;
 			}
 		    
 			/// <summary>

@@ -23,19 +23,19 @@ namespace ZALNETOR.Vcl.ZALNETORImageList
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class fa : TLMDListItem.ListItemFactory
+		public class ImageListItemFactory : TLMDListItem.ListItemFactory
 		{
-			public static fa aep;
+			public static new ImageListItemFactory Instance;
 
-			public fa()
+			public ImageListItemFactory()
 			{
 				FInstanceTypeHandle = typeof(TLMDImageListItem).TypeHandle;
-				FClassParent = TLMDListItem.ListItemFactory.aeq;
+				FClassParent = TLMDListItem.ListItemFactory.Instance;
 			}
 
-			static fa()
+			static ImageListItemFactory()
 			{
-				aep = new fa();
+				Instance = new ImageListItemFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TLMDImageListItem).TypeHandle);
 			}
 

@@ -253,7 +253,7 @@ public partial class TLMDImageListConnector : TLMDCustomImageList
       // The factory records which type it builds and its parent factory, which link this class
       // into the shared class registry.
       FInstanceTypeHandle = typeof(TLMDImageListConnector).TypeHandle;
-      FClassParent = ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList.ImageListClassFactory.afm;
+      FClassParent = ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList.ImageListClassFactory.Instance;
     }
 
     static ImageListConnectorFactory ()

@@ -183,20 +183,20 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class StringListItemFactory : ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItem.ListItemFactory
         {
-            public static StringListItemFactory afw;
+            public static new StringListItemFactory Instance;
 
             public StringListItemFactory()
                 : base()
             {
                 FInstanceTypeHandle = typeof(TLMDStringListItem).TypeHandle;
-                FClassParent = ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItem.ListItemFactory.aeq;
+                FClassParent = ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDListItem.ListItemFactory.Instance;
             }
 
             static StringListItemFactory()
             {
                 // The shared factory instance is created here and is what the container registers
                 // and uses to build items.
-                afw = new TLMDStringListItem.StringListItemFactory();
+                Instance = new TLMDStringListItem.StringListItemFactory();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLMDStringListItem).TypeHandle);
             }
 
@@ -228,14 +228,14 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
         {
             // New items of this container are built by the string item factory, so every item is a
             // TLMDStringListItem.
-            FListClass = TLMDStringListItem.StringListItemFactory.afw;
+            FListClass = TLMDStringListItem.StringListItemFactory.Instance;
             FListType = TLMDListItemClassType.icStringList;
             // The registered flag per list type means the item class is registered once, however
             // many string lists are created.
             if (ZALNETOR.Vcl.ZALNETORCustomContainer.Unit.ZALNETOR_ICRegistered[(int)FListType] == false)
             {
                 ZALNETOR.Vcl.ZALNETORCustomContainer.Unit.ZALNETOR_ICRegistered[(int)FListType] = true;
-                Borland.Vcl.Classes.Unit.RegisterClass(TLMDStringListItem.StringListItemFactory.afw);
+                Borland.Vcl.Classes.Unit.RegisterClass(TLMDStringListItem.StringListItemFactory.Instance);
             }
         }
 
@@ -286,7 +286,7 @@ namespace ZALNETOR.Vcl.ZALNETORStringList
                 : base()
             {
                 FInstanceTypeHandle = typeof(TLMDStringList).TypeHandle;
-                FClassParent = ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDCustomContainer.CustomContainerFactory.aex;
+                FClassParent = ZALNETOR.Vcl.ZALNETORCustomContainer.TLMDCustomContainer.CustomContainerFactory.Instance;
             }
 
             static StringListFactory()

@@ -243,7 +243,7 @@ namespace ZALNETOR.Vcl.pZALNETORCustomImageListSelectDlg
 			{
 				// The type data of the image-list base class makes the designer report only
 				// components of that kind.
-				Borland.Vcl.TypInfo.TTypeData TD = Borland.Vcl.TypInfo.Unit.GetTypeData(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ClassInfo(ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList.ImageListClassFactory.afm));
+				Borland.Vcl.TypInfo.TTypeData TD = Borland.Vcl.TypInfo.Unit.GetTypeData(ZALNETOR.Vcl.ZALNETORCustomComponent.TLMDCustomComponent.ClassInfo(ZALNETOR.Vcl.ZALNETORCustomImageList.TLMDCustomImageList.ImageListClassFactory.Instance));
 				FDesigner.GetComponentNames(TD, this.@GetLists);
 			}
 			SourceListBox.ItemIndex = SourceListBox.Items.IndexOfObject( FImageList);
