@@ -914,11 +914,4 @@ namespace ZALNETOR.Vcl.ZALNETORCustomScrollBox
 		}
 		#endregion
 	}
-
-	internal class TMyWinControl : TWinControl
-	{
-		public TMyWinControl(Component AOwner):base(AOwner)
-		{
-		}
-	}
 }
