@@ -71,7 +71,7 @@ namespace ZALNETOR.Vcl.LMDSBtn
 
             if (FInform && (FOwner is ZALNETORCustomEdit.TLMDCustomEdit))
                 if (FOwner.HandleAllocated())
-                    Borland.Vcl.Windows.Unit.PostMessage(FOwner.Handle, 5, (int)0, (int)0);
+                    Borland.Vcl.Windows.Unit.PostMessage(FOwner.Handle, Borland.Vcl.Messages.Unit.WM_SIZE, (int)0, (int)0);
         }
 
         public TLMDSpecialButtons(TWinControl Owner, bool inform) : base(TLMDSpecialButton.MetaTLMDSpecialButton.Instance)

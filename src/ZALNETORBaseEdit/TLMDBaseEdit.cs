@@ -314,7 +314,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 		internal void SetFont3D(TLMD3DCaption aValue)
 		{
 			FFont3D.Assign(aValue);
-			base.Perform(45070, 0, 0);
+			base.Perform(Borland.Vcl.Controls.Unit.CM_FONTCHANGED, 0, 0);
 		}
 
 		internal void SetInteger(int Index, int aValue)
@@ -627,7 +627,7 @@ namespace ZALNETOR.Vcl.ZALNETORBaseEdit
 			FCaret.BuildCaret();
 		}
 
-		[MessageMethod(45070)]
+		[MessageMethod(Borland.Vcl.Controls.Unit.CM_FONTCHANGED)]
 		public virtual new void CMFontChanged(ref TMessage Msg)
 		{
 			base.CMFontChanged(ref Msg);

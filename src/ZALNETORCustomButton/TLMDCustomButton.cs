@@ -557,7 +557,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
             this.Invalidate();
         }
 
-        [MessageMethod(45070)]
+        [MessageMethod(Borland.Vcl.Controls.Unit.CM_FONTCHANGED)]
         public virtual void CMFontChanged(ref TMessage Message) {
             this.GetChange(Font);
         }
@@ -567,7 +567,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomButton {
             // A double-click is turned back into a plain WM_LBUTTONDOWN (513), so a fast second
             // press still counts as a click and can start auto-repeat. Pos.X is masked to the low
             // 16 bits and Pos.Y is shifted into the high 16 bits to rebuild lParam.
-            this.Perform(513, Message.Keys, 
+            this.Perform(Borland.Vcl.Messages.Unit.WM_LBUTTONDOWN, Message.Keys, 
                     (((Int32)(Message.Pos.X)) & 0xFFFF) 
                             | (((Int32)(Message.Pos.Y)) 
                             << 16));

@@ -71,7 +71,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomEdit
             {
                 FCustomButtonWidth = aValue;
                 if (Parent != null)
-                    Borland.Vcl.Windows.Unit.SendMessage(Handle, 5, (int)0, (int)0);
+                    Borland.Vcl.Windows.Unit.SendMessage(Handle, Borland.Vcl.Messages.Unit.WM_SIZE, (int)0, (int)0);
             }
         }
 
@@ -638,7 +638,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomEdit
                 // Relayout is skipped during loading or updating. Loaded calls CorrectBounds
                 // afterwards.
                 if ((((TComponentHelper.get_ComponentState(this) & Borland.Vcl.Classes.TComponentState.csLoading) != Borland.Vcl.Classes.TComponentState.csLoading)) && (!IsUpdating()))
-                    Borland.Vcl.Windows.Unit.SendMessage(Handle, 5, (int)0, (int)0);
+                    Borland.Vcl.Windows.Unit.SendMessage(Handle, Borland.Vcl.Messages.Unit.WM_SIZE, (int)0, (int)0);
             }
         }
 

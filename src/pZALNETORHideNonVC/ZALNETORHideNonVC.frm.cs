@@ -341,12 +341,12 @@ namespace ZALNETOR.Vcl.pZALNETORHideNonVC
 		{
 			// Sets the selection state of every list box item at once; the wParam of 1 selects and
 			// the lParam of -1 means all items.
-			Borland.Vcl.Windows.Unit.SendMessage(cbList.Handle, 389, 1, -1);
+			Borland.Vcl.Windows.Unit.SendMessage(cbList.Handle, Borland.Vcl.Messages.Unit.LB_SETSEL, 1, -1);
 		}
 
 		protected internal void SelectNone()
 		{
-			Borland.Vcl.Windows.Unit.SendMessage(cbList.Handle, 389, 0, -1);
+			Borland.Vcl.Windows.Unit.SendMessage(cbList.Handle, Borland.Vcl.Messages.Unit.LB_SETSEL, 0, -1);
 		}
 
 		protected internal void SelectOne(Component Comp)

@@ -404,8 +404,8 @@ namespace ZALNETOR.Vcl
                 // Windows edit messages are used here: 201 returns the zero-based line holding a
                 // character index, and 187 returns the character index where a line starts. Their
                 // difference is the column.
-                i.Y = SendMessage(StrList.Handle, 201, StrList.SelStart, 0);
-				i.X = StrList.SelStart-SendMessage(StrList.Handle, 187, i.Y, 0);
+                i.Y = SendMessage(StrList.Handle, Borland.Vcl.Messages.Unit.EM_LINEFROMCHAR, StrList.SelStart, 0);
+				i.X = StrList.SelStart-SendMessage(StrList.Handle, Borland.Vcl.Messages.Unit.EM_LINEINDEX, i.Y, 0);
 				// Both the line and the column are shown 1-based.
 				i.Y = i.Y+1;
 				i.X = i.X+1;				
