@@ -188,7 +188,7 @@ using Borland.Delphi.System;
 namespace ZALNETOR.Vcl {
 namespace ZALNETORList {
 
-    public delegate void TLMDCompareItemEvent(object Sender, int item1, int item2, int result);
+    public delegate void TLMDCompareItemEvent(object Sender, int item1, int item2, ref int result);
 }
 }
 

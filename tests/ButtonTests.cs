@@ -343,6 +343,9 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(0, clicks);
       ClickOn(button);
       Assert.Equal(1, clicks);
+      button.Perform(WM_LBUTTONDOWN, 1, 30 << 16 | 40);     // pressed inside, released on the corner
+      button.Perform(WM_LBUTTONUP, 0, 2 << 16 | 2);
+      Assert.Equal(1, clicks);
       form.Free();
     }
   

@@ -322,6 +322,7 @@ namespace ZALNETOR.Vcl.Tests
     public void ShowingTheFormStartsItsStylerAndPositioner()
     {
       var form = new TFillTestForm();
+      form.Styler.Font.Height = -40;
       Win.SetCursorPos(0, 0);
       form.Show();
       TPoint pt, ok = form.Ok.ClientOrigin;
@@ -329,6 +330,8 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(new TPoint(ok.X + 30, ok.Y + 12), pt);
       var frame = new TCanvas { Handle = Win.GetWindowDC(form.Handle) };
       Assert.Equal(TColor.clBlack, frame.get_Pixels(4, 8));      // where the caption's gradient starts
+      // With fsUseDefaultFont the caption is in the system's small caption font, not the large Font.
+      for (int x = 20; x < 200; x++) Assert.NotEqual(TColor.clWhite, frame.get_Pixels(x, 5));
       form.Free();
     }
 

@@ -111,7 +111,7 @@ namespace ZALNETOR.Vcl.Tests
 
       label.TwinkleColor = TColor.clLime;
       label.TwinkleVisible = 20;
-      label.TwinkleInVisible = 20;
+      label.TwinkleInVisible = 1000;
       label.Twinkle = true;
       DateTime end = DateTime.Now.AddSeconds(3);
       while (!Shows(form, label, TColor.clLime) && DateTime.Now < end)
@@ -119,6 +119,9 @@ namespace ZALNETOR.Vcl.Tests
         Thread.Sleep(10);
         Borland.Vcl.Forms.Unit.Application.ProcessMessages();
       }
+      // The invisible phase lasts TwinkleInVisible, not TwinkleVisible.
+      for (end = DateTime.Now.AddMilliseconds(200); DateTime.Now < end; Thread.Sleep(10))
+        Borland.Vcl.Forms.Unit.Application.ProcessMessages();
       Assert.True(Shows(form, label, TColor.clLime));
       Assert.False(Shows(form, label, TColor.clNavy));
       label.Twinkle = false;

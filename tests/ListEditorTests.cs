@@ -298,5 +298,43 @@ namespace ZALNETOR.Vcl.Tests
       Assert.Equal(5, list[0].Ident);
       Assert.False(list[0].Wave.Empty);
     }
+
+    // A dropped file that the wave or string list editor cannot read is reported, and the files
+    // after it are still taken.
+    [Fact]
+    public void ListEditorsReportADroppedFileTheyCannotReadAndTakeTheRest()
+    {
+      string dir = System.IO.Path.GetTempPath();
+      System.IO.File.WriteAllBytes(dir + "bad.wav", new byte[] { 1, 2, 3, 4 });
+      System.IO.File.WriteAllBytes(dir + "good.wav", WaveTests.MakeWav(1, 8000, 80));
+      System.IO.File.WriteAllText(dir + "good.txt", "a\nb\n");
+      System.IO.File.Delete(dir + "missing.txt");
+      int messages = 0;
+      Borland.Vcl.Classes.TStringList Files(params string[] names)
+      {
+        var list = new Borland.Vcl.Classes.TStringList();
+        foreach (var name in names) list.Add(name);
+        return list;
+      }
+      var waves = new TLMDWaveList(null);
+      Answer(f =>
+      {
+        var d = (TLMDWaveListEditorDlg)f;
+        d.FileDragDrop(d, 2, 0, 0, Files(dir + "bad.wav", dir + "good.wav"));
+        Click(d.ZALNETORButton1);
+      }, f => messages++);
+      Assert.True(D.LMDCPGetWaveList(waves));
+      Assert.Equal(1, waves.Count);
+      var strings = new TLMDStringList(null);
+      Answer(f =>
+      {
+        var d = (TLMDStringListEditorDlg)f;
+        d.FileDragDrop(d, 2, 0, 0, Files(dir + "missing.txt", dir + "good.txt"));
+        Click(d.ZALNETORButton1);
+      }, f => messages++);
+      Assert.True(D.LMDCPGetStringList(strings));
+      Assert.Equal(1, strings.Count);
+      Assert.Equal(2, messages);
+    }
   }
 }

@@ -138,7 +138,8 @@ namespace ZALNETOR.Vcl.Tests
       form.Free();
     }
 
-    // A track bar moves by its line and page sizes on keys, stays within Min..Max and reports changes.
+    // A track bar draws its ticks, moves by its line and page sizes on keys, stays within Min..Max
+    // and reports changes.
     [Fact]
     public void TrackBarMovesOnKeysWithinItsRange()
     {
@@ -158,6 +159,12 @@ namespace ZALNETOR.Vcl.Tests
       track.Perform(Msg.WM_KEYDOWN, 36, 0);                    // home
       Assert.Equal(0, track.Position);
       Assert.True(changes >= 4);
+      track.TickColor = TColor.clRed;                           // the default tick style draws lines
+      var image = form.GetFormImage();
+      bool ticks = false;
+      for (int x = 0; x < track.Width; x++)
+        for (int y = 0; y < track.Height; y++) ticks |= image.Canvas.get_Pixels(track.Left + x, track.Top + y) == TColor.clRed;
+      Assert.True(ticks);
       form.Free();
     }
 

@@ -160,6 +160,11 @@ namespace ZALNETOR.Vcl.Tests
       region.Points.AddPoint(5, 5);
       region.Shape = TLMDRegionShape.rsPointList;
       region.PaintRegionShape(bmp.Canvas, Borland.Vcl.Types.Unit.Rect(0, 0, 100, 100));
+      // A mask given to the region brings its border picture, though it holds no region data yet.
+      var mask = new ZALNETOR.Vcl.ZALNETORRegionMask.TLMDRegionMask();
+      mask.BorderBmp = new TBitmap { Width = 8, Height = 4 };
+      region.Mask = mask;
+      Assert.Equal(8, region.Mask.BorderBmp.Width);
     }
 
     // A region shadow shrinks the shape by its depth and adds the shape again, offset by the

@@ -81,15 +81,15 @@ namespace ZALNETOR.Vcl.LMDSBar {
 	        FillControl();
 	        int part, state;
 	        TRect rect = Rect(0, 0, Width, Height);
-	        // Theme part 3 is used for horizontal and 2 for vertical; state goes 1 normal, 2 hot,
+	        // Theme part 2 is the horizontal thumb and 3 the vertical one; state goes 1 normal, 2 hot,
 	        // 3 pressed, 4 disabled, each later test overriding the earlier one.
-	        if (((TLMDScrollBar) (GetOwner())).Kind == TLMDScrollBarKind.skHorizontal) part = 3; else part = 2;
+	        if (((TLMDScrollBar) (GetOwner())).Kind == TLMDScrollBarKind.skHorizontal) part = 2; else part = 3;
 	        if (MouseAbove) state = 2; else state = 1;
 	        if (FMousePressed) state = 3;
 	        if (!Enabled) state = 4;
 	        DrawThemeBackground(FXPTheme, Canvas.Handle, part, state, rect, (IntPtr)0);
-	        // Parts 9 and 8 draw the gripper over the thumb for horizontal and vertical bars.
-	        if (((TLMDScrollBar) (GetOwner())).Kind == TLMDScrollBarKind.skHorizontal) part = 9; else part = 8;
+	        // Parts 8 and 9 draw the gripper over the thumb for horizontal and vertical bars.
+	        if (((TLMDScrollBar) (GetOwner())).Kind == TLMDScrollBarKind.skHorizontal) part = 8; else part = 9;
 	        // A 4x4 square at the centre; for a 20x100 thumb it is (8,48)-(12,52).
 	        rect = Rect(rect.Left+(rect.Right-rect.Left)/2-2, rect.Top+(rect.Bottom-rect.Top)/2-2, rect.Left+(rect.Right-rect.Left)/2+2, rect.Top+(rect.Bottom-rect.Top)/2+2);
 	        // It is widened by 2 on each side only along axes with room for it, so on a small
@@ -116,7 +116,7 @@ namespace ZALNETOR.Vcl.LMDSBar {
 	        if (((TLMDScrollBar) (GetOwner())).UseXP()) {
 	          int state, part;
 	          TRect rect = Rect(0, 0, bitmap.Width, bitmap.Height);
-	          // Here vertical selects part 3, the reverse of the mapping in Paint.
+	          // Here vertical selects part 3, as in Paint.
 	          if (vertical) part = 3; else part = 2;
 	          state = 2;
 	          DrawThemeBackground(FXPTheme, bitmap.Canvas.Handle, part, state, rect, (IntPtr)0);

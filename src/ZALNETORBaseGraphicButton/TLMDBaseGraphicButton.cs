@@ -957,10 +957,10 @@ namespace ZALNETOR.Vcl
 						if (FAllowTransparency)
 						{
 							state.InRect = VerifyTransparency(X, Y);
-						}
-						if (FAllowShadow && (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown) && state.InRect == false)
-						{
-							state.InRect = VerifyTransparency(X + (Byte) FShadowDepth - 1, Y + (Byte) FShadowDepth - 1);
+							if (FAllowShadow && (FState == ZALNETOR.Vcl.ZALNETORButtonBase.TLMDButtonState.bsDown) && state.InRect == false)
+							{
+								state.InRect = VerifyTransparency(X + (Byte) FShadowDepth - 1, Y + (Byte) FShadowDepth - 1);
+							}
 						}
 						else
 						{

@@ -882,14 +882,14 @@ namespace ZALNETOR.Vcl.ZALNETORBaseLabel
 			if (FTwinkleTimerId != null)
 			{
 				// The flag flips on every tick and the next interval is chosen for the phase just
-				// entered. When the flag is true the text is in its invisible phase, which lasts
-				// TwinkleInVisible milliseconds; otherwise the visible phase lasts TwinkleVisible
+				// entered. When the flag is true the text is in its visible phase, which lasts
+				// TwinkleVisible milliseconds; otherwise the invisible phase lasts TwinkleInVisible
 				// milliseconds.
 				FTwinkleFlag = !FTwinkleFlag;
 				if (FTwinkleFlag)
-					FTwinkleTimerId.Interval = (ushort) FTwinkleInVisible;
-				else
 					FTwinkleTimerId.Interval = (ushort) FTwinkleVisible;
+				else
+					FTwinkleTimerId.Interval = (ushort) FTwinkleInVisible;
 				if (Visible)
 					InvalidateControl();
 			}

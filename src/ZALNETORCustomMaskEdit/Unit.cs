@@ -148,7 +148,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
       return result;
     }
 
-    public static System.String ZALNETORGetBaseString(System.Int32 @base, System.Int32 value) {
+    public static System.String ZALNETORGetBaseString(System.Int32 @base, System.Int64 value) {
       System.String result = "";
       System.Boolean neg = default(System.Boolean);
       neg = value < 0;
@@ -156,7 +156,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
       if (value == 0) {
         result = "0";
       };
-      // Math.Abs throws OverflowException for Int32.MinValue. Example: base 16, -255 gives F, F,
+      // Math.Abs throws OverflowException for Int64.MinValue. Example: base 16, -255 gives F, F,
       // then "-FF".
       while (System.Math.Abs(value) > 0) {
         // The C# remainder takes the dividend's sign, so digits use the absolute value. Division
@@ -166,7 +166,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
         }
         else {
           
-          result = "123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ"[System.Math.Abs(value) % @base - 1].ToString() + result;
+          result = "123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ"[(System.Int32)(System.Math.Abs(value) % @base - 1)].ToString() + result;
         };
         value /= @base;
       };
@@ -214,7 +214,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomMaskEdit {
       v = Borland.Vcl.SysUtils.Unit.StrToFloat(s);
       // Example: base 10, 3.075 gives fraction "075", I = 1 and v = 75, so the result is 3, the
       // separator, then "075".
-      if (acc > 0) result += Borland.Vcl.SysUtils.Unit.DecimalSeparator + ZeroString(I) + ZALNETORGetBaseString(@base, (System.Int32)(System.Int64)v);
+      if (acc > 0) result += Borland.Vcl.SysUtils.Unit.DecimalSeparator + ZeroString(I) + ZALNETORGetBaseString(@base, (System.Int64)v);
       if (result.Length > 0 && result[0] != '-') {
         if (neg) result = "-" + result;
       }

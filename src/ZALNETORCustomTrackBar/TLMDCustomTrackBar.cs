@@ -125,9 +125,9 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                     // Tick offsets are measured from the top, so FMax's tick is drawn at the top
                     // of the vertical track.
                     k = (int)Math.Round(mul * (FMax - i)) + FCRect.Top;
-                    // With no tick style, plain lines are drawn here. Otherwise each tick goes to
-                    // DoDrawTick, which only draws when a handler is assigned.
-                    if (FTickStyle == TLMDTickStyle.tsNone)
+                    // With the automatic tick style, plain lines are drawn here. Otherwise each tick
+                    // goes to DoDrawTick, which only draws when a handler is assigned.
+                    if (FTickStyle == TLMDTickStyle.tsAuto)
                     {
                         if (FTickMarks == TLMDTickMarks.tmBoth || FTickMarks == TLMDTickMarks.tmTopLeft)
                         {
@@ -172,7 +172,7 @@ namespace ZALNETOR.Vcl.ZALNETORCustomTrackBar
                 while (i <= FMax)
                 {
                     k = (int)Math.Round(mul * (i - FMin)) + FCRect.Left;
-                    if (FTickStyle == TLMDTickStyle.tsNone)
+                    if (FTickStyle == TLMDTickStyle.tsAuto)
                     {
                         if (FTickMarks == TLMDTickMarks.tmBoth || FTickMarks == TLMDTickMarks.tmTopLeft)
                         {

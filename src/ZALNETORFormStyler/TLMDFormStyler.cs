@@ -172,13 +172,13 @@ namespace ZALNETOR.Vcl.ZALNETORFormStyler
                             // first. The small caption font is picked when the calculated area
                             // reported a small caption (flag 4).
                             Borland.Vcl.Windows.Unit.SystemParametersInfo(41, 0, ref NCM, 0);
+                            // Assign from FFont runs before the system caption font handle is set,
+                            // so that font replaces it.
+                            SaveCanvas.Font.Assign(FFont);
                             if ((Flags & 4) == 4)
                                 SaveCanvas.Font.Handle = Borland.Vcl.Windows.Unit.CreateFontIndirect(ref NCM.lfSmCaptionFont);
                             else
                                 SaveCanvas.Font.Handle = Borland.Vcl.Windows.Unit.CreateFontIndirect(ref NCM.lfCaptionFont);
-                            // Assign from FFont runs after the system caption font handle is set,
-                            // so it replaces that font.
-                            SaveCanvas.Font.Assign(FFont);
                         }
                         else
                         {

@@ -290,7 +290,7 @@ namespace ZALNETOR.Vcl.ZALNETORRegionMask
       if (Source is TLMDRegionMask)
       {
         // FreeMem also sets FDataSize to 0. If the source holds no region data, this mask stays
-        // empty and its bitmaps and flag are left unchanged.
+        // empty; the bitmaps and flag are copied either way.
         FreeMem();
         m = Source as TLMDRegionMask;
         if (m.RegionDataSize > 0)
@@ -332,11 +332,11 @@ namespace ZALNETOR.Vcl.ZALNETORRegionMask
             Marshal.Copy(m.RegionData, buf, 0, FDataSize);
             Marshal.Copy(buf, 0, FRegionData, FDataSize);
           }
-          FBmp.Assign(m.BorderBmp);
-          FBmpUp.Assign(m.BorderUpBmp);
-          FBmpDn.Assign(m.BorderDnBmp);
-          FCompressed = m.Compressed;
         }
+        FBmp.Assign(m.BorderBmp);
+        FBmpUp.Assign(m.BorderUpBmp);
+        FBmpDn.Assign(m.BorderDnBmp);
+        FCompressed = m.Compressed;
        return;
       }
       base.Assign(Source);

@@ -95,8 +95,8 @@ namespace ZALNETOR.Vcl.ZALNETORShapeFill
         }
         /// <summary>
         /// True when the painted result depends on the target size and must be redrawn on resize.
-        /// Brush, gradient and tiled pictures repeat the same pattern at any size, so they do not
-        /// need it.
+        /// Brush and tiled pictures repeat the same pattern at any size, so they do not need it; a
+        /// gradient spans the whole target, so it does.
         /// </summary>
         internal bool GetMustRedraw()
         {
@@ -105,7 +105,6 @@ namespace ZALNETOR.Vcl.ZALNETORShapeFill
             switch (FFillStyle)
             {
                 case TLMDFillStyle.sfBrush:
-                case TLMDFillStyle.sfGradient:
                     Result = false;
                     break;
 

@@ -90,10 +90,10 @@ static internal Borland.Vcl.Types.TPoint ZALNETOREllipticAngleToPoint(Borland.Vc
 Borland.Vcl.Types.TPoint result = default;
 // CenterPoint comes from ZALNETORMidI applied to each pair of opposite edges.
 Borland.Vcl.Types.TPoint CenterPoint = Borland.Vcl.Types.Unit.Point(ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMidI(aRect.Left, aRect.Right), ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMidI(aRect.Top, aRect.Bottom));
-// The factor 0.0174532925 converts degrees to radians (pi/180). Because of Abs, the offset is
-// never negative, so X never lies right of CenterPoint.X. For example, with rect (0,0,100,50) and
-// Angle 90, X = 50 - 1*50 = 0.
-result.X = (int)(CenterPoint.X - Borland.Delphi.System.Unit.Round(System.Math.Abs(Borland.Delphi.System.Unit.Sin((uint)((ushort)Angle) * 0.01745329251994329600)) * (CenterPoint.X - ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new System.Int32[] {aRect.Left, aRect.Right}))));
+// The factor 0.0174532925 converts degrees to radians (pi/180). Angles up to 180 lie left of
+// CenterPoint.X and those beyond it right. For example, with rect (0,0,100,50), Angle 90 gives
+// X = 50 - 1*50 = 0 and Angle 270 gives X = 100.
+result.X = (int)(CenterPoint.X - Borland.Delphi.System.Unit.Round(Borland.Delphi.System.Unit.Sin((uint)((ushort)Angle) * 0.01745329251994329600) * (CenterPoint.X - ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new System.Int32[] {aRect.Left, aRect.Right}))));
 // Sin(90 + a) equals cos(a). With rect (0,0,100,50): Angle 0 gives Y = 25 - 1*25 = 0, the top
 // edge, and Angle 180 gives Y = 50.
 result.Y = (int)(CenterPoint.Y - Borland.Delphi.System.Unit.Round(Borland.Delphi.System.Unit.Sin((uint)(90 + (ushort)Angle) * 0.01745329251994329600) * (CenterPoint.Y - ZALNETOR.Vcl.ZALNETORProcs.Unit.ZALNETORMin(new System.Int32[] {aRect.Top, aRect.Bottom}))));

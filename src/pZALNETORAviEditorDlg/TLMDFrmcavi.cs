@@ -117,14 +117,14 @@ namespace ZALNETOR.Vcl.pZALNETORAviEditorDlg
                {
                   Ani.StartFrame = (short)i;
 
+                  // Lets the new frame paint before the screen is read; without this the previous
+                  // frame would be captured.
+                  Borland.Vcl.Forms.Unit.Application.ProcessMessages();
+
                   // Copies the screen area under the animation, so the control must be visible and
                   // not covered.
                   ZALNETOR.Vcl.ZALNETORUtils.Unit.ZALNETORBmpFromDesktop(vBmp, Borland.Vcl.Types.Unit.Bounds((int)vAni.ClientOrigin.X,
                          (int)vAni.ClientOrigin.Y, vAni.FrameWidth, vAni.FrameHeight));
-
-                  // Lets the new frame paint before the screen is read; without this the previous
-                  // frame would be captured.
-                  Borland.Vcl.Forms.Unit.Application.ProcessMessages();
                   FItem.Add(vBmp, null);
                }
             }

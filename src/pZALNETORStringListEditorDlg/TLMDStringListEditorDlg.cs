@@ -448,11 +448,10 @@ namespace ZALNETOR.Vcl.pZALNETORStringListEditorDlg
 					if((fileName != null) && (fileName.Length >= 4) && (Borland.Vcl.SysUtils.Unit.LowerCase(fileName.Substring(fileName.Length - 4)) == ".txt"))
 					{
 						SL.Clear();
-						SL.LoadFromFile(fileName);
 						try
 						{
-							// Only a failure while adding or assigning shows a message; a
-							// LoadFromFile error above is not caught here and stops the loop.
+							// A file that cannot be read shows a message, and the loop goes on.
+							SL.LoadFromFile(fileName);
 							FStringList[FStringList.Add(null)].Assign((System.MarshalByRefObject)SL);
 						}
 						catch(System.Exception)

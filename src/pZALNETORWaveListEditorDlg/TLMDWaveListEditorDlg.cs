@@ -451,9 +451,9 @@ public partial class TLMDWaveListEditorDlg : TForm
 			      if (LowerCase(fileName.Substring(Math.Max(fileName.Length - 4, 0))) == ".wav")
 			      {
 				      wave.FreeWave();
-				      wave.LoadFromFile(FileList[i]);
 				      try
 				      {
+					      wave.LoadFromFile(FileList[i]);
 					      int newIndex = this.FWaveList.Add(null);
 					      this.FWaveList[newIndex].Wave = wave;
 				      }
