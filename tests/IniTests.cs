@@ -30,7 +30,7 @@ namespace ZALNETOR.Vcl.Tests
       return new TLMDIniCtrl(null) { Target = target, IniPrefix = TLMDPathPrefix.ppFixed, IniFile = Path.Combine(dir, iniName), RegPath = regPath };
     }
 
-    static TStringList Lines(params string[] items)
+    internal static TStringList Lines(params string[] items)
     {
       var list = new TStringList();
       Array.ForEach(items, s => list.Add(s));

@@ -310,17 +310,11 @@ namespace ZALNETOR.Vcl.Tests
       System.IO.File.WriteAllText(dir + "good.txt", "a\nb\n");
       System.IO.File.Delete(dir + "missing.txt");
       int messages = 0;
-      Borland.Vcl.Classes.TStringList Files(params string[] names)
-      {
-        var list = new Borland.Vcl.Classes.TStringList();
-        foreach (var name in names) list.Add(name);
-        return list;
-      }
       var waves = new TLMDWaveList(null);
       Answer(f =>
       {
         var d = (TLMDWaveListEditorDlg)f;
-        d.FileDragDrop(d, 2, 0, 0, Files(dir + "bad.wav", dir + "good.wav"));
+        d.FileDragDrop(d, 2, 0, 0, IniTests.Lines(dir + "bad.wav", dir + "good.wav"));
         Click(d.ZALNETORButton1);
       }, f => messages++);
       Assert.True(D.LMDCPGetWaveList(waves));
@@ -329,7 +323,7 @@ namespace ZALNETOR.Vcl.Tests
       Answer(f =>
       {
         var d = (TLMDStringListEditorDlg)f;
-        d.FileDragDrop(d, 2, 0, 0, Files(dir + "missing.txt", dir + "good.txt"));
+        d.FileDragDrop(d, 2, 0, 0, IniTests.Lines(dir + "missing.txt", dir + "good.txt"));
         Click(d.ZALNETORButton1);
       }, f => messages++);
       Assert.True(D.LMDCPGetStringList(strings));
